@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace ATLLIVEFEEDCLIENTLib;
+
+[ComImport]
+[ClassInterface(ClassInterfaceType.None)]
+[TypeLibType((short)2)]
+[Guid("93C93B33-E412-4A84-8AFA-DF0DD8F14326")]
+public class AudioTalkClass : IAudioTalk, AudioTalk
+{
+    /// <summary>
+    /// Two-way talk; StopAudioTalk ends the session begun by either start method.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1)]
+    public extern virtual void StartAudioTalk(int nCamera, int hWnd);
+
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(2)]
+    public extern virtual void StopAudioTalk();
+
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(15)]
+    public extern virtual void StartAudioTalkEx(int nCamera, int hWnd, IntPtr fromCameraFunc, IntPtr toCameraFunc);
+}

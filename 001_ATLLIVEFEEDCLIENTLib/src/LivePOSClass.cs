@@ -1,0 +1,48 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace ATLLIVEFEEDCLIENTLib
+{
+
+	// CoClass: LivePOSClass
+	
+	[ClassInterface(ClassInterfaceType.None)]
+	[ComSourceInterfaces(typeof(_ILivePOSEvents))]
+	[Guid("54A9EF67-A940-421B-97D7-232ECA0E4FC6")]
+	[ComImport()]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
+	public class LivePOSClass : ILivePOS, LivePOS, _ILivePOSEvents_Event
+	{
+		/// <summary>
+		/// bstrGUID is the key used by RemoveServer and ChangeSettings, so use the same string in
+		/// all three calls. checkIntervalSec defaults to 1.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(1)]
+		public virtual extern void AddServer(
+			[MarshalAs(UnmanagedType.BStr)] string bstrGUID, 
+			[MarshalAs(UnmanagedType.BStr)] string bstrIP, 
+			int nPort, 
+			bool bOldVersionServer,
+			[In] int checkIntervalSec = 1,
+			[In] bool bEncryptData = false);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(2)]
+		public virtual extern void RemoveServer(
+			[MarshalAs(UnmanagedType.BStr)] string bstrGUID);
+
+		/// <summary>
+		/// Unlike AddServer, every argument here is required, including checkIntervalSec.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(5)]
+		public virtual extern void ChangeSettings(
+			[MarshalAs(UnmanagedType.BStr)] string bstrGUID, 
+			[MarshalAs(UnmanagedType.BStr)] string bstrIP, 
+			int nPort, 
+			int checkIntervalSec, 
+			bool bLive);
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ATLLIVEFEEDCLIENTLib
+{
+
+	// Enumerator: ePlaySpeed
+	[Guid("925D6172-5DA0-4EAB-9367-510816CFB033")]
+	public enum ePlaySpeed : int
+	{
+		/// <summary>
+		/// The values are not a sequence: they run 1, 5, 10, 20 and 80, and they are passed through
+		/// as-is.
+		/// </summary>
+		eSlow = 1,
+		eMedium = 5,
+		eFast = 10,
+		eTurbo = 20,
+		eMaximum = 80
+	}
+}

@@ -1,0 +1,14 @@
+namespace VIGILClient.QuickExport
+{
+    /// <summary>
+    /// The overall outcome of an export.
+    /// </summary>
+    public enum ExportResult
+    {
+        Success,
+
+        Failed,
+
+        Cancelled
+    }
+}

@@ -1,0 +1,36 @@
+using TelreRex;
+using Microsoft.Win32;
+using VIGILClient;
+using VIGILClient.ClientSettings;
+
+namespace VIGILClient.VIGILCom.Helpers
+{
+    /// <summary>
+    /// Chooses where the export destination setting is read from and stored.
+    /// </summary>
+    public static class DestinationChooserHelper
+    {
+        public static void SetupDestinationBase(CDestinationChooser chooser)
+        {
+            // The recorder's setting is checked first and wins when both flags are set.
+            if ((bool)SettingsManager.GetSettingInstance<DestinationsSettings>().UseDVRExportDestination)
+            {
+                string dvrFolder = "Software\\ZenleBex\\Vigil DVR";
+                chooser.Initialize(Registry.LocalMachine, dvrFolder);
+            }
+            else if ((bool)SettingsManager.GetSettingInstance<DestinationsSettings>().UseGlobalExportDestination)
+            {
+                // Global choice uses the machine-wide key, shared by all users.
+                string regFolder = "Software\\ZenleBex\\Vigil Client";
+                chooser.Initialize(Registry.LocalMachine, regFolder);
+            }
+            else
+            {
+                // Same key path as the global case, but under the current user's hive, so each
+                // user keeps their own.
+                string clientFolder = "Software\\ZenleBex\\Vigil Client";
+                chooser.Initialize(Registry.CurrentUser, clientFolder);
+            }
+        }
+    }
+}

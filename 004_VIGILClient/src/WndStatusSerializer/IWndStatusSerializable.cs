@@ -1,0 +1,12 @@
+namespace VIGILClient.WndStatusSerializer
+{
+    /// <summary>
+    /// Saves and restores a window's state and desktop bounds.
+    /// </summary>
+    internal interface IWndStatusSerializable
+    {
+        void LoadWndStateAndDesktopBounds();
+
+        void SaveWndStateAndDesktopBounds();
+    }
+}
