@@ -222,7 +222,7 @@ namespace FirewallUtility
       }
       catch (Exception ex)
       {
-        Logger.Log($"CreeateRule failed: {ex}");
+        Logger.Log($"CreateRule failed: {ex}");
       }
     }
   }

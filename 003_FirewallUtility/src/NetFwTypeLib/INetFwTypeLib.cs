@@ -120,4 +120,57 @@ namespace NetFwTypeLib
     /// </summary>
     NET_FW_ACTION_ Action {[global::System.Runtime.InteropServices.DispId(18)] get; [global::System.Runtime.InteropServices.DispId(18)] set; }
   }
+
+  /// <summary>
+  /// Hand-declared rule collection. Count and Item are unused here but must remain so that Add,
+  /// Remove and the enumerator keep their vtable positions.
+  /// </summary>
+  [global::System.Runtime.InteropServices.ComImportAttribute()]
+  [global::System.Runtime.InteropServices.Guid("9C4C6277-5027-441E-AFAE-CA1F542DA009")]
+  [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+  public interface INetFwRules
+  {
+    int Count {[global::System.Runtime.InteropServices.DispId(1)] get; }
+
+    [global::System.Runtime.InteropServices.DispId(2)]
+    void Add([global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)] INetFwRule rule);
+
+    /// <summary>
+    /// Remove takes the rule's name, which is how DeleteAllAppRules removes what it collected.
+    /// </summary>
+    [global::System.Runtime.InteropServices.DispId(3)]
+    void Remove([global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string name);
+
+    [global::System.Runtime.InteropServices.DispId(4)]
+    [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
+    INetFwRule Item([global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string name);
+
+    /// <summary>
+    /// The enumerator yields each rule as an object that casts to INetFwRule.
+    /// </summary>
+    [global::System.Runtime.InteropServices.DispId(-4)]
+    [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(global::System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
+    global::System.Collections.IEnumerator GetEnumerator();
+  }
+
+  /// <summary>
+  /// Profile bits, as CurrentProfileTypes reports them and CheckFirewallEnabled tests them.
+  /// </summary>
+  public enum NET_FW_PROFILE_TYPE2_
+  {
+    NET_FW_PROFILE2_DOMAIN = 1,
+    NET_FW_PROFILE2_PRIVATE = 2,
+    NET_FW_PROFILE2_PUBLIC = 4
+  }
+
+  public enum NET_FW_RULE_DIRECTION_
+  {
+    NET_FW_RULE_DIR_IN = 1,
+    NET_FW_RULE_DIR_OUT = 2
+  }
+
+  public enum NET_FW_ACTION_
+  {
+    NET_FW_ACTION_ALLOW = 1
+  }
 }
