@@ -54,7 +54,7 @@ namespace TelreRex
             }
         }
         
-        public static ATLPARSERLib.Parser? SendRequest(ATLREQUESTLib.Request request, Stream stream, bool getResponse)
+        public static ATLPARSERLib.Parser? SendRequest(ATLREQUESTLib.Request request, Stream stream, bool getResponse = true)
         {
             string sCommand = $"[[{request.Data().Length:0000000000}]]{request.Data()}";
             byte[] aTempData = Encoding.Default.GetBytes(sCommand);
@@ -159,7 +159,7 @@ namespace TelreRex
         private static Parser DecompressParser(byte[] compressed, int maxLength)
         {
             using (var inputStream = new MemoryStream(compressed))
-            using (var dataStream = new ZLibStream(inputStream, CompressionMode.Decompress)) // Use ZLibStream instead of DeflateStream
+            using (var dataStream = new ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream(inputStream)) // zlib stream (header, deflate data, checksum), not raw deflate
             using (var decompressed = new MemoryStream())
             {
                 byte[] chunk = new byte[81920];

@@ -744,7 +744,7 @@ namespace TelreRex
             char[] badChars = ['?', '*', '|', ':', '"', '<', '>', '\\', '/'];
             if (name.IndexOfAny(badChars) >= 0)
             {
-                error = Vigil.Localization.Languages.GetLanString("IDS_WRONG_FILENAME") + "\n\n" + string.Join(' ', badChars);
+                error = Vigil.Localization.Languages.GetLanString("IDS_WRONG_FILENAME") + "\n\n" + string.Join(" ", badChars);
                 return false;
             }
             return true;

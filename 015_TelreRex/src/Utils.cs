@@ -437,7 +437,7 @@ namespace TelreRex
             pars.DataEnd();
         }
 
-        public static ATLPARSERLib.Parser SendRemoteServerRequest(string sIP, int nPort, CRequest req, bool bShowStatus = true, bool bShowError = true)
+        public static ATLPARSERLib.Parser SendRemoteServerRequest(string sIP, int nPort, CRequest req, bool blockUI = true, bool showErrors = true)
         {
             var oIPSock = new ATLSOCKETLib.IPSocket()
             {
@@ -447,7 +447,7 @@ namespace TelreRex
             };
 
             var pars = new ATLPARSERLib.Parser();
-            Utils.ChunkParsData(ref pars, oIPSock.Connect(sIP, nPort, req.DataEx(), bShowStatus, bShowError));
+            Utils.ChunkParsData(ref pars, oIPSock.Connect(sIP, nPort, req.DataEx(), blockUI, showErrors));
             return pars;
         }
 

@@ -1,10 +1,8 @@
 using System;
 using System.Diagnostics;
 using Microsoft.Win32;
-using ATLVIGILPARSERLib;
 using ATLREQUESTLib;
 using ATLPARSERLib;
-using NETWORKDETECTLib;
 using System.IO.Pipes;
 using System.Threading;
 using Vigil.Utils;

@@ -7,6 +7,7 @@ using Microsoft.Win32;
 using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
+using ATLCANNEDFEEDCLIENTLib;
 using Vigil.Localization;
 
 namespace TelreRex

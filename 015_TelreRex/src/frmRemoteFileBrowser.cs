@@ -6,9 +6,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Vigil.Localization;
 using Vigil.Common;
-using Vigil.Pinvoke;
-using Vigil.Pinvoke.Wnd;
-using Vigil.Pinvoke.Struct;
 using System.Linq;
 
 namespace TelreRex

@@ -9,6 +9,7 @@ using Vigil.Gui;
 using Vigil.Gui.Controls;
 using Vigil.Gui.Ctrl;
 using Vigil.Gui.Forms;
+using ATLCANNEDFEEDCLIENTLib;
 using Vigil.Localization;
 
 namespace TelreRex

@@ -5,7 +5,6 @@ using System;
 using TelreRex.Properties;
 using System.Windows.Forms;
 using Vigil.Localization;
-using Vigil.Log.Std;
 
 namespace TelreRex
 {
