@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ATLCANNEDFEEDCLIENTLib;
+using Microsoft.Win32;
+using TelreRex;
+using Xunit;
+
+namespace Program.Tests.TelreRex
+{
+    public class ExportDialogsTests : IDisposable
+    {
+        private readonly string m_sKey = @"Software\TelreRexTests\" + Guid.NewGuid().ToString("N");
+        private readonly string m_sDir = Path.Combine(Path.GetTempPath(), "TelreRexTests", Guid.NewGuid().ToString("N"));
+
+        public ExportDialogsTests() => Directory.CreateDirectory(m_sDir);
+
+        public void Dispose()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\TelreRexTests", false);
+            Directory.Delete(m_sDir, true);
+        }
+
+        private string AddDestination(string sub, DestinationType type)
+        {
+            string path = Path.Combine(m_sDir, sub) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(path);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(m_sKey + @"\Destinations\" + sub))
+            {
+                key.SetValue("Path", path);
+                key.SetValue("DisplayName", sub);
+                key.SetValue("Type", (int)type);
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// Runs act on the dialog once it is shown; whatever is still open some seconds later is
+        /// closed, so a failing test ends instead of waiting on a dialog.
+        /// </summary>
+        private static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            bool done = false;
+            int ticks = 0;
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (!done && form != null)
+                {
+                    done = true;
+                    act(form);
+                }
+                else if (++ticks > 100)
+                {
+                    timer.Stop();
+                    Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close());
+                }
+                if (done && Application.OpenForms.Count == 0) timer.Stop();
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void ChosenDestinationGetsTheExportFileName()
+        {
+            string exports = AddDestination("exports", DestinationType.eExportDefaultDrive);
+            AddDestination("silent", DestinationType.eExportSilentSendDrive);
+            var chooser = new CDestinationChooser { DefaultFileName = "clip" };
+            chooser.Initialize(Registry.CurrentUser, m_sKey);
+
+            // The default drive starts checked; OK exports there under the default name.
+            WhenShown<frmSelectDestinations>(f => f.AcceptButton.PerformClick());
+            Assert.True(chooser.ChooseDestinations(eExportType.eEXPORT_MP4));
+
+            Assert.Equal(new[] { Path.Combine(exports, "clip.mp4"), Path.Combine(m_sDir, "silent", "clip.mp4") },
+                chooser.SelectedDestinations.Select(d => d.FileName).OrderBy(p => p));
+            Assert.Equal(chooser.SelectedDestinations.Select(d => d.FileName), chooser.SelectedFullFileNames);
+            Assert.Equal(".mp4", chooser.FileExt);
+
+            // A name that cannot be a file name is refused and the dialog stays open.
+            WhenShown<frmSelectDestinations>(f => { f.txtFileName = "a/b"; f.AcceptButton.PerformClick(); });
+            Assert.False(chooser.ChooseDestinations(eExportType.eEXPORT_MP4));
+        }
+
+        [Fact]
+        public void AuditDialogCollectsWhatTheOperatorEnters()
+        {
+            var auditor = new CExportAuditor();
+            var audit = new CExportAudit { CaseNumber = "C-7", OperatorName = "Old" };
+            bool acceptedWithoutDriver = true;
+            WhenShown<frmAuditInfo>(f =>
+            {
+                // Without a permissions driver nobody can be checked, so OK does not close it.
+                f.AcceptButton.PerformClick();
+                acceptedWithoutDriver = f.DialogResult == DialogResult.OK;
+                f.User = "jdoe";
+                f.FullName = "John Doe";
+                f.Desc = "Door camera";
+                f.Note2 = "second";
+                f.DialogResult = DialogResult.OK;
+            });
+            Assert.Same(audit, auditor.CollectAuditInformation(audit));
+            Assert.False(acceptedWithoutDriver);
+            Assert.True(audit.LogonIsValid);
+            Assert.Equal(new[] { "jdoe", "John Doe", "Door camera", "C-7", "", "second" },
+                new[] { audit.Logon, audit.OperatorName, audit.ExportDescription, audit.CaseNumber, audit.GenericFields[0], audit.GenericFields[1] });
+
+            WhenShown<frmAuditInfo>(f => { f.FullName = "Changed"; f.Close(); });
+            Assert.False(auditor.CollectAuditInformation(audit).LogonIsValid);
+            Assert.Equal("John Doe", audit.OperatorName);
+        }
+
+        [Fact]
+        public void BrowserShowsTheExportDrives()
+        {
+            string drive = AddDestination("drive", DestinationType.eExportDrive);
+            string defaultDrive = AddDestination("default", DestinationType.eExportDefaultDrive);
+            AddDestination("silent", DestinationType.eExportSilentSendDrive);
+            AddDestination("data", DestinationType.eVideoDataDrive);
+            File.WriteAllText(Path.Combine(drive, "a.jpg"), "");
+
+            using (var browser = new frmDestinationBrowser())
+            {
+                browser.Initialize(Registry.CurrentUser, m_sKey, true, false);
+                var tree = (TreeView)browser.Controls.Find("tvwBrowser", true).Single();
+                TreeNode root = Assert.Single(tree.Nodes.Cast<TreeNode>());
+                Assert.Equal(new[] { defaultDrive, drive }, root.Nodes.Cast<TreeNode>().Select(n => n.Name).OrderBy(n => n));
+                // Only a destination holding exported files can be opened.
+                Assert.Equal(1, root.Nodes[drive].Nodes.Count);
+                Assert.Equal(0, root.Nodes[defaultDrive].Nodes.Count);
+            }
+        }
+    }
+}
