@@ -5,6 +5,11 @@ namespace ATLLIVEFEEDCLIENTLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
+    [ComImport, Guid("13D12824-C271-4570-BDA7-E26C7A143E14"), CoClass(typeof(LiveDIOClass))]
+    public interface LiveDIO : ILiveDIO
+    {
+    }
+
     /// <summary>
     /// Coclass for digital I/O servers. ClassInterface 0 means no class interface is generated, so
     /// callers reach the object only through ILiveDIO. The extern members are runtime-implemented

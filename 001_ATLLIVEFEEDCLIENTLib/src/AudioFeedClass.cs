@@ -4,6 +4,13 @@ using System.Runtime.InteropServices;
 
 namespace ATLLIVEFEEDCLIENTLib;
 
+[ComImport]
+[Guid("34737A09-CA24-4077-87BF-2E7E9D10D49C")]
+[CoClass(typeof(AudioFeedClass))]
+public interface AudioFeed : IAudioFeed
+{
+}
+
 /// <summary>
 /// Runtime-callable wrapper; the members are implemented by the COM class with this CLSID, not in
 /// managed code.

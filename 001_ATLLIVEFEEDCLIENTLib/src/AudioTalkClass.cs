@@ -5,6 +5,13 @@ using System.Runtime.InteropServices;
 namespace ATLLIVEFEEDCLIENTLib;
 
 [ComImport]
+[Guid("4E9F7E76-86B5-4E7B-8BA6-01972A118442")]
+[CoClass(typeof(AudioTalkClass))]
+public interface AudioTalk : IAudioTalk
+{
+}
+
+[ComImport]
 [ClassInterface(ClassInterfaceType.None)]
 [TypeLibType((short)2)]
 [Guid("93C93B33-E412-4A84-8AFA-DF0DD8F14326")]

@@ -5,6 +5,13 @@ using System.Runtime.InteropServices;
 namespace ATLLIVEFEEDCLIENTLib
 {
 
+	[ComImport()]
+	[Guid("881E13FB-1C2A-4036-AAFC-5CA0696A7085")]
+	[CoClass(typeof(LiveFeedClass))]
+	public interface LiveFeed : ILiveFeed, _ILiveFeedEvents_Event
+	{
+	}
+
 	// CoClass: LiveFeedClass
 	
 	[ClassInterface(ClassInterfaceType.None)]
@@ -383,5 +390,11 @@ namespace ATLLIVEFEEDCLIENTLib
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(123)]
 		public virtual extern void SaveDewarpPelcoSettings();
+
+		public virtual extern event _ILiveFeedEvents_FrameStatusEventHandler FrameStatus;
+
+		public virtual extern event _ILiveFeedEvents_VideoRecordStatusEventHandler VideoRecordStatus;
+
+		public virtual extern event _ILiveFeedEvents_ConnectionFailedEventHandler ConnectionFailed;
 	}
 }

@@ -5,6 +5,13 @@ using System.Runtime.InteropServices;
 namespace ATLLIVEFEEDCLIENTLib
 {
 
+	[ComImport()]
+	[Guid("0E45D9A9-5150-4C02-BA87-BAF2D0A0A446")]
+	[CoClass(typeof(LivePOSClass))]
+	public interface LivePOS : ILivePOS, _ILivePOSEvents_Event
+	{
+	}
+
 	// CoClass: LivePOSClass
 	
 	[ClassInterface(ClassInterfaceType.None)]
@@ -44,5 +51,7 @@ namespace ATLLIVEFEEDCLIENTLib
 			int nPort, 
 			int checkIntervalSec, 
 			bool bLive);
+
+		public virtual extern event _ILivePOSEvents_LiveDataInEventHandler LiveDataIn;
 	}
 }

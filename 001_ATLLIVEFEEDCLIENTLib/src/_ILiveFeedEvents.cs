@@ -36,4 +36,14 @@ namespace ATLLIVEFEEDCLIENTLib
 		[DispId(3)]
 		void ConnectionFailed();
 	}
+
+	[ComVisible(false)]
+	[ComEventInterface(typeof(_ILiveFeedEvents), typeof(_ILiveFeedEvents_EventProvider))]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	public interface _ILiveFeedEvents_Event
+	{
+		event _ILiveFeedEvents_FrameStatusEventHandler FrameStatus;
+		event _ILiveFeedEvents_VideoRecordStatusEventHandler VideoRecordStatus;
+		event _ILiveFeedEvents_ConnectionFailedEventHandler ConnectionFailed;
+	}
 }

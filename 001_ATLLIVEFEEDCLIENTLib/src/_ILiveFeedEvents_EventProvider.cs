@@ -274,9 +274,14 @@ internal sealed class _ILiveFeedEvents_EventProvider : _ILiveFeedEvents_Event, I
         m_ConnectionPointContainer = (IConnectionPointContainer)container;
     }
 
+    event _ILiveFeedEvents_FrameStatusEventHandler _ILiveFeedEvents_Event.FrameStatus { add { add_FrameStatus(value); } remove { remove_FrameStatus(value); } }
+
+    event _ILiveFeedEvents_VideoRecordStatusEventHandler _ILiveFeedEvents_Event.VideoRecordStatus { add { add_VideoRecordStatus(value); } remove { remove_VideoRecordStatus(value); } }
+
+    event _ILiveFeedEvents_ConnectionFailedEventHandler _ILiveFeedEvents_Event.ConnectionFailed { add { add_ConnectionFailed(value); } remove { remove_ConnectionFailed(value); } }
+
     public void Dispose()
     {
-        Finalize();
         GC.SuppressFinalize(this);
     }
 }

@@ -23,4 +23,12 @@ namespace ATLLIVEFEEDCLIENTLib
 		[DispId(1)]
 		void LiveDataIn();
 	}
+
+	[ComVisible(false)]
+	[ComEventInterface(typeof(_ILivePOSEvents), typeof(_ILivePOSEvents_EventProvider))]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	public interface _ILivePOSEvents_Event
+	{
+		event _ILivePOSEvents_LiveDataInEventHandler LiveDataIn;
+	}
 }

@@ -116,9 +116,10 @@ internal sealed class _ILivePOSEvents_EventProvider : _ILivePOSEvents_Event, IDi
         m_ConnectionPointContainer = (IConnectionPointContainer)container;
     }
 
+    event _ILivePOSEvents_LiveDataInEventHandler _ILivePOSEvents_Event.LiveDataIn { add { add_LiveDataIn(value); } remove { remove_LiveDataIn(value); } }
+
     public void Dispose()
     {
-        Finalize();
         GC.SuppressFinalize(this);
     }
 }

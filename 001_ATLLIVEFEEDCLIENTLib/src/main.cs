@@ -4,6 +4,13 @@ using System.Runtime.InteropServices;
 
 namespace ATLLIVEFEEDCLIENTLib
 {
+    [ComImport]
+    [Guid("9C2A0DC9-C39D-4532-98E6-7E88FBD46315")]
+    [CoClass(typeof(CameraControlClientClass))]
+    public interface CameraControlClient : ICameraControlClient
+    {
+    }
+
     /// <summary>
     /// COM-imported coclass for camera control; every member is InternalCall, so calls are
     /// dispatched through COM to the registered server and no managed body exists. ClassInterface
@@ -418,6 +425,13 @@ namespace ATLLIVEFEEDCLIENTLib
         eInvalidStreamTypeInput = 6,
         eAbnormallyExit = 7,
         eInitSuccessfully = 8
+    }
+
+    [ComImport]
+    [Guid("07198440-372B-4152-88E3-0884BC644BB6")]
+    [CoClass(typeof(HeatmapFetcherClass))]
+    public interface HeatmapFetcher : IHeatmapFetcher
+    {
     }
 
     /// <summary>

@@ -398,6 +398,34 @@ namespace ATLCANNEDFEEDCLIENTLib
         [System.Runtime.InteropServices.DispIdAttribute(((int)(170)))]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SaveDewarpPelcoSettings();
+        
+        public virtual extern event _ICannedFeedEvents_FrameStatusEventHandler FrameStatus;
+        
+        public virtual extern event _ICannedFeedEvents_CueToTimestampEventHandler CueToTimestamp;
+        
+        public virtual extern event _ICannedFeedEvents_FrameErrorEventHandler FrameError;
+        
+        public virtual extern event _ICannedFeedEvents_ExportFrameStatusEventHandler ExportFrameStatus;
+        
+        public virtual extern event _ICannedFeedEvents_FeedInitializedEventHandler FeedInitialized;
+        
+        public virtual extern event _ICannedFeedEvents_AllFramesCached2DiskEventHandler AllFramesCached2Disk;
+        
+        public virtual extern event _ICannedFeedEvents_ExportEndedEventHandler ExportEnded;
+        
+        public virtual extern event _ICannedFeedEvents_DiskCacheFullEventHandler DiskCacheFull;
+        
+        public virtual extern event _ICannedFeedEvents_DiskCacheCachingEventHandler DiskCacheCaching;
+        
+        public virtual extern event _ICannedFeedEvents_ExportProgressChangedEventHandler ExportProgressChanged;
+        
+        public virtual extern event _ICannedFeedEvents_VideoRecordStatusEventHandler VideoRecordStatus;
+        
+        public virtual extern event _ICannedFeedEvents_ConnectionFailedEventHandler ConnectionFailed;
+        
+        public virtual extern event _ICannedFeedEvents_OutputRawFrameReceivedEventHandler OutputRawFrameReceived;
+        
+        public virtual extern event _ICannedFeedEvents_OutputDecodedFrameReceivedEventHandler OutputDecodedFrameReceived;
     }
     
     /// <summary>

@@ -21,4 +21,11 @@ namespace ATLCANNEDFEEDCLIENTLib
 		[DispId(2)]
 		void Stop();
 	}
+
+	[ComImport]
+	[Guid("DE5B76D3-5DF3-420B-97E1-D2537622A990")]
+	[CoClass(typeof(BandwidthTesterClass))]
+	public interface BandwidthTester : IBandwidthTester
+	{
+	}
 }

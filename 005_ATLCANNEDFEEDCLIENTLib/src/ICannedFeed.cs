@@ -272,4 +272,11 @@ namespace ATLCANNEDFEEDCLIENTLib
 		[DispId(170)]
 		void SaveDewarpPelcoSettings();
 	}
+
+	[ComImport]
+	[Guid("CFBD94F8-2291-42D0-ADD0-568AB2D3E622")]
+	[CoClass(typeof(CannedFeedClass))]
+	public interface CannedFeed : ICannedFeed, _ICannedFeedEvents_Event
+	{
+	}
 }

@@ -17,4 +17,11 @@ namespace ATLCANNEDFEEDCLIENTLib
 		[DispId(2)]
 		void Stop();
 	}
+
+	[ComImport]
+	[Guid("46694BAE-633A-405A-B512-993D7D5F8C9C")]
+	[CoClass(typeof(FileDownloaderClass))]
+	public interface FileDownloader : IFileDownloader
+	{
+	}
 }

@@ -17,4 +17,11 @@ namespace ATLCANNEDFEEDCLIENTLib
 		[DispId(2)]
 		void EndMultipleLoad();
 	}
+
+	[ComImport]
+	[Guid("7F858884-14C3-4006-84BD-AE8768E2299F")]
+	[CoClass(typeof(MultipleCannedFeedFastLoadCoordinatorClass))]
+	public interface MultipleCannedFeedFastLoadCoordinator : IMultipleCannedFeedFastLoadCoordinator
+	{
+	}
 }

@@ -41,6 +41,25 @@ namespace ATLCANNEDFEEDCLIENTLib
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(14)]
         void OutputDecodedFrameReceived(int imageWidth, int imageHeight, int data, int dataLength);
     }
+
+    [ComVisible(false), ComEventInterface(typeof(_ICannedFeedEvents), typeof(_ICannedFeedEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _ICannedFeedEvents_Event
+    {
+        event _ICannedFeedEvents_FrameStatusEventHandler FrameStatus;
+        event _ICannedFeedEvents_CueToTimestampEventHandler CueToTimestamp;
+        event _ICannedFeedEvents_FrameErrorEventHandler FrameError;
+        event _ICannedFeedEvents_ExportFrameStatusEventHandler ExportFrameStatus;
+        event _ICannedFeedEvents_FeedInitializedEventHandler FeedInitialized;
+        event _ICannedFeedEvents_AllFramesCached2DiskEventHandler AllFramesCached2Disk;
+        event _ICannedFeedEvents_ExportEndedEventHandler ExportEnded;
+        event _ICannedFeedEvents_DiskCacheFullEventHandler DiskCacheFull;
+        event _ICannedFeedEvents_DiskCacheCachingEventHandler DiskCacheCaching;
+        event _ICannedFeedEvents_ExportProgressChangedEventHandler ExportProgressChanged;
+        event _ICannedFeedEvents_VideoRecordStatusEventHandler VideoRecordStatus;
+        event _ICannedFeedEvents_ConnectionFailedEventHandler ConnectionFailed;
+        event _ICannedFeedEvents_OutputRawFrameReceivedEventHandler OutputRawFrameReceived;
+        event _ICannedFeedEvents_OutputDecodedFrameReceivedEventHandler OutputDecodedFrameReceived;
+    }
 }
 
 namespace ATLCANNEDFEEDCLIENTLib

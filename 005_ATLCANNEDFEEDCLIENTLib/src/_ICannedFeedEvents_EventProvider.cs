@@ -832,13 +832,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
         
         #region IDisposable Members
         /// <summary>
-        /// Runs the same cleanup as finalization, so handlers and the connection point can be let
-        /// go at a chosen time.
+        /// Only suppresses finalization; sinks still advised are not unadvised or released here.
         /// </summary>
         public void Dispose() {
-            Finalize();
-            // Cleanup has already run, so the finalizer is suppressed to keep it from running a
-            // second time on the finalizer thread.
             GC.SuppressFinalize(this);
         }        
         #endregion

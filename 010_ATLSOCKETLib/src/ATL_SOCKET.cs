@@ -153,6 +153,8 @@ namespace ATLSOCKETLib
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)eventSource;
 		}
 
+		event _IIPServerPingerEvents_PingCompleteEventHandler _IIPServerPingerEvents_Event.PingComplete { add { add_PingComplete(value); } remove { remove_PingComplete(value); } }
+
 		/// <summary>
 		/// Only suppresses finalization; connection points still advised are not unadvised or
 		/// released here.
@@ -354,10 +356,21 @@ namespace ATLSOCKETLib
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)eventSource;
 		}
 
+		event _IIPSocketEvents_StatusChangedEventHandler _IIPSocketEvents_Event.StatusChanged { add { add_StatusChanged(value); } remove { remove_StatusChanged(value); } }
+
+		event _IIPSocketEvents_ProgressEventHandler _IIPSocketEvents_Event.Progress { add { add_Progress(value); } remove { remove_Progress(value); } }
+
 		public void Dispose()
 		{
 			GC.SuppressFinalize(this);
 		}
+	}
+
+	[ComImport]
+	[Guid("BAFE6BA0-5C61-4553-AD9E-36D2EAA0978A")]
+	[CoClass(typeof(ChannelClass))]
+	public interface Channel : IChannel
+	{
 	}
 
 	/// <summary>
@@ -480,6 +493,29 @@ namespace ATLSOCKETLib
 		[DispId(9)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		IPServerPingStatus GetServerStatus([In][MarshalAs(UnmanagedType.BStr)] string sIP, [In] int nPort);
+	}
+
+	/// <summary>
+	/// The state of one pinged server, as PingComplete and GetServerStatus hand it over. The type
+	/// library's interface id is not in the tree, so it is declared as a dispatch interface under
+	/// IDispatch's id: the cast to it succeeds, and each property is bound late by its name.
+	/// </summary>
+	[ComImport]
+	[Guid("00020400-0000-0000-C000-000000000046")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	public interface IIPServerPingStatus
+	{
+		string IP { [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+		int Port { get; }
+
+		bool Online { get; }
+	}
+
+	[ComImport]
+	[Guid("00020400-0000-0000-C000-000000000046")]
+	public interface IPServerPingStatus : IIPServerPingStatus
+	{
 	}
 
 	[Guid("3B32CE23-534A-4C33-BBE9-06EB4FCC851D")]

@@ -3,6 +3,11 @@ namespace ATLSOCKETLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
+    [ComImport, Guid("5A01B78D-1528-4382-B460-5A7839BFDA5B"), CoClass(typeof(IPServerPingerClass))]
+    public interface IPServerPinger : IIPServerPinger, _IIPServerPingerEvents_Event
+    {
+    }
+
     /// <summary>
     /// Creatable COM class; calls go through the runtime callable wrapper, so the native server
     /// must be registered under this GUID or construction fails. Events come from the dispatch
@@ -54,5 +59,7 @@ namespace ATLSOCKETLib
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(9)]
         public virtual extern IPServerPingStatus GetServerStatus([In, MarshalAs(UnmanagedType.BStr)] string sIP, [In] int nPort);
+
+        public virtual extern event _IIPServerPingerEvents_PingCompleteEventHandler PingComplete;
     }
 }

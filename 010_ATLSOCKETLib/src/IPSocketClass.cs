@@ -3,6 +3,11 @@ namespace ATLSOCKETLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
+    [ComImport, Guid("3B32CE23-534A-4C33-BBE9-06EB4FCC851D"), CoClass(typeof(IPSocketClass))]
+    public interface IPSocket : IIPSocket, _IIPSocketEvents_Event
+    {
+    }
+
     /// <summary>
     /// Creatable COM class whose events are raised through the source interface named here.
     /// </summary>
@@ -46,5 +51,9 @@ namespace ATLSOCKETLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(14)]
         public virtual extern void EnableWaitPing([In] bool bEnabled, [In] int nPingIntervalMillis, [In] int nMaxPingFailures);
+
+        public virtual extern event _IIPSocketEvents_StatusChangedEventHandler StatusChanged;
+
+        public virtual extern event _IIPSocketEvents_ProgressEventHandler Progress;
     }
 }

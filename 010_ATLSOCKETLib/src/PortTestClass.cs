@@ -3,6 +3,11 @@ namespace ATLSOCKETLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
+    [ComImport, Guid("F14D82A8-E77D-4D15-A9EF-7907982DD6B7"), CoClass(typeof(PortTestClass))]
+    public interface PortTest : IPortTest
+    {
+    }
+
     /// <summary>
     /// Creatable COM class; requires the native component registered under this GUID.
     /// </summary>

@@ -1,5 +1,6 @@
 namespace ATLSOCKETLib
 {
+    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -10,4 +11,30 @@ namespace ATLSOCKETLib
 
     [ComVisible(false)]
     public delegate void _IIPSocketEvents_StatusChangedEventHandler([In, MarshalAs(UnmanagedType.BStr)] string sStatusText);
+
+    /// <summary>
+    /// Dispatch-only event source; handlers are matched by DispId, so renumbering silently stops
+    /// events from arriving.
+    /// </summary>
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("9874B02D-9E8B-4449-AAE2-4DD02060C827")]
+    [ComImport]
+    public interface _IIPSocketEvents
+    {
+        /// <summary>
+        /// Carries human-readable status text passed as a BSTR.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        void StatusChanged([In, MarshalAs(UnmanagedType.BStr)] string sStatusText);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2)]
+        void Progress([In] int nLower, [In] int nUpper, [In] int nPos);
+    }
+
+    [ComVisible(false), ComEventInterface(typeof(_IIPSocketEvents), typeof(_IIPSocketEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IIPSocketEvents_Event
+    {
+        event _IIPSocketEvents_StatusChangedEventHandler StatusChanged;
+        event _IIPSocketEvents_ProgressEventHandler Progress;
+    }
 }

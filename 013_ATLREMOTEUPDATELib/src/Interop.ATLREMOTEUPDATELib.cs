@@ -55,11 +55,23 @@ namespace ATLREMOTEUPDATELib
 
         public void Dispose()
         {
-            // Finalize does the cleanup here, and SuppressFinalize stops the collector from
-            // running it a second time.
-            Finalize();
             GC.SuppressFinalize(this);
         }
+    }
+
+    /// <summary>
+    /// The updater's event source. Neither the sink nor the provider handles any event of it, so
+    /// it is declared without members.
+    /// </summary>
+    [ComImport(), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [Guid("DFF47B8A-D310-4109-A39A-C9268EF14AA3")]
+    public interface _IUpdaterEvents
+    {
+    }
+
+    [ComVisible(false), ComEventInterface(typeof(_IUpdaterEvents), typeof(_IUpdaterEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IUpdaterEvents_Event
+    {
     }
 
     [ComImport(), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FOleAutomation)]
@@ -89,6 +101,12 @@ namespace ATLREMOTEUPDATELib
         [DispId(9)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetBRITEVANInfo(out int productID);
+    }
+
+    [ComImport(), CoClass(typeof(UpdaterClass))]
+    [Guid("E61FC8F2-D47E-49DC-8904-A26EFE0C26D8")]
+    public interface Updater : IUpdater, _IUpdaterEvents_Event
+    {
     }
 
     [ComImport(), ClassInterface(ClassInterfaceType.None)]

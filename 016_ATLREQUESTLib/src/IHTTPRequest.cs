@@ -30,4 +30,9 @@ namespace ATLREQUESTLib
 		#endregion
 
 	}
+
+	[Guid("DB4DD54D-F332-48C6-865D-DD7030B967C7"), ComImport, CoClass(typeof(HTTPRequestClass))]
+	public interface HTTPRequest : IHTTPRequest
+	{
+	}
 }

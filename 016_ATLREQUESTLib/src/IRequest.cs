@@ -59,4 +59,9 @@ namespace ATLREQUESTLib
 
 		#endregion
 	}
+
+	[Guid("4DE8BDEB-95D0-4E7D-8DB2-770913623A44"), ComImport, CoClass(typeof(RequestClass))]
+	public interface Request : IRequest, _IRequestEvents_Event
+	{
+	}
 }

@@ -128,9 +128,10 @@ namespace ATLDIRECTDRAWRENDERERLib
             m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container;
         }
 
+        event IRendererEvents_OnRenderEventHandler IRendererEvents_Event.OnRender { add { add_OnRender(value); } remove { remove_OnRender(value); } }
+
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
     }
@@ -197,6 +198,9 @@ namespace ATLDIRECTDRAWRENDERERLib
         [DispId(9)]
         long GetRenderer();
 
+        [DispId(10)]
+        bool ResizeRequired { get; }
+
         
         /// <summary>
         /// eIcon chooses which overlay icon is drawn into hDC at the given rectangle.
@@ -211,6 +215,17 @@ namespace ATLDIRECTDRAWRENDERERLib
             [In] int clColor,
             [In] eMaskIcons eIcon);
 
+        [DispId(12)]
+        int VideoInputWidth { get; }
+
+        [DispId(13)]
+        int VideoInputHeight { get; }
+
+        /// <summary>
+        /// Holds the seven vtable slots between VideoInputHeight and LockAllTexture, whose members
+        /// are not declared here; it must not be called.
+        /// </summary>
+        void _VtblGap2_7();
         
         [DispId(20)]
         void LockAllTexture();
@@ -219,6 +234,8 @@ namespace ATLDIRECTDRAWRENDERERLib
         [DispId(21)]
         void UnlockAllTexture();
 
+        [DispId(22)]
+        bool AllowGetDC { get; set; }
         
         [DispId(23)]
         void DestroyUserTexture(
@@ -231,6 +248,21 @@ namespace ATLDIRECTDRAWRENDERERLib
     public interface IRendererEvents
     {        
         void OnRender();
+    }
+
+    [ComVisible(false)]
+    [ComEventInterface(typeof(IRendererEvents), typeof(IRendererEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface IRendererEvents_Event
+    {
+        event IRendererEvents_OnRenderEventHandler OnRender;
+    }
+
+    [ComImport]
+    [Guid("ADF9CE16-C699-45DB-9168-FDD3F1C2ABC8")]
+    [CoClass(typeof(RendererClass))]
+    public interface Renderer : IRenderer, IRendererEvents_Event
+    {
     }
 
     [ComImport]
@@ -290,6 +322,9 @@ namespace ATLDIRECTDRAWRENDERERLib
         [DispId(9)]
         public virtual extern long GetRenderer();
 
+        [DispId(10)]
+        public virtual extern bool ResizeRequired { get; }
+
         
         [DispId(11)]
         public virtual extern void DrawTransparentBitmap(
@@ -301,6 +336,13 @@ namespace ATLDIRECTDRAWRENDERERLib
             [In] int clColor,
             [In] eMaskIcons eIcon);
 
+        [DispId(12)]
+        public virtual extern int VideoInputWidth { get; }
+
+        [DispId(13)]
+        public virtual extern int VideoInputHeight { get; }
+
+        extern void IRenderer._VtblGap2_7();
         
         [DispId(20)]
         public virtual extern void LockAllTexture();
@@ -309,10 +351,14 @@ namespace ATLDIRECTDRAWRENDERERLib
         [DispId(21)]
         public virtual extern void UnlockAllTexture();
 
+        [DispId(22)]
+        public virtual extern bool AllowGetDC { get; set; }
         
         [DispId(23)]
         public virtual extern void DestroyUserTexture(
             [In] int nTexture);
+
+        public virtual extern event IRendererEvents_OnRenderEventHandler OnRender;
     }
     
     [Guid("6304E4FC-E1D6-4FD8-AD1A-93D8C1D94E39")]
