@@ -1,3 +1,5 @@
+using Vigil.Core;
+
 namespace VigilActivation
 {
 	/// <summary>

@@ -4,8 +4,10 @@ using System.Linq;
 using System.Text;
 using Microsoft.Win32;
 using System.IO;
+using Vigil.Utils;
+using VigilActivation;
 
-namespace VigilActivation
+namespace Vigil.Core
 {
     /// <summary>
     /// The CRegistry class acts at the registry class, and provides all functions related reg key access.
@@ -15,6 +17,19 @@ namespace VigilActivation
         #region Const Defination
 
         public const int EXPORT_REG_FILE_VERSION = 1; //Registry file format version used to export or import reg keys
+
+        /// <summary>
+        /// The client's auto view settings (current user), one View{n} subkey per view.
+        /// </summary>
+        public const string AutoViewKey = "Software\\ZenleBex\\Vigil Client\\AutoView";
+
+        /// <summary>
+        /// The kind of registry access a caller asks for when it may need elevation.
+        /// </summary>
+        public enum UacActionType
+        {
+            Modify
+        }
 
         #endregion
         #region export 
@@ -240,6 +255,60 @@ namespace VigilActivation
             return ExportRegKeysToFile(eKeyRoot, sKeyPath, sFileName, EXPORT_REG_FILE_VERSION.ToString());
         }
 
+        /// <summary>
+        /// Writes back under regRootKey a file made by ExportRegKeysToFile: the first line must be
+        /// nVersion, each value line is type, root, path, name and value separated by tabs. Lines
+        /// whose path is not under sKeyPath are skipped.
+        /// </summary>
+        /// <returns>false if the file can't be read or holds another version</returns>
+        public static bool ImportRegKeyFromFile(RegistryKey regRootKey, string sKeyPath, string sFileName, int nVersion)
+        {
+            if (regRootKey == null)
+            {
+                return false;
+            }
+            try
+            {
+                string[] sLines = File.ReadAllLines(sFileName);
+                if (sLines.Length == 0 || sLines[0].Trim() != nVersion.ToString())
+                {
+                    return false;
+                }
+                foreach (string sLine in sLines.Skip(1))
+                {
+                    string[] sFields = sLine.Split(new[] { '\t' }, 5);
+                    if (sFields.Length < 5 || !sFields[2].StartsWith(sKeyPath, StringComparison.OrdinalIgnoreCase))
+                    {
+                        continue;
+                    }
+                    RegistryValueKind eKeyType = RegistryNetNativeAdapter.ConvertNativeKeyTypeValue2NetType(sFields[0].ToInt32WithDefault(0));
+                    string sValue = sFields[4].Replace("&crlf&", Environment.NewLine);
+                    if (eKeyType == RegistryValueKind.Binary)
+                    {
+                        // exported as two hex digits per byte
+                        byte[] bValue = new byte[sValue.Length / 2];
+                        for (int i = 0; i < bValue.Length; i++)
+                        {
+                            bValue[i] = Convert.ToByte(sValue.Substring(i * 2, 2), 16);
+                        }
+                        using (RegistryKey regKey = regRootKey.CreateSubKey(sFields[2]))
+                        {
+                            regKey.SetValue(sFields[3], bValue, RegistryValueKind.Binary);
+                        }
+                    }
+                    else
+                    {
+                        WriteRegKey(eKeyType, regRootKey, sFields[2], sFields[3], sValue);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            return true;
+        }
+
         #endregion
         #region reg access
 
@@ -377,6 +446,17 @@ namespace VigilActivation
             }
           
             return sValue;
+        }
+
+        /// <summary>
+        /// Reads a value from the 64-bit view of the hive, whatever the bitness of this process.
+        /// </summary>
+        public static string ReadRegKey64(RegistryHive hive, string sKeyPath, string sSubKey, string sNoKeyFoundValue = "")
+        {
+            using (var regRoot = RegistryKey.OpenBaseKey(hive, RegistryView.Registry64))
+            {
+                return ReadRegKey(regRoot, sKeyPath, sSubKey, sNoKeyFoundValue);
+            }
         }
 
         /// <summary>
@@ -705,7 +785,7 @@ namespace VigilActivation
         /// <param name="sKeyPath"></param>
         /// <param name="sSubKey"></param>
         /// <returns></returns>
-        public static bool DeleteRegKey(RegistryKey regRootKey, string sKeyPath, string sSubKey)
+        public static bool DeleteRegKey(RegistryKey regRootKey, string sKeyPath, string sSubKey = "")
         {
             bool bResult = false;
 

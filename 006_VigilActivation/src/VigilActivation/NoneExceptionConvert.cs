@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace VigilActivation
+namespace Vigil.Utils
 {
     public static class NoneExceptionConvert
     {
@@ -11,7 +11,7 @@ namespace VigilActivation
         /// <param name="origin">String to convert</param>
         /// <param name="failDefault">default value if failed</param>
         /// <returns>int value of specified sting</returns>
-        public static int ToInt32WithDefault(string origin, int failDefault = 0)
+        public static int ToInt32WithDefault(this string origin, int failDefault = 0)
         {
             int nReturnValue = 0;
             if (!int.TryParse(origin, out nReturnValue))
@@ -28,7 +28,7 @@ namespace VigilActivation
         /// <param name="origin"></param>
         /// <param name="failDefault"></param>
         /// <returns></returns>
-        public static int HexToInt32WithDefault(string origin, int failDefault = 0)
+        public static int HexToInt32WithDefault(this string origin, int failDefault = 0)
         {
             int nReturnValue = 0;
             // Hex parsing is culture-invariant and takes no "0x" prefix, so "0xAA" fails and
@@ -47,7 +47,7 @@ namespace VigilActivation
         /// <param name="origin">String to convert</param>
         /// <param name="failDefault">default value if failed</param>
         /// <returns>double presentation of specified string</returns>
-        public static double ToDoubleWithDefault(string origin, double failDefault = 0.0)
+        public static double ToDoubleWithDefault(this string origin, double failDefault = 0.0)
         {
             double retVal = 0;
             // Parsing uses the current culture, so the decimal separator depends on the machine;
@@ -60,12 +60,29 @@ namespace VigilActivation
         }
 
         /// <summary>
+        /// Converts the string representation of a number in the format of the given culture to its 64-bit floating-point number equivalent.
+        /// </summary>
+        /// <param name="origin">String to convert</param>
+        /// <param name="provider">culture format of the string, e.g. CultureInfo.InvariantCulture</param>
+        /// <param name="failDefault">default value if failed</param>
+        /// <returns>double presentation of specified string</returns>
+        public static double ToDoubleWithDefault(this string origin, IFormatProvider provider, double failDefault = 0.0)
+        {
+            double retVal = 0;
+            if (!double.TryParse(origin, NumberStyles.Float | NumberStyles.AllowThousands, provider, out retVal))
+            {
+                return failDefault;
+            }
+            return retVal;
+        }
+
+        /// <summary>
         /// Converts the string representation of a date and time to its System.DateTime equivalent.
         /// </summary>
         /// <param name="origin">String to convert</param>
         /// <param name="failDefault">default value if failed</param>
         /// <returns>DateTime presentation of specified string</returns>
-        public static DateTime ToDateTimeWithDefault(string origin, DateTime failDefault)
+        public static DateTime ToDateTimeWithDefault(this string origin, DateTime failDefault)
         {
             DateTime retVal;
             if (!DateTime.TryParse(origin, out retVal))
@@ -81,7 +98,7 @@ namespace VigilActivation
         /// <param name="origin">String to convert</param>
         /// <param name="failDefault">default value if failed</param>
         /// <returns>Boolean presentation of specified string</returns>
-        public static bool ToBooleanWithDefault(string origin, bool failDefault = false)
+        public static bool ToBooleanWithDefault(this string origin, bool failDefault = false)
         {
             bool retVal = false;
             if (!bool.TryParse(origin, out retVal))
@@ -97,7 +114,7 @@ namespace VigilActivation
         /// <param name="value">Value to convert</param>
         /// <param name="failDefault">default value if failed</param>
         /// <returns>Boolean presentation of specified string</returns>
-        public static bool ToBooleanVerboseWithDefault<T>(T value, bool failDefault = false)
+        public static bool ToBooleanVerboseWithDefault<T>(this T value, bool failDefault = false)
            where T : IConvertible
         {
             bool convertSuccess = failDefault;
@@ -141,7 +158,7 @@ namespace VigilActivation
         /// <param name="origian">String to convert</param>
         /// <param name="failDefault">default value if failed</param>
         /// <returns>long presentation of specified string</returns>
-        public static long ToLongWithDefault(string origian, long failDefault = 0)
+        public static long ToLongWithDefault(this string origian, long failDefault = 0)
         {
             long retVal = 0;
             if (!long.TryParse(origian, out retVal))
@@ -157,7 +174,7 @@ namespace VigilActivation
         /// <param name="origian">String to convert</param>
         /// <param name="failDefault">default value if failed</param>
         /// <returns>int presentation of specified string</returns>
-        public static int HexToLongWithDefault(string origian, long failDefault)
+        public static int HexToLongWithDefault(this string origian, long failDefault)
         {
             int retVal = 0;
             // Despite the name this parses into an int, so a hex string longer than 32 bits fails
@@ -174,7 +191,7 @@ namespace VigilActivation
         /// </summary>
         /// <param name="originString">string which need to test</param>
         /// <returns>true - valid Double</returns>
-        public static bool IsNumeric(string originString)
+        public static bool IsNumeric(this string originString)
         {
             double retVal = 0;
             return double.TryParse(originString, out retVal);
@@ -186,10 +203,27 @@ namespace VigilActivation
         /// <param name="value"> String to convert</param>
         /// <param name="failDefault">default value if failed</param>
         /// <returns>Decimal value of specified string </returns>
-        public static decimal ToDecimalWithDefault(string value, decimal failDefault = 0)
+        public static decimal ToDecimalWithDefault(this string value, decimal failDefault = 0)
         {
             Decimal retVal = default(decimal);
             if (!Decimal.TryParse(value, out retVal))
+            {
+                return failDefault;
+            }
+            return retVal;
+        }
+
+        /// <summary>
+        /// Converts the string representation of a number in the format of the given culture to its Decimal equivalent.
+        /// </summary>
+        /// <param name="value"> String to convert</param>
+        /// <param name="provider">culture format of the string, e.g. CultureInfo.InvariantCulture</param>
+        /// <param name="failDefault">default value if failed</param>
+        /// <returns>Decimal value of specified string </returns>
+        public static decimal ToDecimalWithDefault(this string value, IFormatProvider provider, decimal failDefault = 0)
+        {
+            Decimal retVal = default(decimal);
+            if (!Decimal.TryParse(value, NumberStyles.Number, provider, out retVal))
             {
                 return failDefault;
             }
@@ -226,7 +260,7 @@ namespace VigilActivation
         /// <param name="sGUID"> String to convert</param>
         /// <param name="failDefault">default value if failed</param>
         /// <returns>Guid of specified string </returns>
-        public static Guid ToGuidWithDefault(string sGUID, Guid failDefault)
+        public static Guid ToGuidWithDefault(this string sGUID, Guid failDefault)
         {
             Guid retVal = Guid.Empty;
             if (!Guid.TryParse(sGUID, out retVal))
@@ -242,7 +276,7 @@ namespace VigilActivation
         /// </summary>
         /// <param name="sGUID"> String to convert</param>
         /// <returns>Guid of specified string, else if fails returns Guid.Empty</returns>
-        public static Guid ToGuid(string sGUID)
+        public static Guid ToGuid(this string sGUID)
         {
             return ToGuidWithDefault(sGUID, Guid.Empty);
         }

@@ -59,7 +59,7 @@ namespace VigilActivation
 
         #region Private Methods
 
-        private string FetchResultByUrl(string activateKey)
+        internal string FetchResultByUrl(string activateKey)
         {
             string url = "https://webreg.activation.example/vigil-web-activation.aspx?ark=" + activateKey;
             return ActivationUtil.FetchResultByUrl(url);
@@ -103,7 +103,7 @@ namespace VigilActivation
             return activateResult;
         }
 
-        private string GetResponseValue(string xml)
+        internal string GetResponseValue(string xml)
         {
             string returnValue = string.Empty;
 
@@ -115,9 +115,9 @@ namespace VigilActivation
                 XmlNode node = xmlDoc.SelectSingleNode("response");
                 if (node != null)
                 {
-                    // The node is found only when response is the root element; Value on an
-                    // element is null, and a load error leaves the empty string.
-                    returnValue = node.Value;
+                    // The node is found only when response is the root element; a load error
+                    // leaves the empty string.
+                    returnValue = node.InnerText;
                 }
 
             }

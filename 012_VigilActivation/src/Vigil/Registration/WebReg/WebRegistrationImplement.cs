@@ -14,7 +14,7 @@ namespace Vigil.Registration.WebReg
     {
         private const string SECRECT_SALT_STRING = "YOUR_SALT_HERE";
         private const string WEB_REG_URL_FORMAT = "https://webreg.example/vigil-get-registration-information.aspx?sn=";
-        private const string WEB_UTC_TIMESTAMP_URL = "https://webreg.example/utc.aspx";
+        internal const string WEB_UTC_TIMESTAMP_URL = "https://webreg.example/utc.aspx";
 
         /// <summary>
         /// The serial number is never sent in plain form. The server receives the uppercase hex MD5
@@ -32,7 +32,7 @@ namespace Vigil.Registration.WebReg
         /// Any failure, including DNS, timeout, HTTP error or decoding, yields an empty string, so
         /// callers cannot tell "no data" apart from "unreachable".
         /// </summary>
-        private string FetchHtmlByUrl(string url)
+        internal string FetchHtmlByUrl(string url)
         {
             string xmlContent = string.Empty;
             try
