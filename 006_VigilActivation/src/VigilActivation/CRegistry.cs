@@ -175,13 +175,14 @@ namespace Vigil.Core
                 {
                     if (regOpenKey == null) { return false; }
 
+                    // Read before the values export: Mono's registry closes this handle when that
+                    // export opens and closes the same key.
+                    string[] sUsersKeys = regOpenKey.GetSubKeyNames();
 
                     // The result is ignored, so a key whose values cannot be exported does not
                     // stop its children from being exported.
                     ExportRegValuesToFileString(regRootKey, sKeyPath, sFileName);
 
-
-                    string[] sUsersKeys = regOpenKey.GetSubKeyNames();
                     foreach (string s in sUsersKeys)
                     {
                         // The child path is built relative to the same root, so each level reopens
