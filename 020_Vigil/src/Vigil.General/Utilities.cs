@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using Vigil.PInvoke;
 
 namespace Vigil.General
 {
@@ -58,6 +59,28 @@ namespace Vigil.General
         public static int Whole(double value)
         {
             return (int)Math.Round(value, MidpointRounding.AwayFromZero);
+        }
+
+        /// <summary>
+        /// Splits an absolute URL into its parts, as the Windows URL cracker does; for a file URL
+        /// the path is the local path. Returns false, leaving the parts as they were, when the
+        /// text is not an absolute URL. dwFlags is kept for the callers and takes no options.
+        /// </summary>
+        public static bool CrackURL(ref string sUrl, ref Win32.URL_COMPONENTS components, int dwFlags)
+        {
+            if (!Uri.TryCreate(sUrl, UriKind.Absolute, out Uri uri))
+            {
+                return false;
+            }
+            string[] userInfo = uri.UserInfo.Split(new[] { ':' }, 2);
+            components.lpszScheme = uri.Scheme;
+            components.lpszHostName = uri.Host;
+            components.nPort = uri.Port;
+            components.lpszUserName = userInfo[0];
+            components.lpszPassword = userInfo.Length > 1 ? userInfo[1] : string.Empty;
+            components.lpszUrlPath = uri.IsFile ? uri.LocalPath : uri.AbsolutePath;
+            components.lpszExtraInfo = uri.Query + uri.Fragment;
+            return true;
         }
 
         public static System.Windows.Media.Color GetMediaColorByDrawingColor(System.Drawing.Color color)

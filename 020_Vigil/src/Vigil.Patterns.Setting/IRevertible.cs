@@ -21,5 +21,7 @@ namespace Vigil.Patterns.Setting
 
     public class IRevertibleChangedEventArgs : EventArgs
     {
+        /// <summary>The value that became current, when a single setting changed.</summary>
+        public object NewValue { get; set; }
     }
 }

@@ -52,6 +52,18 @@ namespace Vigil.Patterns.Setting
             DefaultValue = defaultValue;
         }
 
+        /// <summary>Sets the loaded value as both current and pending, keeping the default.</summary>
+        public void Initialize(T value)
+        {
+            Initialize(value, DefaultValue);
+        }
+
+        /// <summary>The current value.</summary>
+        public T GetValueOrDefault()
+        {
+            return _value;
+        }
+
         /// <summary>Makes the default the pending value.</summary>
         public void SetValueToDefault()
         {
@@ -63,7 +75,7 @@ namespace Vigil.Patterns.Setting
             if (IsDirty)
             {
                 _value = _volatileValue;
-                Changed?.Invoke(this, new IRevertibleChangedEventArgs());
+                Changed?.Invoke(this, new IRevertibleChangedEventArgs { NewValue = _value });
             }
         }
 

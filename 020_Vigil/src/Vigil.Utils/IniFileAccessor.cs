@@ -9,11 +9,23 @@ namespace Vigil.Utils
     /// Reads and writes "[section]" / "key=value" settings files as the Windows profile functions
     /// do: section and key names match without regard to case, values are trimmed and lose one
     /// pair of surrounding quotes, and a write creates the file, the section or the key as needed
-    /// while keeping every other line as it was.
+    /// while keeping every other line, and the key's own spelling, as it was.
     /// </summary>
-    public static class IniFileAccessor
+    public class IniFileAccessor
     {
         private static readonly object _sync = new object();
+        private readonly string _fileName;
+
+        /// <summary>An accessor bound to one file, for the instance forms of the methods.</summary>
+        public IniFileAccessor(string fileName)
+        {
+            _fileName = fileName;
+        }
+
+        public bool SetIniString(string section, string key, string value)
+        {
+            return SetIniString(_fileName, section, key, value);
+        }
 
         /// <summary>Returns the value of the key, or defaultValue when the file, section or key is absent.</summary>
         public static string GetIniString(string fileName, string section, string key, string defaultValue)
@@ -59,7 +71,7 @@ namespace Vigil.Utils
                         {
                             if (IsKeyLine(lines[i], key, out _))
                             {
-                                lines[i] = entry;
+                                lines[i] = lines[i].Substring(0, lines[i].IndexOf('=')).Trim() + "=" + (value ?? "");
                                 break;
                             }
                             if (lines[i].Trim().Length > 0)

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Security;
-using Win32;
+using static Vigil.PInvoke.Win32;
 
 namespace Vigil.PInvoke
 {
