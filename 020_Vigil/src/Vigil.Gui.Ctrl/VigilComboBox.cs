@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Vigil.Gui.Ctrl
+{
+    public class VigilComboBox : ComboBox
+    {
+    }
+}
