@@ -68,9 +68,9 @@ namespace Vigil.Gui.Forms
             ResumeLayout(true);
         }
 
-        private SizeF DpiFactor()
+        private static SizeF DpiFactor()
         {
-            using (Graphics g = CreateGraphics())
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
             {
                 return new SizeF(g.DpiX / 96f, g.DpiY / 96f);
             }
