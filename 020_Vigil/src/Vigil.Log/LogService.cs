@@ -55,7 +55,7 @@ namespace Vigil.Log
                 var hierarchy = (Hierarchy)LogManager.GetRepository(typeof(LogService).Assembly);
                 var layout = new PatternLayout("%date [%thread] %-5level %logger - %message%newline");
                 layout.ActivateOptions();
-                string program = Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().MainModule?.FileName ?? "Vigil");
+                string program = Assembly.GetEntryAssembly()?.GetName().Name ?? Path.GetFileNameWithoutExtension(AppDomain.CurrentDomain.FriendlyName);
                 var appender = new RollingFileAppender
                 {
                     File = Path.Combine(LogFolder, program + ".log"),
