@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Vigil.Gui;
 
 namespace Vigil.Patterns.Setting
 {
@@ -31,7 +32,7 @@ namespace Vigil.Patterns.Setting
 
         /// <summary>
         /// When false (the default) the page numbers the tab order of its controls by position,
-        /// top to bottom and left to right, when it is first shown.
+        /// as forms do, when it is first shown.
         /// </summary>
         public bool DisableAutoTabOrder { get; set; }
 
@@ -85,21 +86,11 @@ namespace Vigil.Patterns.Setting
         {
             if (!DisableAutoTabOrder)
             {
-                SetTabOrderByPosition(this);
+                TabOrder.ByPosition(this);
             }
             LoadResourceStrings();
             LoadResourceIcons();
             base.OnLoad(e);
-        }
-
-        private static void SetTabOrderByPosition(Control parent)
-        {
-            int index = 0;
-            foreach (Control child in parent.Controls.Cast<Control>().OrderBy(c => c.Top).ThenBy(c => c.Left))
-            {
-                child.TabIndex = index++;
-                SetTabOrderByPosition(child);
-            }
         }
     }
 }
