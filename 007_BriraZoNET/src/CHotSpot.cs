@@ -78,7 +78,8 @@ namespace BriraZo.NET
             zenlelixHSLiveOnly = 1,
             zenlelixHSLink = 2,
             zenlelixHSRelay = 3,
-            zenlelixHSDigitalInput = 4
+            zenlelixHSDigitalInput = 4,
+            zenlelixHSSensor = 5
         }
 
         // --- Hotspot Cleared Alarm Constant Definitions ---

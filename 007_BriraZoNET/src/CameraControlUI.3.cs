@@ -338,6 +338,7 @@ namespace BriraZo.NET
         }
         public void InitializeXDInput()
         {
+            XInputDeviceCheck();
             if (m_xInput)
             {
                 // Needs the control to be parented, since the parent window handle is passed to

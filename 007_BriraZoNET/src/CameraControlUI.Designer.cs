@@ -8,12 +8,6 @@ namespace BriraZo.NET
 {
 	public partial class CameraControlUI : global::System.Windows.Forms.UserControl
 	{
-		internal global::System.Windows.Forms.ToolTip ToolTipMain;
-		internal global::System.Windows.Forms.Timer tmrDirectInput;
-		internal System.Windows.Forms.FlowLayoutPanel flowLayoutTop;
-		internal global::Vigil.Gui.Ctrl.VigilComboBox cboMatrixCam;
-		internal global::System.Windows.Forms.Timer tmrZoomIrisFocus;
-		
 		[DebuggerStepThrough()]
 		private void InitializeComponent()
 		{

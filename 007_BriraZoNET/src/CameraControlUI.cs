@@ -5,7 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using SharpDX.XInput;
 
-using BriraZo.NET_IIS;
+using ATLLIVEFEEDCLIENTLib;
 using SharpDX.DirectInput;
 using Vigil.Settings;
 using Key = System.Windows.Input.Key;
@@ -13,6 +13,7 @@ using MouseDevice = System.Windows.Input.MouseDevice;
 using Vigil.General;
 using Vigil.Gui;
 using Vigil.Utils;
+using Localization = Vigil.Localization;
 
 namespace BriraZo.NET
 {
@@ -266,16 +267,16 @@ namespace BriraZo.NET
         }
         /// <summary>
         /// The type is fetched from the controller once and then served from m_eCameraType. With no
-        /// controller it reports XX_UNKNOWN and caches nothing.
+        /// controller it reports eUnknownProtocol and caches nothing.
         /// </summary>
         private int CameraType
         {
             get
             {
-                int c = (int)EnumCameraType.XX_UNKNOWN;
+                int c = (int)EnumCameraType.eUnknownProtocol;
                 if (m_oCamControl != null)
                 {
-                    if (m_eCameraType == (int)EnumCameraType.XX_UNKNOWN)
+                    if (m_eCameraType == (int)EnumCameraType.eUnknownProtocol)
                     {
                         m_eCameraType = Convert.ToInt32(m_oCamControl.GetCameraType(m_nCamera));
                     }

@@ -346,5 +346,14 @@ public partial class CameraControlUI : UserControl
         CC_OK = 1
     }
 
+    /// <summary>
+    /// Positions of the spring sliders; STOP_NONE is the centre the zoom, iris and focus sliders
+    /// return to when a move stops.
+    /// </summary>
+    private enum EnumCCStops
+    {
+        STOP_NONE = 0
+    }
+
     #endregion
 }

@@ -332,7 +332,7 @@ namespace BriraZo.NET
             // ...unless we are actively editing the layout in the Visual Studio Designer!
             if (m.Msg == WM_NCHITTEST && !DesignMode)
             {
-                m.Result = HTTRANSPARENT;
+                m.Result = (IntPtr)HTTRANSPARENT;
                 return;
             }
 

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using Localization.Strings;
 using Vigil.PInvoke;
 using Vigil.General;
 using Vigil.General.Enumerate;
@@ -362,7 +361,7 @@ namespace BriraZo.NET
                         item.DispAlarmStatus = value;
                         // Only a change to red repaints at once. Other states show on the next
                         // repaint, such as the blink timer tick.
-                        if (value == CHotSpot.EnumHotSpotAlarmStatus.zenlelixHotSpotAlarmRed)
+                        if (value == CHotSpot.EnumHotSpotAlarmStatus.zenlelixNewAlarm)
                         {
                             Repaint(false);
                         }

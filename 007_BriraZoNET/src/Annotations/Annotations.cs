@@ -36,6 +36,33 @@ namespace BriraZo.NET.Annotations {
     }
     #endregion
 
+    #region NotNull
+
+    /// <summary>
+    /// Indicates that the value of the marked element is never null
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter | AttributeTargets.Property | AttributeTargets.Field)]
+    public sealed class NotNullAttribute : Attribute { }
+    #endregion
+
+    #region NotifyPropertyChangedInvocator
+
+    /// <summary>
+    /// Indicates that the marked method raises PropertyChanged for the property named by its argument
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute { }
+    #endregion
+
+    #region PathReference
+
+    /// <summary>
+    /// Indicates that the marked parameter is a path to a file or a folder; the AspMvc view markers derive from it
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Parameter)]
+    public class PathReferenceAttribute : Attribute { }
+    #endregion
+
     #region Localization
 
     /// <summary>
