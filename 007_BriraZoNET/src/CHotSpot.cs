@@ -408,15 +408,15 @@ namespace BriraZo.NET
                 byte[] byteArray = new byte[byteCount];
                 inStream.Read(byteArray, 0, byteCount);
 
-                // From version 3 on the bytes are decoded with Encoding.Default while Serialize
-                // writes UTF-16; embedded NUL bytes are removed below.
+                // From version 3 on the strings are UTF-16, as Serialize writes them; older
+                // records hold ANSI text.
                 if (m_nVersion > 2)
                 {
-                    s = Encoding.Default.GetString(byteArray);
+                    s = Encoding.Unicode.GetString(byteArray);
                 }
                 else
                 {
-                    s = Encoding.Unicode.GetString(byteArray);
+                    s = Encoding.Default.GetString(byteArray);
                 }
             }
 

@@ -84,6 +84,7 @@ namespace BriraZo.NET
          private Color m_clrNewAlarmBorder;
          private Color m_clrAckedAlarmBorder;
          private bool m_bDispAlarmSmallCircle;
+         private System.Windows.Threading.DispatcherTimer tmrHotSpotDispAlarm;
          private EnumSitemapAlarmSize m_eSiteAlarmSize;
 
         // image stretching
@@ -582,6 +583,10 @@ namespace BriraZo.NET
             this.HSNewAlarmSmallBorderColor = Colors.Red;
             this.HSAckedAlarmBorderColor = Colors.Yellow;
             this.m_bDispAlarmSmallCircle = true;
+            // The alarm blink: each tick repaints the map with the other blink phase.
+            tmrHotSpotDispAlarm = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromMilliseconds(500) };
+            tmrHotSpotDispAlarm.Tick += tmrHotSpotDispAlarm_Tick;
+            tmrHotSpotDispAlarm.Start();
             this.m_eSiteAlarmSize = EnumSitemapAlarmSize.eSitemapAlarm_Medium;
             // Clear must run after the history list is created and also sets the version, scale
             // factors and empty hotspot list.
