@@ -14,6 +14,16 @@ namespace Vigil.PInvoke
     [SuppressUnmanagedCodeSecurity]
     public static class vigil
     {
+        /// <summary>
+        /// Pen style for SGW_CreatePen: a solid line.
+        /// </summary>
+        public const int PS_SOLID = 0;
+
+        /// <summary>
+        /// Stock brush index for SGW_GetStockBrush: the hollow brush, which fills nothing.
+        /// </summary>
+        public const int NULL_BRUSH = 5;
+
         [DllImport("Vigil.dll", ExactSpelling = true, SetLastError = true)]
         public static extern int AllowedToRegister();
 
