@@ -34,7 +34,7 @@ namespace BriraZo.NET
                         // The overlay shows the picture-to-source height ratio only when the
                         // preset is zoomed; at the normal rate it shows 0. The VideoInputHeight
                         // check above keeps this from dividing by zero.
-                        if (m_oDigPTZCtrl.get_ZoomRate(m_nCamera) != NORMALIZATION_FACTOR)
+                        if (m_oDigPTZCtrl[m_nCamera] != NORMALIZATION_FACTOR)
                         {
                             m_oDigPic.ShowZoomRate(Convert.ToDouble(m_oDigPic.Height) / Convert.ToDouble(m_oDigPic.Renderer.VideoInputHeight));
                         }

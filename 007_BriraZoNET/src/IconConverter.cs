@@ -17,7 +17,7 @@ namespace BriraZo.NET
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if(VigilThemeManager.CurrentTheme == VigilTheme.CLASSIC) 
+            if(VigilThemeManager.CurrentTheme == VigilTheme.Light) 
             {
                 return new BitmapImage(new Uri($"/BriraZo.NET;component/Icons/SitesClassic/{value}.png", UriKind.Relative));
             }

@@ -24,7 +24,7 @@ public static class ThemeStyle
             if (_sharedDictionary == null)
             {
                 Uri dict;
-                if (VigilThemeManager.CurrentTheme == VigilTheme.Normal)
+                if (VigilThemeManager.CurrentTheme == VigilTheme.Light)
                     dict = new Uri("/BriraZo.NET;component/Theme/NormalTheme.xaml", UriKind.Relative);
                 else
                     dict = new Uri("/BriraZo.NET;component/Theme/BlackTheme.xaml", UriKind.Relative);
@@ -41,7 +41,7 @@ public static class ThemeStyle
     static ThemeStyle()
     {
         _theme = new ResourceDictionary();
-        if (VigilThemeManager.CurrentTheme == VigilTheme.Normal)
+        if (VigilThemeManager.CurrentTheme == VigilTheme.Light)
             _theme.Source = new Uri("/BriraZo.NET;component/Theme/NormalTheme.xaml", UriKind.RelativeOrAbsolute);
         else
             _theme.Source = new Uri("/BriraZo.NET;component/Theme/BlackTheme.xaml", UriKind.RelativeOrAbsolute);

@@ -13,7 +13,7 @@ public class ThrottleButtonIconConverter : IValueConverter
     /// </summary>
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
-        if (VigilThemeManager.CurrentTheme == VigilTheme.Normal)
+        if (VigilThemeManager.CurrentTheme == VigilTheme.Light)
             return new BitmapImage(new Uri("/BriraZo.NET;component/Icons/ThrottleButtonClassic/" + value + ".png", UriKind.Relative));
         return new BitmapImage(new Uri("/BriraZo.NET;component/Icons/ThrottleButton/" + value + ".png", UriKind.Relative));
     }

@@ -68,8 +68,12 @@ namespace Program.Tests.BriraZoNET
             WriteMachineWide("ButtonDown_98", "Zoom", "50%");
             WriteMachineWide("ButtonUp_98", "Focus", "100%");
             new CUIAction { Action = CUIAction.EnumUIActionType.eIris, Param = "-50%" }.Save("ButtonUp_98");
-            // No action saved for the user counts as none: its parameter is not kept either.
-            new CUIAction { Action = CUIAction.EnumUIActionType.eNoAction, Param = "user" }.Save("ButtonDown_98");
+            // An unknown action saved for the user counts as none: its parameter is not kept either.
+            using (RegistryKey regKey = Registry.CurrentUser.CreateSubKey(KeyPath))
+            {
+                regKey.SetValue("ButtonDown_98Action", "Unknown");
+                regKey.SetValue("ButtonDown_98Param", "user");
+            }
 
             var down = new CUIAction();
             down.Load("ButtonDown_98");
@@ -98,10 +102,13 @@ namespace Program.Tests.BriraZoNET
             dialog.Shown += (sender, e) =>
             {
                 ButtonSetting row = AllControls(dialog).OfType<ButtonSetting>().Single();
-                row.cboDownAction.SelectedIndex = row.cboDownAction.Items.Count - 2;   // stop
-                row.cboUpAction.SelectedIndex = 6;                                      // go to preset
-                row.cboUpValue.SelectedIndex = 4;                                       // preset 5
+                row.cboDownAction.SelectedIndex = 3;    // zoom
+                row.cboDownValue.SelectedIndex = 1;     // 50%
+                row.cboUpAction.SelectedIndex = 6;      // go to preset
+                row.cboUpValue.SelectedIndex = 4;       // preset 5
                 ((Button)dialogType.GetField("cmdOK").GetValue(dialog)).PerformClick();
+                // OK stays disabled when the edits were not seen; the dialog is then cancelled.
+                dialog.Close();
             };
             var ok = (bool)dialogType.GetMethod("Display").Invoke(dialog, new object[] { actions, true });
 
@@ -110,7 +117,8 @@ namespace Program.Tests.BriraZoNET
             down.Load("ButtonDown_97");
             var up = new CUIAction();
             up.Load("ButtonUp_97");
-            Assert.Equal(CUIAction.EnumUIActionType.eStop, down.Action);
+            Assert.Equal(CUIAction.EnumUIActionType.eZoom, down.Action);
+            Assert.Equal("50%", down.Param);
             Assert.Equal(CUIAction.EnumUIActionType.eGotoPreset, up.Action);
             Assert.Equal("5", up.Param);
         }
