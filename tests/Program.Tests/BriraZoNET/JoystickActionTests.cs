@@ -32,6 +32,13 @@ namespace Program.Tests.BriraZoNET
             }
         }
 
+        private static CUIAction Loaded(string key)
+        {
+            var action = new CUIAction();
+            action.Load(key);
+            return action;
+        }
+
         private static void WriteMachineWide(string key, string action, string param)
         {
             using (RegistryKey regKey = Registry.LocalMachine.CreateSubKey(KeyPath))
@@ -47,10 +54,8 @@ namespace Program.Tests.BriraZoNET
             new CUIAction { Action = CUIAction.EnumUIActionType.eStop, Param = "x" }.Save("ButtonUp_97");
             new CUIAction { Action = CUIAction.EnumUIActionType.eGotoPreset, Param = "12" }.Save("ButtonDown_97");
 
-            var up = new CUIAction();
-            up.Load("ButtonUp_97");
-            var down = new CUIAction();
-            down.Load("ButtonDown_97");
+            var up = Loaded("ButtonUp_97");
+            var down = Loaded("ButtonDown_97");
 
             // The stop action is stored under its old name.
             Assert.Equal("StopPTZIF", Registry.CurrentUser.OpenSubKey(KeyPath).GetValue("ButtonUp_97Action"));
@@ -75,10 +80,8 @@ namespace Program.Tests.BriraZoNET
                 regKey.SetValue("ButtonDown_98Param", "user");
             }
 
-            var down = new CUIAction();
-            down.Load("ButtonDown_98");
-            var up = new CUIAction();
-            up.Load("ButtonUp_98");
+            var down = Loaded("ButtonDown_98");
+            var up = Loaded("ButtonUp_98");
 
             Assert.Equal(CUIAction.EnumUIActionType.eZoom, down.Action);
             Assert.Equal("50%", down.Param);
@@ -92,9 +95,7 @@ namespace Program.Tests.BriraZoNET
             var actions = new Dictionary<string, CUIAction>();
             foreach (string key in Keys.Take(2))
             {
-                var action = new CUIAction();
-                action.Load(key);
-                actions.Add(key.ToLower(), action);
+                actions.Add(key.ToLower(), Loaded(key));
             }
 
             Type dialogType = typeof(CUIAction).Assembly.GetType("BriraZo.NET.frmJoystickCustomization");
@@ -113,10 +114,8 @@ namespace Program.Tests.BriraZoNET
             var ok = (bool)dialogType.GetMethod("Display").Invoke(dialog, new object[] { actions, true });
 
             Assert.True(ok);
-            var down = new CUIAction();
-            down.Load("ButtonDown_97");
-            var up = new CUIAction();
-            up.Load("ButtonUp_97");
+            var down = Loaded("ButtonDown_97");
+            var up = Loaded("ButtonUp_97");
             Assert.Equal(CUIAction.EnumUIActionType.eZoom, down.Action);
             Assert.Equal("50%", down.Param);
             Assert.Equal(CUIAction.EnumUIActionType.eGotoPreset, up.Action);
