@@ -9,7 +9,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Vigil.PInvoke;
 using Vigil.General;
-using Vigil.General.Enumerate;
 
 namespace BriraZo.NET
 {
