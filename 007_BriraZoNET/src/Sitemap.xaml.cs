@@ -7,10 +7,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using Localization.Strings;
 using Vigil.PInvoke;
 using Vigil.General;
-using Vigil.General.Enumerate;
 
 namespace BriraZo.NET
 {
@@ -85,6 +83,7 @@ namespace BriraZo.NET
          private Color m_clrNewAlarmBorder;
          private Color m_clrAckedAlarmBorder;
          private bool m_bDispAlarmSmallCircle;
+         private System.Windows.Threading.DispatcherTimer tmrHotSpotDispAlarm;
          private EnumSitemapAlarmSize m_eSiteAlarmSize;
 
         // image stretching
@@ -362,7 +361,7 @@ namespace BriraZo.NET
                         item.DispAlarmStatus = value;
                         // Only a change to red repaints at once. Other states show on the next
                         // repaint, such as the blink timer tick.
-                        if (value == CHotSpot.EnumHotSpotAlarmStatus.zenlelixHotSpotAlarmRed)
+                        if (value == CHotSpot.EnumHotSpotAlarmStatus.zenlelixNewAlarm)
                         {
                             Repaint(false);
                         }
@@ -583,6 +582,10 @@ namespace BriraZo.NET
             this.HSNewAlarmSmallBorderColor = Colors.Red;
             this.HSAckedAlarmBorderColor = Colors.Yellow;
             this.m_bDispAlarmSmallCircle = true;
+            // The alarm blink: each tick repaints the map with the other blink phase.
+            tmrHotSpotDispAlarm = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromMilliseconds(500) };
+            tmrHotSpotDispAlarm.Tick += tmrHotSpotDispAlarm_Tick;
+            tmrHotSpotDispAlarm.Start();
             this.m_eSiteAlarmSize = EnumSitemapAlarmSize.eSitemapAlarm_Medium;
             // Clear must run after the history list is created and also sets the version, scale
             // factors and empty hotspot list.
