@@ -210,6 +210,13 @@ namespace ATLLIVEFEEDCLIENTLib
         void LoadDewarpPelcoSettings();
         [DispId(0x7b)]
         void SaveDewarpPelcoSettings();
+        /// <summary>
+        /// The digital zoom rate of a camera, the feed's default indexed property.
+        /// </summary>
+        [IndexerName("ZoomRate")]
+        int this[[In] int nCameraNumber] { [DispId(0)] get; [DispId(0)] set; }
+        [DispId(0x7c)]
+        bool Suspended { [DispId(0x7c)] get; [DispId(0x7c)] set; }
     }
 
     /// <summary>

@@ -396,5 +396,10 @@ namespace ATLLIVEFEEDCLIENTLib
 		public virtual extern event _ILiveFeedEvents_VideoRecordStatusEventHandler VideoRecordStatus;
 
 		public virtual extern event _ILiveFeedEvents_ConnectionFailedEventHandler ConnectionFailed;
+
+		[IndexerName("ZoomRate")]
+		public virtual extern int this[[In] int nCameraNumber] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] set; }
+
+		public virtual extern bool Suspended { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7c)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7c)] set; }
 	}
 }

@@ -324,7 +324,8 @@ namespace ATLLIVEFEEDCLIENTLib
         ePanaPTZCeilingMount = 57,
         ePanaPTZWallMount = 58,
         ePelcoOpteraDewarping = 59,
-        eLastProtocol = 60
+        XX_ARGUS_SIB = 60,
+        eLastProtocol = 61
     }
 
     [Guid("8D2E8F7F-BAD6-41DA-8FA4-7BFD26C0E249")]
