@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Channels;
+using static ChannelSettings.NET.Channels;
 
 namespace ChannelSettings.NET {
 	class Camera {
