@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Vigil.Common.AAA;
 using SharpDX.XInput;
 using SharpDX.DirectInput;
 using Vigil.Gui;
@@ -34,7 +33,7 @@ namespace BriraZo.NET
                         // The overlay shows the picture-to-source height ratio only when the
                         // preset is zoomed; at the normal rate it shows 0. The VideoInputHeight
                         // check above keeps this from dividing by zero.
-                        if (m_oDigPTZCtrl.get_ZoomRate(m_nCamera) != NORMALIZATION_FACTOR)
+                        if (m_oDigPTZCtrl[m_nCamera] != NORMALIZATION_FACTOR)
                         {
                             m_oDigPic.ShowZoomRate(Convert.ToDouble(m_oDigPic.Height) / Convert.ToDouble(m_oDigPic.Renderer.VideoInputHeight));
                         }
@@ -338,6 +337,7 @@ namespace BriraZo.NET
         }
         public void InitializeXDInput()
         {
+            XInputDeviceCheck();
             if (m_xInput)
             {
                 // Needs the control to be parented, since the parent window handle is passed to
