@@ -5,6 +5,11 @@ namespace ATLLIVEFEEDCLIENTLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
+    [ComImport, Guid("13D12824-C271-4570-BDA7-E26C7A143E14"), CoClass(typeof(LiveDIOClass))]
+    public interface LiveDIO : ILiveDIO
+    {
+    }
+
     /// <summary>
     /// Coclass for digital I/O servers. ClassInterface 0 means no class interface is generated, so
     /// callers reach the object only through ILiveDIO. The extern members are runtime-implemented
@@ -205,6 +210,13 @@ namespace ATLLIVEFEEDCLIENTLib
         void LoadDewarpPelcoSettings();
         [DispId(0x7b)]
         void SaveDewarpPelcoSettings();
+        /// <summary>
+        /// The digital zoom rate of a camera, the feed's default indexed property.
+        /// </summary>
+        [IndexerName("ZoomRate")]
+        int this[[In] int nCameraNumber] { [DispId(0)] get; [DispId(0)] set; }
+        [DispId(0x7c)]
+        bool Suspended { [DispId(0x7c)] get; [DispId(0x7c)] set; }
     }
 
     /// <summary>

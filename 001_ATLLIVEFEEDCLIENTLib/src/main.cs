@@ -4,6 +4,13 @@ using System.Runtime.InteropServices;
 
 namespace ATLLIVEFEEDCLIENTLib
 {
+    [ComImport]
+    [Guid("9C2A0DC9-C39D-4532-98E6-7E88FBD46315")]
+    [CoClass(typeof(CameraControlClientClass))]
+    public interface CameraControlClient : ICameraControlClient
+    {
+    }
+
     /// <summary>
     /// COM-imported coclass for camera control; every member is InternalCall, so calls are
     /// dispatched through COM to the registered server and no managed body exists. ClassInterface
@@ -317,7 +324,8 @@ namespace ATLLIVEFEEDCLIENTLib
         ePanaPTZCeilingMount = 57,
         ePanaPTZWallMount = 58,
         ePelcoOpteraDewarping = 59,
-        eLastProtocol = 60
+        XX_ARGUS_SIB = 60,
+        eLastProtocol = 61
     }
 
     [Guid("8D2E8F7F-BAD6-41DA-8FA4-7BFD26C0E249")]
@@ -418,6 +426,13 @@ namespace ATLLIVEFEEDCLIENTLib
         eInvalidStreamTypeInput = 6,
         eAbnormallyExit = 7,
         eInitSuccessfully = 8
+    }
+
+    [ComImport]
+    [Guid("07198440-372B-4152-88E3-0884BC644BB6")]
+    [CoClass(typeof(HeatmapFetcherClass))]
+    public interface HeatmapFetcher : IHeatmapFetcher
+    {
     }
 
     /// <summary>
