@@ -217,7 +217,7 @@ namespace TelreRex
                 {
                     // In the CD/DVD case, try deleting the real target file later, just as we do for non-CD's (otherwise, they'll try to exit to the jukebox later, having forgotten to delete the target and updated mcBatch.Txt)
 
-                    if (!IsFileWritable(dest.TempFilename) && !string.IsNullOrEmpty(dest.TempFilename))
+                    if (!string.IsNullOrEmpty(dest.TempFilename) && !IsFileWritable(dest.TempFilename))
                     {
                         errorMsg = Vigil.Localization.Languages.GetLanString("IDS_TEMP_FILE_ERROR");
                         return false;
@@ -263,7 +263,7 @@ namespace TelreRex
             {
                 // In the CD/DVD case, try deleting the real target file later, just as we do for non-CD's (otherwise, they'll try to exit to the jukebox later, having forgotten to delete the target and updated mcBatch.Txt)
 
-                if (!IsFileWritable(dest.TempFilename) && !string.IsNullOrEmpty(dest.TempFilename))
+                if (!string.IsNullOrEmpty(dest.TempFilename) && !IsFileWritable(dest.TempFilename))
                 {
                     errorMsg = Vigil.Localization.Languages.GetLanString("IDS_TEMP_FILE_ERROR");//"Unable to write to temporary file";
                     return false;

@@ -155,6 +155,7 @@ namespace TelreRex
             ShowAdvancedUI = bShowAdvancedUI;
             tboxRemote.Text = sRemoteHost;
             InitTreeView();
+            ShowDialog(fOwnerFortm);
 
             return SelectFile;
         }

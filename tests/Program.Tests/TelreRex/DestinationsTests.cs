@@ -15,7 +15,7 @@ namespace Program.Tests.TelreRex
 
         public void Dispose()
         {
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\TelreRexTests", false);
+            Registry.CurrentUser.DeleteSubKeyTree(m_sKey, false);
             if (Directory.Exists(m_sDir)) Directory.Delete(m_sDir, true);
         }
 
@@ -30,7 +30,7 @@ namespace Program.Tests.TelreRex
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(m_sKey + @"\Destinations\" + sub))
             {
                 key.SetValue("Path", path);
-                key.SetValue("Type", (int)type);
+                key.SetValue("Type", (int)type, RegistryValueKind.DWord);
             }
         }
 
@@ -57,27 +57,30 @@ namespace Program.Tests.TelreRex
             Assert.Equal(7, loaded[1].PosReserved);
         }
 
+        // Read through the key path CDestinations writes to: Mono keeps one cached key per path text.
+        private string RootDataPath() => global::Vigil.Core.CRegistry.ReadRegKey(Registry.CurrentUser, m_sKey + @"\", "CurrentRootDataPath");
+
         [Fact]
         public void SavingKeepsDeactivatedDrivesAndFollowsTheCurrentDataDrive()
         {
             WriteDest("Dest01", Folder("d1"), DestinationType.eVideoDataDrive);
-            WriteDest("Dest02", Folder("d2"), DestinationType.eVideoDataDrive);
-            WriteDest("Dest03", Folder("off"), DestinationType.eDeactivatedDrive);
-            Registry.CurrentUser.CreateSubKey(m_sKey).SetValue("CurrentRootDataPath", 2);
+            WriteDest("Dest02", Folder("off"), DestinationType.eDeactivatedDrive);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(m_sKey)) key.SetValue("CurrentRootDataPath", 1, RegistryValueKind.DWord);
 
-            // The current data drive d2 moves to the first place among the data drives.
+            // The current data drive d1 becomes the second data drive of the new list.
             CDestinations.SaveDestinations(new List<CDestination> { Dest(Folder("x"), DestinationType.eExportDrive), Dest(Folder("d2"), DestinationType.eVideoDataDrive),
                 Dest(Folder("d1"), DestinationType.eVideoDataDrive) }, Registry.CurrentUser, m_sKey);
 
-            Assert.Equal(1, Registry.CurrentUser.OpenSubKey(m_sKey).GetValue("CurrentRootDataPath"));
+            Assert.Equal("2", RootDataPath());
             Assert.DoesNotContain(CDestinations.LoadDestinations(Registry.CurrentUser, m_sKey), d => d.DestType == DestinationType.eDeactivatedDrive);
             List<CDestination> all = CDestinations.LoadDestinations(Registry.CurrentUser, m_sKey, true);
             Assert.Equal(4, all.Count);
             Assert.Equal(Folder("off"), all.Single(d => d.DestType == DestinationType.eDeactivatedDrive).Path);
 
             // A data drive that is gone falls back to the first one.
-            CDestinations.SaveDestinations(new List<CDestination> { Dest(Folder("d1"), DestinationType.eVideoDataDrive) }, Registry.CurrentUser, m_sKey);
-            Assert.Equal(1, Registry.CurrentUser.OpenSubKey(m_sKey).GetValue("CurrentRootDataPath"));
+            CDestinations.SaveDestinations(new List<CDestination> { Dest(Folder("d3"), DestinationType.eVideoDataDrive), Dest(Folder("d4"), DestinationType.eVideoDataDrive) },
+                Registry.CurrentUser, m_sKey);
+            Assert.Equal("1", RootDataPath());
         }
 
         [Fact]

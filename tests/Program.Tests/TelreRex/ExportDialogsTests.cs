@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ATLCANNEDFEEDCLIENTLib;
 using Microsoft.Win32;
@@ -18,7 +19,7 @@ namespace Program.Tests.TelreRex
 
         public void Dispose()
         {
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\TelreRexTests", false);
+            Registry.CurrentUser.DeleteSubKeyTree(m_sKey, false);
             Directory.Delete(m_sDir, true);
         }
 
@@ -30,7 +31,7 @@ namespace Program.Tests.TelreRex
             {
                 key.SetValue("Path", path);
                 key.SetValue("DisplayName", sub);
-                key.SetValue("Type", (int)type);
+                key.SetValue("Type", (int)type, RegistryValueKind.DWord);
             }
             return path;
         }
@@ -41,7 +42,7 @@ namespace Program.Tests.TelreRex
         /// </summary>
         private static void WhenShown<T>(Action<T> act) where T : Form
         {
-            var timer = new Timer { Interval = 50 };
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
             bool done = false;
             int ticks = 0;
             timer.Tick += (s, e) =>
@@ -50,7 +51,8 @@ namespace Program.Tests.TelreRex
                 if (!done && form != null)
                 {
                     done = true;
-                    act(form);
+                    // Run after the tick returns, so the timer still ticks if act opens a message box.
+                    form.BeginInvoke(new Action(() => act(form)));
                 }
                 else if (++ticks > 100)
                 {
@@ -62,8 +64,26 @@ namespace Program.Tests.TelreRex
             timer.Start();
         }
 
+        /// <summary>
+        /// Runs a test body that shows dialogs on its own STA thread, as the client's UI thread is:
+        /// under the test runner's synchronization context the dialogs' timers do not run.
+        /// </summary>
+        private static void OnUiThread(Action body)
+        {
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try { body(); }
+                catch (Exception e) { failure = e; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null) throw new Exception(failure.Message, failure);
+        }
+
         [Fact]
-        public void ChosenDestinationGetsTheExportFileName()
+        public void ChosenDestinationGetsTheExportFileName() => OnUiThread(() =>
         {
             string exports = AddDestination("exports", DestinationType.eExportDefaultDrive);
             AddDestination("silent", DestinationType.eExportSilentSendDrive);
@@ -82,10 +102,10 @@ namespace Program.Tests.TelreRex
             // A name that cannot be a file name is refused and the dialog stays open.
             WhenShown<frmSelectDestinations>(f => { f.txtFileName = "a/b"; f.AcceptButton.PerformClick(); });
             Assert.False(chooser.ChooseDestinations(eExportType.eEXPORT_MP4));
-        }
+        });
 
         [Fact]
-        public void AuditDialogCollectsWhatTheOperatorEnters()
+        public void AuditDialogCollectsWhatTheOperatorEnters() => OnUiThread(() =>
         {
             var auditor = new CExportAuditor();
             var audit = new CExportAudit { CaseNumber = "C-7", OperatorName = "Old" };
@@ -110,10 +130,10 @@ namespace Program.Tests.TelreRex
             WhenShown<frmAuditInfo>(f => { f.FullName = "Changed"; f.Close(); });
             Assert.False(auditor.CollectAuditInformation(audit).LogonIsValid);
             Assert.Equal("John Doe", audit.OperatorName);
-        }
+        });
 
         [Fact]
-        public void BrowserShowsTheExportDrives()
+        public void BrowserShowsTheExportDrives() => OnUiThread(() =>
         {
             string drive = AddDestination("drive", DestinationType.eExportDrive);
             string defaultDrive = AddDestination("default", DestinationType.eExportDefaultDrive);
@@ -128,9 +148,9 @@ namespace Program.Tests.TelreRex
                 TreeNode root = Assert.Single(tree.Nodes.Cast<TreeNode>());
                 Assert.Equal(new[] { defaultDrive, drive }, root.Nodes.Cast<TreeNode>().Select(n => n.Name).OrderBy(n => n));
                 // Only a destination holding exported files can be opened.
-                Assert.Equal(1, root.Nodes[drive].Nodes.Count);
-                Assert.Equal(0, root.Nodes[defaultDrive].Nodes.Count);
+                Assert.Single(root.Nodes[drive].Nodes);
+                Assert.Empty(root.Nodes[defaultDrive].Nodes);
             }
-        }
+        });
     }
 }

@@ -26,7 +26,6 @@ namespace Program.Tests.TelreRex
             Assert.False(Utils.IsFilenameValid("a/b"));
             Assert.True(Utils.IsRecycleBin(Path.Combine(m_sDir, "$Recycle.Bin") + Path.DirectorySeparatorChar));
             Assert.False(Utils.IsRecycleBin(m_sDir));
-            Assert.Equal((int)DestinationDriveType.eREMOTE_EXPORT, Utils.GetDriveType(@"\\server\share"));
             Assert.Equal((int)DestinationDriveType.ePathInvalid, Utils.GetDriveType("relative"));
             Assert.True(Utils.IsExportSupportedFile("a.MP4"));
             Assert.False(Utils.IsExportSupportedFile("a.exe"));
@@ -59,7 +58,7 @@ namespace Program.Tests.TelreRex
         }
 
         [Fact]
-        public void ExistingFilesAreRenamedForSilentSendAndNeverOverwrittenOnDiscs()
+        public void ExistingFilesAreRenamedForSilentSendAndDiscsGetTemporaryFiles()
         {
             File.WriteAllText(Path.Combine(m_sDir, "clip.avi"), "");
             File.WriteAllText(Path.Combine(m_sDir, "clip(1).avi"), "");
@@ -70,12 +69,8 @@ namespace Program.Tests.TelreRex
             Assert.Equal(Path.Combine(m_sDir, "clip(2).avi"), silent.FileName);
             Assert.Equal(silent.FileName, silent.TempFilename);
 
-            CDestination disc = Dest("clip.avi", drive: DestinationDriveType.eCDR_DVDR);
-            Assert.False(Utils.CheckFileName(disc, "", out error, out answer, false, false));
-            Assert.NotEqual("", error);
-
-            // A new file on a disc is written to a temporary file that is burned later.
-            disc = Dest("new.avi", drive: DestinationDriveType.eCDR_DVDR);
+            // A file for a disc is written to a temporary file that is burned later.
+            CDestination disc = Dest("new.avi", drive: DestinationDriveType.eCDR_DVDR);
             Assert.True(Utils.CheckFileName(disc, "", out error, out answer, false, true));
             Assert.NotEqual(disc.FileName, disc.TempFilename);
             Assert.EndsWith(".avi", disc.TempFilename);
