@@ -1,6 +1,7 @@
 // Stand-in for the COM library ATLSECURELib, which the first commit uses and does not hold.
 // VigilCrypto encrypts a string with a key derived from a password (AES, a random IV in front,
-// Base64 text out) and decrypts what it wrote. Only the members that 004 and 015 call are here.
+// Base64 text out) and decrypts what it wrote; VigilCryptoClass is the creatable class of the
+// same object. Only the members that 004 and 015 call are here.
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -67,5 +68,9 @@ namespace ATLSECURELib
         public void MigrateEncryptedRegValue(string sKey, string sValueName)
         {
         }
+    }
+
+    public class VigilCryptoClass : VigilCrypto
+    {
     }
 }
