@@ -34,7 +34,7 @@ namespace VigilRegister {
                 else {
                     // Shows a message, and exits. No window is shown.
                     var msgBoxViewModel = new MessageBoxWindowViewModel(VigilLocalization.GetString("IDS_NONICFOUND", "VIGIL Server must have a Network Interface Card to function."), 
-                        VigilLocalization.GetString("IDS_ERROR", "Error", showCurrentLanguage: false), 
+                        VigilLocalization.GetString("IDS_ERROR", "Error"), 
                         VigilMessageBox.Icon.Error, VigilMessageBox.Buttons.OK);
                     var msgBoxWindow = new MessageBoxWindowView {
                         DataContext = msgBoxViewModel

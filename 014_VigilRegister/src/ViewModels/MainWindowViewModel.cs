@@ -278,14 +278,14 @@ namespace VigilRegister.ViewModels
                         // keeps that reply from reaching the serializer.
                         if (responseXML.ToUpper().Contains("NONEXISTENT"))
                         {
-                            await Prompt(strNoModuleFoundOnline, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                            await Prompt(strNoModuleFoundOnline, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
                         }
                         else
                         {
                             Dvrinfo dvr = (Dvrinfo)serializer.Deserialize(reader);
                             if (dvr.IsEmpty)
                             {
-                                await Prompt(strNoModuleFoundOnline, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                                await Prompt(strNoModuleFoundOnline, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
                             }
                             else
                             {
@@ -296,12 +296,12 @@ namespace VigilRegister.ViewModels
                 }
                 else
                 {
-                    await Prompt(VigilLocalization.GetString("IDS_UNABLE_CONNECT_WEB_REG", "Unable to connect to the online registration server. Please check your internet connection and try again or contact your technical support representative."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                    await Prompt(VigilLocalization.GetString("IDS_UNABLE_CONNECT_WEB_REG", "Unable to connect to the online registration server. Please check your internet connection and try again or contact your technical support representative."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
                 }
             }
             catch
             {
-                await Prompt(VigilLocalization.GetString("IDS_FAILED_REGISTER_ONLINE", "The online import failed. Please try again or contact your technical support representative for assistance."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                await Prompt(VigilLocalization.GetString("IDS_FAILED_REGISTER_ONLINE", "The online import failed. Please try again or contact your technical support representative for assistance."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
             }
 
             EnableOnlineImport = true;
@@ -343,13 +343,13 @@ namespace VigilRegister.ViewModels
                             }
                         }
                     }
-                    catch (XmlException)
+                    catch (InvalidOperationException error) when (error.InnerException is XmlException)
                     {
-                        await Prompt(VigilLocalization.GetString("IDS_FAILED_READ_FILE", "Failed to read imported file."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                        await Prompt(VigilLocalization.GetString("IDS_FAILED_READ_FILE", "Failed to read imported file."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
                     }
                     catch (Exception error)
                     {
-                        await Prompt(error.ToString(), null, VigilMessageBox.Icon.Error, VigilMessageBox.Buttons.Ok);
+                        await Prompt(error.ToString(), null, VigilMessageBox.Icon.Error, VigilMessageBox.Buttons.OK);
                     }
                 }
             }
@@ -374,13 +374,13 @@ namespace VigilRegister.ViewModels
                 }
                 else
                 {
-                    await Prompt(VigilLocalization.GetString("IDS_INFINVALIDKEY", "The supplied key is not a valid registration key. Please contact [XXX] to obtain a valid key.").Replace(REPLACE_MESSAGE_TOKEN, companyName), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                    await Prompt(VigilLocalization.GetString("IDS_INFINVALIDKEY", "The supplied key is not a valid registration key. Please contact [XXX] to obtain a valid key.").Replace(REPLACE_MESSAGE_TOKEN, companyName), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
                     ((MainWindow)MainWindow.Instance).RegistrationKeyTexBox.Focus(NavigationMethod.Unspecified);
                 }
             }
             else
             {
-                await Prompt(VigilLocalization.GetString("IDS_MUSTBEADMIN", @"You must be logged in as a Windows Administrator to perform this function.\r\n\r\nPlease ensure that the Windows auto login is either disabled, or that it is set up to use an Administrator account."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                await Prompt(VigilLocalization.GetString("IDS_MUSTBEADMIN", @"You must be logged in as a Windows Administrator to perform this function.\r\n\r\nPlease ensure that the Windows auto login is either disabled, or that it is set up to use an Administrator account."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
             }
         }
 
@@ -414,13 +414,13 @@ namespace VigilRegister.ViewModels
                         }
                         else
                         {
-                            await Prompt(VigilLocalization.GetString("IDS_UNREGISTER_FAILED", "Unregister module failed for the following module:") + " " + module.Product, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                            await Prompt(VigilLocalization.GetString("IDS_UNREGISTER_FAILED", "Unregister module failed for the following module:") + " " + module.Product, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
                         }
                     }
                 }
                 else
                 {
-                    await Prompt(VigilLocalization.GetString("IDS_MUSTBEADMIN", @"You must be logged in as a Windows Administrator to perform this function.\r\n\r\nPlease ensure that the Windows auto login is either disabled, or that it is set up to use an Administrator account."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                    await Prompt(VigilLocalization.GetString("IDS_MUSTBEADMIN", @"You must be logged in as a Windows Administrator to perform this function.\r\n\r\nPlease ensure that the Windows auto login is either disabled, or that it is set up to use an Administrator account."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
                 }
             }
         }
@@ -805,7 +805,7 @@ namespace VigilRegister.ViewModels
                                         {
                                             string aReg = isLocal ? VigilLocalization.GetString("IDS_NO_MODULE_FOUND_LOCAL", "No 'moduleID' field found in [XXX] VIGIL Server. Please check import file!") : VigilLocalization.GetString("IDS_NO_MODULE_FOUND_ONLINE", "VIGIL Server [XXX] has not been registered yet. Please contact technical support for further assistance.");
                                             aReg = aReg.Replace(REPLACE_MESSAGE_TOKEN, SerialNumber);
-                                            await Prompt(aReg, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                                            await Prompt(aReg, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
                                         }
 
                                         foreach (Moduleid modid in dvr.Moduleid)
@@ -852,13 +852,13 @@ namespace VigilRegister.ViewModels
                                         if (problemModule.Length > 0)
                                         {                                       
                                             var errMsg = VigilLocalization.GetString("IDS_INFINVALIDKEY", "The supplied key is not a valid registration key. Please contact [XXX] to obtain a valid key.").Replace(REPLACE_MESSAGE_TOKEN, companyName) + "\n\n" + VigilLocalization.GetString("IDS_KEY_REQUIRED_FOR_FOLLOWING_MODULES", "A valid key is required for each of the following modules:") + "\n" + problemModule;
-                                            await Prompt(errMsg, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                                            await Prompt(errMsg, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    await Prompt(VigilLocalization.GetString("IDS_MUSTBEADMIN", @"You must be logged in as a Windows Administrator to perform this function.\r\n\r\nPlease ensure that the Windows auto login is either disabled, or that it is set up to use an Administrator account."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                                    await Prompt(VigilLocalization.GetString("IDS_MUSTBEADMIN", @"You must be logged in as a Windows Administrator to perform this function.\r\n\r\nPlease ensure that the Windows auto login is either disabled, or that it is set up to use an Administrator account."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
                                 }
                             }
                         }
@@ -866,7 +866,7 @@ namespace VigilRegister.ViewModels
                         if (!found)
                         {
                             var aReg = isLocal ? VigilLocalization.GetString("IDS_FAILED_READ_FILE", "Failed to read imported file.") : VigilLocalization.GetString("IDS_NO_MODULE_FOUND_ONLINE", "VIGIL Server [XXX] has not been registered yet. Please contact technical support for further assistance").Replace(REPLACE_MESSAGE_TOKEN, SerialNumber);
-                            await Prompt(aReg, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                            await Prompt(aReg, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
                         }
 
                         // The lists are refreshed even when nothing matched, so the screen always
@@ -876,13 +876,13 @@ namespace VigilRegister.ViewModels
                 }
                 else
                 {
-                    await Prompt(VigilLocalization.GetString("IDS_REG_IMPORTED_REQUEST_FILE", "The selected file is a key request file and not a valid registration file.  Please contact your sales / support representative for assistance with registering your system."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                    await Prompt(VigilLocalization.GetString("IDS_REG_IMPORTED_REQUEST_FILE", "The selected file is a key request file and not a valid registration file.  Please contact your sales / support representative for assistance with registering your system."), null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
                 }
             }
             else
             {
                 var aReg = isLocal ? VigilLocalization.GetString("IDS_FAILED_READ_FILE", "Failed to read imported file.") : VigilLocalization.GetString("IDS_FAILED_REGISTER_ONLINE", "The online import failed. Please try again or contact your technical support representative for assistance.");
-                await Prompt(aReg, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.Ok);
+                await Prompt(aReg, null, VigilMessageBox.Icon.Warning, VigilMessageBox.Buttons.OK);
             }
         }
 
