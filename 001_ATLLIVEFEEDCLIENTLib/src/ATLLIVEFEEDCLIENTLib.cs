@@ -210,6 +210,12 @@ namespace ATLLIVEFEEDCLIENTLib
         void LoadDewarpPelcoSettings();
         [DispId(0x7b)]
         void SaveDewarpPelcoSettings();
+
+        [DispId(3)]
+        bool OSDVisible { get; set; }
+
+        [DispId(4)]
+        string Timestamp { get; }
     }
 
     /// <summary>

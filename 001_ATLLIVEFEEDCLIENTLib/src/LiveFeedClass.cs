@@ -396,5 +396,11 @@ namespace ATLLIVEFEEDCLIENTLib
 		public virtual extern event _ILiveFeedEvents_VideoRecordStatusEventHandler VideoRecordStatus;
 
 		public virtual extern event _ILiveFeedEvents_ConnectionFailedEventHandler ConnectionFailed;
+
+		[DispId(3)]
+		public virtual extern bool OSDVisible { get; set; }
+
+		[DispId(4)]
+		public virtual extern string Timestamp { get; }
 	}
 }

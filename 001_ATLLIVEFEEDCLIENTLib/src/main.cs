@@ -544,5 +544,41 @@ namespace ATLLIVEFEEDCLIENTLib
         [DispId(15)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void StartAudioTalkEx(int nCamera, int hWnd, nint fromCameraFunc, nint toCameraFunc);
+
+        [DispId(3)]
+        string Server { get; set; }
+
+        [DispId(4)]
+        int Port { get; set; }
+
+        [DispId(5)]
+        int ErrorCode { get; }
+
+        [DispId(6)]
+        string ErrorDescription { get; }
+
+        [DispId(7)]
+        int VolumeMic { get; set; }
+
+        [DispId(8)]
+        int VolumeSpeaker { get; set; }
+
+        [DispId(9)]
+        bool Mute { get; set; }
+
+        [DispId(10)]
+        bool Talk { get; set; }
+
+        [DispId(11)]
+        bool MuteOnTalk { get; set; }
+
+        [DispId(12)]
+        int BufferInMillis { get; set; }
+
+        [DispId(13)]
+        int StatInput { get; }
+
+        [DispId(14)]
+        int StatOutput { get; }
     }
 }

@@ -8,7 +8,7 @@ namespace VIGILClient
     /// <summary>
     /// Class will handle Vigil Operators
     /// </summary>
-    internal class CVigilUserAuthenticator: Vigil.Core.IUserAuthenticator
+    internal class CVigilUserAuthenticator: ClientSettings.UI.IUserAuthenticator
     {
         #region IUserAuthenticator Members
         /// <summary>

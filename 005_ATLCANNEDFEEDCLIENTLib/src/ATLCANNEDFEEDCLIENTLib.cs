@@ -426,6 +426,48 @@ namespace ATLCANNEDFEEDCLIENTLib
         public virtual extern event _ICannedFeedEvents_OutputRawFrameReceivedEventHandler OutputRawFrameReceived;
         
         public virtual extern event _ICannedFeedEvents_OutputDecodedFrameReceivedEventHandler OutputDecodedFrameReceived;
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(3)))]
+        public virtual extern string FrameDateStamp { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(4)))]
+        public virtual extern int FrameMilliseconds { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(5)))]
+        public virtual extern int FirstExportFrame { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(6)))]
+        public virtual extern int LastExportFrame { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(7)))]
+        public virtual extern float TotalExportMB { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(8)))]
+        public virtual extern int CurrentExportFrame { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(13)))]
+        public virtual extern int TotalExportFrameCount { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(14)))]
+        public virtual extern eExportMediaType ExportMediaType { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(15)))]
+        public virtual extern string ServerDescription { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(19)))]
+        public virtual extern int CameraNumber { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(21)))]
+        public virtual extern string CameraName { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(22)))]
+        public virtual extern bool OSDVisible { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(23)))]
+        public virtual extern int CurrentFrame { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(24)))]
+        public virtual extern int CurrentDisplayedFrame { get; }
     }
     
     /// <summary>

@@ -271,6 +271,48 @@ namespace ATLCANNEDFEEDCLIENTLib
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(170)]
 		void SaveDewarpPelcoSettings();
+
+		[DispId(3)]
+		string FrameDateStamp { get; }
+
+		[DispId(4)]
+		int FrameMilliseconds { get; }
+
+		[DispId(5)]
+		int FirstExportFrame { get; set; }
+
+		[DispId(6)]
+		int LastExportFrame { get; set; }
+
+		[DispId(7)]
+		float TotalExportMB { get; }
+
+		[DispId(8)]
+		int CurrentExportFrame { get; }
+
+		[DispId(13)]
+		int TotalExportFrameCount { get; }
+
+		[DispId(14)]
+		eExportMediaType ExportMediaType { get; }
+
+		[DispId(15)]
+		string ServerDescription { get; }
+
+		[DispId(19)]
+		int CameraNumber { get; }
+
+		[DispId(21)]
+		string CameraName { get; }
+
+		[DispId(22)]
+		bool OSDVisible { get; set; }
+
+		[DispId(23)]
+		int CurrentFrame { get; }
+
+		[DispId(24)]
+		int CurrentDisplayedFrame { get; }
 	}
 
 	[ComImport]

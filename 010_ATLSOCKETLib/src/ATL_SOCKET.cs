@@ -549,5 +549,34 @@ namespace ATLSOCKETLib
 
 		[DispId(14)]
 		void EnableWaitPing([In] bool bEnabled, [In] int nPingIntervalMillis, [In] int nMaxPingFailures);
+
+		[DispId(2)]
+		int Timeout { get; set; }
+
+		[DispId(3)]
+		bool ShowProgressWnd { get; set; }
+
+		[DispId(4)]
+		bool STStyleProgress { get; set; }
+
+		[DispId(5)]
+		bool SilentProgress { get; set; }
+
+		[DispId(6)]
+		int ErrorCode { get; }
+
+		[DispId(7)]
+		string ServerDescription { get; set; }
+
+		[DispId(10)]
+		bool Cancelled { get; }
+	}
+
+	/// <summary>
+	/// Result codes that IIPSocket.ErrorCode reports; zero is success.
+	/// </summary>
+	public enum eSocketErrors
+	{
+		IP_SUCCESS = 0
 	}
 }

@@ -55,5 +55,26 @@ namespace ATLSOCKETLib
         public virtual extern event _IIPSocketEvents_StatusChangedEventHandler StatusChanged;
 
         public virtual extern event _IIPSocketEvents_ProgressEventHandler Progress;
+
+        [DispId(2)]
+        public virtual extern int Timeout { get; set; }
+
+        [DispId(3)]
+        public virtual extern bool ShowProgressWnd { get; set; }
+
+        [DispId(4)]
+        public virtual extern bool STStyleProgress { get; set; }
+
+        [DispId(5)]
+        public virtual extern bool SilentProgress { get; set; }
+
+        [DispId(6)]
+        public virtual extern int ErrorCode { get; }
+
+        [DispId(7)]
+        public virtual extern string ServerDescription { get; set; }
+
+        [DispId(10)]
+        public virtual extern bool Cancelled { get; }
     }
 }

@@ -352,6 +352,18 @@ namespace ATLALARMSLib {
             [return: MarshalAs(UnmanagedType.BStr)]
             get;
         }
+
+        [DispId(1)]
+        public virtual extern decimal StartTime { get; set; }
+
+        [DispId(2)]
+        public virtual extern decimal EndTime { get; set; }
+
+        [DispId(3)]
+        public virtual extern string NewStartTime { get; set; }
+
+        [DispId(4)]
+        public virtual extern string NewEndTime { get; set; }
     }
 
     [Guid("C8912A22-D353-4C84-8935-2FAC32BBF562")]
@@ -560,6 +572,18 @@ namespace ATLALARMSLib {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(28)]
         bool IncludesCamera([In()] int nCameraNumber);
+
+        [DispId(1)]
+        decimal StartTime { get; set; }
+
+        [DispId(2)]
+        decimal EndTime { get; set; }
+
+        [DispId(3)]
+        string NewStartTime { get; set; }
+
+        [DispId(4)]
+        string NewEndTime { get; set; }
     }
 
     /// <summary>

@@ -58,6 +58,12 @@ namespace ATLREQUESTLib
 		void InitRowDataHashTable([In] int size);
 
 		#endregion
+
+		[DispId(3)]
+		eCommand ServerCommand { get; set; }
+
+		[DispId(9)]
+		bool EncryptData { get; set; }
 	}
 
 	[Guid("4DE8BDEB-95D0-4E7D-8DB2-770913623A44"), ComImport, CoClass(typeof(RequestClass))]

@@ -61,5 +61,11 @@ namespace ATLREQUESTLib
 
 		#endregion
 
+
+		[DispId(3)]
+		public virtual extern eCommand ServerCommand { get; set; }
+
+		[DispId(9)]
+		public virtual extern bool EncryptData { get; set; }
 	}
 }

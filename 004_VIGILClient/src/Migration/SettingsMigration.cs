@@ -47,8 +47,8 @@ namespace VIGILClient.Migration
             {
                 string fileName = Path.GetTempFileName();
 
-                RegistryUtil.ExportRegKeysToFile(Microsoft.Win32.RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil Client", fileName, Microsoft.Win32.RegistryView.Registry32, CRegistry.UacActionType.Modify);
-                RegistryUtil.ImportRegKeyFromFile(Microsoft.Win32.RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil Client", fileName, CRegistry.UacActionType.Modify);
+                RegistryUtil.ExportRegKeysToFile(Microsoft.Win32.RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil Client", fileName, Microsoft.Win32.RegistryView.Registry32);
+                RegistryUtil.ImportRegKeyFromFile(Microsoft.Win32.RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil Client", fileName);
 
                 // The 32-bit key is cleared only after the import succeeded. The flag is written
                 // last, so a failed run is retried on the next start.

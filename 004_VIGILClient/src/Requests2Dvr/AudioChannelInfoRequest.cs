@@ -14,7 +14,7 @@ namespace VIGILClient.Requests2Dvr
         {
             var request = new CRequest
             {
-                ServerCommand = eCommand.GET_AUDIO_INFO,
+                ServerCommand = eCommand.eAudioChannelInfo,
                 EncryptData = useEncryption
             };
 

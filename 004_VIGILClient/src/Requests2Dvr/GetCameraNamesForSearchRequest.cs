@@ -13,7 +13,7 @@ namespace VIGILClient.Requests2Dvr
         {
             var request = new CRequest
             {
-                ServerCommand = eCommand.GETCAMERANAMESFORSEARCH,
+                ServerCommand = eCommand.eGetCameraNamesForSearch,
                 EncryptData = useEncryption
             };
 

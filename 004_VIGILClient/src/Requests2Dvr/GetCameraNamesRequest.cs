@@ -1,5 +1,4 @@
 using ATLREQUESTLib;
-using VIGILClient.VIGILCom.Client;
 using VIGILClient.VIGILCom.Common;
 
 namespace VIGILClient.Requests2Dvr
@@ -12,7 +11,7 @@ namespace VIGILClient.Requests2Dvr
         {
             var request = new CRequest
             {
-                ServerCommand = eCommand.GETCAMERANAMES,
+                ServerCommand = eCommand.eGetCameraNames,
                 EncryptData = useEncryption
             };
 

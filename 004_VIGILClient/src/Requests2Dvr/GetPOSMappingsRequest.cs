@@ -14,7 +14,7 @@ namespace VIGILClient.Requests2Dvr
         {
             return new()
             {
-                ServerCommand = eCommand.GETPOSMAPPINGS,
+                ServerCommand = eCommand.eGetPOSMappings,
                 EncryptData = useEncryption
             };
         }

@@ -14,7 +14,7 @@ namespace VIGILClient.Requests2Dvr
         {
             return new()
             {
-                ServerCommand = eCommand.GET_POS_PRIORITY_CAMERAS,
+                ServerCommand = eCommand.eGetPOSPriorityCameras,
                 EncryptData = useEncryption
             };
         }

@@ -14,7 +14,7 @@ namespace VIGILClient.Requests2Dvr
         {
             return new()
             {
-                ServerCommand = eCommand.GET_RELAY_STATUS,
+                ServerCommand = eCommand.eGetRelayStatus,
                 EncryptData = useEncryption
             };
         }

@@ -11,7 +11,7 @@ namespace VIGILClient.Requests2Dvr
         {
             var request = new CRequest()
             {
-                ServerCommand = eCommand.LOGIN,
+                ServerCommand = eCommand.eLogin,
                 EncryptData = useEncryption
             };
 
@@ -36,12 +36,12 @@ namespace VIGILClient.Requests2Dvr
             // Every command embedded here should have an entry in CompositeLoginResponse's name
             // map, or its reply is never extracted.
             loginRequest.AddParam("IsCompositeCmd", "1");
-            loginRequest.AddEmbeddedRequest(eCommand.GETCAMERANAMES, GetCameraNamesRequest.CreateGetCameraNamesRequest(userName, password, loginRequest.EncryptData).Data());
-            loginRequest.AddEmbeddedRequest(eCommand.GET_AUDIO_INFO, AudioChannelInfoRequest.CreateAudioChannelInfoRequest(userName, password, loginRequest.EncryptData).Data());
-            loginRequest.AddEmbeddedRequest(eCommand.GET_RELAY_STATUS, GetRelayStatusRequest.CreateGetRelayStatusRequest(loginRequest.EncryptData).Data());
-            loginRequest.AddEmbeddedRequest(eCommand.GETCAMERANAMESFORSEARCH, GetCameraNamesForSearchRequest.CreateGetCameraNamesForSearchRequest(userName, password, loginRequest.EncryptData).Data());
-            loginRequest.AddEmbeddedRequest(eCommand.GET_POS_PRIORITY_CAMERAS, GetPOSPriorityCamerasRequest.CreateGetPOSPriorityCamerasRequest(loginRequest.EncryptData).Data());
-            loginRequest.AddEmbeddedRequest(eCommand.GETPOSMAPPINGS, GetPOSMappingsRequest.CreateGetPOSMappingsRequest(loginRequest.EncryptData).Data());
+            loginRequest.AddEmbeddedRequest(eCommand.eGetCameraNames, GetCameraNamesRequest.CreateGetCameraNamesRequest(userName, password, loginRequest.EncryptData).Data());
+            loginRequest.AddEmbeddedRequest(eCommand.eAudioChannelInfo, AudioChannelInfoRequest.CreateAudioChannelInfoRequest(userName, password, loginRequest.EncryptData).Data());
+            loginRequest.AddEmbeddedRequest(eCommand.eGetRelayStatus, GetRelayStatusRequest.CreateGetRelayStatusRequest(loginRequest.EncryptData).Data());
+            loginRequest.AddEmbeddedRequest(eCommand.eGetCameraNamesForSearch, GetCameraNamesForSearchRequest.CreateGetCameraNamesForSearchRequest(userName, password, loginRequest.EncryptData).Data());
+            loginRequest.AddEmbeddedRequest(eCommand.eGetPOSPriorityCameras, GetPOSPriorityCamerasRequest.CreateGetPOSPriorityCamerasRequest(loginRequest.EncryptData).Data());
+            loginRequest.AddEmbeddedRequest(eCommand.eGetPOSMappings, GetPOSMappingsRequest.CreateGetPOSMappingsRequest(loginRequest.EncryptData).Data());
 
         }
     }

@@ -23,12 +23,12 @@ namespace VIGILClient.ResponsesOfDvr
         /// </summary>
         static private readonly Dictionary<eCommand, string> DictCmd2Name = new Dictionary<eCommand, string>()
         {
-            { eCommand.GETCAMERANAMES, "GetCameraNames" },
-            { eCommand.GET_AUDIO_INFO, "GetAudioInfo" },
-            { eCommand.GET_RELAY_STATUS, "GetRelayStatus" },
-            { eCommand.GETCAMERANAMESFORSEARCH, "GetCameraNamesForSearch" },
-            { eCommand.GET_POS_PRIORITY_CAMERAS, "GetPOSPriorityCameras" },
-            { eCommand.GETPOSMAPPINGS, "GetPOSMappings" },
+            { eCommand.eGetCameraNames, "GetCameraNames" },
+            { eCommand.eAudioChannelInfo, "GetAudioInfo" },
+            { eCommand.eGetRelayStatus, "GetRelayStatus" },
+            { eCommand.eGetCameraNamesForSearch, "GetCameraNamesForSearch" },
+            { eCommand.eGetPOSPriorityCameras, "GetPOSPriorityCameras" },
+            { eCommand.eGetPOSMappings, "GetPOSMappings" },
         };
         private CompositeLoginResponse()
         {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ChannelSettings.NET.Channels;
+using static ChannelSettings.NET.Channels;
 using Vigil.Utils;
 
 

@@ -86,10 +86,10 @@ namespace VIGILClient.VIGILCom.Helpers
                 var player = oPlayback.Player;
                 var mySettings = SettingsManager.GetSettingInstance<DestinationsSettings>();
                 sb.AppendFormat(GetFilenameFormat(ref mySettings), server.ServerName, oPlayback.CameraAndDigitalPresetName,
-                    string.Concat(DateTime.TryParse(player.TimestampByFrame[player.FirstExportFrame], out var result)
+                    string.Concat(DateTime.TryParse(player.get_TimestampByFrame(player.FirstExportFrame), out var result)
                         ? result.ToString(mySettings.UseTimestampInExportFileNameFormat.ToString())
                         : string.Empty
-                    , "_", player.MillisecondsByFrame[player.FirstExportFrame].ToString()));
+                    , "_", player.get_MillisecondsByFrame(player.FirstExportFrame).ToString()));
             }
             return sb.ToString();
         }
@@ -194,7 +194,7 @@ namespace VIGILClient.VIGILCom.Helpers
                     filenameOrderFormat.Remove(filenameOrderFormat.Length - 1, 1);
 
                 sb.AppendFormat(filenameOrderFormat.ToString(), server.ServerName, oPlayback.CameraAndDigitalPresetName,
-                    string.Concat(DateTime.TryParse(player.TimestampByFrame[player.FirstExportFrame], out var result)
+                    string.Concat(DateTime.TryParse(player.get_TimestampByFrame(player.FirstExportFrame), out var result)
                         ? result.ToString(mySettings.UseTimestampInExportFileNameFormat.ToString())
                         : string.Empty, "_", Languages.GetLanString("IDS_DATA", false)));
             }

@@ -124,7 +124,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             {
                 // Row index -1 returns the header texts, and their count sets numCols for every
                 // later loop.
-                cols = DataSource.GetRowText(RowHeader: -1);
+                cols = DataSource.GetRowText(-1);
                 numCols = cols.Count;
                 if (numCols > 0)
                 {
@@ -379,10 +379,10 @@ namespace VIGILClient.VIGILCom.VigilCommon
             }
 
             // Row -1 here gives the timestamp used as the dialog's default end time.
-            string toTime = DataSource.GetItemTimestamp(RowIndex: -1).ToString();
+            string toTime = DataSource.GetItemTimestamp(-1).ToString();
 
             CPrinter printer = new CPrinter();
-            using (var dlg = new frmExportPOS(toTime, true, (int)eExportType.POS))
+            using (var dlg = new frmExportPOS(toTime, true, (int)ATLCANNEDFEEDCLIENTLib.eExportType.eEXPORT_POS))
             {
                 try
                 {
@@ -469,12 +469,12 @@ namespace VIGILClient.VIGILCom.VigilCommon
             }
 
             destChooser.OwnerWindow = OwnerWnd;
-            destChooser.CurrentTime = DataSource.GetItemTimestamp(RowIndex: -1).ToString();
-            var defaultPOSFileName = FilenameHelper.GenerateDefaultPOSFilename(ServerName, RegisterFilter, DataSource.GetItemTimestamp(RowIndex: -1));
+            destChooser.CurrentTime = DataSource.GetItemTimestamp(-1).ToString();
+            var defaultPOSFileName = FilenameHelper.GenerateDefaultPOSFilename(ServerName, RegisterFilter, DataSource.GetItemTimestamp(-1));
             destChooser.DefaultFileName = defaultPOSFileName;
             destChooser.OtherDestinationAvailable = (bool)SettingsManager.GetSettingInstance<DestinationsSettings>().EnableOtherDestination;
 
-            var eType = eExportType.POS;
+            var eType = ATLCANNEDFEEDCLIENTLib.eExportType.eEXPORT_POS;
 
             if (destChooser.ChooseDestinations(eType))
             {

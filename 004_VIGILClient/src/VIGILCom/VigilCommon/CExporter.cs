@@ -60,7 +60,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
         private List<string> SelectedFullFileNames;
         public List<CPlayback> ExportPlaybackObjects;
         public bool ExportRapidStream;
-        public eExportType ExportType = eExportType.etMultipleBUISts;
+        public eExportType ExportType = eExportType.eEXPORT_MJP;
         private readonly CDataUtils DataUtils = new CDataUtils();
         private readonly Dictionary<string, List<CDestination>> MultiCDDests = new Dictionary<string, List<CDestination>>();
         private static readonly ILogger _myLogger = Vigil.Log.LogService.GetLogger(typeof(CExporter));
@@ -325,7 +325,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             }
 
             dataExportType = DataExportType.Unknown;
-            if (ExportType != eExportType.etData && ExportType != eExportType.etPOS)
+            if (ExportType != eExportType.eEXPORT_TXT && ExportType != eExportType.eEXPORT_AUDIO)
             {
                 foreach (CPlayback oPlayback in ExportPlaybackObjects)
                 {
@@ -364,14 +364,14 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     IsWithPOSDataEmbeded = true;
                 }
             }
-            if ((ExportType == eExportType.etData) || (ExportType == eExportType.etBILevelStill) || (ExportType == eExportType.etColorStill))
+            if ((ExportType == eExportType.eEXPORT_TXT) || (ExportType == eExportType.eEXPORT_BMP) || (ExportType == eExportType.eEXPORT_JPEG))
             {
                 // For stills and data exports the receipt at the current frame becomes the default
                 // receipt.
                 CPlayback oPlayback = ExportPlaybackObjects[0];
                 if (oPlayback.HasData() && oPlayback.Server.HasPermission(74))
                 {
-                    if ((ExportType == eExportType.etBILevelStill) || (ExportType == eExportType.etColorStill))
+                    if ((ExportType == eExportType.eEXPORT_BMP) || (ExportType == eExportType.eEXPORT_JPEG))
                     {
                         DestChooser.WithData = true;
                     }
@@ -395,7 +395,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             // Full-image export applies only to unzoomed stills whose playback overrides the POS
             // register.
-            if ((ExportType == eExportType.etBILevelStill) || (ExportType == eExportType.etColorStill))
+            if ((ExportType == eExportType.eEXPORT_BMP) || (ExportType == eExportType.eEXPORT_JPEG))
             {
                 if (!zoomed)
                 {
@@ -673,7 +673,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                         }
                         // For POS exports an empty result is treated as a failure, and further
                         // playbacks are not processed.
-                        if (ExportType == eExportType.etPOS)
+                        if (ExportType == eExportType.eEXPORT_AUDIO)
                         {
                             IsFailed = IsFailed || ExportStatusForm.IsEmpty;
                             if (IsFailed)
@@ -709,10 +709,9 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     {
                         audit.AddToExportedFileLocations(" ");
                     }
-                    // RunAudit takes the driver by ref; copying it back keeps any replacement the
-                    // auditor makes.
+                    // RunAudit takes the driver as its interface, the way TelreRex declares it.
                     IExportAudit auditDriver = RemoteExportAuditDriver;
-                    ExportAuditor.RunAudit(audit, ref auditDriver);
+                    ExportAuditor.RunAudit(audit, auditDriver);
                     RemoteExportAuditDriver = (CRemoteExportAuditDriver)auditDriver;
                 }
             }
@@ -743,14 +742,14 @@ namespace VIGILClient.VIGILCom.VigilCommon
         }
         private void SetDestChooserForPlayback(CServer server, CPlayback playback, bool isFirstInit = false)
         {
-            if (ExportType == eExportType.etPOS)
+            if (ExportType == eExportType.eEXPORT_AUDIO)
             {
                 DestChooser.AudioChannels = server.AudioNames;
                 DestChooser.SelectedAudioChannel = SelectedAudioChannel;
                 DestChooser.PreTime = DateTime.Parse(playback.ActualStartTime);
                 DestChooser.PostTime = DateTime.Parse(playback.ActualEndTime);
             }
-            else if ((ExportType == eExportType.etVideo) || (ExportType == eExportType.etVideoAndAudio))
+            else if ((ExportType == eExportType.eEXPORT_MJP) || (ExportType == eExportType.eEXPORT_MP4))
             {
                 // Audio is set on the first call, and afterwards only while audio is still on.
                 if (isFirstInit || DestChooser.WithAudio)
@@ -775,7 +774,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             bool result = true;
 
-            if (ExportType == eExportType.etVideo)
+            if (ExportType == eExportType.eEXPORT_MJP)
             {
                 // A video export is refused when the marked range, or the whole footage when
                 // nothing is marked, exceeds MAX_EXPORT_FRAMES. Example: no range and 6,000,000
@@ -825,7 +824,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             // export audit; otherwise the result stays true.
             if (RemoteExportAuditDriver.AuditRequired())
             {
-                if (!Vigil.Export.ExportAudit.RemoteExportAuditReady(Server))
+                if (!VIGILClient.Export.ExportAudit.RemoteExportAuditReady(Server))
                 {
                     return false;
                 }
@@ -866,7 +865,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             {
                 hasSelectedDataForExport = ExportPlaybackObjects.Any(oPlayback => oPlayback.HasAllRegistersPOSData());
             }
-            if ((ExportType == eExportType.etVideo) || (ExportType == eExportType.etVideoAndAudio))
+            if ((ExportType == eExportType.eEXPORT_MJP) || (ExportType == eExportType.eEXPORT_MP4))
             {
                 // Export frame range as in PrepareToExport.
                 if ((playback.StartRangeFrame >= 0) && (playback.SliderControl.SelectionEnd - playback.SliderControl.SelectionStart > 0))
@@ -883,12 +882,12 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
             if (IsMultipleExport)
             {
-                if ((ExportType == eExportType.etBILevelStill) || (ExportType == eExportType.etColorStill))
+                if ((ExportType == eExportType.eEXPORT_BMP) || (ExportType == eExportType.eEXPORT_JPEG))
                 {
                     string appendString = FilenameHelper.GenerateDefaultStillshotFilename(playback);
                     DestChooser.AppendString = appendString;
                 }
-                else if ((ExportType == eExportType.etVideo) || (ExportType == eExportType.etVideoAndAudio))
+                else if ((ExportType == eExportType.eEXPORT_MJP) || (ExportType == eExportType.eEXPORT_MP4))
                 {
                     string appendString = FilenameHelper.GenerateDefaultFrameFilename(playback);
                     DestChooser.AppendString = appendString;
@@ -910,17 +909,17 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     IsAudioChecked = true;
                     DestChooser.WithAudio = true;
                 }
-                if ((ExportType == eExportType.etBILevelStill) || (ExportType == eExportType.etColorStill))
+                if ((ExportType == eExportType.eEXPORT_BMP) || (ExportType == eExportType.eEXPORT_JPEG))
                 {
                     string defaultFileName = FilenameHelper.GenerateDefaultStillshotFilename(playback);
                     DestChooser.DefaultFileName = defaultFileName;
                 }
-                else if ((ExportType == eExportType.etVideo) || (ExportType == eExportType.etVideoAndAudio) || (ExportType == eExportType.etPOS))
+                else if ((ExportType == eExportType.eEXPORT_MJP) || (ExportType == eExportType.eEXPORT_MP4) || (ExportType == eExportType.eEXPORT_AUDIO))
                 {
                     string defaultFileName = FilenameHelper.GenerateDefaultFrameFilename(playback);
                     DestChooser.DefaultFileName = defaultFileName;
                 }
-                else if (ExportType == eExportType.etData)
+                else if (ExportType == eExportType.eEXPORT_TXT)
                 {
                     string defaultFileName = FilenameHelper.GenerateDefaultDataFilename(playback);
                     DestChooser.DefaultFileName = defaultFileName;
@@ -939,7 +938,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             // The data type is asked for only once per export: dataExportType is reset to Unknown
             // in InitializeDestChooser and set to None before the check, so later calls skip this
             // block.
-            if (DestChooser.WithData || eType == eExportType.etData)
+            if (DestChooser.WithData || eType == eExportType.eEXPORT_TXT)
             {
                 if (server.HasDataExportPermission() && (dataExportType == DataExportType.Unknown))
                 {
@@ -959,7 +958,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     {
                         using (VIGILClient.Export.frmSelectDataExportType f = new VIGILClient.Export.frmSelectDataExportType(hasPOS, hasGarbenia, hasAnpr))
                         {
-                            f.ShowNoneOption = (ExportType != eExportType.etData);
+                            f.ShowNoneOption = (ExportType != eExportType.eEXPORT_TXT);
                             // Cancelling the data-type dialog cancels the whole destination
                             // choice.
                             if (f.ShowDialog() == DialogResult.Cancel)
@@ -979,8 +978,8 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     if (dataExportType != DataExportType.POS) { DestChooser.DataReceiptNo = ""; }
                     // For a data-only export the data is the main file, so WithData stays false
                     // there.
-                    DestChooser.WithData = ((eType != eExportType.etData) && (dataExportType != DataExportType.None));
-                    DestChooser.WithDataReceiptOnly = ((eType == eExportType.etBILevelStill) || (eType == eExportType.etColorStill));
+                    DestChooser.WithData = ((eType != eExportType.eEXPORT_TXT) && (dataExportType != DataExportType.None));
+                    DestChooser.WithDataReceiptOnly = ((eType == eExportType.eEXPORT_BMP) || (eType == eExportType.eEXPORT_JPEG));
                 }
             }
             bool addBurnedInOsd = NoneExceptionConvert.ToBooleanVerboseWithDefault<string>(Vigil.Core.CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", SettingConstants.REG_KEY_DEFAULT_ADD_BURNED_IN_OSD, ""), false);
@@ -1033,7 +1032,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             }
             if (result)
             {
-                if ((eType == eExportType.etVideo) || (eType == eExportType.etVideoAndAudio))
+                if ((eType == eExportType.eEXPORT_MJP) || (eType == eExportType.eEXPORT_MP4))
                 {
                     if (!server.IsLinux)
                     {
@@ -1204,7 +1203,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 }
             }
 
-            if (ExportType == eExportType.etPOS)
+            if (ExportType == eExportType.eEXPORT_AUDIO)
             {
                 ExportStatusForm.Player = Player;
                 if (server.AudioNames.Count > 0)
@@ -1218,7 +1217,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     }
                 }
             }
-            else if ((ExportType == eExportType.etVideo) || (ExportType == eExportType.etVideoAndAudio))
+            else if ((ExportType == eExportType.eEXPORT_MJP) || (ExportType == eExportType.eEXPORT_MP4))
             {
                 // A marked range is used only when a start frame exists and the slider selection
                 // has a width; otherwise the whole footage, frames 0 to TotalFrames - 1, is
@@ -1291,7 +1290,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             string tempFilename = string.Empty;
             // Data is generated for a data export, or when data was requested alongside other
             // media and a data type was picked.
-            if (ExportType == eExportType.etData || (DestChooser.WithData && dataExportType != DataExportType.None))
+            if (ExportType == eExportType.eEXPORT_TXT || (DestChooser.WithData && dataExportType != DataExportType.None))
             {
                 DataUtils.Initialize(Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client");
                 if (dataExportType == DataExportType.ANPR)
@@ -1302,33 +1301,33 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 {
                     DataUtils.DataSource = playback.GetExportGarbeniaDataSource();
                 }
-                else if (IsWithPOSDataEmbeded || ExportType == eExportType.etData || isFullImageExport)
+                else if (IsWithPOSDataEmbeded || ExportType == eExportType.eEXPORT_TXT || isFullImageExport)
                 {
                     DataUtils.DataSource = playback.GetExportPOSDataSource(isFullImageExport);
                 }
 
-                isImageExportWithEmbeddedPOS = DestChooser.Embedded && (ExportType == eExportType.etBILevelStill || ExportType == eExportType.etColorStill);
+                isImageExportWithEmbeddedPOS = DestChooser.Embedded && (ExportType == eExportType.eEXPORT_BMP || ExportType == eExportType.eEXPORT_JPEG);
 
                 // Embedding applies to the data file itself only for exports other than stills and
                 // video-with-audio; stills embed it into the image instead.
-                DataUtils.IsEmbedded = DestChooser.Embedded && !isImageExportWithEmbeddedPOS && (ExportType != eExportType.etVideoAndAudio);
+                DataUtils.IsEmbedded = DestChooser.Embedded && !isImageExportWithEmbeddedPOS && (ExportType != eExportType.eEXPORT_MP4);
 
                 if (DestChooser.WithAllData)
                 {
-                    string frameStamp = (ExportType == eExportType.etData) ? string.Empty : playback.Player.FrameDateStamp;
+                    string frameStamp = (ExportType == eExportType.eEXPORT_TXT) ? string.Empty : playback.Player.FrameDateStamp;
                     DataUtils.GenerateDataExportFileAll(frameStamp, false, dataExportType);
                 }
                 else
                 {
                     if (DestChooser.WithDataReceiptOnly)
                     {
-                        string frameStamp = (ExportType == eExportType.etData) ? string.Empty : playback.Player.FrameDateStamp;
+                        string frameStamp = (ExportType == eExportType.eEXPORT_TXT) ? string.Empty : playback.Player.FrameDateStamp;
                         DataUtils.GenerateDataExportFileReceipt(DestChooser.DataReceiptNo, frameStamp, false, dataExportType);
                     }
                     else
                     {
                         bool foundFirstItemInPostData = false;
-                        string frameStamp = (ExportType == eExportType.etData) ? string.Empty : playback.Player.FrameDateStamp;
+                        string frameStamp = (ExportType == eExportType.eEXPORT_TXT) ? string.Empty : playback.Player.FrameDateStamp;
                         DataUtils.GenerateDataExportFileRange(DestChooser.PreTime.ToString(), DestChooser.PostTime.ToString(), 
                                                               frameStamp, ref foundFirstItemInPostData, dataExportType);
                     }
@@ -1344,7 +1343,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                         {
                             // Embedded data for video is delivered as a .cfg file next to the
                             // video file; disc destinations also queue it for burning.
-                            if (ExportType == eExportType.etVideo)
+                            if (ExportType == eExportType.eEXPORT_MJP)
                             {
                                 try
                                 {
@@ -1386,7 +1385,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                             {
                                 if (SelectedDestinations.Any(f => f.FileName == destination.FileName))
                                 {
-                                    if ((ExportType == eExportType.etData) || (IsDataTextFile(destination.FileName)))
+                                    if ((ExportType == eExportType.eEXPORT_TXT) || (IsDataTextFile(destination.FileName)))
                                     {
                                         try
                                         {
@@ -1405,7 +1404,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
                         foreach (CDestination destination in SelectedDestinations)
                         {
-                            if ((ExportType == eExportType.etData) || (IsDataTextFile(destination.FileName)))
+                            if ((ExportType == eExportType.eEXPORT_TXT) || (IsDataTextFile(destination.FileName)))
                             {
 
                                 if (destination.DriveType != DestinationDriveType.ddtCDDrive)
@@ -1432,7 +1431,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
                         // A failed data-only export records its message for the summary and stops
                         // before the audit is marked as successful.
-                        if (!IsAllSuccess && ExportType == eExportType.etData)
+                        if (!IsAllSuccess && ExportType == eExportType.eEXPORT_TXT)
                         {
                             _errorMessagesForMultipleExporting.Add(new Tuple<string, string>(playback.CameraAndDigitalPresetName, Languages.GetLanString("IDS_FAILED_EXPORT_DESTINATIONS")));
                             string failedMessage = Languages.GetLanString("IDS_FAILED_EXPORT_DESTINATIONS");
@@ -1448,7 +1447,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
         private void ExportStitchedInfo(CPlayback playback)
         {
-            if (!playback.IsStitchedPlayback || (ExportType != eExportType.etVideo && ExportType != eExportType.etVideoAndAudio))
+            if (!playback.IsStitchedPlayback || (ExportType != eExportType.eEXPORT_MJP && ExportType != eExportType.eEXPORT_MP4))
             {
                 return;
             }
@@ -1818,7 +1817,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             else
             {
                 // Save to temporary file to burn to disk.
-                oDest.TempFilename = (ExportType == eExportType.etVideoAndAudio) ?
+                oDest.TempFilename = (ExportType == eExportType.eEXPORT_MP4) ?
                     Path.ChangeExtension(Path.GetTempFileName(), "mp4") :
                     Path.GetTempFileName();
             }
@@ -1888,7 +1887,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     }
 
                     hReq = new CRequest();
-                    hReq.ServerCommand = eCommand.CMD_REMOTE_EXPORT;
+                    hReq.ServerCommand = eCommand.eExportCommand;
                     hReq.AddParam("Operation", "ServerLocalExport");
                     hReq.AddParam("Username", oPlayback.Server.LoggedOnUser.UserName);
                     hReq.AddParam("LoginSessionID", oPlayback.Server.LoginSessionID);
@@ -1919,7 +1918,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                         hReq.AddParam("ExportAuditGenericField4", audit.get_GenericField(3));
                         hReq.AddParam("ExportAuditCaseNumber", audit.CaseNumber);
                     }
-                    if (ExportType == eExportType.etPOS)
+                    if (ExportType == eExportType.eEXPORT_AUDIO)
                     {
                         hReq.AddParam("StartTime", (oPlayback.CameraNumber + 1) + ":" + CGlobals.FormatDateTime(DestChooser.PreTime, true));
                         hReq.AddParam("EndTime", (oPlayback.CameraNumber + 1) + ":" + CGlobals.FormatDateTime(DestChooser.PostTime, true));
@@ -1939,10 +1938,10 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
                     if (oPlayback.HasData())
                     {
-                        if ((ExportType == eExportType.etData) || (DestChooser.WithData))
+                        if ((ExportType == eExportType.eEXPORT_TXT) || (DestChooser.WithData))
                         {
                              DataUtils.Initialize(Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client");
-                             if (IsWithPOSDataEmbeded || ExportType == eExportType.etData)
+                             if (IsWithPOSDataEmbeded || ExportType == eExportType.eEXPORT_TXT)
                              {
                                   DataUtils.DataSource = dataExportType == DataExportType.POS 
                                       ? oPlayback.GetExportPOSDataSource(false) 
@@ -1953,22 +1952,22 @@ namespace VIGILClient.VIGILCom.VigilCommon
                             switch (dataExportType)
                             {
                                 case DataExportType.Garbenia:
-                                    destType = ATLCANNEDFEEDCLIENTLib.tagDataExportType.etGarbeniaData;
+                                    destType = ATLCANNEDFEEDCLIENTLib.tagDataExportType.eDataExportGarbenia;
                                     break;
                                 case DataExportType.ANPR:
-                                    destType = ATLCANNEDFEEDCLIENTLib.tagDataExportType.etAnprData;
+                                    destType = ATLCANNEDFEEDCLIENTLib.tagDataExportType.eDataExportANPR;
                                     break;
 
                                 default:
-                                    destType = ATLCANNEDFEEDCLIENTLib.tagDataExportType.etPosData;
+                                    destType = ATLCANNEDFEEDCLIENTLib.tagDataExportType.eDataExportPOS;
                                     break;
                             }
                             hReq.AddParam("DataExportType", ((int)destType).ToString());
-                            bool isImageExportWithEmbeddedPOS = DestChooser.Embedded && ((ExportType == eExportType.etBILevelStill) || (ExportType == eExportType.etColorStill));
-                            DataUtils.IsEmbedded = DestChooser.Embedded && !isImageExportWithEmbeddedPOS && (ExportType != eExportType.etVideoAndAudio);
+                            bool isImageExportWithEmbeddedPOS = DestChooser.Embedded && ((ExportType == eExportType.eEXPORT_BMP) || (ExportType == eExportType.eEXPORT_JPEG));
+                            DataUtils.IsEmbedded = DestChooser.Embedded && !isImageExportWithEmbeddedPOS && (ExportType != eExportType.eEXPORT_MP4);
                             if (DestChooser.WithAllData)
                             {
-                                string frameStamp = (ExportType == eExportType.etData) ? string.Empty : oPlayback.Player.FrameDateStamp;
+                                string frameStamp = (ExportType == eExportType.eEXPORT_TXT) ? string.Empty : oPlayback.Player.FrameDateStamp;
                                 DataUtils.GenerateDataExportFileAll(frameStamp, false, dataExportType);
                                 // With all data, the range is the first and last item timestamps.
                                 hReq.AddParam("POSStartTime", CGlobals.FormatDateTime(DataUtils.DataSource.GetItemTimestamp(0), true));
@@ -1978,7 +1977,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                             {
                                 if (DestChooser.WithDataReceiptOnly)
                                 {
-                                    string frameStamp = (ExportType == eExportType.etData) ? string.Empty : oPlayback.Player.FrameDateStamp;
+                                    string frameStamp = (ExportType == eExportType.eEXPORT_TXT) ? string.Empty : oPlayback.Player.FrameDateStamp;
                                     DataUtils.GenerateDataExportFileReceipt(DestChooser.DataReceiptNo, frameStamp, false, dataExportType);
                                     DateTime ts1, ts2;
                                     if (((CPOSDisplay)DataUtils.DataSource).GetReceiptTimestamps(DestChooser.DataReceiptNo, out ts1, out ts2))
@@ -1990,7 +1989,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                                 else
                                 {
                                     bool foundFirstItemInPostData = false;
-                                    string frameStamp = (ExportType == eExportType.etData) ? string.Empty : oPlayback.Player.FrameDateStamp;
+                                    string frameStamp = (ExportType == eExportType.eEXPORT_TXT) ? string.Empty : oPlayback.Player.FrameDateStamp;
                                     DataUtils.GenerateDataExportFileRange(DestChooser.PreTime.ToString(), DestChooser.PostTime.ToString(), frameStamp, ref foundFirstItemInPostData, dataExportType);
                                     hReq.AddParam("POSStartTime", CGlobals.FormatDateTime(DestChooser.PreTime, true));
                                     hReq.AddParam("POSEndTime", CGlobals.FormatDateTime(DestChooser.PostTime, true));
@@ -2186,30 +2185,30 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     bool isDataExport = false;
                     switch (ExportType)
                     {
-                        case eExportType.etVideo:
+                        case eExportType.eEXPORT_MJP:
                             exportTypeString = "MJP";
                             exportStartTime = audit.StartDate;
                             exportEndTime = audit.EndDate;
                             isVideoExport = true;
                             break;
-                        case eExportType.etVideoAndAudio:
+                        case eExportType.eEXPORT_MP4:
                             exportTypeString = "MP4";
                             exportStartTime = audit.StartDate;
                             exportEndTime = audit.EndDate;
                             isVideoExport = true;
                             break;
-                        case eExportType.etBILevelStill:
+                        case eExportType.eEXPORT_BMP:
                             exportTypeString = "BMP";
                             exportStartTime = playback.Player.FrameDateStamp;
                             break;
-                        case eExportType.etColorStill:
+                        case eExportType.eEXPORT_JPEG:
                             exportTypeString = "JPG";
                             exportStartTime = playback.Player.FrameDateStamp;
                             break;
-                        case eExportType.etPOS:
+                        case eExportType.eEXPORT_AUDIO:
                             isPOSExport = true;
                             break;
-                        case eExportType.etData:
+                        case eExportType.eEXPORT_TXT:
                             isDataExport = true;
                             if (DestChooser.WithDataReceiptOnly)
                             {

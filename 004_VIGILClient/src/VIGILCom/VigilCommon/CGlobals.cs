@@ -42,7 +42,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
         internal static CPlaybackPOSReceiptManager PlaybackPOSReceiptManager = null;
 
         // default Live frame rate
-        public static ePlaySpeed DEFAULT_LIVE_FPS = ePlaySpeed.ePlaySpeedFull;
+        public static ePlaySpeed DEFAULT_LIVE_FPS = ePlaySpeed.eMaximum;
 
         public static bool IsFullScreenPlayback;
         public static string DvrUserNameForVcmLogin;
@@ -77,7 +77,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
         // typically <T> is of DateTime or String types
         // no time zone conversions are done: date and time have to be in the current Windows locale
-        internal static string FormatDateTime<T>(T date, bool isDatabaseFormat)
+        internal static string FormatDateTime<T>(T date, bool isDatabaseFormat = false, bool AddMiliSeconds = false, bool showSeconds = true)
         {
             string sDateTime = string.Empty;
             try
@@ -90,12 +90,25 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 // empty string if the conversion itself failed.
                 if (DateTime.TryParse(sDateTime, out DateTime DtFormat))
                 {
+                    // The text form drops milliseconds, so they are taken from the value itself.
+                    if (AddMiliSeconds && date is DateTime exact)
+                    {
+                        DtFormat = exact;
+                    }
                     // return a ISO 8601 string for SV
                     if (isDatabaseFormat)
                     {
                         // The database form is "yyyy-MM-dd HH:mm:ss" with invariant digits, so it
                         // does not depend on the user's locale.
-                        sDateTime = DtFormat.ToString("yyyy-MM-dd", DateTimeFormatInfo.InvariantInfo) + " " + DtFormat.ToString("HH:mm:ss", DateTimeFormatInfo.InvariantInfo);
+                        sDateTime = DtFormat.ToString("yyyy-MM-dd", DateTimeFormatInfo.InvariantInfo) + " " + DtFormat.ToString(AddMiliSeconds ? "HH:mm:ss.fff" : "HH:mm:ss", DateTimeFormatInfo.InvariantInfo);
+                    }
+                    else if (!showSeconds)
+                    {
+                        sDateTime = DtFormat.ToString("g");
+                    }
+                    else if (AddMiliSeconds)
+                    {
+                        sDateTime = DtFormat.ToString("d") + " " + DtFormat.ToString(DateTimeFormatInfo.CurrentInfo.LongTimePattern.Replace("ss", "ss.fff"));
                     }
                     else
                     {
@@ -883,7 +896,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             var oFileList = new Parser();
             var oSocket = new IPSocket();
             int nPort = sp.Server.GetIPPort(CClientServer.EnumIPPortIndex.eSmartSearchPort);
-            oRequest.ServerCommand = eCommand.eCmdShowPlayback;
+            oRequest.ServerCommand = eCommand.eGetPlaybackIndexList;
             oRequest.AddParam("CameraNumber", sp.CameraNumber.ToString());
             oRequest.AddParam("StartTime", FormatDateTime<string>(sp.RequestedStartTime, true));
             oRequest.AddParam("EndTime", FormatDateTime<string>(sp.RequestedEndTime, true));

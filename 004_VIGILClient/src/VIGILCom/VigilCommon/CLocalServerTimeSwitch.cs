@@ -39,14 +39,14 @@ public class CLocalServerTimeSwitch
                 // to recorder time.
                 oAlarm.NewStartTime =
                     ToServerTimeWithClientSetting(
-                    dvr, DateTime.FromFileTime(oAlarm.StartTime * 10000L)).ToString();
+                    dvr, DateTime.FromFileTime((long)(oAlarm.StartTime * 10000L))).ToString();
             }
 
             if (newEndTime != string.Empty)
             {
                 oAlarm.NewEndTime =
                     ToServerTimeWithClientSetting(
-                    dvr, DateTime.FromFileTime(oAlarm.EndTime * 10000L)).ToString();
+                    dvr, DateTime.FromFileTime((long)(oAlarm.EndTime * 10000L))).ToString();
             }
         }
     }

@@ -609,7 +609,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		/// </summary>
 		public bool CheckOnline(bool showSocketErr = true, bool showStatus = false)
 		{
-			int count = SendSimpleRequest(eCommand.eVersion, showStatus, showSocketErr).Length;
+			int count = SendSimpleRequest(eCommand.eCheckServer, showStatus, showSocketErr).Length;
 			return count > 0;
 		}
 
@@ -817,7 +817,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 			get
 			{
 				CRequest req = new CRequest();
-				req.ServerCommand = eCommand.eVigilConnectDeviceData;
+				req.ServerCommand = eCommand.eHardwareInfo;
 				IPSocketClass socket = new IPSocketClass();
 				socket.Timeout = Program.ServerConnectionTimeoutSeconds;
 				socket.ShowProgressWnd = true;
@@ -940,7 +940,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             socket.Timeout = nTimeoutSeconds > 0 ? nTimeoutSeconds : Program.ServerConnectionTimeoutSeconds;
             socket.ShowProgressWnd = true;
             socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.T3SafeTech;
-            if (NetworkHelper.ConnectSocket(socket, result, this, req, nPort, bShowStatus, false) != (int)eClientError.eNoErr) {
+            if (NetworkHelper.ConnectSocket(socket, result, this, req, nPort, bShowStatus, false) != (int)eSocketErrors.IP_SUCCESS) {
                 if (bShowError) {
                     bool wasShowing = false;
                     if (LocalServices.BusyAnimation.Visible) {
@@ -1299,7 +1299,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		{
 			CRequest req = new CRequest();
 			Parser result = new Parser();
-			req.ServerCommand = eCommand.eTimestampData;
+			req.ServerCommand = eCommand.eGetTimeStamp;
 			// A failed connection returns false before any time fields change. If TimestampLocal
 			// is empty, the diff, zone and DST fields keep their old values, but the bias is still
 			// recomputed.
@@ -1390,7 +1390,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 			socket.ShowProgressWnd = true;
             socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.T3SafeTech;
 			NetworkHelper.ConnectSocket(socket, result, this, request, CClientServer.EnumIPPortIndex.eDataPort, bShowStatus, bShowError);
-			if (result.Field("Command") != request.CommandString(eCommand.eRelayData))
+			if (result.Field("Command") != request.CommandString(eCommand.eGetRelayStatus))
 				return null;
 
 			return result;
@@ -1439,7 +1439,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 			socket.ShowProgressWnd = true;
             socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.T3SafeTech;
 			Parser result = new Parser();
-			bool success = NetworkHelper.ConnectSocket(socket, result, this, request, CClientServer.EnumIPPortIndex.eDataPort, false, true) == (int)eClientError.eNoErr;
+			bool success = NetworkHelper.ConnectSocket(socket, result, this, request, CClientServer.EnumIPPortIndex.eDataPort, false, true) == (int)eSocketErrors.IP_SUCCESS;
 			if (success == true) {
 				Program.MainForm.RefreshRelayNode(this, nRelay, bEnabled);
 			}
@@ -1847,7 +1847,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 			if (this.Version.CompareTo("9.70.0157") >= 0)
 			{
 				var req = new CRequest();
-				req.ServerCommand = eCommand.eEventLogData;
+				req.ServerCommand = eCommand.eAuditLogCommand;
 				req.AddParam("Operation", "AddEntry");
 				req.AddParam("Message", message);
 				req.AddParam("ErrorLevel", errorLevel.ToString());
@@ -1900,7 +1900,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		public bool GetRemoteExportDriveFormat(string driveLetter, out string format)
 		{
 			var req = new CRequest();
-			req.ServerCommand = eCommand.eRemoteExportDriveFormat;
+			req.ServerCommand = eCommand.eGetRemoteDriveFormatTypeCommand;
 			req.AddParam("DriveLetter", driveLetter);
 			var res = this.SendRequest(req, false);
 			format = res.Field("Format");
@@ -2072,7 +2072,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     socket.Timeout = 5;
 
                     var req = new CRequest();
-                    req.ServerCommand = eCommand.eVersion;
+                    req.ServerCommand = eCommand.eCheckServer;
 
                     socket.Connect(localRemoteServer, localPort, req.DataEx(), false, false);
 					// We don't care how this goes, this the point since its a background task to get p2p moving

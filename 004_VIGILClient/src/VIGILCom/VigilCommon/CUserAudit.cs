@@ -109,7 +109,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
             oReq.AddParam("Operation", "SyncUser");
             _ = GetResultsParser(oServer, oReq);
@@ -192,11 +192,11 @@ namespace VIGILClient.VIGILCom.VigilCommon
             List<string> oReturn = new();
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
-            _ = oReq.AddParam("Operation", "GetExclusionDates");
-            _ = oReq.AddParam("Username", sUsername);
-            _ = oReq.AddParam("Groupname", sGroupname);
+            oReq.AddParam("Operation", "GetExclusionDates");
+            oReq.AddParam("Username", sUsername);
+            oReq.AddParam("Groupname", sGroupname);
             Parser oParser = GetResultsParser(oServer, oReq);
             if (oParser != null)
             {
@@ -223,17 +223,17 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
-            _ = oReq.AddParam("Operation", "GetReportData");
+            oReq.AddParam("Operation", "GetReportData");
             if (string.IsNullOrEmpty(user))
             {
                 user = oServer.LoggedOnUser.UserName;
             }
-            _ = oReq.AddParam("UserOrGroup", user);
-            _ = oReq.AddParam("StartTime", CGlobals.FormatDateTime(dtStart, true));
-            _ = oReq.AddParam("EndTime", CGlobals.FormatDateTime(dtEnd, true));
-            _ = oReq.AddParam("ReportType", UA_REPORT_IDLE_TIME + "_SUM");
+            oReq.AddParam("UserOrGroup", user);
+            oReq.AddParam("StartTime", CGlobals.FormatDateTime(dtStart, true));
+            oReq.AddParam("EndTime", CGlobals.FormatDateTime(dtEnd, true));
+            oReq.AddParam("ReportType", UA_REPORT_IDLE_TIME + "_SUM");
             Parser oParser = GetResultsParser(oServer, oReq);
             if (oParser != null)
             {
@@ -249,14 +249,14 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
-            _ = oReq.AddParam("Operation", "GetReportData");
-            _ = oReq.AddParam("UserOrGroup", sUserOrGroup);
-            _ = oReq.AddParam("IsGroupReport", bIsGroupReport.ToString());
-            _ = oReq.AddParam("StartTime", CGlobals.FormatDateTime(dtStart, true));
-            _ = oReq.AddParam("EndTime", CGlobals.FormatDateTime(dtEnd, true));
-            _ = oReq.AddParam("ReportType", nReportType.ToString());
+            oReq.AddParam("Operation", "GetReportData");
+            oReq.AddParam("UserOrGroup", sUserOrGroup);
+            oReq.AddParam("IsGroupReport", bIsGroupReport.ToString());
+            oReq.AddParam("StartTime", CGlobals.FormatDateTime(dtStart, true));
+            oReq.AddParam("EndTime", CGlobals.FormatDateTime(dtEnd, true));
+            oReq.AddParam("ReportType", nReportType.ToString());
             return GetResultsParser(oServer, oReq);
         }
 
@@ -264,9 +264,9 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
-            _ = oReq.AddParam("Operation", "GetReportsComboList");
+            oReq.AddParam("Operation", "GetReportsComboList");
             return GetResultsParser(oServer, oReq, showError: true);
         }
 
@@ -274,10 +274,10 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
-            _ = oReq.AddParam("Operation", "GetReportTypeKeyword");
-            _ = oReq.AddParam("ReportType", nReportType.ToString());
+            oReq.AddParam("Operation", "GetReportTypeKeyword");
+            oReq.AddParam("ReportType", nReportType.ToString());
             Parser oParser = GetResultsParser(oServer, oReq);
             if (oParser != null)
             {
@@ -293,13 +293,13 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
-            _ = oReq.AddParam("Operation", "GetSummaryAll");
-            _ = oReq.AddParam("User", sUser);
-            _ = oReq.AddParam("StartTime", CGlobals.FormatDateTime(dtStart, true));
-            _ = oReq.AddParam("EndTime", CGlobals.FormatDateTime(dtEnd, true));
-            _ = oReq.AddParam("IsGroup", bIsGroup.ToString());
+            oReq.AddParam("Operation", "GetSummaryAll");
+            oReq.AddParam("User", sUser);
+            oReq.AddParam("StartTime", CGlobals.FormatDateTime(dtStart, true));
+            oReq.AddParam("EndTime", CGlobals.FormatDateTime(dtEnd, true));
+            oReq.AddParam("IsGroup", bIsGroup.ToString());
             return GetResultsParser(oServer, oReq);
         }
 
@@ -307,14 +307,14 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
-            _ = oReq.AddParam("Operation", "GetSummaryPerformance");
-            _ = oReq.AddParam("User", sUser);
+            oReq.AddParam("Operation", "GetSummaryPerformance");
+            oReq.AddParam("User", sUser);
             if (sDate != null)
             {
                 // The date string is reformatted by FormatDateTime before it is sent.
-                _ = oReq.AddParam(UA_EVENT_INFO_DATE, CGlobals.FormatDateTime(sDate, true));
+                oReq.AddParam(UA_EVENT_INFO_DATE, CGlobals.FormatDateTime(sDate, true));
             }
             return GetResultsParser(oServer, oReq);
         }
@@ -328,17 +328,17 @@ namespace VIGILClient.VIGILCom.VigilCommon
             failed = false;
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
-            _ = oReq.AddParam("Operation", "GetReportData");
+            oReq.AddParam("Operation", "GetReportData");
             if (string.IsNullOrEmpty(user))
             {
                 user = oServer.LoggedOnUser.UserName;
             }
-            _ = oReq.AddParam("UserOrGroup", user);
-            _ = oReq.AddParam("StartTime", CGlobals.FormatDateTime(dtStart, true));
-            _ = oReq.AddParam("EndTime", CGlobals.FormatDateTime(dtEnd, true));
-            _ = oReq.AddParam("ReportType", UA_REPORT_TIME_LOGGED_IN + "_SUM");
+            oReq.AddParam("UserOrGroup", user);
+            oReq.AddParam("StartTime", CGlobals.FormatDateTime(dtStart, true));
+            oReq.AddParam("EndTime", CGlobals.FormatDateTime(dtEnd, true));
+            oReq.AddParam("ReportType", UA_REPORT_TIME_LOGGED_IN + "_SUM");
             Parser oParser = GetResultsParser(oServer, oReq);
             double fTimeLoggedIn = 0;
             if (oParser != null && oParser.Field("Result", "") == "OK")
@@ -356,9 +356,9 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
-            _ = oReq.AddParam("Operation", "GetUsageCriteriaAll");
+            oReq.AddParam("Operation", "GetUsageCriteriaAll");
             return GetResultsParser(oServer, oReq);
         }
 
@@ -366,9 +366,9 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
-            _ = oReq.AddParam("Operation", "GetUsersAndGroups");
+            oReq.AddParam("Operation", "GetUsersAndGroups");
             return GetResultsParser(oServer, oReq, showError);
         }
 
@@ -397,7 +397,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION,
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand,
                 EncryptData = oServer.UseEncryption
             };
 
@@ -491,7 +491,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION,
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand,
                 EncryptData = oServer.UseEncryption
             };
 
@@ -541,7 +541,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             using var req = new CRequest
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
             req.AddParam("Operation", "GetVPOSActivity");
             req.AddParam("StartDate", CGlobals.FormatDateTime(startDate, true));
@@ -553,16 +553,16 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
-            _ = oReq.AddParam("Operation", "SaveExclusionDates");
-            _ = oReq.AddParam("Username", sUsername);
-            _ = oReq.AddParam("Groupname", sGroupname);
+            oReq.AddParam("Operation", "SaveExclusionDates");
+            oReq.AddParam("Username", sUsername);
+            oReq.AddParam("Groupname", sGroupname);
             // Sends one "Date" parameter for each entry, keeping the list order. The loop starts
             // at 1, so it reads colDates[i - 1].
             for (int i = 1; i <= colDates.Count; i++)
             {
-                _ = oReq.AddParam(UA_EVENT_INFO_DATE, Convert.ToString(colDates[i - 1]));
+                oReq.AddParam(UA_EVENT_INFO_DATE, Convert.ToString(colDates[i - 1]));
             }
             // The result of the save is ignored.
             _ = oServer.SendRequest(oReq, false, 0, true);
@@ -594,7 +594,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
             using (CRequest oReq = new())
             {
-                oReq.ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION;
+                oReq.ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand;
                 oReq.AddParam("Operation", "SaveUserAuditSettings");
                 oReq.AddParam(UA_EVENT_INFO_SOURCE, "Client");
                 oReq.AddParam("User", oServer.LoggedOnUser.UserName);
@@ -1010,7 +1010,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
             using CRequest oReq = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.ecCMD_LOCALIZATION
+                ServerCommand = ATLREQUESTLib.eCommand.eUserAuditCommand
             };
             oReq.AddParam("Operation", "AddEvent");
             oReq.AddParam("User", oServer.LoggedOnUser.UserName);

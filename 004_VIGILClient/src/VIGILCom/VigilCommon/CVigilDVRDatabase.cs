@@ -20,7 +20,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             if (Server != null)
             {
                 Common.CRequest req = new Common.CRequest();
-                req.ServerCommand = eCommand.eCm_AC_EXEC_SQL_SELECT;
+                req.ServerCommand = eCommand.eExecuteLocalDatabaseQuery;
                 req.AddParam("Query", sSQL);
 
                 Parser parser = new Parser();

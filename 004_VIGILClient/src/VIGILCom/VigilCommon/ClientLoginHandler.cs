@@ -15,16 +15,16 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		{
 			bool isLogIn = false;
 
-			IDictionary<string, VIGILCom.CLogin> histories = VIGILClient.ClientSettings.SettingsManager.GetSettingInstance<VIGILClient.ClientSettings.LoginAccountsHistory>().LoginAccounts.Value;
+			IDictionary<string, VIGILCom.VigilCommon.CLogin> histories = VIGILClient.ClientSettings.SettingsManager.GetSettingInstance<VIGILClient.ClientSettings.LoginAccountsHistory>().LoginAccounts.Value;
 
-			using (Vigil.Gui.frmLogin frmLogin = new frmLogin(new frmLogin.LoginParams()))
+			using (VIGILCom.VigilCommon.frmLogin frmLogin = new frmLogin(new frmLogin.LoginParams()))
 			{
 				frmLogin.Text = Languages.GetLanString("IDS_DVR_CLIENT") + " - " + Languages.GetLanString("IDS_LOGIN");
 				// The dialog is shown again after each failed attempt until the user cancels it,
 				// which returns false.
 				while (frmLogin.ShowDialog() == DialogResult.OK)
 				{
-					VIGILCom.CLogin logOnUser;
+					VIGILCom.VigilCommon.CLogin logOnUser;
 					// The user name is lower-cased before lookup, so stored account keys must be
 					// lower case; passwords are compared exactly.
 					if (histories.TryGetValue(frmLogin.UserName.ToLower(), out logOnUser) && logOnUser != null && logOnUser.Password == frmLogin.Password)

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
 using System.Drawing;
-using VigilCommon;
+using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Gui;
 using Vigil.Gui.Ctrl;
 using Vigil.Log.Vdx.Implementations;

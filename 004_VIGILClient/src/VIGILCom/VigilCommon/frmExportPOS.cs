@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Vigil.Gui;
 using Vigil.Gui.Forms;
 using Vigil.Localization;
+using General = Vigil.General;
 
 internal partial class frmExportPOS : FormVigilBase
 {

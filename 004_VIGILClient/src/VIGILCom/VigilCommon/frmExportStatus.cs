@@ -166,7 +166,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
 			Visibility = false;
 			Owner = Program.MainForm;
-			ExportType = eExportType.efPlayber;
+			ExportType = eExportType.eEXPORT_MJP;
 		}
 		bool HasSelentSendFile { get; set; }
 
@@ -576,8 +576,8 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		private void DisplayCaption(eExportMediaType eMediaType)
 		{
 			string caption;
-			if (ExportType == eExportType.efAVI
-				&& eMediaType == eExportMediaType.efAudioOnly)
+			if (ExportType == eExportType.eEXPORT_MP4
+				&& eMediaType == eExportMediaType.eExportAudio)
 			{
 				caption = Languages.GetLanString("IDS_FRMEXPORTSTATUS")
 						  + "-" + Languages.GetLanString("IDS_MDIAUDIO") + " (" + SiteName + ")";
@@ -600,7 +600,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 			CameraName = sCameraName;
 			SiteName = sSiteName;
 			ExportType = eType;
-			DisplayCaption(eExportMediaType.efBlankExport);
+			DisplayCaption(eExportMediaType.eExportVideo);
             if (IsMultipleFootages)
 			{
                 _footageNamesForMultipleExport.Add(CameraName + " (" + SiteName + ")");

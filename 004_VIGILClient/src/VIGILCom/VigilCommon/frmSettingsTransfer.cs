@@ -1,4 +1,3 @@
-using Localization;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -19,7 +19,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
 			// The data port comes from the registry, and the default is the offset data port added
 			// to VIGIL_DATA_PORT. If the stored value cannot be converted, the result is 0.
-			int nDataPort = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.LocalMachine, VigilRegistry.REGPATH_VIGIL_IPPORTS, "Data", ((int)(CClientServer.IPPortOffset(CClientServer.EnumIPPortIndex.eDataPort) + CCommon.VIGIL_DATA_PORT)).ToString()), 0);
+			int nDataPort = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.LocalMachine, VigilRegistry.REGPATH_VIGIL_IPPORTS, "Data", ((int)(CClientServer.IPPortOffset(CClientServer.EnumIPPortIndex.eDataPort) + CClientServer.IP_PORT)).ToString()), 0);
 
 			oParser = new ATLPARSERLib.Parser();
 
@@ -65,7 +65,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             CRequest oRequest = new CRequest();
 
-            oRequest.ServerCommand = eCommand.LoggedIn;
+            oRequest.ServerCommand = eCommand.eAutoLoginAuth;
             oRequest.AddParam("UserName", sUser);
             oRequest.AddParam("Password", sPassword);
 

@@ -38,8 +38,8 @@ namespace VIGILClient.VIGILCom.VigilConnect
             // external probes and go straight to the relay.
             bool bTriedDirect = oServer != null ? oServer.TriedDirectConnect : false;
             CRequest oReq = new CRequest();
-            oReq.ServerCommand = ATLREQUESTLib.eCommand.C_VIGIL_CONNECT;
-            oReq.AddParam("SubCommand", ((int)ATLREQUESTLib.eSubCommand.C_REQ_VC_CONNECT).ToString());
+            oReq.ServerCommand = ATLREQUESTLib.eCommand.eEasyLinkCommand;
+            oReq.AddParam("SubCommand", ((int)VigilConnectCommandIds.eEZGetConnectInformation).ToString());
             oReq.AddParam("Alias", sAlias.Trim());
             oReq.AddParam("APP", System.Windows.Forms.Application.ProductName);
             oReq.AddParam("Username", username);
@@ -220,7 +220,7 @@ namespace VIGILClient.VIGILCom.VigilConnect
         static bool CheckServer(string srvIp, int port, string serialNumber)
         {
             CRequest oReq = new CRequest();
-            oReq.ServerCommand = ATLREQUESTLib.eCommand.C_REQUEST_CONTROL;
+            oReq.ServerCommand = ATLREQUESTLib.eCommand.eCheckServer;
             IPSocket oSock = new IPSocket();
             oSock.Timeout = 5;
             oSock.ShowProgressWnd = true;
@@ -279,7 +279,7 @@ namespace VIGILClient.VIGILCom.VigilConnect
                 {
                     bSucceeded = false;
                     CRequest oReq = new CRequest();
-                    oReq.ServerCommand = ATLREQUESTLib.eCommand.C_REQUEST_CONTROL;
+                    oReq.ServerCommand = ATLREQUESTLib.eCommand.eCheckServer;
                     if (oSock == null) oSock = new IPSocket();
                     oSock.Timeout = 5;
                     oSock.ShowProgressWnd = true;
@@ -417,7 +417,7 @@ namespace VIGILClient.VIGILCom.VigilConnect
             bool bAliasNameExists = true;
 
             CRequest oReq = new CRequest();
-            oReq.ServerCommand = ATLREQUESTLib.eCommand.C_VIGIL_CONNECT;
+            oReq.ServerCommand = ATLREQUESTLib.eCommand.eEasyLinkCommand;
             oReq.AddParam("SubCommand", "2");//VigilConnect_InConst.V_VIGIL_CONNECT
             oReq.AddParam("Alias", dvrAlaisName);
             // Sends subcommand "2" and UseUDP "4" as fixed values, without explaining them.
@@ -515,8 +515,8 @@ namespace VIGILClient.VIGILCom.VigilConnect
             status = new VigilConnectDeviceStatus();
             ATLPARSERLib.Parser oPar = new ATLPARSERLib.Parser();
             CRequest oReq = new CRequest();
-            oReq.ServerCommand = ATLREQUESTLib.eCommand.C_VIGIL_CONNECT;
-            oReq.AddParam("SubCommand", ((int)ATLREQUESTLib.eSubCommand.C_REQ_VC_GET_STATUS).ToString());
+            oReq.ServerCommand = ATLREQUESTLib.eCommand.eEasyLinkCommand;
+            oReq.AddParam("SubCommand", ((int)VigilConnectCommandIds.eEZGetDeviceStatus).ToString());
             oReq.AddParam("MAC", sMACorAlias);
 
             bool bRes = false;
@@ -554,8 +554,8 @@ namespace VIGILClient.VIGILCom.VigilConnect
             string customerName = string.Empty;
             ATLPARSERLib.Parser oPar = new ATLPARSERLib.Parser();
             CRequest oReq = new CRequest();
-            oReq.ServerCommand = ATLREQUESTLib.eCommand.C_VIGIL_CONNECT;
-            oReq.AddParam("SubCommand", ((int)ATLREQUESTLib.eSubCommand.C_REQ_CLS_USER_VALIDATION).ToString());
+            oReq.ServerCommand = ATLREQUESTLib.eCommand.eEasyLinkCommand;
+            oReq.AddParam("SubCommand", ((int)VigilConnectCommandIds.eEZValidateCustomerLogin).ToString());
             oReq.AddParam("Username", sUsername);
             oReq.AddParam("Password", sPassword);
             if (SendRequest2ReachableVigilConnect(oReq, oPar, ref outIsUserCancelled, true, true) &&
@@ -575,8 +575,8 @@ namespace VIGILClient.VIGILCom.VigilConnect
         {
             ATLPARSERLib.Parser oPar = new ATLPARSERLib.Parser();
             CRequest oReq = new CRequest();
-            oReq.ServerCommand = ATLREQUESTLib.eCommand.C_VIGIL_CONNECT;
-            oReq.AddParam("SubCommand", ((int)ATLREQUESTLib.eSubCommand.C_REQ_VC_SEARCH).ToString());
+            oReq.ServerCommand = ATLREQUESTLib.eCommand.eEasyLinkCommand;
+            oReq.AddParam("SubCommand", ((int)VigilConnectCommandIds.eEZCheckAlias).ToString());
             oReq.AddParam("MAC", sMac);
             oReq.AddParam("Alias", sAlias);
             bool bRes = false;
