@@ -25,7 +25,7 @@ using VIGILClient.Playback;
 using VIGILClient.QuickExport;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.Helpers;
-using VIGILClient.VIGILCom.Pos;
+using VIGILClient.POS;
 using Environment = System.Environment;
 
 namespace VIGILClient.VIGILCom.VigilCommon
@@ -558,6 +558,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                             if (IsWithCDExport)
                             {
                                 Burner = new CCD_DVDBurner();
+                                Burner.BurnStatus += Burner_BurnStatus;
                             }
                             // A playback closed during the export stops the whole loop.
                             if (playback.IsDisposed)
@@ -1553,6 +1554,107 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 }
                 catch { }
             }
+        }
+
+        /// <summary>
+        /// Writes one playback's main file to each selected destination (a disc destination's temp
+        /// file, burned later). Stills are taken from the player's current frame here and now; a
+        /// data-only export was already written by ExportPOS; video and audio are exported by the
+        /// player, which reports to the status form and ends with its ExportEnded event. The
+        /// playback is done when _exportCompleteSign is set: by FinishMainFile, or for a failed or
+        /// cancelled player export by ExportStatusForm_ExportFinishedEvent.
+        /// </summary>
+        private void ExportMainFile(CPlayback playback, bool multipleExporting, bool zoomed, string digitalPresetSourceInfo)
+        {
+            if (IsFirstExport)
+            {
+                IsFirstExport = false;
+                UpdateSelectedDestinations();
+                OnExportStartedEvent();
+            }
+            // Data text files were written by ExportPOS; the player writes the media files only.
+            List<CDestination> mediaDestinations = SelectedDestinations.Where(d => !IsDataTextFile(d.FileName)).ToList();
+            if (ExportType == eExportType.eEXPORT_TXT || mediaDestinations.Count == 0)
+            {
+                FinishMainFile(ExportType != eExportType.eEXPORT_TXT || IsAllSuccess);
+                return;
+            }
+            if ((ExportType == eExportType.eEXPORT_JPEG) || (ExportType == eExportType.eEXPORT_BMP))
+            {
+                bool success = true;
+                foreach (CDestination dest in mediaDestinations)
+                {
+                    bool saved = (ExportType == eExportType.eEXPORT_JPEG)
+                        ? Player.ExportJPG(dest.TempFilename, DestChooser.JPGQuality, AddBurnedInOsd, zoomed, true)
+                        : Player.ExportBMP(dest.TempFilename, AddBurnedInOsd, zoomed, true);
+                    if (saved && isImageExportWithEmbeddedPOS && File.Exists(DataUtils.TempFileName))
+                    {
+                        EmbedPOSDataIntoImage(dest.TempFilename, DataUtils.TempFileName, out bool overFlow);
+                    }
+                    success &= saved;
+                }
+                FinishMainFile(success);
+                return;
+            }
+
+            ExportStatusForm.ExportingDestinations = mediaDestinations;
+            ExportStatusForm.Burner = IsWithCDExport ? Burner : null;
+            ExportStatusForm.ExportFinishedEvent -= ExportStatusForm_ExportFinishedEvent;
+            ExportStatusForm.ExportFinishedEvent += ExportStatusForm_ExportFinishedEvent;
+            ExportStatusForm.ExportProgressChangedEvent -= ExportStatusForm_ExportProgressChangedEvent;
+            ExportStatusForm.ExportProgressChangedEvent += ExportStatusForm_ExportProgressChangedEvent;
+            ExportStatusForm.InitExportStatus();
+            Player.ExportEnded += Player_ExportEnded;
+
+            EnumDataExportType dataType = dataExportType == DataExportType.Garbenia ? EnumDataExportType.eDataExportGarbenia
+                : dataExportType == DataExportType.ANPR ? EnumDataExportType.eDataExportANPR : EnumDataExportType.eDataExportPOS;
+            // Embedded data travels with the video as the .cfg file ExportPOS prepared.
+            string posDataFile = (DataUtils.IsEmbedded && File.Exists(DataUtils.TempFileName)) ? DataUtils.TempFileName : string.Empty;
+            _myLogger.InfoFormat("[CExporter]  ExportMainFile. Camera: {0}, Start: {1}, End: {2}, Files: {3}.", playback.CameraName, StartTime, EndTime, mediaDestinations.Count);
+            Player.Export(ExportStatusForm.Handle.ToInt32(), ExportType, mediaDestinations.Select(d => d.TempFilename).ToArray(), StartTime, EndTime,
+                AudioChannel, posDataFile, ExportRapidStream, digitalPresetSourceInfo, dataType, AddBurnedInOsd ? 1 : 0, AddMosaic ? 1 : 0);
+        }
+
+        private void Player_ExportEnded()
+        {
+            Player.ExportEnded -= Player_ExportEnded;
+            // A failed, cancelled or oversized export is ended by ExportStatusForm_ExportFinishedEvent.
+            if (!(ExportStatusForm.IsCancelled || ExportStatusForm.IsCancelledByUser || ExportStatusForm.IsFailed || ExportStatusForm.DiskSpaceNotEnough || ExportStatusForm.BurningDriveEmpty))
+            {
+                FinishMainFile(true);
+            }
+        }
+
+        /// <summary>
+        /// Ends one playback's export. After the last playback the discs are burned (one per
+        /// drive, holding every playback's files) and the exports queued on the server are sent.
+        /// </summary>
+        private void FinishMainFile(bool exported)
+        {
+            ExportTasksFinishedTimes++;
+            bool lastTask = ExportTasksFinishedTimes >= ExportPlaybackObjects.Count;
+            if (exported)
+            {
+                HandleIncludePaths(SelectedDestinations);
+                if (IsWithCDExport && lastTask && MultiCDDests.Count > 0)
+                {
+                    _isBurningCdDvd = true;
+                    exported = BurnCDDests(MultiCDDests, true);
+                    _isBurningCdDvd = false;
+                }
+            }
+            IsExported = exported;
+            IsAllSuccess = exported;
+            if (CurrentExportAudit != null)
+            {
+                CurrentExportAudit.ExportSuccess = exported;
+            }
+            OnExportProgressChangedEvent(100, ExportTasksFinishedTimes, ExportPlaybackObjects.Count);
+            if (exported && lastTask)
+            {
+                HandleServerExport();
+            }
+            _exportCompleteSign = true;
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using Libraries.Utility.VIGILLog.NET;
 using Microsoft.Win32;
 using System;
 using System.IO;
@@ -10,7 +9,6 @@ using VIGILClient.MainUI;
 using Vigil.Core;
 using Vigil.Gui;
 using Vigil.Localization;
-using Vigil.Net;
 using Vigil.Settings;
 namespace VIGILClient.VIGILCom.VigilCommon
 {

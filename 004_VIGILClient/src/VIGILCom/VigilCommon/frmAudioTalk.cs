@@ -8,7 +8,6 @@ using System.Drawing;
 using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Gui;
 using Vigil.Gui.Ctrl;
-using Vigil.Log.Vdx.Implementations;
 using Vigil.Localization;
 using Vigil.Gui.Forms;
 

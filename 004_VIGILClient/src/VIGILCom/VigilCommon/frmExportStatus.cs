@@ -16,7 +16,6 @@ using ATLCANNEDFEEDCLIENTLib;
 using Vigil.Log;
 using VIGILClient.Export;
 using System.IO;
-using Vigil.Gui.API;
 
 namespace VIGILClient.VIGILCom.VigilCommon
 {
