@@ -90,7 +90,7 @@ namespace VIGILClient.VIGILCom.Helpers
 
             sock.ServerDescription = sDescription;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.STStyle;
+            sock.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
             if (overrideMessage)
             {
                 if(busingvigilconnect){

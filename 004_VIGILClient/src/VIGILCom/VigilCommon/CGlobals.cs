@@ -909,7 +909,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 oRequest.AddParam("CurrentTime", FormatDateTime(DateTime.Now, true));
             oSocket.Timeout = Program.SearchConnectionTimeout;
             oSocket.ShowProgressWnd = true;
-            oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Metro;
+            oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
             // Any nonzero result from ConnectSocket is treated as failure, and the caller gets
             // null instead of a parser.
             if (NetworkHelper.ConnectSocket(oSocket, oFileList, sp.Server, oRequest, nPort, true, true, false, null, true, false, true, "", false) != 0)

@@ -438,7 +438,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 			request.AddParam("Version", Program.Version.VersionString);
             socket.Timeout = Program.ServerConnectionTimeoutSeconds;
             socket.ShowProgressWnd = true;
-            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.T3SafeTech;
+            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
             NetworkHelper.ConnectSocket(socket, this.ServerSettings, this, request, CClientServer.EnumIPPortIndex.eDataPort, false, false, false, null, true, false, true, "", false);
         }
 
@@ -821,7 +821,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 				IPSocketClass socket = new IPSocketClass();
 				socket.Timeout = Program.ServerConnectionTimeoutSeconds;
 				socket.ShowProgressWnd = true;
-				socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.T3SafeTech;
+				socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 				Parser res = new Parser();
 				NetworkHelper.ConnectSocket(socket, res, this, req, CClientServer.EnumIPPortIndex.eDataPort, false, true, false, null, true, false, true, "", false);
 				return res.Field("HardwareID");
@@ -928,7 +928,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             IPSocketClass socket = new IPSocketClass();
             socket.Timeout = nTimeoutSeconds > 0 ? nTimeoutSeconds : Program.ServerConnectionTimeoutSeconds;
             socket.ShowProgressWnd = true;
-            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.T3SafeTech;
+            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
             Parser res = new Parser();
             NetworkHelper.ConnectSocket(socket, res, this, req, nPort, bShowStatus, bShowError);
             return res;
@@ -939,7 +939,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             IPSocketClass socket = new IPSocketClass();
             socket.Timeout = nTimeoutSeconds > 0 ? nTimeoutSeconds : Program.ServerConnectionTimeoutSeconds;
             socket.ShowProgressWnd = true;
-            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.T3SafeTech;
+            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
             if (NetworkHelper.ConnectSocket(socket, result, this, req, nPort, bShowStatus, false) != (int)eSocketErrors.IP_SUCCESS) {
                 if (bShowError) {
                     bool wasShowing = false;
@@ -1369,7 +1369,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 					socket = new IPSocketClass();
 					socket.Timeout = timeoutSeconds > 0 ? timeoutSeconds : Program.ServerConnectionTimeoutSeconds;
 					socket.ShowProgressWnd = true;
-					socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.T3SafeTech;
+					socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 					socket.Connect(remoteServer, port, cmdData, false, false);
 				} catch (Exception) {
 				} finally {
@@ -1388,7 +1388,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 			IPSocketClass socket = new IPSocketClass();
 			socket.Timeout = Program.ServerConnectionTimeoutSeconds;
 			socket.ShowProgressWnd = true;
-            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.T3SafeTech;
+            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 			NetworkHelper.ConnectSocket(socket, result, this, request, CClientServer.EnumIPPortIndex.eDataPort, bShowStatus, bShowError);
 			if (result.Field("Command") != request.CommandString(eCommand.eGetRelayStatus))
 				return null;
@@ -1437,7 +1437,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 			IPSocketClass socket = new IPSocketClass();
 			socket.Timeout = Program.ServerConnectionTimeoutSeconds;
 			socket.ShowProgressWnd = true;
-            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.T3SafeTech;
+            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 			Parser result = new Parser();
 			bool success = NetworkHelper.ConnectSocket(socket, result, this, request, CClientServer.EnumIPPortIndex.eDataPort, false, true) == (int)eSocketErrors.IP_SUCCESS;
 			if (success == true) {

@@ -161,7 +161,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		public frmExportStatus()
 		{
 			InitializeComponent();
-			InitializeVigilForm(shouldApplyPositionFromSettings: false);
+			InitializeVigilForm(false);
 
 			Visibility = false;
 			Owner = Program.MainForm;

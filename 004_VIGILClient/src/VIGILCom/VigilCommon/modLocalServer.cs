@@ -25,7 +25,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
             ATLSOCKETLib.IPSocket oPort = new ATLSOCKETLib.IPSocket() {
                 ShowProgressWnd = true,
-                STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.SoloTemptation)
+                STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark)
             };
 
             // Always goes to the loopback address, because this talks only to the recording server

@@ -224,7 +224,7 @@ namespace VIGILClient.VIGILCom.VigilConnect
             IPSocket oSock = new IPSocket();
             oSock.Timeout = 5;
             oSock.ShowProgressWnd = true;
-            oSock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.STlight;
+            oSock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
             ATLPARSERLib.Parser oPar = new ATLPARSERLib.Parser();
 
             // vc-relay force TCP
@@ -283,7 +283,7 @@ namespace VIGILClient.VIGILCom.VigilConnect
                     if (oSock == null) oSock = new IPSocket();
                     oSock.Timeout = 5;
                     oSock.ShowProgressWnd = true;
-                    oSock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.STlight;
+                    oSock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
                     ATLPARSERLib.Parser oPar = new ATLPARSERLib.Parser();
                     // Assumes the port map holds eDataPort. On success SendVigilConnectCommad
                     // always fills it.
@@ -695,7 +695,7 @@ namespace VIGILClient.VIGILCom.VigilConnect
             // 30000 is assigned here, while the probes above assign 5.
             sock.Timeout = VIGIL_CONNECT_TIMEOUT;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.STlight;
+            sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
 
             CClientServer.ChunkParsData(ref oPar, sock.Connect(oVigilConnectSrv.Address, oVigilConnectSrv.Port, oReq.DataEx(), bShowStatus, bShowError));
 
