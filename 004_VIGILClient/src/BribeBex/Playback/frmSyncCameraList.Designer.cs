@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace BribeBex.Playback
+namespace VIGILClient.Playback
 {
 	partial class frmSyncCameraList
 	{
@@ -35,9 +35,9 @@ namespace BribeBex.Playback
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnSyncCamera = new System.Windows.Forms.Button();
             this.fraServers = new System.Windows.Forms.GroupBox();
-            this.lstServers = new Melbeno.Gui.Controls.MelbenoCheckedListBox();
+            this.lstServers = new Vigil.Gui.Controls.VigilCheckedListBox();
             this.fraCameras = new System.Windows.Forms.GroupBox();
-            this.lstCameras = new Melbeno.Gui.Controls.MelbenoCheckedListBox();
+            this.lstCameras = new Vigil.Gui.Controls.VigilCheckedListBox();
             this.tableLayoutSearch.SuspendLayout();
             this.flowLayoutPanel3.SuspendLayout();
             this.fraServers.SuspendLayout();
@@ -192,8 +192,8 @@ namespace BribeBex.Playback
         private Button btnCancel;
         private Button btnSyncCamera;
         public GroupBox fraServers;
-        public Melbeno.Gui.Controls.MelbenoCheckedListBox lstServers;
+        public Vigil.Gui.Controls.VigilCheckedListBox lstServers;
         public GroupBox fraCameras;
-        public Melbeno.Gui.Controls.MelbenoCheckedListBox lstCameras;
+        public Vigil.Gui.Controls.VigilCheckedListBox lstCameras;
     }
 }

@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Melbeno.Gui.Controls;
-using Melbeno.Gui.Forms;
-using BribeBex.ClientSettings;
-using Languages = Melbeno.Localization.Languages;
+using Vigil.Gui.Controls;
+using Vigil.Gui.Forms;
+using VIGILClient.ClientSettings;
+using Languages = Vigil.Localization.Languages;
 
-namespace BribeBex.Playback
+namespace VIGILClient.Playback
 {
-	public partial class frmSyncCameraList : FormMelbenoBase
+	public partial class frmSyncCameraList : FormVigilBase
 	{
 		private readonly bool serversRefreshing = false;
 		private bool serversChecking = false;
@@ -32,14 +32,14 @@ namespace BribeBex.Playback
 
 		private class ServerListItem
 		{
-			public BribeBex.MELBENOCom.MelbenoCommon.CServer Server { get; private set; }
+			public VIGILClient.VIGILCom.VigilCommon.CServer Server { get; private set; }
 
 			public bool IsAllServers
 			{
 				get { return Server == null; }
 			}
 
-			public ServerListItem(BribeBex.MELBENOCom.MelbenoCommon.CServer server)
+			public ServerListItem(VIGILClient.VIGILCom.VigilCommon.CServer server)
 			{
 				this.Server = server;
 			}
@@ -52,7 +52,7 @@ namespace BribeBex.Playback
 
 		private class CameraListItem
 		{
-			public BribeBex.MELBENOCom.MelbenoCommon.CServer Server { get; private set; }
+			public VIGILClient.VIGILCom.VigilCommon.CServer Server { get; private set; }
 			public int CameraNumber { get; private set; }
 			public string CameraName { get; private set; }
 			private readonly bool showServerName;
@@ -64,7 +64,7 @@ namespace BribeBex.Playback
 				get { return Server == null || CameraNumber < 0; }
 			}
 
-			public CameraListItem(BribeBex.MELBENOCom.MelbenoCommon.CServer server, int cameraNumber,
+			public CameraListItem(VIGILClient.VIGILCom.VigilCommon.CServer server, int cameraNumber,
 								  string cameraName, bool showServerName)
 			{
 				this.Server = server;
@@ -91,7 +91,7 @@ namespace BribeBex.Playback
 		public frmSyncCameraList()
 		{
 			InitializeComponent();
-			InitializeMelbenoForm();
+			InitializeVigilForm();
 
 			RefreshServerList();
 			RefreshCameraList();
@@ -109,11 +109,11 @@ namespace BribeBex.Playback
 		public void RefreshServerList()
 		{
 			lstServers.Items.Clear();
-			var servers = LocalServices.DvrServers.GetSearchableServers(true, "").Where(s => s.Type == BribeBex.MELBENOCom.MelbenoCommon.ServerType.MELBENOServer).OrderBy(s => s.Description);
+			var servers = LocalServices.DvrServers.GetSearchableServers(true, "").Where(s => s.Type == VIGILClient.VIGILCom.VigilCommon.ServerType.VIGILServer).OrderBy(s => s.Description);
 			// "All servers" is offered only with two or more servers, which is why code elsewhere
 			// checks IsAllServers before treating index 0 as that entry.
 			if (servers.Count() > 1) lstServers.Items.Add(new ServerListItem(null));
-			foreach (MELBENOCom.MelbenoCommon.CServer server in servers)
+			foreach (VIGILCom.VigilCommon.CServer server in servers)
 			{
 				lstServers.Items.Add(new ServerListItem(server));
 			}
@@ -145,16 +145,16 @@ namespace BribeBex.Playback
 
 			camerasRefreshing = true;
 
-			MELBENOCom.MelbenoCommon.CServer server = GetSelectedServer();
+			VIGILCom.VigilCommon.CServer server = GetSelectedServer();
 			bool showServerNames = server == null; // show server names in the camera list when "All servers" is selected
-			List<MELBENOCom.MelbenoCommon.CServer> serversToLoad;
+			List<VIGILCom.VigilCommon.CServer> serversToLoad;
 			if (showServerNames)
 			{
 				serversToLoad = GetAllServers();
 			}
 			else
 			{
-				serversToLoad = new List<MELBENOCom.MelbenoCommon.CServer>();
+				serversToLoad = new List<VIGILCom.VigilCommon.CServer>();
 				serversToLoad.Add(server);
 			}
 
@@ -167,7 +167,7 @@ namespace BribeBex.Playback
 				LoadCameraList(null, true, true);
 				isFirstLoaded = true;
 			}
-			foreach (MELBENOCom.MelbenoCommon.CServer svr in serversToLoad)
+			foreach (VIGILCom.VigilCommon.CServer svr in serversToLoad)
 			{
 				LoadCameraList(svr, showServerNames, !isFirstLoaded);
 				isFirstLoaded = true;
@@ -181,9 +181,9 @@ namespace BribeBex.Playback
 			camerasRefreshing = false;
 		}
 
-		private List<MELBENOCom.MelbenoCommon.CServer> GetAllServers()
+		private List<VIGILCom.VigilCommon.CServer> GetAllServers()
 		{
-			List<MELBENOCom.MelbenoCommon.CServer> servers = new List<MELBENOCom.MelbenoCommon.CServer>();
+			List<VIGILCom.VigilCommon.CServer> servers = new List<VIGILCom.VigilCommon.CServer>();
 			foreach (var item in lstServers.Items)
 			{
 				var typedItem = item as ServerListItem;
@@ -195,9 +195,9 @@ namespace BribeBex.Playback
 			return servers;
 		}
 
-		private List<MELBENOCom.MelbenoCommon.CServer> GetCheckedServers()
+		private List<VIGILCom.VigilCommon.CServer> GetCheckedServers()
 		{
-			List<MELBENOCom.MelbenoCommon.CServer> servers = new List<MELBENOCom.MelbenoCommon.CServer>();
+			List<VIGILCom.VigilCommon.CServer> servers = new List<VIGILCom.VigilCommon.CServer>();
 			foreach (var item in lstServers.CheckedItems)
 			{
 				var typedItem = (ServerListItem)item;
@@ -209,12 +209,12 @@ namespace BribeBex.Playback
 			return servers;
 		}
 
-		private MELBENOCom.MelbenoCommon.CServer GetSelectedServer()
+		private VIGILCom.VigilCommon.CServer GetSelectedServer()
 		{
 			return lstServers.SelectedIndex < 0 ? null : ((ServerListItem)lstServers.SelectedItem).Server;
 		}
 
-		private void LoadCameraList(MELBENOCom.MelbenoCommon.CServer srv, bool showServerNames, bool clearList)
+		private void LoadCameraList(VIGILCom.VigilCommon.CServer srv, bool showServerNames, bool clearList)
 		{
 			lstCameras.Enabled = false;
 			if (clearList)
@@ -256,7 +256,7 @@ namespace BribeBex.Playback
 		/// Returns every listed server when "All servers" is ticked, otherwise only the ticked
 		/// ones. It is never null and may be empty.
 		/// </summary>
-		public List<MELBENOCom.MelbenoCommon.CServer> GetSearchServers()
+		public List<VIGILCom.VigilCommon.CServer> GetSearchServers()
 		{
 			if (lstServers.Items.Count > 0 &&
 				lstServers.GetItemChecked(0) && ((ServerListItem)lstServers.Items[0]).IsAllServers)
@@ -364,12 +364,12 @@ namespace BribeBex.Playback
 			camerasChecking = false;
 		}
 
-		private void SetSearchAllCameras(MELBENOCom.MelbenoCommon.CServer server, bool set)
+		private void SetSearchAllCameras(VIGILCom.VigilCommon.CServer server, bool set)
 		{
-			List<MELBENOCom.MelbenoCommon.CServer> servers;
+			List<VIGILCom.VigilCommon.CServer> servers;
 			if (server != null)
 			{
-				servers = new List<MELBENOCom.MelbenoCommon.CServer>();
+				servers = new List<VIGILCom.VigilCommon.CServer>();
 				servers.Add(server);
 			}
 			else
@@ -388,7 +388,7 @@ namespace BribeBex.Playback
 			}
 		}
 
-		private bool GetSearchAllCameras(MELBENOCom.MelbenoCommon.CServer server)
+		private bool GetSearchAllCameras(VIGILCom.VigilCommon.CServer server)
 		{
 			if (server == null)
 			{
@@ -403,7 +403,7 @@ namespace BribeBex.Playback
 			}
 		}
 
-		private void SetSearchCamera(MELBENOCom.MelbenoCommon.CServer server, int camera, bool set)
+		private void SetSearchCamera(VIGILCom.VigilCommon.CServer server, int camera, bool set)
 		{
 			if (set)
 			{
@@ -433,14 +433,14 @@ namespace BribeBex.Playback
 		/// Camera numbers picked per server. An empty or missing list means none. This is read by
 		/// the caller as the per-server result.
 		/// </summary>
-		public Dictionary<BribeBex.MELBENOCom.MelbenoCommon.CServer,List<int>> selectedCamerasByServer = new Dictionary<BribeBex.MELBENOCom.MelbenoCommon.CServer,List<int>>();
+		public Dictionary<VIGILClient.VIGILCom.VigilCommon.CServer,List<int>> selectedCamerasByServer = new Dictionary<VIGILClient.VIGILCom.VigilCommon.CServer,List<int>>();
 
 		/// <summary>
 		/// Servers whose "all cameras" row is ticked. A missing key counts as false.
 		/// </summary>
-		public Dictionary<BribeBex.MELBENOCom.MelbenoCommon.CServer, bool> searchAllCamerasByServer = new Dictionary<BribeBex.MELBENOCom.MelbenoCommon.CServer, bool>();
+		public Dictionary<VIGILClient.VIGILCom.VigilCommon.CServer, bool> searchAllCamerasByServer = new Dictionary<VIGILClient.VIGILCom.VigilCommon.CServer, bool>();
 
-		private bool GetSearchCamera(MELBENOCom.MelbenoCommon.CServer server, int camera)
+		private bool GetSearchCamera(VIGILCom.VigilCommon.CServer server, int camera)
 		{
 			return selectedCamerasByServer.ContainsKey(server) && selectedCamerasByServer[server].Contains(camera);
 		}

@@ -1,7 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 
-namespace BribeBex.VirtualSwitch
+namespace VIGILClient.VirtualSwitch
 {
     /// <summary>
     /// Helper for discovering and tracking monitors.

@@ -7,14 +7,14 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using BribeBex.ClientSettings;
-using BribeBex.Live;
-using BribeBex.VIGILCom.VigilCommon;
+using VIGILClient.ClientSettings;
+using VIGILClient.Live;
+using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Gui;
 using Vigil.Localization;
 using Vigil.Utils;
 
-namespace BribeBex.VirtualSwitch
+namespace VIGILClient.VirtualSwitch
 {
     /// <summary>
     /// Both arrays below are sized 8 + 1 so they can be indexed directly by the one-based VGA

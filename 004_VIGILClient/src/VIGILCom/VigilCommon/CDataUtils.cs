@@ -514,7 +514,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                         }
                         
                         // destinations is assumed to be parallel to fileNames by index.
-                        if (destinations[i].DriveType ==  DestinationDriveType.OpticalDrive)
+                        if (destinations[i].DriveType ==  DestinationDriveType.eCDR_DVDR)
                         {
                             isRecordOnRecorder = true;
                         }
@@ -530,7 +530,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                             List<CDestination> selectedDest = new List<CDestination>();
                             for (int i = 0; i < fileNames.Count; i++)
                             {
-                                if (destinations[i].DriveType ==  DestinationDriveType.OpticalDrive)
+                                if (destinations[i].DriveType ==  DestinationDriveType.eCDR_DVDR)
                                 {
                                     selectedDest.Add(destinations[i]);
                                 }

@@ -1119,7 +1119,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     CurrentExportAudit.AddToExportedFileLocations(fullFileNameWithoutRoot);
 
                 }
-                if (SelectedDestinations[i].DriveType == DestinationDriveType.ddtCDDrive)
+                if (SelectedDestinations[i].DriveType == DestinationDriveType.eCDR_DVDR)
                 {
                     if ((IsDataTextFile(dest.FileName) && playback.HasData()) || (!IsDataTextFile(dest.FileName)))
                     {
@@ -1152,7 +1152,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             List<TelreRex.CDestination> NotReadyDestinations = new List<TelreRex.CDestination>();
             foreach (TelreRex.CDestination dest in SelectedDestinations)
             {
-                if ((dest.DriveType == DestinationDriveType.ddtHardDrive) || (dest.DriveType == DestinationDriveType.ddtNetworkDrive) || (dest.DriveType == DestinationDriveType.ddtRemovableDrive))
+                if ((dest.DriveType == DestinationDriveType.ddtHardDrive) || (dest.DriveType == DestinationDriveType.eNetwork) || (dest.DriveType == DestinationDriveType.ddtRemovableDrive))
                 {
                     // Only writeable local, network and removable drives are accepted; cloud
                     // destinations skip the check.
@@ -1352,7 +1352,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                                     File.Copy(DataUtils.TempFileName + ".cfg", posDataTempFilename, true);
 
                                     string posDataFilename;
-                                    if (SelectedDestinations[i].DriveType == DestinationDriveType.ddtCDDrive)
+                                    if (SelectedDestinations[i].DriveType == DestinationDriveType.eCDR_DVDR)
                                     {
                                         posDataFilename = System.IO.Path.ChangeExtension(SelectedDestinations[i].FileName,
                                             ".cfg");
@@ -1408,7 +1408,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                             if ((ExportType == eExportType.eEXPORT_TXT) || (IsDataTextFile(destination.FileName)))
                             {
 
-                                if (destination.DriveType != DestinationDriveType.ddtCDDrive)
+                                if (destination.DriveType != DestinationDriveType.eCDR_DVDR)
                                 {
                                     try
                                     {
@@ -1467,7 +1467,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                         File.Copy(tempFilename, uncFilename, true);
 
                         string dvdFilename;
-                        if (SelectedDestinations[i].DriveType == DestinationDriveType.ddtCDDrive)
+                        if (SelectedDestinations[i].DriveType == DestinationDriveType.eCDR_DVDR)
                         {
                             dvdFilename = Path.ChangeExtension(SelectedDestinations[i].FileName, STITCHED_INFO_FILE_EXTENSION);
                             var dest = new CDestination
@@ -1523,7 +1523,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     File.Copy(tempFilename, notesTempFilename, true);
 
                     var notesFilename = "";
-                    if (SelectedDestinations[i].DriveType == DestinationDriveType.ddtCDDrive)
+                    if (SelectedDestinations[i].DriveType == DestinationDriveType.eCDR_DVDR)
                     {
                         notesFilename = Path.ChangeExtension(SelectedDestinations[i].FileName, NOTES_FILE_EXTENSION);
                         var dest = new CDestination
@@ -1763,7 +1763,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 {
                     continue;
                 }
-                if (dest.DriveType != TelreRex.DestinationDriveType.ddtCDDrive)
+                if (dest.DriveType != TelreRex.DestinationDriveType.eCDR_DVDR)
                 {
                     for (int k = 0; k < includes.Length; k++)
                     {
@@ -1876,7 +1876,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 sTestFile = sTestFile + ext;
                 iPadVal++;
 
-                if (oDest.DriveType != DestinationDriveType.ddtCDDrive)
+                if (oDest.DriveType != DestinationDriveType.eCDR_DVDR)
                 {
                     // The first existing file found turns overwriting on for the rest of this
                     // export.
@@ -1907,12 +1907,12 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
             }
 
-            while (!(IsOverwriteDuplicatedFiles | !File.Exists(sTestFile) | (oDest.DriveType == DestinationDriveType.ddtCDDrive)));
+            while (!(IsOverwriteDuplicatedFiles | !File.Exists(sTestFile) | (oDest.DriveType == DestinationDriveType.eCDR_DVDR)));
 
             oDest.FileName = sTestFile;
             // Disc destinations write to a temp file that is burned later; video with audio uses
             // an .mp4 temp name.
-            if (oDest.DriveType != DestinationDriveType.ddtCDDrive)
+            if (oDest.DriveType != DestinationDriveType.eCDR_DVDR)
             {
                 oDest.TempFilename = oDest.FileName;
             }
@@ -1927,7 +1927,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
             // The folder is created for non-disc destinations; a failure returns false but keeps
             // the name.
-            if (!string.IsNullOrEmpty(sPath) && !Directory.Exists(sPath) && (oDest.DriveType != DestinationDriveType.ddtCDDrive))
+            if (!string.IsNullOrEmpty(sPath) && !Directory.Exists(sPath) && (oDest.DriveType != DestinationDriveType.eCDR_DVDR))
             {
                 try
                 {

@@ -221,7 +221,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             {
                 foreach (var exportingDestination in ExportingDestinations)
                 {
-                    if (exportingDestination.DestType == DestinationType.SendFile)
+                    if (exportingDestination.DestType == DestinationType.eExportSilentSendDrive)
                     {
 						HasSelentSendFile = true;
 						break;
@@ -302,10 +302,10 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		private int GetMinFreeSpace()
 		{
 			int freeSpace = 0;
-			var hddSelected = ExportingDestinations.Any(dest => dest.DriveType != DestinationDriveType.DriveCD);
+			var hddSelected = ExportingDestinations.Any(dest => dest.DriveType != DestinationDriveType.eCDR_DVDR);
 			if (Burner == null || hddSelected)
 			{
-				if (ExportingDestinations.FirstOrDefault(d => d.DriveType != DestinationDriveType.DriveCD) == null)
+				if (ExportingDestinations.FirstOrDefault(d => d.DriveType != DestinationDriveType.eCDR_DVDR) == null)
 				{
 					return 0;
 				}
@@ -318,7 +318,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 					if (drive != null)
 					{
 						long currentFreeSpace = 0;
-						if (exportingDestination.DriveType == DestinationDriveType.DriveCD)
+						if (exportingDestination.DriveType == DestinationDriveType.eCDR_DVDR)
 						{
 							currentFreeSpace = _cdFreeSpaceInMb;
 						}

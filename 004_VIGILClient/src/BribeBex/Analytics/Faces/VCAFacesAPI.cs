@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using ATLPARSERLib;
 using ATLREQUESTLib;
-using BribeBex.MELBENOCom.Common;
-using BribeBex.MELBENOCom.MelbenoCommon;
+using VIGILClient.VIGILCom.Common;
+using VIGILClient.VIGILCom.VigilCommon;
 
-namespace BribeBex.Analytics.Faces
+namespace VIGILClient.Analytics.Faces
 {
     public static class VCAFacesAPI
     {

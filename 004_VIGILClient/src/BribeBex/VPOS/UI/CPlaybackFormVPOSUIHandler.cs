@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Melbeno.Gui;
-using Melbeno.Localization;
-using BribeBex.MELBENOCom.MelbenoCommon;
-using BribeBex.VPOS;
-using BribeBex.Playback;
+using Vigil.Gui;
+using Vigil.Localization;
+using VIGILClient.VIGILCom.VigilCommon;
+using VIGILClient.VPOS;
+using VIGILClient.Playback;
 
-namespace BribeBex.VPOS.UI
+namespace VIGILClient.VPOS.UI
 {
     /// <summary>
     /// Connects the alarm controls of a point-of-sale playback window to the playback context it is
@@ -522,7 +522,7 @@ namespace BribeBex.VPOS.UI
             {
                 CboVPOSAlarmFlag.SelectedIndex = m_nVPOSAlarmFlagListIndex;
 
-                MelbenoMessageBox.Show(Languages.GetLanString("IDS_NO_PERM_CLEAR_EVENT_FLAGS"), Languages.GetLanString("IDS_EVENT"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                VigilMessageBox.Show(Languages.GetLanString("IDS_NO_PERM_CLEAR_EVENT_FLAGS"), Languages.GetLanString("IDS_EVENT"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
@@ -829,7 +829,7 @@ namespace BribeBex.VPOS.UI
                 if (m_sOldAlarmFlag != AlarmFlag || m_sOldAlarmNotes != m_sVPOSAlarmNotes)
                 {
                     // bNoMsg skips the Yes/No question and saves directly.
-                    bool bOverwriteFlag = bNoMsg || MelbenoMessageBox.Show(Languages.GetLanString("IDS_ALARM_FLAG_NOTES_CHANGED"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+                    bool bOverwriteFlag = bNoMsg || VigilMessageBox.Show(Languages.GetLanString("IDS_ALARM_FLAG_NOTES_CHANGED"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 
                     if (bOverwriteFlag)
                     {
