@@ -217,6 +217,12 @@ namespace ATLLIVEFEEDCLIENTLib
         int this[[In] int nCameraNumber] { [DispId(0)] get; [DispId(0)] set; }
         [DispId(0x7c)]
         bool Suspended { [DispId(0x7c)] get; [DispId(0x7c)] set; }
+
+        [DispId(3)]
+        bool OSDVisible { get; set; }
+
+        [DispId(4)]
+        string Timestamp { get; }
     }
 
     /// <summary>
