@@ -114,7 +114,21 @@ namespace ChannelSettings.NET
 		    eXED4040,
 		    eHIKx,      //Hikvision DS-4xxx compresssion cards
 		    eCPROHV4000,
-		    eCPROHD4000
+		    eCPROHD4000,
+		    // Board types the client reads from recorders; the boards above have no settings tables for them.
+		    eBOARD_INTEL_EZ_DVR_8,
+		    eBOARD_INTEL_EZ_DVR_16,
+		    eBOARD_VGA_8,
+		    eBOARD_VGA_16,
+		    eBOARD_IPCAMERA_PLUGIN,
+		    eBOARD_ZEUS_X_DIGITAL,
+		    NTSC,
+		    BOARD_KEB,
+		    BOARD_J02_Integrated_4,
+		    Edgeware,
+		    SimulationBoard,
+		    eEBH8P_Helix,
+		    eSTrapDSPFamily
 		}
 		
 		/// <summary>

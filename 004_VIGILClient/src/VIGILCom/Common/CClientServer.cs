@@ -337,7 +337,7 @@ namespace VIGILClient.VIGILCom.Common
         public static string GetBoardName(EnumLanlanexBoards eBoard, string sHardwareID = "")
         {
             string value;
-            if (eBoard == EnumLanlanexBoards.eBOARD_DAUGHTERCARD)
+            if (eBoard == EnumLanlanexBoards.eHIKx)
             {
                 if (IsHIK42xxCard(sHardwareID))
                 {
@@ -360,11 +360,11 @@ namespace VIGILClient.VIGILCom.Common
                     value = "PROSERIES";
                 }
             }
-            else if (eBoard == EnumLanlanexBoards.eBOARD_DAUGHTERCARD_HV)
+            else if (eBoard == EnumLanlanexBoards.eCPROHV4000)
             {
                 value = "PRO4 HV";
             }
-            else if (eBoard == EnumLanlanexBoards.eBOARD_DAUGHTERCARD_HD)
+            else if (eBoard == EnumLanlanexBoards.eCPROHD4000)
             {
                 value = "PRO4 HD";
             }
@@ -407,21 +407,21 @@ namespace VIGILClient.VIGILCom.Common
             // This is the only localized codec name. It is read once at type initialization, so a
             // later language change does not update it.
             m_dicCodec2Name[EnumCodec.eCodecHIK264] = Vigil.Localization.Languages.GetLanString("IDS_HARDWARE");
-            m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_VGA_25] = "DVR25";
-            m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_ZEUS] = "DVR50";
-            m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_ZEUS_2] = "DVR100";
-            m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_ZEUS_3] = "DVR200";
-            m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_ZEUS_X] = "DVR50X";
-            m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_ZEUS_2_X] = "DVR100X";
-            m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_ZEUS_3_X] = "DVR200X";
-            m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_ZEUS_16] = "XED120";
-            m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_ZEUS_32] = "XED240";
-            m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_ZEUS_64] = "XED480";
+            m_dicBoardType2Name[EnumLanlanexBoards.eHICAP25] = "DVR25";
+            m_dicBoardType2Name[EnumLanlanexBoards.eHICAP50] = "DVR50";
+            m_dicBoardType2Name[EnumLanlanexBoards.eHICAP100] = "DVR100";
+            m_dicBoardType2Name[EnumLanlanexBoards.eHICAP200] = "DVR200";
+            m_dicBoardType2Name[EnumLanlanexBoards.eXECAP50] = "DVR50X";
+            m_dicBoardType2Name[EnumLanlanexBoards.eXECAP100] = "DVR100X";
+            m_dicBoardType2Name[EnumLanlanexBoards.eXECAP200] = "DVR200X";
+            m_dicBoardType2Name[EnumLanlanexBoards.eXED4010] = "XED120";
+            m_dicBoardType2Name[EnumLanlanexBoards.eXED4020] = "XED240";
+            m_dicBoardType2Name[EnumLanlanexBoards.eXED4040] = "XED480";
             m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_INTEL_EZ_DVR_8] = "DVR8L";
             m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_INTEL_EZ_DVR_16] = "DVR16L";
             m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_VGA_8] = "DVR8";
             m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_VGA_16] = "DVR16";
-            m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_MPEGII_16] = "MPEGII-16";
+            m_dicBoardType2Name[EnumLanlanexBoards.eZEUS16] = "MPEGII-16";
             m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_IPCAMERA_PLUGIN] = "NVR";
             m_dicBoardType2Name[EnumLanlanexBoards.eBOARD_ZEUS_X_DIGITAL] = "DVR480X";
         }
@@ -516,61 +516,61 @@ namespace VIGILClient.VIGILCom.Common
         public static string ResolutionCaption(EnumChannelResolutions eResolution, EnumLanlanexBoards eBoard, bool bNTSC = true)
         {
             // MPEGII-16 reports every non-half resolution as full.
-            if (eBoard == EnumLanlanexBoards.eBOARD_MPEGII_16 && eResolution != EnumChannelResolutions.eRESOLUTION_HALF)
+            if (eBoard == EnumLanlanexBoards.eZEUS16 && eResolution != EnumChannelResolutions.eQuadsize)
             {
-                eResolution = EnumChannelResolutions.eRESOLUTION_FULL;
+                eResolution = EnumChannelResolutions.eFullSize;
             }
-            else if (eBoard != EnumLanlanexBoards.eBOARD_DAUGHTERCARD && eResolution == EnumChannelResolutions.eRESOLUTION_960X540)
+            else if (eBoard != EnumLanlanexBoards.eHIKx && eResolution == EnumChannelResolutions.eDCIFSize)
             {
-                eResolution = EnumChannelResolutions.eRESOLUTION_HALF;
+                eResolution = EnumChannelResolutions.eQuadsize;
             }
             int num = 0;
             int num2 = 0;
             switch (eResolution)
             {
-                case EnumChannelResolutions.eRESOLUTION_FULL:
-                    num = ((eBoard == EnumLanlanexBoards.eBOARD_DAUGHTERCARD_HD || eBoard == EnumLanlanexBoards.eBOARD_DAUGHTERCARD_HV) ? (bNTSC ? 720 : 704) : ((eBoard != EnumLanlanexBoards.eBOARD_NVR) ? 704 : 720));
+                case EnumChannelResolutions.eFullSize:
+                    num = ((eBoard == EnumLanlanexBoards.eCPROHD4000 || eBoard == EnumLanlanexBoards.eCPROHV4000) ? (bNTSC ? 720 : 704) : ((eBoard != EnumLanlanexBoards.eNOCARD) ? 704 : 720));
                     num2 = (bNTSC ? 480 : 576);
                     break;
-                case EnumChannelResolutions.eRESOLUTION_704:
-                    num = ((eBoard == EnumLanlanexBoards.eBOARD_NVR) ? 720 : 704);
-                    num2 = ((eBoard == EnumLanlanexBoards.eBOARD_DAUGHTERCARD) ? (bNTSC ? 240 : 288) : (bNTSC ? 480 : 576));
+                case EnumChannelResolutions.eFullQuadsize:
+                    num = ((eBoard == EnumLanlanexBoards.eNOCARD) ? 720 : 704);
+                    num2 = ((eBoard == EnumLanlanexBoards.eHIKx) ? (bNTSC ? 240 : 288) : (bNTSC ? 480 : 576));
                     break;
-                case EnumChannelResolutions.eRESOLUTION_HALF:
-                    num = ((eBoard == EnumLanlanexBoards.eBOARD_DAUGHTERCARD_HD || eBoard == EnumLanlanexBoards.eBOARD_DAUGHTERCARD_HV) ? (bNTSC ? 360 : 352) : 352);
+                case EnumChannelResolutions.eQuadsize:
+                    num = ((eBoard == EnumLanlanexBoards.eCPROHD4000 || eBoard == EnumLanlanexBoards.eCPROHV4000) ? (bNTSC ? 360 : 352) : 352);
                     num2 = (bNTSC ? 240 : 288);
                     break;
-                case EnumChannelResolutions.eRESOLUTION_QCIF:
-                    num = ((eBoard != EnumLanlanexBoards.eBOARD_NVR) ? 176 : 160);
+                case EnumChannelResolutions.eQCIFSize:
+                    num = ((eBoard != EnumLanlanexBoards.eNOCARD) ? 176 : 160);
                     num2 = (bNTSC ? 120 : 144);
                     break;
                 // The 960X540 case (daughtercard only) shows 528x320 for NTSC or 528x384 for PAL,
                 // not 960x540. The eRes1920x1080 case likewise shows 960x540.
-                case EnumChannelResolutions.eRESOLUTION_960X540:
+                case EnumChannelResolutions.eDCIFSize:
                     num = 528;
                     num2 = (bNTSC ? 320 : 384);
                     break;
-                case EnumChannelResolutions.eRes1920x1080:
+                case EnumChannelResolutions.eHalf1080Psize:
                     num = 960;
                     num2 = 540;
                     break;
-                case EnumChannelResolutions.eRes1080p:
+                case EnumChannelResolutions.e1080PSize:
                     num = 1920;
                     num2 = 1080;
                     break;
-                case EnumChannelResolutions.eRes720p:
+                case EnumChannelResolutions.e720PSize:
                     num = 1280;
                     num2 = 720;
                     break;
-                case EnumChannelResolutions.eRes640x480:
+                case EnumChannelResolutions.eVGASize:
                     num = 640;
                     num2 = 480;
                     break;
-                case EnumChannelResolutions.eRes320x240:
+                case EnumChannelResolutions.eQVGASize:
                     num = 320;
                     num2 = 240;
                     break;
-                case EnumChannelResolutions.eRes480x320:
+                case EnumChannelResolutions.eHVGASize:
                     num = 480;
                     num2 = 320;
                     break;
@@ -580,12 +580,12 @@ namespace VIGILClient.VIGILCom.Common
 
         public static bool IsSupportSequence(EnumLanlanexBoards eBoard)
         {
-            return eBoard != EnumLanlanexBoards.eBOARD_IPCAMERA_PLUGIN && eBoard != EnumLanlanexBoards.eBOARD_NVR;
+            return eBoard != EnumLanlanexBoards.eBOARD_IPCAMERA_PLUGIN && eBoard != EnumLanlanexBoards.eNOCARD;
         }
 
         public static bool IsSupportSequenceVGA(EnumLanlanexBoards eBoards)
         {
-            return eBoards == EnumLanlanexBoards.eBOARD_MPEGII_16 || eBoards == EnumLanlanexBoards.eBOARD_DAUGHTERCARD;
+            return eBoards == EnumLanlanexBoards.eZEUS16 || eBoards == EnumLanlanexBoards.eHIKx;
         }
 
         /// <summary>
@@ -601,20 +601,20 @@ namespace VIGILClient.VIGILCom.Common
                 double num2;
                 switch (eRes)
                 {
-                    case EnumChannelResolutions.eRESOLUTION_704:
-                    case EnumChannelResolutions.eRESOLUTION_960X540:
+                    case EnumChannelResolutions.eFullQuadsize:
+                    case EnumChannelResolutions.eDCIFSize:
                         num2 = 0.5;
                         break;
-                    case EnumChannelResolutions.eRESOLUTION_QCIF:
+                    case EnumChannelResolutions.eQCIFSize:
                         num2 = 0.0625;
                         break;
-                    case EnumChannelResolutions.eRESOLUTION_HALF:
+                    case EnumChannelResolutions.eQuadsize:
                         num2 = 0.25;
                         break;
-                    case EnumChannelResolutions.eRes1920x1080:
+                    case EnumChannelResolutions.eHalf1080Psize:
                         num2 = 1.75;
                         break;
-                    case EnumChannelResolutions.eRes1080p:
+                    case EnumChannelResolutions.e1080PSize:
                         num2 = 3.5;
                         break;
                     default:
