@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Vigil.Avalonia.Interfaces;
 using Avalonia;
 using Avalonia.Input;
 using Avalonia.Controls;
