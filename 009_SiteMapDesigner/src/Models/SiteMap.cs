@@ -1,6 +1,8 @@
 using Avalonia.Media;
 using Avalonia.Media.Imaging;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace SiteMapDesigner.Models

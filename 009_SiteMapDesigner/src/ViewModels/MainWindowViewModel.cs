@@ -11,9 +11,8 @@ using Avalonia;
 using Avalonia.Media;
 using Avalonia.Media.Imaging;
 using Avalonia.Platform;
-using Vigil.Avalonia.Utils;
 using Vigil.Avalonia.ViewModels;
-using Vigil.Avalonia.VigilMessageBox;
+using static Vigil.Avalonia.VigilMessageBox;
 using Vigil.Localization;
 using SiteMapDesigner.Models;
 using SiteMapDesigner.Utils;
@@ -180,7 +179,7 @@ public class MainWindowViewModel : ViewModelBase
     {
         if (await CheckSave())
         {
-            var result = await PromptFiles(filter: "smp", filterDescription: "Site Map Files (*.smp)");
+            var result = await PromptFiles(title: null, allowMultiple: false, filterExtension: "smp", filterDescription: "Site Map Files (*.smp)");
             // An empty result means the picker was cancelled, so nothing happens and no error is
             // shown.
             if ((result.Length > 0) && !OpenMap(result[0]))
@@ -194,7 +193,7 @@ public class MainWindowViewModel : ViewModelBase
     /// <summary>Handle the Image command.</summary>
     public async void OnImage()
     {
-        var result = await PromptFiles(filter: "jpg;png;bmp;gif", filterDescription: "Image Files (*.jpg;*.png;*.bmp;*.gif)");
+        var result = await PromptFiles(title: null, allowMultiple: false, filterExtension: "jpg;png;bmp;gif", filterDescription: "Image Files (*.jpg;*.png;*.bmp;*.gif)");
         if (result.Length > 0)
         {
             try
@@ -241,7 +240,7 @@ public class MainWindowViewModel : ViewModelBase
     /// <summary>Handle the Save As command.</summary>
     public async Task<bool> OnSaveAs()
     {
-        var result = await PromptSaveFile(fileType: "sitemap", defaultExtension: "smp", filterDescription: "Site Map Files (*.smp)");
+        var result = await PromptSaveFile(title: null, suggestedFileName: "sitemap", defaultExtension: "smp", extensionDescription: "Site Map Files (*.smp)");
         // If the save dialog is cancelled it returns an empty name, and SaveMap then returns false
         // without writing anything.
         return await SaveMap(result);
@@ -285,7 +284,7 @@ public class MainWindowViewModel : ViewModelBase
     /// <summary>Handle the Link Map command.</summary>
     public async void OnLinkMap()
     {
-        var result = await PromptFiles(filter: "smp", filterDescription: "Site Map Files (*.smp)");
+        var result = await PromptFiles(title: null, allowMultiple: false, filterExtension: "smp", filterDescription: "Site Map Files (*.smp)");
         if (result.Length > 0)
         {
             // Only the file name is kept, without its folder, so the linked map is found by name
@@ -991,7 +990,7 @@ public class MainWindowViewModel : ViewModelBase
             {
                 // Failed to save the file.
                 var temp = VigilLocalization.GetString("IDS_SM_MSG_SAVE_ERR", "The file could not be saved. Please check to ensure that the file is not read-only.");
-                await Prompt(temp, icon: Icon.Exclamation);
+                await Prompt(temp, icon: Icon.Warning);
             }
         }
 

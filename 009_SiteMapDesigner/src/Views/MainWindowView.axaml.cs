@@ -1,10 +1,13 @@
 using System.Linq;
 using Avalonia.Controls;
+using Avalonia.Controls.Chrome;
 using Avalonia.LogicalTree;
 using Avalonia.Input;
 using Avalonia.Interactivity;
 using Vigil.Avalonia.Controls;
 using SiteMapDesigner.ViewModels;
+
+#pragma warning disable CS0067 // The event is never used
 
 namespace SiteMapDesigner.Views;
 
