@@ -90,6 +90,7 @@ public class VigilWindow : Window, IUIService
             {
                 DataContext = new BusyWindowViewModel { Text = text, CancelTask = cancelTask },
             };
+            ((ViewModelBase)busyWindow.DataContext).UIService = busyWindow;
 
             busyWindow.ShowDialog(this);
         }
