@@ -84,14 +84,10 @@ namespace AvaloniaTests.SiteMapDesigner
             var d = new Designer();
             d.NewMap(100);
             var image = d.Vm.BackgroundImage;
-            d.Vm.OnOpen();
-            Designer.Pump();
-            d.Answer(VigilMessageBox.Result.No);                       // do not save the new map
-            // (the picker was asked after the answer; queue the bad file and open again)
             d.Files.Enqueue(d.Write("notes.smp", new byte[] { 1, 2, 3 }));
             d.Vm.OnOpen();
             Designer.Pump();
-            d.Answer(VigilMessageBox.Result.No);
+            d.Answer(VigilMessageBox.Result.No);                       // do not save the new map
 
             Assert.Equal("Failed to open the input file.", d.Answer(VigilMessageBox.Result.OK));
             Assert.Same(image, d.Vm.BackgroundImage);
