@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Vigil.Avalonia.Interfaces;
 using Avalonia;
 using Avalonia.Input;
 using Avalonia.Controls;
@@ -91,6 +90,7 @@ public class VigilWindow : Window, IUIService
             {
                 DataContext = new BusyWindowViewModel { Text = text, CancelTask = cancelTask },
             };
+            ((ViewModelBase)busyWindow.DataContext).UIService = busyWindow;
 
             busyWindow.ShowDialog(this);
         }
