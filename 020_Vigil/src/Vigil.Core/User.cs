@@ -22,8 +22,13 @@ namespace Vigil.Core
         /// <summary>True while the password is held in clear text.</summary>
         public bool NeedsHashing { get; private set; }
 
+        /// <summary>The password while it is held in clear text; empty once it is hashed.</summary>
         public string ClearTextPassword
         {
+            get
+            {
+                return NeedsHashing ? Password : string.Empty;
+            }
             set
             {
                 Password = value ?? string.Empty;

@@ -79,6 +79,13 @@ namespace Vigil.Patterns.Setting
             }
         }
 
+        /// <summary>Makes the value pending and current at once.</summary>
+        public void Apply(T newValue)
+        {
+            _volatileValue = newValue;
+            Apply();
+        }
+
         public void Cancel()
         {
             _volatileValue = _value;

@@ -23,6 +23,20 @@ namespace Vigil.Utils.Extensions.String
             return Path.Combine(path, relativePath);
         }
 
+        /// <summary>Replaces every one of the characters with the text, e.g. the characters a file name can't hold.</summary>
+        public static string Replace(this string text, char[] oldChars, string newValue)
+        {
+            var sb = new System.Text.StringBuilder(text.Length);
+            foreach (char c in text)
+            {
+                if (System.Array.IndexOf(oldChars, c) >= 0)
+                    sb.Append(newValue);
+                else
+                    sb.Append(c);
+            }
+            return sb.ToString();
+        }
+
         private static bool IsSeparatorEnding(string path)
         {
             return path.EndsWith("\\") || path.EndsWith("/");
