@@ -13,25 +13,19 @@ using VIGILClient.Scrub;
 using System.Windows.Media;
 using System.Windows.Interop;
 using Vigil.General;
-using VIGILClient.LiveFeed;
 using Vigil.Core;
 using Vigil.Localization;
 using VIGILClient.ClientSettings;
 using VIGILClient.POS;
-using VIGILClient.LiveSearch;
 using Vigil.Theme;
-using VIGILClient.QuickExport.TempDir;
 using VIGILClient.Export.Remote;
 using Vigil.Log;
 using Vigil.Settings;
-using VIGILClient.TwoWayTalk.Speaker;
 using VIGILClient.Migration;
 using Vigil.PInvoke;
-using VIGILClient.VMSIntegration.Threading;
 using Vigil.Gui;
 using Vigil.Gui.Forms;
 using Vigil.Patterns.Setting;
-using Vigil.ProductsInstallation;
 
 namespace VIGILClient
 {

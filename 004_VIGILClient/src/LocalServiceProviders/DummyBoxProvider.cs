@@ -3,7 +3,6 @@ using VIGILClient.VIGILCom;
 
 using VIGILClient.MainUI;
 using VIGILClient.Snaplayout;
-using VIGILClient.ChangeServer;
 
 namespace VIGILClient.LocalServiceProviders
 {

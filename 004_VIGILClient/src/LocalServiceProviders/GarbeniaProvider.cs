@@ -7,14 +7,10 @@ using Garbenia = VIGILClient.Garbenia;
 using Localization = Vigil.Localization;
 using Vigil.Gui;
 using VIGILClient.ClientSettings;
-using VIGILClient.Gis.AddressGeoCoding;
 using VIGILClient.Garbenia.API;
 using VIGILClient.Garbenia.UI;
 using VIGILClient.Live;
-using VIGILClient.Maps.MapLayers;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VIGILCom.VigilModel.Common;
-using VIGILClient.VIGILCom.VigilModel.Query;
 
 namespace VIGILClient.LocalServiceProviders {
 	internal class GarbeniaProvider : ILocalServiceProvider {

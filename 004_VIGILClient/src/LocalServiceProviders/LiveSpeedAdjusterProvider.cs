@@ -2,7 +2,6 @@ using ATLLIVEFEEDCLIENTLib;
 using Vigil.Patterns.Setting;
 using VIGILClient.ClientSettings;
 using VIGILClient.Live;
-using VIGILClient.LocalServices;
 using VIGILClient.VIGILCom.VigilCommon;
 
 using WF = System.Windows.Forms;

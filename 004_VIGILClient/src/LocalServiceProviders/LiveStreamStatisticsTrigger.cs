@@ -1,5 +1,4 @@
 using System.Threading;
-using VIGILClient.LocalServices;
 
 namespace VIGILClient.LocalServiceProviders;
 

@@ -1,5 +1,4 @@
 using Vigil.Common;
-using VIGILClient.LocalServices;
 
 namespace VIGILClient.LocalServiceProviders;
 

@@ -1,5 +1,3 @@
-using POS;
-using VIGILClient.LocalServices;
 using VIGILClient.POS;
 
 namespace VIGILClient.LocalServiceProviders;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using BriraZo.NET;
-using BriraZo.NET.Timeline;
 using Vigil.Gui.Ctrl;
-using VIGILClient.LocalServices;
 using VIGILClient.Playback;
 using VIGILClient.Snaplayout;
 

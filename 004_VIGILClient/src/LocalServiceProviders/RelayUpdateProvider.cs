@@ -1,7 +1,4 @@
 using ATLLIVEFEEDCLIENTLib;
-using Vigil.ATLComUtils;
-using Vigil.PInvoke.Win32;
-using VIGILClient.LocalServices;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.Helpers;
 

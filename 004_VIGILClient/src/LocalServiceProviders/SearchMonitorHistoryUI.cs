@@ -1,4 +1,3 @@
-using VIGILClient.LocalServices;
 using VIGILClient.VirtualSwitch;
 
 namespace VIGILClient.LocalServiceProviders;

@@ -1,4 +1,3 @@
-using VIGILClient.LocalServices;
 using VIGILClient.Search;
 
 namespace VIGILClient.LocalServiceProviders;

@@ -1,4 +1,3 @@
-using VIGILClient.LocalServices;
 using VIGILClient.ServerHealth;
 using VIGILClient.VIGILCom.VigilCommon;
 

@@ -14,7 +14,6 @@ using ATLPARSERLib;
 using System.Runtime.InteropServices;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.VIGILCom.VigilConnect;
-using CSI.Windows.Forms;
 
 namespace VIGILClient.LocalServiceProviders
 {

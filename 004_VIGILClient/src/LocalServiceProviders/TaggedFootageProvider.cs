@@ -1,4 +1,3 @@
-using Vigil.Common.VigilComObjects;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.TaggedFootage;
 using VIGILClient.VIGILCom.VigilCommon;

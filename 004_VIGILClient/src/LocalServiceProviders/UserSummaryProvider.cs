@@ -1,7 +1,6 @@
 using System;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using Vigil.Common.VigilComObjects;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.UserUsage;
 using Vigil.Gui;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Vigil.Common.VigilComObjects;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.UserUsage;
 using VIGILClient.VIGILCom.VigilCommon;

@@ -1,10 +1,8 @@
 using System.Windows.Forms;
 using Vigil.Core;
 using Vigil.Localization;
-using Vigil.Resources;
 using Vigil.Utils;
 using VIGILClient.ClientSettings;
-using VIGILClient.License;
 using VIGILClient.Playback;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VPOS;

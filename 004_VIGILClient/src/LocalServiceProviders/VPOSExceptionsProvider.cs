@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using VIGILClient.ClientSettings;
-using VIGILClient.License;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VPOS;
 using VIGILClient.VPOS.UI;

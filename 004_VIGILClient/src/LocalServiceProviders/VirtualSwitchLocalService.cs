@@ -12,10 +12,6 @@ using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VirtualSwitch;
 using Vigil.Localization;
 using VIGILClient.ClientSettings.UI;
-using VIGILClient.DvrGrid;
-using VIGILClient.StateManager;
-using Vigil.StateManager;
-using Vigil.Registry;
 using Vigil.General;
 using Vigil.Settings;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ATLLIVEFEEDCLIENTLib;
 using BriraZo.NET;
 using Vigil.Utils;
-using VIGILClient.MainUI.File_Review;
 using VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.MainUI

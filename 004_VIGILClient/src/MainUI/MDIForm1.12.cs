@@ -1,6 +1,5 @@
 using ATLPARSERLib;
 using ATLREQUESTLib;
-using ChannelSettings.NET.Channels;
 using BriraZo.NET;
 using System;
 using System.Collections.Generic;

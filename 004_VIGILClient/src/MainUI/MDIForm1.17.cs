@@ -8,9 +8,6 @@ using System.Collections.Concurrent;
 
 using Vigil.Gui;
 
-using VIGILClient.Localization;
-using VIGILClient.Configuration;
-using VIGILSDK;
 
 using VIGILClient.Garbenia.UI;
 
@@ -927,105 +924,7 @@ namespace VIGILClient.MainUI
 
 
         #region Local Frame Files For The Tab Pages
-		internal ToolStripPanel BottomToolStripPanel;
-		internal ToolStripPanel TopToolStripPanel;
-		internal ToolStripPanel RightToolStripPanel;
-		internal ToolStripPanel LeftToolStripPanel;
-		internal ToolStripContentPanel ContentPanel;
-
-		#region sstModular
-		internal ImageList ilsTab16;
-		internal ImageList ilsEnabledModular;
-		/// <summary>
-		/// Its minimum height of 62 equals pnlSiteAndCameraGroups.Panel2MinSize, so a change to one
-		/// needs the same change to the other.
-		/// </summary>
-		internal ClickThroughTabControl sstModular;
-		internal TabPage sstModular_TabPageLayout;
-		internal TabPage sstModular_TabPageLive;
-		internal HighlightableToolStrip tbrLive;
-		internal ToolStripButton Turbo;
-		internal ToolStripButton TimestampOSD;
-		internal ToolStripButton OSD;
-		internal ToolStripButton PTZ;
-		/// <summary>
-		/// Both CheckedChanged and EnabledChanged go to SuspendFeed_ButtonChanged. A click also
-		/// reaches TbrLive_ButtonClick.
-		/// </summary>
-		internal ToolStripButton SuspendFeed;
-		internal System.Windows.Forms.Label lblDetectDetail;
-		internal System.Windows.Forms.Label lblAudioChannelDetail;
-		internal System.Windows.Forms.Label lblCurrentChannel;
-		internal System.Windows.Forms.Button btnAudioStop;
-		#endregion
-
-		#region sstMain
-		internal System.Windows.Forms.ImageList ils16x16;
-		internal ClickThroughTabControl sstMain;
-		internal TabPage sstMain_TabPageGroup;
-		internal ClickThroughImageListTreeView tvwGroups;
-		internal TabPage sstMain_TabPageSites;
-		internal TabPage sstMain_TabPageCustomData;
-		internal ListView lvwCustomData;
-
-		internal SplitContainer splitSites;
-		internal WpfTextBoxWithSearch txtSiteSearch;
 		internal WpfTextBoxWithSearch txtSearch;
-		internal System.Windows.Forms.Button cmdClearSiteSearch;
-		internal ClickThroughImageListTreeView tvwSearchResults;
-
-		// Search options
-		internal System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
-		internal System.Windows.Forms.TableLayoutPanel tableLayoutPanelSearch;
-		/// <summary>
-		/// Servers is the only option checked at start, so it is the default search mode.
-		/// </summary>
-		internal System.Windows.Forms.RadioButton optSearchServers;
-		internal System.Windows.Forms.RadioButton optSearchCameras;
-		internal System.Windows.Forms.RadioButton optSearchAudio;
-		internal System.Windows.Forms.RadioButton optSearchRelays;
-		private Panel panel1;
-		private Label cfSiteSearch;
-		/// <summary>
-		/// panel1, cfSiteSearch and this button all send Click to BtnCollapse_Click, so a click
-		/// anywhere on the search header collapses it.
-		/// </summary>
-		private Button btnCollapse;
-		private Sites sites;
-		private ImageList ilsCollapse;
-		private System.Windows.Forms.Integration.ElementHost hostForSites;
-		internal RadioButton optGarbeniaDoors;
-
-		internal HighlightableToolStrip tbrGroups;
-		internal GroupBox fraAudio;
-		internal Button cmdAudioStop;
-		internal TrackBar sldDetection;
-		internal Label lblDetect;
-		internal Label lblDetectVolume;
-		internal Label lblAudioChannel;
-		internal ToolStripButton tbrGroups_Group;
-		internal ToolStripButton tbrGroups_Delete;
-		internal ToolStripButton tbrGroups_GoLive;
-		internal TrackBar sldDetect;
-
-		#endregion
-
-		#region Splitter
-		/// <summary>
-		/// tbrLive and tbrGroups both use this image list.
-		/// </summary>
-		internal ImageList ilsLiveEnabled;
-		/// <summary>
-		/// At an Interval of 200 ms, it ticks five times per second.
-		/// </summary>
-		internal System.Windows.Forms.Timer tmrAudioVolume;
-		/// <summary>
-		/// Sized so that SplitterDistance 518 plus SplitterWidth 2 plus Panel2MinSize 62 adds up to
-		/// the 582 height. Panel2, which holds sstModular, keeps its height when the form resizes.
-		/// The panel starts hidden.
-		/// </summary>
-		internal SplitContainer pnlSiteAndCameraGroups;
-		#endregion
 		#endregion
 	}
 }

@@ -7,19 +7,13 @@ using System.Linq;
 using System.Windows.Forms;
 using BriraZo.NET;
 using Vigil.Localization;
-using VIGIL.Telemetry;
-using VIGIL.VPosMessageView;
 using Vigil.Gui.Ctrl;
 using Vigil.Log;
-using Vigil.Log.Entities;
 using VIGILClient.AutoView;
 using VIGILClient.ClientSettings;
 using VIGILClient.ClientSettings.UI;
 using VIGILClient.Garbenia.UI;
-using VIGILClient.LiveControl;
-using VIGILClient.MainUI.Services;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGIL.Telemetry.Trace;
 using VIGILClient.VPOS;
 using Vigil.Gui;
 using VIGILClient.QuickExport;
@@ -746,15 +740,5 @@ namespace VIGILClient.MainUI
         }
 
         #endregion
-
-        /// <summary>
-        /// A queued server logoff notice: the message text, and whether the logoff happens before
-        /// the message is shown.
-        /// </summary>
-        readonly struct LogoffAttributes
-        {
-            public string msg { init; get; }
-            public bool autoLogout { init; get; }
-        }
     }
 }

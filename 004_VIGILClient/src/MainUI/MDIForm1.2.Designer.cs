@@ -5,9 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Vigil.Gui.Forms;
-using CSI;
-using CSI.Controls;
-using Vigil.Client.SpecialControls;
 using VIGILClient.Garbenia.UI;
 using VIGILClient.MainUI;
 

@@ -6,12 +6,8 @@ using System.Windows.Forms;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.ClientSettings;
 using VIGILClient.Snaplayout;
-using Touchscreen.TouchscreenSDK;
 using System.IO;
 using Vigil.Gui;
-using Vigil.Licensing;
-using Vigil.Gui.ExtendedControls.Controls;
-using static VIGILClient.Garbenia.Models.Configurations;
 using Vigil.Localization;
 
 namespace VIGILClient.MainUI

@@ -461,8 +461,6 @@ namespace VIGILClient.MainUI
             }
         }
 
-        private bool InTbrMain_ButtonMenuClick;
-
         private void TbrMain_ButtonMenuClick(object eventSender, System.EventArgs eventArgs)
         {
             // Re-entry guard: the PerformClick calls below can raise this same event again, and
@@ -647,8 +645,6 @@ namespace VIGILClient.MainUI
 
         #region Group Tool Bar button handler
 
-        private bool m_inTbrGroupsButtonClick;
-        private DateTime m_lastTbrGroupsButtonClickFinish;
 
         private void TbrGroups_ButtonClick(object eventSender, System.EventArgs eventArgs)
         {

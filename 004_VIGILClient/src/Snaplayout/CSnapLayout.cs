@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using VIGILClient.Preferences;
-using Vigil.Common.General;
 using Vigil.Log;
 using _tagPOINT = System.Drawing.Point;
 
