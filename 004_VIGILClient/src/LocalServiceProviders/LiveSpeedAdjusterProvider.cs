@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ATLLIVEFEEDCLIENTLib;
 using Vigil.Patterns.Setting;
 using VIGILClient.ClientSettings;

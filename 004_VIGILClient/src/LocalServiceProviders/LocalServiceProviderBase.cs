@@ -1,3 +1,5 @@
+using System.IO;
+using System.Windows.Forms;
 using Vigil.Common;
 
 namespace VIGILClient.LocalServiceProviders;

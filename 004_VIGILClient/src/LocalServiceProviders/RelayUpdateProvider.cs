@@ -1,3 +1,5 @@
+using System;
+using System.Windows.Forms;
 using ATLLIVEFEEDCLIENTLib;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.Helpers;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using VIGILClient.VirtualSwitch;
 
 namespace VIGILClient.LocalServiceProviders;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using VIGILClient.Search;
 
 namespace VIGILClient.LocalServiceProviders;

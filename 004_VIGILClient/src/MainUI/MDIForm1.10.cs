@@ -3,7 +3,6 @@ using ATLINPUTDEVICELib;
 using ATLLIVEFEEDCLIENTLib;
 using ATLREMOTEUPDATELib;
 using BriraZo.NET;
-using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,7 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using TelreRex;
 using BriraZo.NET;
-using Newtonsoft.Json;
-using System.Collections.Immutable;
 using System.Data;
 using System.Timers;
 using VIGILClient.Playback;
@@ -10,10 +12,7 @@ using Vigil.Gui;
 using Vigil.Gui.Forms;
 using Vigil.Localization;
 using Vigil.PInvoke;
-using WeifenLuo.WinFormsUI.Docking;
-using System.Text.Json.Nodes;
 using System.Windows.Forms.DataVisualization.Charting;
-using Symbol = BriraZo.NET.Symbol;
 using VIGILClient.ClientSettings;
 using VIGILClient.Garbenia.UI;
 

@@ -12,7 +12,6 @@ using ATLSOCKETLib;
 using TelreRex;
 using BriraZo.NET;
 using Microsoft.Win32;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -58,7 +57,6 @@ using System.Net.Http;
 using System.Security.Authentication;
 using static VIGILClient.Alarms.AlarmForm;
 using VIGILClient.MainUI;
-using System.Text.Json;
 using BriraZo;
 
 namespace VIGILClient.MainUI

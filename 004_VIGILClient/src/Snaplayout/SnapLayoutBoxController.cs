@@ -25,7 +25,7 @@ public class SnapLayoutBoxController : UserControl
     {
         // Only the bright theme swaps icons. Other themes keep the icons loaded in
         // InitializeComponent.
-        if (VigilThemeManager.CurrentTheme == VigilTheme.Bright)
+        if (VigilThemeManager.CurrentTheme == VigilTheme.Dark)
         {
             VigilThemeManager.LoadResourceIconsForImageList(ref ilsButtons);
             cmdRowMinus.Image = VigilThemeManager.LoadResourceIcon(cmdRowMinus.Image, "snaplayout_grow_up");
