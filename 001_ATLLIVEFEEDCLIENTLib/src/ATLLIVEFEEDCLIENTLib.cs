@@ -224,6 +224,94 @@ namespace ATLLIVEFEEDCLIENTLib
         int this[[In] int nCameraNumber] { [DispId(0)] get; [DispId(0)] set; }
         [DispId(0x7c)]
         bool Suspended { [DispId(0x7c)] get; [DispId(0x7c)] set; }
+
+        // The feed's settings and state the client reads and sets.
+        [DispId(0x7d)]
+        bool AutoPreBuffer { get; set; }
+        [DispId(0x7e)]
+        bool CameraInfoOnStatusBar { get; set; }
+        [DispId(0x7f)]
+        string CameraName { get; }
+        [DispId(0x80)]
+        int CameraNumber { get; }
+        [DispId(0x81)]
+        EnumConnectType ConnectType { get; }
+        [DispId(0x82)]
+        bool DewarpPelco { get; set; }
+        [DispId(0x83)]
+        bool DewarpRPL { get; set; }
+        [DispId(0x84)]
+        ePlaySpeed FeedSpeed { get; set; }
+        [DispId(0x85)]
+        bool IsDigitalPresetMode { get; set; }
+        [DispId(0x86)]
+        bool IsWideAngleCam { get; }
+        [DispId(0x87)]
+        int LegacyViewType { get; set; }
+        [DispId(0x88)]
+        bool LiveError { get; }
+        [DispId(0x89)]
+        EnumLiveFrameMode LiveFrameMode { get; set; }
+        [DispId(0x8a)]
+        bool LiveFrameModeApplicable { get; }
+        [DispId(0x8b)]
+        int MuxMonitors { get; }
+        [DispId(0x8c)]
+        string Password { get; set; }
+        [DispId(0x8d)]
+        int Port { get; set; }
+        [DispId(0x8e)]
+        int PreBuffer { get; set; }
+        [DispId(0x8f)]
+        eChannelRecordMode RecordMode { get; }
+        [DispId(0x90)]
+        eChannelRecordStatus RecordStatus { get; }
+        [DispId(0x91)]
+        bool ReducedResolution { get; set; }
+        [DispId(0x92)]
+        bool ShowBitrate { get; set; }
+        [DispId(0x93)]
+        bool ShowKBPerFrame { get; set; }
+        [DispId(0x94)]
+        bool ShowRecordStatus { get; set; }
+        [DispId(0x95)]
+        bool SignalLoss { get; }
+        [DispId(0x96)]
+        string StatusMessage { get; }
+        [DispId(0x97)]
+        bool SubStream { get; set; }
+        [DispId(0x98)]
+        bool TimestampVisible { get; set; }
+        [DispId(0x99)]
+        bool TransferMotionBlocks { get; set; }
+        [DispId(0x9a)]
+        bool TrueQuad { get; set; }
+        [DispId(0x9b)]
+        bool UseFFDXVA2Decoder { get; set; }
+        [DispId(0x9c)]
+        string Username { get; set; }
+        [DispId(0x9d)]
+        int VideoHeight { get; }
+        [DispId(0x9e)]
+        EnumLiveVideoSource VideoSource { get; set; }
+        [DispId(0x9f)]
+        int VideoWidth { get; }
+        [DispId(0xa0)]
+        int ViewType { get; set; }
+        [DispId(0xa1)]
+        eViewMode WideAngleCtrl { get; set; }
+        [DispId(0xa2)]
+        int hWndDXVA2 { get; set; }
+        [DispId(0xa3)]
+        int hWndVirtualSwitch { get; set; }
+        /// <summary>
+        /// Getter and setter share DispId 0xa4 as one indexed property keyed by nCameraNumber: the
+        /// digital PTZ view degree, 100 for the whole picture.
+        /// </summary>
+        [DispId(0xa4)]
+        int get_ViewDegreeVal([In] int nCameraNumber);
+        [DispId(0xa4)]
+        void set_ViewDegreeVal([In] int nCameraNumber, [In] int pVal);
     }
 
     /// <summary>

@@ -148,6 +148,11 @@ namespace ATLLIVEFEEDCLIENTLib
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x23)]
         [return: ComAliasName("ATLLIVEFEEDCLIENTLib.EnumCCResult")]
         EnumCCResult RelativeMove([In] int nCameraNumber, [In] float nX = 0f, [In] float nY = 0f, [In] float nZoom = 0f);
+        /// <summary>
+        /// Whether the control requests to the server are encrypted.
+        /// </summary>
+        [DispId(0x24)]
+        bool EncryptData { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x24)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x24)] set; }
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FOleAutomation | TypeLibTypeFlags.FDual), Guid("13D12824-C271-4570-BDA7-E26C7A143E14")]

@@ -407,5 +407,91 @@ namespace ATLLIVEFEEDCLIENTLib
 		public virtual extern int this[[In] int nCameraNumber] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] set; }
 
 		public virtual extern bool Suspended { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7c)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7c)] set; }
+
+		public virtual extern bool AutoPreBuffer { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7d)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7d)] set; }
+
+		public virtual extern bool CameraInfoOnStatusBar { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7e)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7e)] set; }
+
+		public virtual extern string CameraName { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7f)] get; }
+
+		public virtual extern int CameraNumber { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x80)] get; }
+
+		public virtual extern EnumConnectType ConnectType { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x81)] get; }
+
+		public virtual extern bool DewarpPelco { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x82)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x82)] set; }
+
+		public virtual extern bool DewarpRPL { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x83)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x83)] set; }
+
+		public virtual extern ePlaySpeed FeedSpeed { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x84)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x84)] set; }
+
+		public virtual extern bool IsDigitalPresetMode { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x85)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x85)] set; }
+
+		public virtual extern bool IsWideAngleCam { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x86)] get; }
+
+		public virtual extern int LegacyViewType { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x87)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x87)] set; }
+
+		public virtual extern bool LiveError { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x88)] get; }
+
+		public virtual extern EnumLiveFrameMode LiveFrameMode { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x89)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x89)] set; }
+
+		public virtual extern bool LiveFrameModeApplicable { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x8a)] get; }
+
+		public virtual extern int MuxMonitors { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x8b)] get; }
+
+		public virtual extern string Password { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x8c)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x8c)] set; }
+
+		public virtual extern int Port { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x8d)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x8d)] set; }
+
+		public virtual extern int PreBuffer { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x8e)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x8e)] set; }
+
+		public virtual extern eChannelRecordMode RecordMode { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x8f)] get; }
+
+		public virtual extern eChannelRecordStatus RecordStatus { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x90)] get; }
+
+		public virtual extern bool ReducedResolution { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x91)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x91)] set; }
+
+		public virtual extern bool ShowBitrate { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x92)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x92)] set; }
+
+		public virtual extern bool ShowKBPerFrame { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x93)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x93)] set; }
+
+		public virtual extern bool ShowRecordStatus { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x94)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x94)] set; }
+
+		public virtual extern bool SignalLoss { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x95)] get; }
+
+		public virtual extern string StatusMessage { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x96)] get; }
+
+		public virtual extern bool SubStream { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x97)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x97)] set; }
+
+		public virtual extern bool TimestampVisible { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x98)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x98)] set; }
+
+		public virtual extern bool TransferMotionBlocks { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x99)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x99)] set; }
+
+		public virtual extern bool TrueQuad { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x9a)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x9a)] set; }
+
+		public virtual extern bool UseFFDXVA2Decoder { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x9b)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x9b)] set; }
+
+		public virtual extern string Username { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x9c)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x9c)] set; }
+
+		public virtual extern int VideoHeight { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x9d)] get; }
+
+		public virtual extern EnumLiveVideoSource VideoSource { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x9e)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x9e)] set; }
+
+		public virtual extern int VideoWidth { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x9f)] get; }
+
+		public virtual extern int ViewType { [MethodImpl(MethodImplOptions.InternalCall), DispId(0xa0)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0xa0)] set; }
+
+		public virtual extern eViewMode WideAngleCtrl { [MethodImpl(MethodImplOptions.InternalCall), DispId(0xa1)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0xa1)] set; }
+
+		public virtual extern int hWndDXVA2 { [MethodImpl(MethodImplOptions.InternalCall), DispId(0xa2)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0xa2)] set; }
+
+		public virtual extern int hWndVirtualSwitch { [MethodImpl(MethodImplOptions.InternalCall), DispId(0xa3)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0xa3)] set; }
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(0xa4)]
+		public virtual extern int get_ViewDegreeVal([In] int nCameraNumber);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(0xa4)]
+		public virtual extern void set_ViewDegreeVal([In] int nCameraNumber, [In] int pVal);
 	}
 }

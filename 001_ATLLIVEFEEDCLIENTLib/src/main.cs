@@ -226,6 +226,9 @@ namespace ATLLIVEFEEDCLIENTLib
         [return: ComAliasName("ATLLIVEFEEDCLIENTLib.EnumCCResult")]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public extern virtual EnumCCResult RelativeMove([In] int nCameraNumber, [In] float nX = 0f, [In] float nY = 0f, [In] float nZoom = 0f);
+
+        [DispId(0x24)]
+        public extern virtual bool EncryptData { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
     /// <summary>

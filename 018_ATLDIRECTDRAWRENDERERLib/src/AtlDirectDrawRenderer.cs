@@ -240,6 +240,11 @@ namespace ATLDIRECTDRAWRENDERERLib
         [DispId(23)]
         void DestroyUserTexture(
             [In] int nTexture);
+        /// <summary>
+        /// Whether the video keeps its aspect ratio inside the window.
+        /// </summary>
+        [DispId(24)]
+        bool ShowAspectRatio { get; set; }
     }
     
     [ComImport]
@@ -357,6 +362,9 @@ namespace ATLDIRECTDRAWRENDERERLib
         [DispId(23)]
         public virtual extern void DestroyUserTexture(
             [In] int nTexture);
+
+        [DispId(24)]
+        public virtual extern bool ShowAspectRatio { get; set; }
 
         public virtual extern event IRendererEvents_OnRenderEventHandler OnRender;
     }
