@@ -38,6 +38,9 @@ namespace Vigil.Gui.Forms
         /// <summary>Keeps the tab order of the designer instead of ordering it by position.</summary>
         public bool DisableAutoTabOrder { get; set; }
 
+        /// <summary>Keeps the form left-to-right for a right-to-left language.</summary>
+        public bool DisableAutoRTL { get; set; }
+
         /// <param name="showRestore">false takes the restore (maximize) box off the title bar.</param>
         /// <param name="minWidth">the narrowest width the user can size the form to.</param>
         public void InitializeVigilForm(bool showRestore = true, int minWidth = 0)
@@ -52,7 +55,7 @@ namespace Vigil.Gui.Forms
                 MinimumSize = new Size(minWidth, MinimumSize.Height);
             }
             VigilThemeManager.ApplyTheme(this);
-            if (RightToLeftProvider.IsRightToLeft)
+            if (!DisableAutoRTL && RightToLeftProvider.IsRightToLeft)
             {
                 RightToLeft = RightToLeft.Yes;
                 RightToLeftLayout = true;

@@ -79,6 +79,13 @@ namespace Vigil.Patterns.Setting
             }
         }
 
+        /// <summary>Makes newValue the current value, raising Changed when it differs.</summary>
+        public void Apply(T newValue)
+        {
+            Value = newValue;
+            Apply();
+        }
+
         public void Cancel()
         {
             _volatileValue = _value;
