@@ -421,6 +421,12 @@ namespace ATLSOCKETLib
 		[DispId(8)]
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		public extern virtual void RaiseNotification();
+
+		/// <summary>
+		/// Seconds Connect waits for the host.
+		/// </summary>
+		[DispId(9)]
+		public extern virtual int Timeout { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
 	}
 
 	[ComImport]
@@ -452,6 +458,9 @@ namespace ATLSOCKETLib
 
 		[DispId(8)]
 		void RaiseNotification();
+
+		[DispId(9)]
+		int Timeout { get; set; }
 	}
 
 	[Guid("5A01B78D-1528-4382-B460-5A7839BFDA5B")]
