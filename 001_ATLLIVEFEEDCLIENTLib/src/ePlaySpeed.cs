@@ -16,6 +16,19 @@ namespace ATLLIVEFEEDCLIENTLib
 		eMedium = 5,
 		eFast = 10,
 		eTurbo = 20,
-		eMaximum = 80
+		eMaximum = 80,
+
+		// Names the client uses for these speeds. A tree key built with any of the 1x names equals
+		// one built with the default, so they share the value 1.
+		ePlaySpeed1 = eSlow,
+		ePlaySpeed_1X = eSlow,
+		pks_PlayPause = eSlow,
+		ePlaySpeed_0_1X = eSlow,
+		ePlaySpeed_1X_10 = eMaximum,
+		ePlaySpeed80 = eMaximum,
+		ePlaySpeedRealtime = eMaximum,
+		speedRealtime = eMaximum,
+		SPEED_TURBO = eTurbo,
+		SPEED_3312MS = eSlow
 	}
 }

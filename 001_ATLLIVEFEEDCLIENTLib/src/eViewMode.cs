@@ -12,6 +12,16 @@ namespace ATLLIVEFEEDCLIENTLib
 		/// This enum is passed to SaveQuadViewSettings to select which view's settings are saved.
 		/// </summary>
 		ePanaViewMode = 0,
-		eQuadViewMode = 1
+		eQuadViewMode = 1,
+
+		// Names the client uses: a camera's wide angle view (panorama or four up) and the default
+		// view a tree key carries unless one was saved.
+		eViewModePanorama = ePanaViewMode,
+		eViewModeFourUp = eQuadViewMode,
+		enumDefaultMode = ePanaViewMode,
+		VIEW_MODE_Live = enumDefaultMode,
+		eHome = enumDefaultMode,
+		Single = enumDefaultMode,
+		eViewSingle = enumDefaultMode
 	}
 }
