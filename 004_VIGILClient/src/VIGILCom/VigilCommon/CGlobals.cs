@@ -921,7 +921,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             return oFileList;
         }
 
-        internal static bool NotNull<T>(object instance, string instanceName)
+        internal static bool NotNull<T>(this T instance, string instanceName = "")
         {
             if (instance == null)
             {
