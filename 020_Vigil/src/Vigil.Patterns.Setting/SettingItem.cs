@@ -79,10 +79,10 @@ namespace Vigil.Patterns.Setting
             }
         }
 
-        /// <summary>Makes newValue the current value, raising Changed when it differs.</summary>
+        /// <summary>Makes the value pending and current at once.</summary>
         public void Apply(T newValue)
         {
-            Value = newValue;
+            _volatileValue = newValue;
             Apply();
         }
 
