@@ -9,6 +9,7 @@ using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.MainUI;
 using System.Linq;
 using Vigil.Utils;
+using Vigil.ProductsInstallation;
 using VIGILClient.Scrub;
 using System.Windows.Media;
 using System.Windows.Interop;

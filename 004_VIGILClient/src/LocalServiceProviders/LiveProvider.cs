@@ -9,6 +9,7 @@ using Vigil.Core;
 using Vigil.Settings;
 using VIGILClient.ClientSettings;
 using VIGILClient.Live;
+using LiveFeed = VIGILClient.Live.LiveFeed;
 using VIGILClient.MainUI;
 using VIGILClient.Playback;
 using VIGILClient.POS;

@@ -3,6 +3,7 @@ using ATLLIVEFEEDCLIENTLib;
 using Vigil.Patterns.Setting;
 using VIGILClient.ClientSettings;
 using VIGILClient.Live;
+using LiveFeed = VIGILClient.Live.LiveFeed;
 using VIGILClient.VIGILCom.VigilCommon;
 
 using WF = System.Windows.Forms;

@@ -149,7 +149,7 @@ namespace VIGILClient.LocalServiceProviders
                 }
                 sock.Timeout = Program.ServerConnectionTimeoutSeconds;
                 sock.ShowProgressWnd = true;
-                sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.SmartThemeV2;
+                sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
                 // An unparsable port becomes 0 rather than throwing.
                 NetworkHelper.ConnectSocket(sock, pars, "", VCMServerIP, req.DataEx(), VCMServerPort.ToInt32WithDefault(0), false, false, false, null, true);
             }
@@ -346,7 +346,7 @@ namespace VIGILClient.LocalServiceProviders
                     IPSocket sock = new IPSocketClass();
                     sock.Timeout = Program.ServerConnectionTimeoutSeconds;
                     sock.ShowProgressWnd = true;
-                    sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.SmartThemeV2;
+                    sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
                     sock.PumpMessages = true;
                     sock.SilentProgress = true;
                     LocalServices.BusyAnimation.Socket = sock;
@@ -437,7 +437,7 @@ namespace VIGILClient.LocalServiceProviders
             IPSocket sock = new IPSocketClass();
             sock.Timeout = Program.ServerConnectionTimeoutSeconds;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.SmartThemeV2;
+            sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
             sock.PumpMessages = true;
             sock.SilentProgress = true;
             LocalServices.BusyAnimation.Socket = sock;

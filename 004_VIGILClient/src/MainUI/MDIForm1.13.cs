@@ -231,7 +231,7 @@ namespace VIGILClient.MainUI
                 IPSocketClass socket = new IPSocketClass();
                 socket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 socket.ShowProgressWnd = true;
-                socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.LightTheme;
+                socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
                 NetworkHelper.ConnectSocket(socket, parser, Program.CurrentSelectedDVR, requestGetCameraNames, CClientServer.EnumIPPortIndex.eDataPort, false, false, false, null, true, false, true, "", false);
             }
 
@@ -299,7 +299,7 @@ namespace VIGILClient.MainUI
                 IPSocketClass socket = new IPSocketClass();
                 socket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 socket.ShowProgressWnd = true;
-                socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.LightTheme;
+                socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
                 NetworkHelper.ConnectSocket(socket, parser, Program.CurrentSelectedDVR, requestGetPOSPriorityCameras, CClientServer.EnumIPPortIndex.eDataPort, false, false, false, null, true, false, true, "", false);
             }
 
@@ -356,7 +356,7 @@ namespace VIGILClient.MainUI
                 IPSocketClass socket = new IPSocketClass();
                 socket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 socket.ShowProgressWnd = true;
-                socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.LightTheme;
+                socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
                 NetworkHelper.ConnectSocket(socket, parser, Program.CurrentSelectedDVR, requestGetPOSMappings, CClientServer.EnumIPPortIndex.eDataPort, false, false, false, null, true, false, true, "", false);
             }
 

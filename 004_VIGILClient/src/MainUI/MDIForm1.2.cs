@@ -175,7 +175,7 @@ namespace VIGILClient.MainUI
 						mdiClient.Height - 2
 					);
 
-				if (VigilThemeManager.CurrentTheme == VigilTheme.HighContrast)
+				if (VigilThemeManager.CurrentTheme == VigilTheme.Dark)
 				{
 					panelBottomLine.BackColor = Color.FromArgb(160, 160, 160);
 					panelBottomLineIn.BackColor = Color.FromArgb(20, 21, 27);
@@ -215,7 +215,7 @@ namespace VIGILClient.MainUI
 
 				// In high contrast the tab images are removed from the main tab strip; this runs
 				// on every client resize, not only once.
-				if (VigilThemeManager.CurrentTheme == VigilTheme.HighContrast)
+				if (VigilThemeManager.CurrentTheme == VigilTheme.Dark)
 				{
 					sstMain.ImageList = null;
 				}
@@ -384,7 +384,7 @@ namespace VIGILClient.MainUI
 
 			// High contrast adds one pixel so the panel is one pixel taller than the server combo
 			// box.
-			this.csUsagePerformance.Height = this.cboUsagePerformanceServer.Height + (VigilThemeManager.CurrentTheme == VigilTheme.HighContrast ? 1 : 0);
+			this.csUsagePerformance.Height = this.cboUsagePerformanceServer.Height + (VigilThemeManager.CurrentTheme == VigilTheme.Dark ? 1 : 0);
 
 			foreach (var veries in new[] { this.tvwGroups, this.tvwSearchResults })
 			{

@@ -188,7 +188,7 @@ namespace VIGILClient.MainUI
                 IPSocket s = new IPSocketClass();
                 s.Timeout = Program.ServerConnectionTimeoutSeconds;
                 s.ShowProgressWnd = true;
-                s.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.IxsaRel;
+                s.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
                 NetworkHelper.ConnectSocket(s, pars, Program.CurrentSelectedDVR, req, CClientServer.EnumIPPortIndex.eDataPort, bShowStatus, bShowError);
                 // Only the socket error code decides the result. The parsed reply is processed
                 // whether or not the request succeeded.
@@ -419,7 +419,7 @@ namespace VIGILClient.MainUI
                 IPSocket s = new IPSocketClass();
                 s.Timeout = Program.ServerConnectionTimeoutSeconds;
                 s.ShowProgressWnd = true;
-                s.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.IxsaRel;
+                s.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
                 NetworkHelper.ConnectSocket(s, pars, oServer, req, CClientServer.EnumIPPortIndex.eDataPort, false, false);
             }
 

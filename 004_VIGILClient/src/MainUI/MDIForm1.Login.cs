@@ -140,7 +140,7 @@ namespace VIGILClient.MainUI
             {
                 Timeout = Program.ServerConnectionTimeoutSeconds,
                 ShowProgressWnd = true,
-                STStyleProgress = ((VigilThemeManager.CurrentTheme != VigilTheme.VigilDefault) ? true : false)
+                STStyleProgress = ((VigilThemeManager.CurrentTheme != VigilTheme.Light) ? true : false)
             };
             ATLPARSERLib.Parser parser = new ATLPARSERLib.ParserClass();
             // Errors are not shown here. A failed connect or a rejected save only appears as a
@@ -459,7 +459,7 @@ namespace VIGILClient.MainUI
                         // settings are always overwritten here.
                         sock.Timeout = Program.ServerConnectionTimeoutSeconds;
                         sock.ShowProgressWnd = true;
-                        sock.STStyleProgress = VigilThemeManager.CurrentTheme != VigilTheme.VigilDefault;
+                        sock.STStyleProgress = VigilThemeManager.CurrentTheme != VigilTheme.Light;
                         _myLogger.InfoFormat("VIGIL Server Login Connect Socket, Connection Info: - Remote Server:{0}, Port: {1}, Vigil Connect Permission: {2}, Use Vigil Connect: {3}", new object[4]
                         {
                     Program.CurrentSelectedDVR.RemoteServer,

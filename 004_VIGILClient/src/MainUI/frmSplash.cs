@@ -16,7 +16,7 @@ namespace VIGILClient.MainUI
             InitializeVigilForm(false, 120);
 
             //Modern Splash Theme 
-            if (Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Modern)
+            if (Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark)
             {
                 this.BackColor = System.Drawing.Color.FromArgb(100, 100, 100);
                 // With the border removed, this 1-pixel padding lets the gray back color show
