@@ -10,6 +10,7 @@ using VIGILClient.MainUI;
 using System.Linq;
 using Vigil.Utils;
 using Vigil.ProductsInstallation;
+using VIGILClient.QuickExport.TempDir;
 using VIGILClient.Scrub;
 using System.Windows.Media;
 using System.Windows.Interop;
