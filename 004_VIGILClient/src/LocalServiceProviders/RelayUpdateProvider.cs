@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using ATLLIVEFEEDCLIENTLib;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.Helpers;
+using Vigil.ATLComUtils;
+using VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.LocalServiceProviders;
 

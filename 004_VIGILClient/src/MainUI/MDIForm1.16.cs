@@ -137,7 +137,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
         //Edit menu available based on user rights;
         mnuServerRootRightClick_Search.Available = SettingsManager.GetSettingInstance<SearchSettings>().MultiServerSearchEnabled &&
             GetServersByNode(sites.SelectedNode)
-                .Any(s => s.LoggedOn && s.HasPermission(UserRightsAndRoles.eSearch) && s.GetAvailableCameraNumbers().Count > 0);
+                .Any(s => s.LoggedOn && s.HasPermission(VIGILClient.Security.SecurityUserPrivilege.ReviewRecordings) && s.GetAvailableCameraNumbers().Count > 0);
         mnuServerRootRightClickAddServer.Available = mnuServerRootRightClickSep.Available = LocalServices.ServersUi.ServerEditingAllowed;
     }
 
@@ -157,7 +157,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
         var srv = GetSrvFromSelectedNod();
         //Edit menu available based on user rights;
         mnuServerRightClickSearch.Available =
-            srv != null && srv.LoggedOn && srv.HasPermission(UserRightsAndRoles.eSearch) && srv.GetAvailableCameraNumbers().Count >0;
+            srv != null && srv.LoggedOn && srv.HasPermission(VIGILClient.Security.SecurityUserPrivilege.ReviewRecordings) && srv.GetAvailableCameraNumbers().Count >0;
         mnuServerRightClickRemoveServer.Available =
             mnuServerRightClickEditServer.Available = mnuServerRightClickSep.Available = LocalServices.ServersUi.ServerEditingAllowed ;
     }
@@ -251,7 +251,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
         CpuUsageStatus.Image = VigilThemeManager.LoadResourceIcon(CpuUsageStatus.Image, "cpu_usage");
         CurrentDate.Image = VigilThemeManager.LoadResourceIcon(CurrentDate.Image, "date");
         CurrentTime.Image = VigilThemeManager.LoadResourceIcon(CurrentTime.Image, "time");
-        UserManual.Image = VigilThemeManager.LoadResourceIcon(UserManual.Image, "usermanual", IconSizeType.LargeIconSize);
+        UserManual.Image = VigilThemeManager.LoadResourceIcon(UserManual.Image, "usermanual", IconSizeType.Large);
     }
 
     private bool CheckServerTrialVersion(ATLPARSERLib.Parser loginResponse)
@@ -508,7 +508,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
         // The plain frame is put on the clipboard first. The block below reads it back through
         // Clipboard.GetImage as the source for the combined image.
         activePlayback.CopyImageToClipboard(false, false);
-        if (activePlayback.HasData() && activePlayback.Server.HasPermission(UserRightsAndRoles.eViewPOSData))
+        if (activePlayback.HasData() && activePlayback.Server.HasPermission(74))
         {
             Int32 viewMaxRows = 0;
             Int32 viewVisibleRows = 0;

@@ -17,6 +17,7 @@ using VIGILClient.Export;
 using VIGILClient.Garbenia;
 using VIGILClient.Garbenia.UI;
 using VIGILClient.Requests2Dvr;
+using ATLSOCKETLib;
 using VIGILClient.ServerSettings;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.Helpers;
