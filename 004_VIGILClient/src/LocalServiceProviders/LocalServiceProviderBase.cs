@@ -1,5 +1,6 @@
+using System.IO;
+using System.Windows.Forms;
 using Vigil.Common;
-using VIGILClient.LocalServices;
 
 namespace VIGILClient.LocalServiceProviders;
 

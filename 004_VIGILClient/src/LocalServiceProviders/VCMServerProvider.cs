@@ -4,38 +4,17 @@ using System.Net;
 using System.Windows.Forms;
 using Vigil.Core;
 using Vigil.Gui;
-using Vigil.StateManager;
-using VIGILClient.VCMSettings2;
-using VIGILClient.Control;
-using VIGILClient.Connection;
-using VIGILClient.DvrGrid;
-using VIGILClient.InputHandler;
 using VIGILClient.MainUI;
-using VIGILClient.PanelTours;
-using VIGILClient.PTZControl;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.Common;
-using VIGILClient.VIGILCom.Forms;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VirtualSwitch;
-using ATLAUTHENTICATIONLib;
-using ATLCONFIGUPDATERLib;
-using ATLDIGITALTOURLib;
-using ATLDISPLAYLib;
-using ATLDISPLAYTOURMANAGERLib;
-using ATLIMAGEUTILITIESLib;
 using ATLMACLib;
 using ATLPARSERLib;
 using ATLREQUESTLib;
-using ATLSEARCHPROCLib;
 using ATLSECURELib;
-using ATLSERVERLib;
 using ATLSOCKETLib;
-using ATLSQUENCERLib;
-using ATLUTILITIESLib;
-using ATLZONECTRLLib;
-using CSITV;
 using Microsoft.Win32;
 using Vigil.General;
 using VIGILClient.ClientSettings;
@@ -43,9 +22,6 @@ using VIGILClient.ClientSettings.UI;
 using Vigil.Localization;
 using Vigil.Settings;
 using Vigil.PInvoke;
-using Vigil.Utils.VigilClientModular;
-using VIGILClient.ClientSettings.StateManager;
-using VIGILClient.ClientSettings.Security;
 using Vigil.Utils;
 
 namespace VIGILClient.LocalServiceProviders
@@ -173,7 +149,7 @@ namespace VIGILClient.LocalServiceProviders
                 }
                 sock.Timeout = Program.ServerConnectionTimeoutSeconds;
                 sock.ShowProgressWnd = true;
-                sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.SmartThemeV2;
+                sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
                 // An unparsable port becomes 0 rather than throwing.
                 NetworkHelper.ConnectSocket(sock, pars, "", VCMServerIP, req.DataEx(), VCMServerPort.ToInt32WithDefault(0), false, false, false, null, true);
             }
@@ -370,7 +346,7 @@ namespace VIGILClient.LocalServiceProviders
                     IPSocket sock = new IPSocketClass();
                     sock.Timeout = Program.ServerConnectionTimeoutSeconds;
                     sock.ShowProgressWnd = true;
-                    sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.SmartThemeV2;
+                    sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
                     sock.PumpMessages = true;
                     sock.SilentProgress = true;
                     LocalServices.BusyAnimation.Socket = sock;
@@ -461,7 +437,7 @@ namespace VIGILClient.LocalServiceProviders
             IPSocket sock = new IPSocketClass();
             sock.Timeout = Program.ServerConnectionTimeoutSeconds;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.SmartThemeV2;
+            sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
             sock.PumpMessages = true;
             sock.SilentProgress = true;
             LocalServices.BusyAnimation.Socket = sock;
