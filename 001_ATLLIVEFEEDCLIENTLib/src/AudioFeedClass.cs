@@ -28,4 +28,13 @@ public class AudioFeedClass : IAudioFeed, AudioFeed
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(2)]
     public extern virtual void AudioLiveStop();
+
+    [DispId(3)]
+    public virtual extern int OutputVolume { get; }
+
+    [DispId(4)]
+    public virtual extern int DetectionVolume { get; set; }
+
+    [DispId(5)]
+    public virtual extern int PrebufferInMillis { get; set; }
 }

@@ -525,6 +525,17 @@ namespace ATLLIVEFEEDCLIENTLib
         [DispId(2)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void AudioLiveStop();
+
+        /// <summary>The level of the sound being played, for the volume meter.</summary>
+        [DispId(3)]
+        int OutputVolume { get; }
+
+        /// <summary>The level above which live sound counts as detected.</summary>
+        [DispId(4)]
+        int DetectionVolume { get; set; }
+
+        [DispId(5)]
+        int PrebufferInMillis { get; set; }
     }
 
     [ComImport]

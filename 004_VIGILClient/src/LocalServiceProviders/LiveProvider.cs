@@ -199,7 +199,7 @@ namespace VIGILClient.LocalServiceProviders
                         // A form is only created for Vigil servers. For any other type the slot
                         // stays null, and the FormIndex assignment below throws; the finally block
                         // still clears the loading flag.
-                        if (LocalServices.DvrServers[CTreeViewClient.GetTVCGetGUID(node.Data)].Type == EnumServerType.Vigil)
+                        if (LocalServices.DvrServers[CTreeViewClient.GetTVCGetGUID(node.Data)].Type == ServerType.VIGILServer)
                         {
                             m_oLive[nIndex] = new frmModularLive();
                         }
@@ -209,7 +209,7 @@ namespace VIGILClient.LocalServiceProviders
                         }
                     }
                     m_oLive[nIndex].FormIndex = nIndex;
-                    bShowLive = m_oLive[nIndex].ShowLive(node, noConnectionPrompt, forceShow:true, allowRename: true);
+                    bShowLive = m_oLive[nIndex].ShowLive(node, noConnectionPrompt, true, true);
                     if(!bShowLive)
                     {
                         ((Form)m_oLive[nIndex]).Dispose();
@@ -311,7 +311,7 @@ namespace VIGILClient.LocalServiceProviders
                     else
                     {
                         StopLive(nIndex);
-                        if (oServer.Type == EnumServerType.Vigil)
+                        if (oServer.Type == ServerType.VIGILServer)
                         {
                             m_oLive[nIndex] = new frmModularLive();
                         }
@@ -321,7 +321,7 @@ namespace VIGILClient.LocalServiceProviders
                         }
                     }
                     m_oLive[nIndex].FormIndex = nIndex;
-                    bShowLive = m_oLive[nIndex].ShowLive(node, noConnectionPrompt, forceShow: true, allowRename: true);
+                    bShowLive = m_oLive[nIndex].ShowLive(node, noConnectionPrompt, true, true);
                     if (!bShowLive)
                     {
                         ((Form)m_oLive[nIndex]).Dispose();
@@ -641,7 +641,7 @@ namespace VIGILClient.LocalServiceProviders
                         if (live is not null)
                         {
                             CServer srv = live.LiveFeed.Server;
-                            if (srv is not null && srv.HasPermission((int)CServer.UserPrivilege.DVR_LIVE))
+                            if (srv is not null && srv.HasPermission(61))
                             {
                                 live.LiveFeed.FeedSpeed = ePlaySpeed.SPEED_TURBO;
                             }

@@ -111,7 +111,7 @@ namespace VIGILClient.LocalServiceProviders
                 return;
 
             // Only eVigil servers are tracked; every other type is ignored.
-            if(server.Type != CClientServer.EnumType.eVigil)
+            if(server.Type != ServerType.VIGILServer)
                 return;
 
             //Add server info to be tracked

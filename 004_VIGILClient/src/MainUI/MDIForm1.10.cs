@@ -149,9 +149,9 @@ namespace VIGILClient.MainUI
                 {
                     foreach (CServer needed in needConnection.Values)
                     {
-                        // Only a DoLogin result of None is taken as a finished login; only then is
+                        // Only a successful DoLogin is taken as a finished login; only then is
                         // the newly connected recorder checked for live permission.
-                        if (DoLogin(needed.GUID, false, false, false, true, false, false) == DialogResult.None)
+                        if (DoLogin(needed.GUID, false, false, false, true, false, false) == LoginResult.eLoginSuccess)
                         {
                             if (!needed.HasPermission(LIVE_VIEWING_PERMISSION) && !noViewPermission.ContainsKey(needed.GUID))
                                 noViewPermission[needed.GUID] = needed;

@@ -252,9 +252,9 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
         SldDetect_Change(sldDetect, new EventArgs());
         LocalServices.DvrSrvsProvider.Run();
         LocalServices.VirtualSwitchModule.VirtualSwitch = new CVirtualSwitch();
-        // The virtual switch counts as disabled for any multiplexer type other than VIRTUALSWITCH.
+        // The virtual switch counts as disabled for any multiplexer type other than Digital.
         // When it is disabled, the switch status text is blanked.
-        LocalServices.VirtualSwitchModule.IsVirtualSwitchDisabled = ((int)SettingsManager.GetSettingInstance<VirtualSwitchSettings>().MultiplexerType != (int)MultiplexerTypeInUse.VIRTUALSWITCH);
+        LocalServices.VirtualSwitchModule.IsVirtualSwitchDisabled = ((int)SettingsManager.GetSettingInstance<VirtualSwitchSettings>().MultiplexerType != (int)VirtualSwitchSettings.MultiplexerOptions.Digital);
         if (LocalServices.VirtualSwitchModule.IsVirtualSwitchDisabled)
         {
             sb.Items["SwitchStatus"].Text = string.Empty;
@@ -374,9 +374,9 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
         ((ToolStripDropDownItem)(((ToolStripSplitButton)(tbrMain.Items["Tools"])))).DropDownItems["Switch"].Enabled = isEnable;
         ((ToolStripDropDownItem)(((ToolStripSplitButton)(tbrMain.Items["Search"])))).DropDownItems["SearchMonitor"].Enabled = isEnable;
         mnuSearchMonitor.Enabled = isEnable;
-        // The switch view also stays disabled for the PCViewer multiplexer type, even when the
-        // switch is enabled.
-        mnuViewSwitch.Enabled = (SettingsManager.GetSettingInstance<VirtualSwitchSettings>().MultiplexerType != MultiplexerTypeInUse.PCViewer) && isEnable;
+        // The switch view also stays disabled while the multiplexer is off, even when the switch
+        // is enabled.
+        mnuViewSwitch.Enabled = (SettingsManager.GetSettingInstance<VirtualSwitchSettings>().MultiplexerType != (int)VirtualSwitchSettings.MultiplexerOptions.Disabled) && isEnable;
         Switch.Enabled = mnuViewSwitch.Enabled;
     }
 
@@ -392,6 +392,9 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
         }
         LayoutUserAuditUI();
     }
+
+    /// <summary>Set while the full screen layout changes.</summary>
+    private bool SuppressThemeUpdates { get; set; }
 
     public bool FullScreen
     {

@@ -14,6 +14,7 @@ using Vigil.General;
 using Vigil.Gui;
 using Vigil.Gui.Forms;
 using Vigil.Utils;
+using Group = Vigil.Core.Group;
 
 #pragma warning disable 108, 114, 618, 672
 
@@ -301,7 +302,7 @@ namespace VIGILClient.MainUI
 						Program.CurrentSelectedDVR.PanoramaPTZRegistration = NoneExceptionConvert.ToBooleanVerboseWithDefault(pars.Field("PanoramaPTZRegistration", ""), false);
 
 						// board type
-						Program.CurrentSelectedDVR.DVRBoard = (EnumLanlanexBoards)NoneExceptionConvert.ToInt32WithDefault(pars.Field("RecorderType", ""), (int)Program.CurrentSelectedDVR.DVRBoard);
+						Program.CurrentSelectedDVR.DVRBoard = (ChannelSettings.NET.Channels.EnumLanlanexBoards)NoneExceptionConvert.ToInt32WithDefault(pars.Field("RecorderType", ""), (int)Program.CurrentSelectedDVR.DVRBoard);
 
 						//
 						// NTSC Cameras?
@@ -523,7 +524,7 @@ namespace VIGILClient.MainUI
 						LoadGroups();
 
 						// Set camera names in the CurrentDVR server object
-						SetServerCamNames(compositeLoginResponse.GetCompositeCmdResponse(eCommand.COMMAND_GETCHANNELSETTINGS));
+						SetServerCamNames(compositeLoginResponse.GetCompositeCmdResponse(eCommand.eGetCameraNamesForSearch));
 
 
 						// Clear POS Camera Defaults in CurrentDVR server object
@@ -531,14 +532,14 @@ namespace VIGILClient.MainUI
 
 						// Set POS default values in CurrentDVR server object
 
-						SetPOSPriorityChannels(compositeLoginResponse.GetCompositeCmdResponse(eCommand.COMMAND_GET_POS_PRIORITY_CHANNELS));
+						SetPOSPriorityChannels(compositeLoginResponse.GetCompositeCmdResponse(eCommand.eGetPOSPriorityCameras));
 						// POS priority cameras are cleared before new values are set, so channels
 						// missing from the reply do not keep old settings.
-						SetPOSMappings(compositeLoginResponse.GetCompositeCmdResponse(eCommand.COMMAND_GET_POS_MAPPING));
+						SetPOSMappings(compositeLoginResponse.GetCompositeCmdResponse(eCommand.eGetPOSMappings));
 
 
 						// Refresh the tree
-						RefreshServerTree(null, bEnsureVisible, false, false, compositeLoginResponse.GetCompositeCmdResponse(eCommand.COMMAND_GETCHANNELSETTINGS), compositeLoginResponse.GetCompositeCmdResponse(eCommand.COMMAND_GET_PTZ_OPTIONS), compositeLoginResponse.GetCompositeCmdResponse(eCommand.COMMAND_GETIPSETTINGS));
+						RefreshServerTree(null, bEnsureVisible, false, false, compositeLoginResponse.GetCompositeCmdResponse(eCommand.eGetCameraNames), compositeLoginResponse.GetCompositeCmdResponse(eCommand.eAudioChannelInfo), compositeLoginResponse.GetCompositeCmdResponse(eCommand.eGetRelayStatus));
 
 						// Check digital PTZ Center Function flag
 						Program.CurrentSelectedDVR.ReadDigtalPTZEnable();

@@ -277,7 +277,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
             -1, 1, 1, 1, eViewMode.VIEW_MODE_Live,
             -1, -1), srv.GUID, srv.Path,
             srv.IsReviewStation, srv.IsSimulatedDvr, srv.Type == ServerType.HikServer,
-            srv.ServerGroupKey, expand: true, false, false, doUpdateUI: !suppressUIUpdates);
+            srv.ServerGroupKey, true, false, false, !suppressUIUpdates);
 
         //set to show the not-encrypted overlay if needed
         dvr.NotEncryptedStatusVisible = srv.NoEncryptionWarning;
@@ -375,7 +375,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
                 -1, -1, -1,
                 -1, 1, 1, 1, eViewMode.VIEW_MODE_Live,
                 -1, -1), srv.GUID, srv.Path,
-                srv.IsReviewStation, srv.IsSimulatedDvr, srv.Type == ServerType.HikServer, srv.ServerGroupKey, expand: true, false, false, doUpdateUI: true);
+                srv.IsReviewStation, srv.IsSimulatedDvr, srv.Type == ServerType.HikServer, srv.ServerGroupKey, true, false, false, true);
 
             newServer.NotEncryptedStatusVisible = srv.NoEncryptionWarning;
             newServer.IsExpanded = true;
@@ -422,7 +422,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
     private IEnumerable<CServer> GetServersByNode(Node node)
     {
         List<CServer> ret = [];
-        if (node is ServerGroup)
+        if (node is BriraZo.NET.ServerGroup)
         {
             // A server group covers all servers under it. Sections cover only their own kind, and
             // the servers section adds UDP cameras as well.

@@ -407,7 +407,7 @@ namespace VIGILClient.MainUI
 
                 LocalServices.BusyAnimation.Show(this);
                 // Existing live feeds are closed first, so the view shows only its own cameras.
-                LocalServices.LiveProvider.KillAllFeeds();
+                LocalServices.LiveProvider.KillAllFeeds(null);
 
                 for (int i = 0; i < nodes.Count; i++)
                 {
@@ -426,9 +426,9 @@ namespace VIGILClient.MainUI
             }
             else if (view.Type == AutoViewType.VPOSEvents)
             {
-                // Requires a Gen4 server with exactly one visible events node. SingleOrDefault
+                // Requires a VIGIL server with exactly one visible events node. SingleOrDefault
                 // throws if more than one such node matches.
-                if (selectedServer.Type != ServerType.Gen4 || Sites.GetNodes<Events>().SingleOrDefault(n => n.Dvr.Guid == selectedServer.GUID && n.IsVisible) == null)
+                if (selectedServer.Type != ServerType.VIGILServer || Sites.GetNodes<Events>().SingleOrDefault(n => n.Dvr.Guid == selectedServer.GUID && n.IsVisible) == null)
                 {
                     VigilMessageBox.Show(
                         Languages.GetLanString("IDS_AUTOVIEW_NO_VPOS_EVENTS"),

@@ -14,7 +14,6 @@ using Microsoft.Win32;
 using ATLCANNEDFEEDCLIENTLib;
 using ATLDIRECTDRAWRENDERERLib;
 using ATLLIVEFEEDCLIENTLib;
-using ATLPOSREPORTINGLib;
 using BriraZo.NET;
 using VIGILClient.ClientSettings;
 using VIGILClient.Search;

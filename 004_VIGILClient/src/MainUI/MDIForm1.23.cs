@@ -158,7 +158,7 @@ namespace VIGILClient.MainUI
 				{
 					if (!isDvrRuning)
 					{
-						localSvr.Logoff(iselective: false, changeSideTreeColorStyle: true, checkAutoLogon: true);
+						localSvr.Logoff(false, true, true);
 						return;
 					}
 					if (!isToSyncSettings)
@@ -177,12 +177,12 @@ namespace VIGILClient.MainUI
 						if (dvrFromSideTree != null)
 						{
 							bool expand = dvrFromSideTree.Children.Any() && dvrFromSideTree.IsExpanded;
-							_mdiMain.DoLogin(localSvr.GUID, isConnectingToLocal: true, relogin: true, expand, blAutoLogin: true, silent: false, disableSyncTimeStamp: true);
+							_mdiMain.DoLogin(localSvr.GUID, true, true, expand, true, false, true);
 						}
 						break;
 					}
 					case DvrUserChangedType.UserDeleted:
-						localSvr.Logoff(iselective: false, changeSideTreeColorStyle: true, checkAutoLogon: true);
+						localSvr.Logoff(false, true, true);
 						break;
 					}
 				}
@@ -194,7 +194,7 @@ namespace VIGILClient.MainUI
 					}
 					bool origAl = SettingsManager.GetSettingInstance<StartupSettings>().AutoLogonServers;
 					SettingsManager.GetSettingInstance<StartupSettings>().AutoLogonServers.Apply(newValue: true);
-					bool blLogonSuccess = _mdiMain.DoLogin(localSvr.GUID, isConnectingToLocal: false, relogin: false, expand: false, blAutoLogin: false, silent: false, disableSyncTimeStamp: false) == LoginResult.eLoginSuccess;
+					bool blLogonSuccess = _mdiMain.DoLogin(localSvr.GUID, false, false, false, false, false, false) == LoginResult.eLoginSuccess;
 					SettingsManager.GetSettingInstance<StartupSettings>().AutoLogonServers.Apply(origAl);
 					if (blLogonSuccess)
 					{

@@ -750,7 +750,7 @@ namespace VIGILClient.MainUI
                     {
                         ShowAuditLog(srv);
                     }
-                    else if (cvtSelectedNode is TaggedFootage)
+                    else if (cvtSelectedNode is BriraZo.NET.TaggedFootage)
                     {
                         ShowTaggedFootage(srv);
                     }
@@ -778,7 +778,7 @@ namespace VIGILClient.MainUI
                     {
                         ShowServerExportStatus(srv);
                     }
-                    else if (cvtSelectedNode is QuickExport)
+                    else if (cvtSelectedNode is BriraZo.NET.QuickExport)
                     {
                         ShowQuickExport(srv);
                     }

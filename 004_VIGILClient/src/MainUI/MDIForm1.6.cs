@@ -30,8 +30,8 @@ namespace VIGILClient.MainUI
             // selected.
             if (srv == null || !srv.CheckOnline())
             {
-                VigilMessageBox.Show(this, Languages.GetLanString(nameof(ResId.IDS_UNABLE_TO_CONNECT_TO_SERVER)).Replace("[XXX]", Program.CurrentSelectedDVR.Description),
-                    Languages.GetLanString(nameof(ResId.IDS_SOCKET_ERROR_WHILE_CONNECTING)) + " [" + Program.CurrentSelectedDVR.Description + "]", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                VigilMessageBox.Show(this, Languages.GetLanString(nameof(ViLangIDList.IDS_UNABLE_TO_CONNECT_TO_SERVER)).Replace("[XXX]", Program.CurrentSelectedDVR.Description),
+                    Languages.GetLanString(nameof(ViLangIDList.IDS_SOCKET_ERROR_WHILE_CONNECTING)) + " [" + Program.CurrentSelectedDVR.Description + "]", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
@@ -45,8 +45,8 @@ namespace VIGILClient.MainUI
             // status is only prepared and shown once CheckOnline succeeds.
             if (srv == null || !srv.CheckOnline())
             {
-                VigilMessageBox.Show(this, Languages.GetLanString(nameof(ResId.IDS_UNABLE_TO_CONNECT_TO_SERVER)).Replace("[XXX]", Program.CurrentSelectedDVR.Description),
-                    Languages.GetLanString(nameof(ResId.IDS_SOCKET_ERROR_WHILE_CONNECTING)) + " [" + Program.CurrentSelectedDVR.Description + "]", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                VigilMessageBox.Show(this, Languages.GetLanString(nameof(ViLangIDList.IDS_UNABLE_TO_CONNECT_TO_SERVER)).Replace("[XXX]", Program.CurrentSelectedDVR.Description),
+                    Languages.GetLanString(nameof(ViLangIDList.IDS_SOCKET_ERROR_WHILE_CONNECTING)) + " [" + Program.CurrentSelectedDVR.Description + "]", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
@@ -423,7 +423,7 @@ namespace VIGILClient.MainUI
                             }
                             // A failed or cancelled logon collapses the node again, so no sections
                             // appear for a recorder that is not logged on.
-                            if (logonResult != LoginResult.LoginOk)
+                            if (logonResult != LoginResult.eLoginSuccess)
                             {
                                 nod.Collapse();
                             }
@@ -559,10 +559,10 @@ namespace VIGILClient.MainUI
                         // The web interface item needs a VigilServer with that camera enabled as
                         // an IP camera that has a remote web interface, permission 11500, and a
                         // server that is not local.
-                        mnuCameraRightClickWebInterface.Available = srv.Type == CServer.ServerType.VigilServer && srv.IPCameraEnabled[intCameraNo] && srv.IPCameraRemoteWebInterface[intCameraNo] && srv.HasPermission(11500) && !srv.IsLocalServer();
-                        mnuCameraRightClickOnboardAnalytics.Available = srv.Type == CServer.ServerType.VigilServer && srv.CameraSupportOnboardAnalytics(intCameraNo) && srv.LoggedOnUser.BelongsToGroup("Administrators") && !srv.SupportsVSMU;
+                        mnuCameraRightClickWebInterface.Available = srv.Type == ServerType.VIGILServer && srv.IPCameraEnabled[intCameraNo] && srv.IPCameraRemoteWebInterface[intCameraNo] && srv.HasPermission(11500) && !srv.IsLocalServer();
+                        mnuCameraRightClickOnboardAnalytics.Available = srv.Type == ServerType.VIGILServer && srv.CameraSupportOnboardAnalytics(intCameraNo) && srv.LoggedOnUser.BelongsToGroup("Administrators") && !srv.SupportsVSMU;
 
-                        mnuCameraRightClickDoor.Available = srv.Type == CServer.ServerType.VigilServer && ((nod is BriraZo.NET.CameraNode) && nod.StatusIcon0Visible);
+                        mnuCameraRightClickDoor.Available = srv.Type == ServerType.VIGILServer && ((nod is BriraZo.NET.CameraNode) && nod.StatusIcon0Visible);
                     }
                     else
                     {

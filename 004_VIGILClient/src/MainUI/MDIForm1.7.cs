@@ -1,6 +1,5 @@
 using ATLLIVEFEEDCLIENTLib;
 using ATLPARSERLib;
-using ATLPOSREPORTINGLib;
 using ChannelSettings.NET;
 using BriraZo.NET;
 using TelreRex;
@@ -28,7 +27,7 @@ namespace VIGILClient.MainUI
             if (otherNode == null)
                 return;
 
-            var p2p = otherNode.Children.SingleOrDefault(s => s is TaggedFootage);
+            var p2p = otherNode.Children.SingleOrDefault(s => s is BriraZo.NET.TaggedFootage);
 
             if (p2p == null)
                 return;

@@ -195,7 +195,7 @@ namespace VIGILClient.MainUI
             CServer srv = LocalServices.DvrServers[CTreeViewClient.GetTVCGetGUID(nodSite.Data)];
             Program.MainForm.SelectedNodeInSites = nodSite;
             // If DoLogin returns "success" then show DVR information
-            if( DoLogin(srv.GUID, false, false, false, true) == DoLoginResult.LoggedIn ) {
+            if( DoLogin(srv.GUID, false, false, false, true) == LoginResult.eLoginSuccess ) {
                 DisplayAll(srv, -1, true);
             }
 		}

@@ -146,7 +146,7 @@ namespace VIGILClient.MainUI
             ATLPARSERLib.Parser parser = new ATLPARSERLib.ParserClass();
             // Errors are not shown here. A failed connect or a rejected save only appears as a
             // Result other than "OK", which the caller reports.
-            NetworkHelper.ConnectSocket(sock, parser, Program.CurrentSelectedDVR, cRequest, CClientServer.EnumIPPortIndex.eDataPort, bShowProgress: true, bShowError: false, bShowErrorAnyway: false, null, bNoTimeOut: false, bCheckEncryption: false, true, "");
+            NetworkHelper.ConnectSocket(sock, parser, Program.CurrentSelectedDVR, cRequest, CClientServer.EnumIPPortIndex.eDataPort, true, false, false, null, false, false, true, "");
             return parser.Field("Result") == "OK";
         }
 
@@ -177,7 +177,7 @@ namespace VIGILClient.MainUI
                 cRequest.AddParam("RequestData", Convert.ToBase64String(Languages.GetANSIEncoding().GetBytes(cRequest6.Data())));
                 // Errors are shown by SendRequest. The parsing below expects exactly five
                 // ResponseData records.
-                ATLPARSERLib.Parser parser = Program.CurrentSelectedDVR.SendRequest(cRequest, bPushIn: false, Program.ServerConnectionTimeoutSeconds, showError: true);
+                ATLPARSERLib.Parser parser = Program.CurrentSelectedDVR.SendRequest(cRequest, false, Program.ServerConnectionTimeoutSeconds, true);
                 ATLPARSERLib.Parser parser2 = new ATLPARSERLib.ParserClass();
                 parser2.Data = Languages.GetANSIEncoding().GetString(Convert.FromBase64String(parser.Field("ResponseData")));
                 ATLPARSERLib.Parser parser3 = parser2;
@@ -194,7 +194,7 @@ namespace VIGILClient.MainUI
                         // A missing or unparseable IsHashed value falls back to the converter's
                         // default and does not throw.
                         bool isHashed = NoneExceptionConvert.ToBooleanVerboseWithDefault(parser3.Field("IsHashed"));
-                        userManagement.AddUser(text, sPassword, bAdd2Location_P: false, isHashed);
+                        userManagement.AddUser(text, sPassword, false, isHashed);
                     }
                     parser3.MoveNext();
                 }
@@ -395,7 +395,7 @@ namespace VIGILClient.MainUI
                     }
                     //login routine down here
                     ATLPARSERLib.Parser parser = new ATLPARSERLib.ParserClass();
-                    if (Program.CurrentSelectedDVR.Type == CServer.EnumType.eVIGILServer)
+                    if (Program.CurrentSelectedDVR.Type == ServerType.VIGILServer)
                     {
                         if (Program.CurrentSelectedDVR.UseVigilConnect && !((bool)SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface))
                         {
@@ -468,7 +468,7 @@ namespace VIGILClient.MainUI
                     isDVRAnyTime.ToString(),
                     Program.CurrentSelectedDVR.UseVigilConnect.ToString()
                         });
-                        socketErrorCode = NetworkHelper.ConnectSocket(sock, parser, Program.CurrentSelectedDVR, loginRequest, CClientServer.EnumIPPortIndex.eDataPort, !sock.SilentProgress, bShowError, bShowErrorAnyway: false, null, bNoTimeOut: true, bCheckEncryption: false, isDVRAnyTime, Program.CurrentSelectedDVR.UserName, Program.CurrentSelectedDVR.UseVigilConnect);
+                        socketErrorCode = NetworkHelper.ConnectSocket(sock, parser, Program.CurrentSelectedDVR, loginRequest, CClientServer.EnumIPPortIndex.eDataPort, !sock.SilentProgress, bShowError, false, null, true, false, isDVRAnyTime, Program.CurrentSelectedDVR.UserName, Program.CurrentSelectedDVR.UseVigilConnect);
                         // Only the socket result decides success here. The parsed logon reply is
                         // checked later by ProcessLogon.
                         result = ((socketErrorCode == 0) ? LoginResult.eLoginSuccess : LoginResult.eLoginGeneralFail);
@@ -491,7 +491,7 @@ namespace VIGILClient.MainUI
                         bLoginAborted = true;
                         break;
                     }
-                    if (Program.CurrentSelectedDVR.Type == CServer.EnumType.eVIGILServer)
+                    if (Program.CurrentSelectedDVR.Type == ServerType.VIGILServer)
                     {
                         result = ProcessLogon(parser, bEnsureVisible, (bManualLogon || bConnectAs), bShowError);
                     }
@@ -526,7 +526,7 @@ namespace VIGILClient.MainUI
                     loginFailed = true;
                     if (logoffOnFail)
                     {
-                        Program.CurrentSelectedDVR.Logoff(false, bShowProgress: true);
+                        Program.CurrentSelectedDVR.Logoff(false, showBusyStatus: true);
                         break;
                     }
                     // The retry always prompts for credentials and counts as a manual logon, so
@@ -560,7 +560,7 @@ namespace VIGILClient.MainUI
                             // Existing feeds are stopped before the display-all or saved view
                             // replaces them.
                             LocalServices.LiveProvider.KillAllFeeds(null,false);
-                            DisplayAll(Program.CurrentSelectedDVR, -1, playAudio: true);
+                            DisplayAll(Program.CurrentSelectedDVR, -1);
                         }
                         else if (!string.IsNullOrEmpty((string)SettingsManager.GetSettingInstance<MainInterfaceSettings>().SavedViewOnLogon))
                         {

@@ -13,7 +13,6 @@ using ATLINPUTDEVICELib;
 using ATLLIVEFEEDCLIENTLib;
 using ATLMACLib;
 using ATLPARSERLib;
-using ATLPOSREPORTINGLib;
 using ATLREMOTEUPDATELib;
 using ATLREQUESTLib;
 using ATLSECURELib;
@@ -54,7 +53,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
     /// screen restores them, so they must be captured before the window is changed.
     /// </summary>
     private Rectangle preFullScreenWindowBounds;
-    private AppBarStates preFullScreenTaskbarState;
+    private Vigil.PInvoke.Win32.AppBarStates preFullScreenTaskbarState;
     private FormWindowState preFullScreenWindowState;
 
     private Node m_oCounterfourceServerNode;

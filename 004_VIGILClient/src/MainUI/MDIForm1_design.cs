@@ -60,7 +60,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 		// loads.
 		sites.AddDvrNodes(CTreeViewClient.GenerateSitesDvrNodes(from s in LocalServices.DvrServers
 			orderby s.Path, s.Description
-			select s));
+			select s, true));
 		// The client ID is created once and kept per Windows user; an empty value means none was
 		// stored yet, so a new GUID is written and reused on later starts.
 		string text = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "ClientGUID", string.Empty);
@@ -142,7 +142,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 		((ToolStripDropDownItem)(object)((ToolStrip)tbrMain).Items["Servers"]).DropDownItems["ConnectLocal"].Enabled = (bool)settingInstance.ManagedByVCM;
 		mnuServersConnectVCM.Enabled = (bool)settingInstance.ManagedByVCM;
 		mnuServersLocalSettings.Enabled = (bool)settingInstance.ManagedByVCM;
-		mnuViewSwitch.Enabled = VIGILClient.ClientSettings.SettingsManager.GetSettingInstance<VirtualSwitchSettings>().MultiplexerType == ModularEnums.MultiplexerType.Virtual;
+		mnuViewSwitch.Enabled = VIGILClient.ClientSettings.SettingsManager.GetSettingInstance<VirtualSwitchSettings>().MultiplexerType == (int)VirtualSwitchSettings.MultiplexerOptions.Digital;
 		Switch.Enabled = mnuViewSwitch.Enabled;
 		// The extra tool is shown only for a single-site management server whose settings are
 		// actually in use.
