@@ -382,7 +382,7 @@ internal static class CAutomation
                     }
 
                     sch.SetCallByAutomation(true);
-                    sch.Retrieve();
+                    sch.Retrieve(true, true);
                     sch.SetCallByAutomation(false);
                 }
 
@@ -476,7 +476,7 @@ internal static class CAutomation
 
                 if (Server.IsReviewStation)
                 {
-                    sch.Retrieve();
+                    sch.Retrieve(true, true);
                 }
 
                 if (sch.SetServerToSearch(Server) && sch.PrepCamList())

@@ -1,3 +1,4 @@
+using ATLCANNEDFEEDCLIENTLib;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,7 +31,7 @@ namespace VIGILClient.Live
         private bool bHasServerLocalExports = false;
         private List<CDestination> _selectedDestinations = new List<CDestination>();
         private List<string> _selectedFullFileNames = new List<string>();
-        private eExportType _exportType = eExportType.jpg;
+        private eExportType _exportType = eExportType.eEXPORT_JPEG;
         private bool _previousPtzExported;
         private LiveFeed _liveFeed;
 
@@ -38,7 +39,7 @@ namespace VIGILClient.Live
         {
             InitializeComponent();
             _liveFeed = liveFeed;
-            _exportType = eExportType.jpg;
+            _exportType = eExportType.eEXPORT_JPEG;
             DestinationChooserHelper.SetupDestinationBase(DestChooser);
             LoadEventHandler();
         }
@@ -61,12 +62,12 @@ namespace VIGILClient.Live
         {
             // Still and Full items export the full image; only the Current items pass true to
             // export the current view.
-            mnuExportBMP.Click += (sender, e) => Export(eExportType.bmp, false);
-            mnuExportJPG.Click += (sender, e) => Export(eExportType.jpg, false);
-            mnuExportFullBMP.Click += (sender, e) => Export(eExportType.bmp, false);
-            mnuExportFullJPG.Click += (sender, e) => Export(eExportType.jpg, false);
-            mnuExportCurrentBMP.Click += (sender, e) => Export(eExportType.bmp, true);
-            mnuExportCurrentJPG.Click += (sender, e) => Export(eExportType.jpg, true);
+            mnuExportBMP.Click += (sender, e) => Export(eExportType.eEXPORT_BMP, false);
+            mnuExportJPG.Click += (sender, e) => Export(eExportType.eEXPORT_JPEG, false);
+            mnuExportFullBMP.Click += (sender, e) => Export(eExportType.eEXPORT_BMP, false);
+            mnuExportFullJPG.Click += (sender, e) => Export(eExportType.eEXPORT_JPEG, false);
+            mnuExportCurrentBMP.Click += (sender, e) => Export(eExportType.eEXPORT_BMP, true);
+            mnuExportCurrentJPG.Click += (sender, e) => Export(eExportType.eEXPORT_JPEG, true);
         }
 
         /// <summary>
@@ -100,7 +101,7 @@ namespace VIGILClient.Live
                     dest.UnalteredPath = dest.RootPath;
                     // A disc destination is written first to a temp file, which the burner then
                     // records; other destinations are written in place.
-                    if(dest.DriveType==DestinationDriveType.CDDVD)
+                    if(dest.DriveType==DestinationDriveType.eCDR_DVDR)
                         _selectedFullFileNames.Add(string.IsNullOrEmpty(dest.TempFilename) ? Path.GetTempFileName() : dest.TempFilename);
                     else
                         _selectedFullFileNames.Add(unalteredFileName);
@@ -233,7 +234,7 @@ namespace VIGILClient.Live
                     destFileName = _selectedFullFileNames[i];
                 }
 
-                if (_selectedDestinations[i].DriveType == DestinationDriveType.CDDVD)
+                if (_selectedDestinations[i].DriveType == DestinationDriveType.eCDR_DVDR)
                 {
                     // One burner is created lazily and reused for every disc destination and later
                     // exports.
@@ -253,7 +254,7 @@ namespace VIGILClient.Live
         {
             for (var i = 0; i < _selectedFullFileNames.Count; i++)
             {
-                if (_exportType == eExportType.bmp)
+                if (_exportType == eExportType.eEXPORT_BMP)
                 {
                     // BMP ignores quality; 100 is passed only to fill the argument.
                     IsExported = _liveFeed.LiveFeedObject.SaveSnapshot(_selectedFullFileNames[i], false, 100, currentView);

@@ -292,19 +292,19 @@ public class ContextMenuStripLive : ContextMenuStripBase {
 
         mnuPopupStop.Click += (sender, e) => _liveViewerForm.StopFeed();
 
-        mnuPopupSlow.Click += (sender, e) => _liveViewerForm.SetFeedSpeed(ePlaySpeed.ePlaySpeedSlow);
+        mnuPopupSlow.Click += (sender, e) => _liveViewerForm.SetFeedSpeed(ePlaySpeed.eSlow);
         mnuPopupSlow.CheckedChanged += MnuPopup_CheckedChanged;
 
-        mnuPopupMedium.Click += (sender, e) => _liveViewerForm.SetFeedSpeed(ePlaySpeed.ePlaySpeedMedium);
+        mnuPopupMedium.Click += (sender, e) => _liveViewerForm.SetFeedSpeed(ePlaySpeed.eMedium);
         mnuPopupMedium.CheckedChanged += MnuPopup_CheckedChanged;
 
-        mnuPopupTurbo.Click += (sender, e) => _liveViewerForm.SetFeedSpeed(ePlaySpeed.ePlaySpeedTurbo);
+        mnuPopupTurbo.Click += (sender, e) => _liveViewerForm.SetFeedSpeed(ePlaySpeed.eTurbo);
         mnuPopupTurbo.CheckedChanged += MnuPopup_CheckedChanged;
 
-        mnuPopupFast.Click += (sender, e) => _liveViewerForm.SetFeedSpeed(ePlaySpeed.ePlaySpeedFast);
+        mnuPopupFast.Click += (sender, e) => _liveViewerForm.SetFeedSpeed(ePlaySpeed.eFast);
         mnuPopupFast.CheckedChanged += MnuPopup_CheckedChanged;
 
-        mnuPopupFullMotion.Click += (sender, e) => _liveViewerForm.SetFeedSpeed(ePlaySpeed.ePlaySpeedFullMotion);
+        mnuPopupFullMotion.Click += (sender, e) => _liveViewerForm.SetFeedSpeed(ePlaySpeed.eMaximum);
         mnuPopupFullMotion.CheckedChanged += MnuPopup_CheckedChanged;
 
         mnuPopupAutoSpeed.Click += (sender, e) => _liveViewerForm.AutoSpeed(true);
@@ -314,8 +314,8 @@ public class ContextMenuStripLive : ContextMenuStripBase {
            {
                _liveViewerForm.SetLiveFrameMode(
                    mnuPopupFrameByFrame.Checked
-                       ? EnumLiveFrameMode.enumLiveFrameNormal
-                       : EnumLiveFrameMode.enumLiveFrameByFrame);
+                       ? EnumLiveFrameMode.eAssembledFrame
+                       : EnumLiveFrameMode.eFrameByFrame);
            };
 
         mnuPreBufferAutoSense.Click += (sender, e) => _liveViewerForm.PreBufferAutoSense(!mnuPreBufferAutoSense.Checked);
@@ -414,13 +414,13 @@ public class ContextMenuStripLive : ContextMenuStripBase {
                LocalServices.ZoomProvider.Show();
            };
 
-        mnuQuadView.Click += (sender, e) =>  _liveViewerForm.WideAngleCtrl(eViewMode.eTypeVirtualPT);
+        mnuQuadView.Click += (sender, e) =>  _liveViewerForm.WideAngleCtrl(eViewMode.eQuadViewMode);
 
-        mnuPanoramaView.Click += (sender, e) =>  _liveViewerForm.WideAngleCtrl(eViewMode.eTypeFullCam);
+        mnuPanoramaView.Click += (sender, e) =>  _liveViewerForm.WideAngleCtrl(eViewMode.ePanaViewMode);
 
         mnuSrcVideoOnlyRotateDisabled.Click += (sender, e) =>
            {
-               _liveViewerForm.PanaPTZMode(ePanoDisplayType.eTypeVideo);
+               _liveViewerForm.PanaPTZMode(ePanoDisplayType.eSourceVideoOnly);
                mnuSrcVideoOnlyRotateDisabled.Checked = true;
                mnuSrcVideoOnlyRotateEnabled.Checked = false;
                mnu360andSrc.Checked = false;
@@ -430,7 +430,7 @@ public class ContextMenuStripLive : ContextMenuStripBase {
         mnuSrcVideoOnlyRotateEnabled.Click += (sender, e) =>
            {
                _liveViewerForm.PanaViewType(-1);
-               _liveViewerForm.PanaPTZMode(ePanoDisplayType.eTypeVideo);
+               _liveViewerForm.PanaPTZMode(ePanoDisplayType.eSourceVideoOnly);
                mnuSrcVideoOnlyRotateDisabled.Checked = false;
                mnuSrcVideoOnlyRotateEnabled.Checked = true;
                mnu360andSrc.Checked = false;
@@ -442,7 +442,7 @@ public class ContextMenuStripLive : ContextMenuStripBase {
 
         mnu360andSrc.Click += (sender, e) =>
            {
-               _liveViewerForm.PanaPTZMode(ePanoDisplayType.eTypeFull360Video);
+               _liveViewerForm.PanaPTZMode(ePanoDisplayType.eSourceAnd360);
                mnuSrcVideoOnlyRotateDisabled.Checked = false;
                mnuSrcVideoOnlyRotateEnabled.Checked = false;
                mnu360andSrc.Checked = true;
@@ -698,10 +698,10 @@ public class ContextMenuStripLive : ContextMenuStripBase {
             mnuOSDVisible.Available = false;
 
         mnuCopyOSD.Available = mnuCopy.Available && mnuOSDVisible.Available && mnuOSDVisible.Checked;
-        mnuQuadView.Available = _liveFeedObject.IsWideAngleCam && _liveFeedObject.WideAngleCtrl == eViewMode.eTypeFullCam;
-        mnuPanoramaView.Available = _liveFeedObject.IsWideAngleCam && _liveFeedObject.WideAngleCtrl == eViewMode.eTypeVirtualPT;
+        mnuQuadView.Available = _liveFeedObject.IsWideAngleCam && _liveFeedObject.WideAngleCtrl == eViewMode.ePanaViewMode;
+        mnuPanoramaView.Available = _liveFeedObject.IsWideAngleCam && _liveFeedObject.WideAngleCtrl == eViewMode.eQuadViewMode;
 
-        var camType = EnumCameraType.eNoneCamera;
+        var camType = EnumCameraType.eUnknownProtocol;
 
         if (_cameraNumber >= 0 && _cameraNumber < _serverObject.CameraControlTypes.Count())
         {
@@ -713,11 +713,11 @@ public class ContextMenuStripLive : ContextMenuStripBase {
             int iCameraLensType = _serverObject.CameraLensTypes[_cameraNumber];
         }
         if (_serverObject.PanoramaPTZRegistration 
-            && (camType == EnumCameraType.eVivotekSD8363E || camType == EnumCameraType.eVivotekSD9361EH || camType == EnumCameraType.eVivotekPanaCam360 
-            || camType == EnumCameraType.eHikAP4230_PDD))
+            && (camType == EnumCameraType.ePanaPTZ || camType == EnumCameraType.ePanaPTZEx || camType == EnumCameraType.ePanaPTZCeilingMount 
+            || camType == EnumCameraType.ePanaPTZWallMount))
         {
             mnuPanaPTZCtrl.Available = oLiveFeed.PictureScreen.DigitalCtrl;
-            if (camType == EnumCameraType.eVivotekPanaCam360 || camType == EnumCameraType.eHikAP4230_PDD)
+            if (camType == EnumCameraType.ePanaPTZCeilingMount || camType == EnumCameraType.ePanaPTZWallMount)
             {
                 int viewType = _liveFeedObject.LegacyViewType;
                 int viewCtrl = _liveFeedObject.ViewType;
@@ -734,7 +734,7 @@ public class ContextMenuStripLive : ContextMenuStripBase {
             }
             else
             {
-                var panoDisplayType = ePanoDisplayType.eTypeVideo;
+                var panoDisplayType = ePanoDisplayType.eSourceVideoOnly;
                 var rotate = false;
 
                 try
@@ -746,9 +746,9 @@ public class ContextMenuStripLive : ContextMenuStripBase {
                 {
                 }
 
-                mnu360andSrc.Checked = (panoDisplayType == ePanoDisplayType.eTypeFull360Video);
-                mnuSrcVideoOnlyRotateEnabled.Checked = (panoDisplayType == ePanoDisplayType.eTypeVideo) && rotate;
-                mnuSrcVideoOnlyRotateDisabled.Checked = (panoDisplayType == ePanoDisplayType.eTypeVideo) && !mnuSrcVideoOnlyRotateEnabled.Checked;
+                mnu360andSrc.Checked = (panoDisplayType == ePanoDisplayType.eSourceAnd360);
+                mnuSrcVideoOnlyRotateEnabled.Checked = (panoDisplayType == ePanoDisplayType.eSourceVideoOnly) && rotate;
+                mnuSrcVideoOnlyRotateDisabled.Checked = (panoDisplayType == ePanoDisplayType.eSourceVideoOnly) && !mnuSrcVideoOnlyRotateEnabled.Checked;
 
                 mnuQuad.Available = false;
                 mnuQuadTrue.Available = false;               
@@ -761,7 +761,7 @@ public class ContextMenuStripLive : ContextMenuStripBase {
             mnuPanaPTZCtrl.Available = false;
         }
 
-        if (camType == EnumCameraType.eUSSmart || camType == EnumCameraType.eNoneCamera) {
+        if (camType == EnumCameraType.eSmartScanProtocol || camType == EnumCameraType.eUnknownProtocol) {
             mnuDigitalPtzEnabled.Available = (bHardware == false) && (_liveFeedObject.IsDigitalPresetMode == false);
             mnuDigitalPtzEnabled.Checked = _serverObject.GetDigitalPTZEnabled(_cameraNumber);
         }
@@ -811,11 +811,11 @@ public class ContextMenuStripLive : ContextMenuStripBase {
         if (!_liveViewerForm.LiveFeed.AutoSpeed || _liveViewerForm.SuppressAutoSpeed) {
             var playSpeed = _liveFeedObject.FeedSpeed;
 
-            mnuPopupSlow.Checked = (playSpeed == ePlaySpeed.ePlaySpeedSlow);
-            mnuPopupMedium.Checked = (playSpeed == ePlaySpeed.ePlaySpeedMedium);
-            mnuPopupFast.Checked = (playSpeed == ePlaySpeed.ePlaySpeedFast);
-            mnuPopupTurbo.Checked = (playSpeed == ePlaySpeed.ePlaySpeedTurbo);
-            mnuPopupFullMotion.Checked = playSpeed == ePlaySpeed.ePlaySpeedFullMotion;
+            mnuPopupSlow.Checked = (playSpeed == ePlaySpeed.eSlow);
+            mnuPopupMedium.Checked = (playSpeed == ePlaySpeed.eMedium);
+            mnuPopupFast.Checked = (playSpeed == ePlaySpeed.eFast);
+            mnuPopupTurbo.Checked = (playSpeed == ePlaySpeed.eTurbo);
+            mnuPopupFullMotion.Checked = playSpeed == ePlaySpeed.eMaximum;
         }
         else {
             mnuPopupSlow.Checked = false;
@@ -898,7 +898,7 @@ public class ContextMenuStripLive : ContextMenuStripBase {
         mnuAudioTalk.Enabled = _serverObject.HasPermission(3670);
         mnuAudioTalk.Available = _serverObject.IsAudioTalkEnabled(_cameraNumber);
         mnuPopupFrameByFrame.Enabled = _liveFeedObject.LiveFrameModeApplicable;
-        mnuPopupFrameByFrame.Checked = frameMode == EnumLiveFrameMode.enumLiveFrameByFrame;
+        mnuPopupFrameByFrame.Checked = frameMode == EnumLiveFrameMode.eFrameByFrame;
         mnuVADisplay.Available = bShowOSD && !bHardware;
 
         LoadRelaySettings();
@@ -912,7 +912,7 @@ public class ContextMenuStripLive : ContextMenuStripBase {
         mnuReducedResolution.Checked = _liveFeedObject.ReducedResolution;
         mnuReducedResolution.Enabled = _serverObject.HasRemoteMainStreamPermission();
 
-        if (camType == EnumCameraType.eVivotekSD9361EH) { 
+        if (camType == EnumCameraType.ePanaPTZEx) { 
             mnuSrcVideoOnlyRotateEnabled.Text = Vigil.Localization.Languages.GetLanString("IDS_PANORAMA_VIEW");
         } else {
             mnuSrcVideoOnlyRotateEnabled.Text = Vigil.Localization.Languages.GetLanString("IDS_SOURCE_VIDEO_ONLY") + " (" + Vigil.Localization.Languages.GetLanString("IDS_ROTATE") + " " + Vigil.Localization.Languages.GetLanString("IDS_ENABLED") + ")";

@@ -167,7 +167,7 @@ namespace VIGILClient.Live
         {
             //Force initialize.
             m_bDigitalPTZEnabled = true;
-            m_eCameraControlType = EnumCameraType.cPanoramaPremium;
+            m_eCameraControlType = EnumCameraType.eLastProtocol;
 
             contextMenuStripOSD = new ContextMenuStripOSD();
 
@@ -209,7 +209,7 @@ namespace VIGILClient.Live
 
             tbSide.OverflowButton.DropDownDirection = ToolStripDropDownDirection.BelowRight;
 
-            if (VigilThemeManager.CurrentTheme == VigilTheme.Default)
+            if (VigilThemeManager.CurrentTheme == VigilTheme.Light)
             {
                 lblStatus.BackColor = SystemColors.Control;
                 lblStatus.ForeColor = SystemColors.ControlText;
@@ -688,24 +688,24 @@ namespace VIGILClient.Live
             {
                 switch (LiveFeedObject.RecordStatus)
                 {
-                    case eChannelRecordStatus.cRecording:
+                    case eChannelRecordStatus.eRecording:
                         switch (LiveFeedObject.RecordMode)
                         {
-                            case eChannelRecordMode.cRecordMotion:
+                            case eChannelRecordMode.eMotion:
                                 liveRecordStatus = LiveRecordStatus.MotionRecording;
                                 break;
-                            case eChannelRecordMode.cConstantRecord:
+                            case eChannelRecordMode.eConstant:
                                 liveRecordStatus = LiveRecordStatus.ConstantRecording;
                                 break;
-                            case eChannelRecordMode.cRecordAlarm:
+                            case eChannelRecordMode.eAlarm:
                                 liveRecordStatus = LiveRecordStatus.AlarmRecording;
                                 break;
                         }
                         break;
-                    case eChannelRecordStatus.cPostRecording:
+                    case eChannelRecordStatus.ePostRecording:
                         liveRecordStatus = LiveRecordStatus.PostRecording;
                         break;
-                    case eChannelRecordStatus.cFollowUpRecording:
+                    case eChannelRecordStatus.eFollowing:
                         liveRecordStatus = LiveRecordStatus.Following;
                         break;
                     default:
@@ -831,7 +831,7 @@ namespace VIGILClient.Live
             // Set if use fast feed or not            
             if (m_bAutoSpeed || !(Server.HasPermission(63)) || Program.Force1Fps) //Allow Auto Adjust and remote user without the permission use 1 fps
             {
-                LiveFeedObject.FeedSpeed = ePlaySpeed.cSpeed1;
+                LiveFeedObject.FeedSpeed = ePlaySpeed.eSlow;
             }
             else
             {
@@ -890,7 +890,7 @@ namespace VIGILClient.Live
 
             // The RPL dewarp runs for horizontal panoramas always, and for vertical ones only when
             // panorama PTZ is registered.
-            if ((Server.PanoramaPTZRegistration && CameraControlType == EnumCameraType.cPanoramaVertical) || CameraControlType == EnumCameraType.cPanoramaHorizontal)  //Dewarp QuadRPL
+            if ((Server.PanoramaPTZRegistration && CameraControlType == EnumCameraType.ePanaPTZCeilingMount) || CameraControlType == EnumCameraType.ePanaPTZWallMount)  //Dewarp QuadRPL
             {
                 // Dewarp settings are stored per server and per 1-based channel. For example,
                 // camera 0 uses "Channel1".
@@ -902,14 +902,14 @@ namespace VIGILClient.Live
                 LiveFeedObject.SetDewarpRPLRegPath(szSubDewarpPath);
 
                 LiveFeedObject.LoadDewarpRPLSettings();
-                LiveFeedObject.SetCameraPosition((CameraControlType == EnumCameraType.cPanoramaVertical) ? 1 : 0);
+                LiveFeedObject.SetCameraPosition((CameraControlType == EnumCameraType.ePanaPTZCeilingMount) ? 1 : 0);
 
                 // A negative legacy view type means raw view: the RPL dewarp is turned off and a
                 // single rotatable panorama view is used instead.
                 if (LiveFeedObject.LegacyViewType < 0)
                 {//RawView mode
                     LiveFeedObject.DewarpRPL = false;
-                    PanaPTZMode = ePanoDisplayType.ePanoDisplayOne;
+                    PanaPTZMode = ePanoDisplayType.eSourceDisabled;
                     RotateCtrl = true;
                 }
                 else
@@ -923,7 +923,7 @@ namespace VIGILClient.Live
                 LiveFeedObject.DewarpRPL = false;
             }
 
-            if (Server.PanoramaPTZRegistration && CameraControlType == EnumCameraType.cPanoramaPelco)//Dewarp Pelco
+            if (Server.PanoramaPTZRegistration && CameraControlType == EnumCameraType.ePelcoOpteraDewarping)//Dewarp Pelco
             {
                 LiveFeedObject.DewarpPelco = true;
                 string szDewarpRPLPath = @"Software\ZenleBex\Vigil Client\DewarpPelco\" + Server.RemoteServer.ToString();
@@ -945,18 +945,18 @@ namespace VIGILClient.Live
             // Bug 6175
             if (Server.Version.CompareTo("10.60.0000") > 0)
             {
-                LiveFeedObject.View(mskScreen.Handle.ToInt32(), Server.Description, RemoteServerP2P, Server.GetCameraName(CameraNumber), CameraNumber, true, show_error_msg: false, backend_version: Server.Version.VersionString);
+                LiveFeedObject.View(mskScreen.Handle.ToInt32(), Server.Description, RemoteServerP2P, Server.GetCameraName(CameraNumber), CameraNumber, true, bOldVersionServer: false, bstrServerVersion: Server.Version.VersionString);
             }
             else
             {
-                LiveFeedObject.View(mskScreen.Handle.ToInt32(), Server.Description, RemoteServerP2P, Server.GetCameraName(CameraNumber), CameraNumber, true, show_error_msg: true, backend_version: Server.Version.VersionString);
+                LiveFeedObject.View(mskScreen.Handle.ToInt32(), Server.Description, RemoteServerP2P, Server.GetCameraName(CameraNumber), CameraNumber, true, bOldVersionServer: true, bstrServerVersion: Server.Version.VersionString);
             }
 
             // Fix bug: digital preset view is off when monitor starts
             if (!string.IsNullOrEmpty(physicalPTZPositionKeyValue))
             {
                 DigitalPTZCtrl = true;
-                LiveFeedObject.set_PanoDisplayCtrl(0, ePanoDisplayType.ePanoDisplayOne);
+                LiveFeedObject.set_PanoDisplayCtrl(0, ePanoDisplayType.eSourceDisabled);
                 LiveFeedObject.set_DigitalPresetSourceInfo(CameraNumber, physicalPTZPositionKeyValue);
                 LiveFeedObject.ReFresh(CameraNumber);
             }
@@ -1029,6 +1029,17 @@ namespace VIGILClient.Live
         private void LiveFeedObject_FrameStatus()
         {
             UpdateFrameStatus();
+        }
+
+        private void ListenLiveFeedEvents()
+        {
+            LiveFeedObject.FrameStatus += LiveFeedObject_FrameStatus;
+        }
+
+        private void UnlistenLiveFeedEvents()
+        {
+            if (LiveFeedObject != null)
+                LiveFeedObject.FrameStatus -= LiveFeedObject_FrameStatus;
         }
 
         public void ResetStatus()
@@ -1242,7 +1253,7 @@ namespace VIGILClient.Live
 
                         // Focus moves to the slider only when this control's form is active, so a
                         // background viewer does not steal focus.
-                        if (ActiveForm == ParentForm)
+                        if (Form.ActiveForm == ParentForm)
                             sldViewDegree.Focus();
                     }
                     catch (Exception)
@@ -1531,7 +1542,7 @@ namespace VIGILClient.Live
                 {
                     GetCameraControlObject(Server).StartPTZIF(CameraNumber, 0, 0, nVal, 0, 0);
 
-                    if (Server.CameraControlTypes[CameraNumber] == EnumCameraType.cPelcoCamera)
+                    if (Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePelcoDProtocol)
                     {
                         // Pelco seems to need a little more time to return to 1x zoom
                         if (tmrPTZCtrl.Interval == 200)
@@ -1589,7 +1600,7 @@ namespace VIGILClient.Live
 
             // At full view (MAX_VIEW_DEGREE_VAL) or in multi-quad display, the zoom rate is hidden
             // by passing 0.
-            if (nViewDegree > 0 && nViewDegree != MAX_VIEW_DEGREE_VAL && LiveFeedObject.get_PanoDisplayCtrl(0) != ePanoDisplayType.ePanoDisplayMultiQuad)
+            if (nViewDegree > 0 && nViewDegree != MAX_VIEW_DEGREE_VAL && LiveFeedObject.get_PanoDisplayCtrl(0) != ePanoDisplayType.eGlobal2DAnd3D)
             {
                 // The value shown is 10000 / (zoom ratio * view degree). For example, a ratio of 4
                 // at view degree 50 shows 10000 / 200 = 50. A product of 0 shows nothing.
@@ -1845,17 +1856,17 @@ namespace VIGILClient.Live
                 {
                     switch (value)
                     {
-                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.cFixedCamera:
-                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.cPTZCamera:
-                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.cFixedCameraGimbal:
-                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.cPanoramaQuad:
-                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.cPanoramaVertical:
-                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.cPanoramaHorizontal:
-                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.cPanoramaPelco:
+                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.eUnknownProtocol:
+                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.eONVIFPTZProtocol:
+                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.eDigitalPTZ:
+                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.ePanaPTZ:
+                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.ePanaPTZCeilingMount:
+                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.ePanaPTZWallMount:
+                        case ATLLIVEFEEDCLIENTLib.EnumCameraType.ePelcoOpteraDewarping:
                             // Gimbal, quad, vertical, horizontal and Pelco panoramas always allow
                             // digital PTZ. Fixed and PTZ cameras allow it only when the server
                             // enables it.
-                            m_bDigitalPTZEnabled = Server.GetDigitalPTZEnabled(CameraNumber) || value == ATLLIVEFEEDCLIENTLib.EnumCameraType.cFixedCameraGimbal || value == ATLLIVEFEEDCLIENTLib.EnumCameraType.cPanoramaQuad || value == ATLLIVEFEEDCLIENTLib.EnumCameraType.cPanoramaVertical || value == ATLLIVEFEEDCLIENTLib.EnumCameraType.cPanoramaHorizontal || value == ATLLIVEFEEDCLIENTLib.EnumCameraType.cPanoramaPelco;
+                            m_bDigitalPTZEnabled = Server.GetDigitalPTZEnabled(CameraNumber) || value == ATLLIVEFEEDCLIENTLib.EnumCameraType.eDigitalPTZ || value == ATLLIVEFEEDCLIENTLib.EnumCameraType.ePanaPTZ || value == ATLLIVEFEEDCLIENTLib.EnumCameraType.ePanaPTZCeilingMount || value == ATLLIVEFEEDCLIENTLib.EnumCameraType.ePanaPTZWallMount || value == ATLLIVEFEEDCLIENTLib.EnumCameraType.ePelcoOpteraDewarping;
 
                             LiveFeedObject.LoadQuadViewSettings(Server.RemoteServer, CameraNumber);
 
@@ -1880,22 +1891,22 @@ namespace VIGILClient.Live
                                 LiveFeedObject.LoadPresetSettings(Server.RemoteServer, CameraNumber);
                                 // A wide fish-eye display is switched to a single view so that
                                 // digital PTZ has one view to steer.
-                                if (LiveFeedObject.get_PanoDisplayCtrl(CameraNumber) == ePanoDisplayType.ePanoDisplayFishEyeWide)
+                                if (LiveFeedObject.get_PanoDisplayCtrl(CameraNumber) == ePanoDisplayType.eSourceVideoOnly)
                                 {
-                                    LiveFeedObject.set_PanoDisplayCtrl(CameraNumber, ePanoDisplayType.ePanoDisplayOne);
+                                    LiveFeedObject.set_PanoDisplayCtrl(CameraNumber, ePanoDisplayType.eSourceDisabled);
                                 }
                                 mskScreen.PanoramaCtrl = true;
 
                                 switch (value)
                                 {
-                                    case ATLLIVEFEEDCLIENTLib.EnumCameraType.cFixedCameraGimbal:
-                                    case ATLLIVEFEEDCLIENTLib.EnumCameraType.cPanoramaQuad:
-                                    case ATLLIVEFEEDCLIENTLib.EnumCameraType.cPanoramaVertical:
-                                    case ATLLIVEFEEDCLIENTLib.EnumCameraType.cPanoramaHorizontal:
+                                    case ATLLIVEFEEDCLIENTLib.EnumCameraType.eDigitalPTZ:
+                                    case ATLLIVEFEEDCLIENTLib.EnumCameraType.ePanaPTZ:
+                                    case ATLLIVEFEEDCLIENTLib.EnumCameraType.ePanaPTZCeilingMount:
+                                    case ATLLIVEFEEDCLIENTLib.EnumCameraType.ePanaPTZWallMount:
                                         mskScreen.DigitalCtrl = true;
-                                        mskScreen.ShowQuadPTZLine = LiveFeedObject.get_PanoDisplayCtrl(CameraNumber) == ePanoDisplayType.ePanoDisplayMultiQuad;
+                                        mskScreen.ShowQuadPTZLine = LiveFeedObject.get_PanoDisplayCtrl(CameraNumber) == ePanoDisplayType.eGlobal2DAnd3D;
                                         break;
-                                    case ATLLIVEFEEDCLIENTLib.EnumCameraType.cPanoramaPelco:
+                                    case ATLLIVEFEEDCLIENTLib.EnumCameraType.ePelcoOpteraDewarping:
                                         mskScreen.DigitalCtrl = false;
                                         mskScreen.ShowQuadPTZLine = false;
                                         break;
@@ -1914,7 +1925,7 @@ namespace VIGILClient.Live
                                 mskScreen.ShowPTZLine = false;
                                 // Without digital PTZ, the feed is left in the wide fish-eye
                                 // display.
-                                LiveFeedObject.set_PanoDisplayCtrl(CameraNumber, ePanoDisplayType.ePanoDisplayFishEyeWide);
+                                LiveFeedObject.set_PanoDisplayCtrl(CameraNumber, ePanoDisplayType.eSourceVideoOnly);
                             }
                             break;
                         default:
@@ -1945,7 +1956,7 @@ namespace VIGILClient.Live
                 mskScreen.ShowPTZLine = val;
                 // Turning control on shows a single view, and turning it off returns to wide
                 // fish-eye. The choice is saved to the server and to the presets.
-                LiveFeedObject.set_PanoDisplayCtrl(0, value ? ePanoDisplayType.ePanoDisplayOne : ePanoDisplayType.ePanoDisplayFishEyeWide);
+                LiveFeedObject.set_PanoDisplayCtrl(0, value ? ePanoDisplayType.eSourceDisabled : ePanoDisplayType.eSourceVideoOnly);
                 Server.SetDigitalPTZEnabled(CameraNumber, value);
                 ShowZoomRatio();
                 SavePresetSettings();
@@ -1962,7 +1973,7 @@ namespace VIGILClient.Live
                 RefreshScreen(true);
                 ShowZoomRatio();
 
-                bool isProgFovZoom = value == ePanoDisplayType.ePanoDisplayMultiQuad;
+                bool isProgFovZoom = value == ePanoDisplayType.eGlobal2DAnd3D;
                 mskScreen.ShowQuadPTZLine = isProgFovZoom;
 
                 SavePresetSettings();
@@ -2735,7 +2746,7 @@ namespace VIGILClient.Live
 
             if (exportMenu != null)
             {
-                exportMenu.ExportByDefaultPaths(TelreRex.eExportType.XPR_TYPE_PHOTO);
+                exportMenu.ExportByDefaultPaths(ATLCANNEDFEEDCLIENTLib.eExportType.eEXPORT_JPEG);
             }
         }
 
@@ -2823,7 +2834,7 @@ namespace VIGILClient.Live
             get
             {
                 // reflect all PTZs (Virtual Zoom, vPTZ)
-                return mskScreen.ZoomFactor != 1 || mskScreen.DigitalZoomFactor != 0 || LiveFeedObject.get_RotateCtrlEnable(CameraNumber) || (LiveFeedObject.IsWideAngleCam && LiveFeedObject.WideAngleCtrl == ATLLIVEFEEDCLIENTLib.eViewMode.eViewModeQuad);
+                return mskScreen.ZoomFactor != 1 || mskScreen.DigitalZoomFactor != 0 || LiveFeedObject.get_RotateCtrlEnable(CameraNumber) || (LiveFeedObject.IsWideAngleCam && LiveFeedObject.WideAngleCtrl == ATLLIVEFEEDCLIENTLib.eViewMode.eQuadViewMode);
             }
         }
 
@@ -2970,7 +2981,7 @@ namespace VIGILClient.Live
 
             // Only remote connections are timed. Any other connection type clears the start time,
             // so the count starts over if the feed goes remote again.
-            if (LiveFeedObject.ConnectType != EnumConnectType.cRemote)
+            if (LiveFeedObject.ConnectType != EnumConnectType.eCTRelay)
             {
                 _liveStartTime = null;
                 return;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BriraZo.NET;
 using TelreRex;
 using Vigil.Gui.Ctrl;
-using Vigil.PInvoke.Net8;
 using VIGILClient.VIGILCom.VigilCommon;
 using ATLLIVEFEEDCLIENTLib;
 
@@ -168,7 +167,7 @@ namespace VIGILClient.Live
         public event RecordStatusChangedHandler RecordStatusChanged;
 
         [Browsable(false)]
-        public LiveFeed LiveFeedObject { get; set; }
+        public ATLLIVEFEEDCLIENTLib.LiveFeed LiveFeedObject { get; set; }
 
         [Browsable(false)]
         public virtual ePlaySpeed FeedSpeed { get; set; }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Resources;
 
-using VIGILClient.VIGILCom.VigilClient;
 using VIGILClient.VIGILCom.VigilCommon;
 using ATLCANNEDFEEDCLIENTLib;
 using ATLLIVEFEEDCLIENTLib;
@@ -180,8 +179,8 @@ namespace VIGILClient.Live
                 EnumCameraType ctrlType = srv.CameraControlTypes[e.nCameraNumber];
                 switch( ctrlType )
                 {
-                    case EnumCameraType.Unknown: // none
-                    case EnumCameraType.NotAvailable:
+                    case EnumCameraType.eUnknownProtocol: // none
+                    case EnumCameraType.eLastProtocol:
                         CamControlUI.PushButton = false;
                         break;
 
@@ -194,12 +193,12 @@ namespace VIGILClient.Live
                 // back to digital PTZ on the live feed.
                 switch (ctrlType)
                 {
-                    case EnumCameraType.DigitalPTZOnly:
-                    case EnumCameraType.PanElevationTilt:
-                    case EnumCameraType.PanZoomTilt:
-                    case EnumCameraType.PanTransverseTilt:
-                    case EnumCameraType.NotAvailable: // NOT AUTH
-                    case EnumCameraType.Unknown:
+                    case EnumCameraType.eDigitalPTZ:
+                    case EnumCameraType.ePanaPTZ:
+                    case EnumCameraType.ePanaPTZCeilingMount:
+                    case EnumCameraType.ePanaPTZWallMount:
+                    case EnumCameraType.eLastProtocol: // NOT AUTH
+                    case EnumCameraType.eUnknownProtocol:
                         CamControlUI.IsDigitalPtz = _digitalPtz = true;
 
                         ICameraControlClient cameraCtrl;

@@ -6,12 +6,10 @@ using System.IO;
 using ATLPARSERLib;
 using ATLLIVEFEEDCLIENTLib;
 using VIGILClient.VIGILCom;
-using VIGILClient.VIGILCom.Tool;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.ClientSettings;
 using Vigil.Gui;
 using Vigil.Gui.Forms;
-using Vigil.Gui.Transcoders;
 using Vigil.Localization;
 using Vigil.Theme;
 using VIGILClient.Live;
@@ -126,7 +124,7 @@ namespace VIGILClient.Live
                 // LiveFeed itself is assumed non-null; only its inner object is checked.
                 if (LiveFeed.LiveFeedObject == null)
                 {
-                    return ePlaySpeed.e1;
+                    return ePlaySpeed.eSlow;
                 }
                 return LiveFeed.LiveFeedObject.FeedSpeed;
             }
@@ -185,7 +183,7 @@ namespace VIGILClient.Live
 
             Program.MainForm.Sites.IgnoreNextBringItemIntoViewEvent = true;
 
-            if (VigilThemeManager.CurrentTheme == VigilTheme.DarkMode) BackColor = Color.FromArgb((byte)100, (byte)100, (byte)100);
+            if (VigilThemeManager.CurrentTheme == VigilTheme.Dark) BackColor = Color.FromArgb((byte)100, (byte)100, (byte)100);
         }
 
         protected override void FixRTLLayout()
@@ -651,7 +649,7 @@ namespace VIGILClient.Live
                         // Without a prompt, tries to log in once; on failure returns false with no
                         // message.
                         if (Program.MainForm.DoLogin(Server.GUID, false, false, true, true, false, false) !=
-                            MainForm.ResultDoLogin.LoggedIn)
+                            LoginResult.eLoginSuccess)
                         {
                             // can not login
                             return blnReturn;
@@ -668,7 +666,7 @@ namespace VIGILClient.Live
                         {
                             // login with prompt password
                             if (Program.MainForm.DoLogin(Server.GUID, false, false, true, true, false, false) !=
-                                MainForm.ResultDoLogin.LoggedIn)
+                                LoginResult.eLoginSuccess)
                             {
                                 // can not login
                                 return blnReturn;
@@ -818,7 +816,7 @@ namespace VIGILClient.Live
                     if (noConnectionPrompt == true)
                     {
                         if (Program.MainForm.DoLogin(server.GUID, false, false, true, true, false, false) !=
-                            MainForm.ResultDoLogin.LoggedIn)
+                            LoginResult.eLoginSuccess)
                         {
                             // can not login
                             return blnReturn;
@@ -834,7 +832,7 @@ namespace VIGILClient.Live
                         {
                             // login with prompt password
                             if (Program.MainForm.DoLogin(server.GUID, false, false, true, true, false, false) !=
-                                MainForm.ResultDoLogin.LoggedIn)
+                                LoginResult.eLoginSuccess)
                             {
                                 // can not login
                                 return blnReturn;
@@ -1142,9 +1140,9 @@ namespace VIGILClient.Live
             // update camera control UI....
             if (LocalServices.LiveProvider.CameraControlUI != null)
             {
-                if (eMode == ePanoDisplayType.ewithoutPTZ)
+                if (eMode == ePanoDisplayType.eSourceVideoOnly)
                 {
-                    LocalServices.LiveProvider.CameraControlUI.RemoveCamera(CameraNumber, Server, blnRefreshSetup: false, blnForceRefreshImageList: true);
+                    LocalServices.LiveProvider.CameraControlUI.RemoveCamera(CameraNumber, Server, false, true);
                 }
                 else
                 {
@@ -1166,7 +1164,7 @@ namespace VIGILClient.Live
             {
                 if (nViewType == 1)
                 {
-                    LocalServices.LiveProvider.CameraControlUI.RemoveCamera(CameraNumber, Server, blnRefreshSetup: false, blnForceRefreshImageList: true);
+                    LocalServices.LiveProvider.CameraControlUI.RemoveCamera(CameraNumber, Server, false, true);
                 }
                 else
                 {
@@ -2053,7 +2051,7 @@ namespace VIGILClient.Live
                 // The camera number is shown 1-based in the audit log.
                 var currentAction = (openingLive ? "Open live" : "Close live") + ": Camera " + (CameraNumber + 1).ToString();
                 var remarksDetails = "User: " + Server.LoggedOnUser.UserName + ", Device: CLIENT, Session ID: " + Server.LoginSessionID;
-                Server.AddAuditLogEntry(currentAction, 0, "", remarksDetails, 0);
+                Server.AddAuditLogEntry(currentAction, 0, "", remarksDetails, 0, "");
             }
         }
 
@@ -2322,11 +2320,11 @@ namespace VIGILClient.Live
             this.liveFeed.AutoSpeed = false;
             this.liveFeed.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             this.liveFeed.BackColor = System.Drawing.Color.Black;
-            this.liveFeed.CameraControlType = EnumCameraType.eCameraNone;
+            this.liveFeed.CameraControlType = EnumCameraType.eUnknownProtocol;
             this.liveFeed.CameraNumber = -1;
             this.liveFeed.DigitalPresetNo = -1;
             this.liveFeed.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.liveFeed.FeedSpeed = ePlaySpeed.e16;
+            this.liveFeed.FeedSpeed = ePlaySpeed.eMaximum;
             this.liveFeed.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.liveFeed.GarbeniaDoor = null;
             this.liveFeed.IsModularLiveBorderless = false;

@@ -184,7 +184,7 @@ namespace VIGILClient.RemoteWebBrowser
                     }
                     if (cmd != null)
                     {
-                        var req = new CRequest { ServerCommand = eCommand.eCmdRemoteWebBrowser };
+                        var req = new CRequest { ServerCommand = eCommand.eWebBrowser };
                         req.AddParam("Operation", cmd.command);
                         foreach (var param in cmd.parameters)
                         {
@@ -208,7 +208,7 @@ namespace VIGILClient.RemoteWebBrowser
             {
                 // This runs on stop and on error, but SendChannelRequest does nothing once errored
                 // is set, so Close is only actually sent on a normal stop.
-                var req = new CRequest { ServerCommand = eCommand.eCmdRemoteWebBrowser };
+                var req = new CRequest { ServerCommand = eCommand.eWebBrowser };
                 req.AddParam("Operation", "Close");
                 SendChannelRequest(req);
             }
@@ -255,7 +255,7 @@ namespace VIGILClient.RemoteWebBrowser
 
         private void UpdateImage()
         {
-            var req = new CRequest { ServerCommand = eCommand.eCmdRemoteWebBrowser };
+            var req = new CRequest { ServerCommand = eCommand.eWebBrowser };
             req.AddParam("Operation", "GetImage");
             req.AddParam("Quality", QUALITY.ToString());
             SendChannelRequest(req);

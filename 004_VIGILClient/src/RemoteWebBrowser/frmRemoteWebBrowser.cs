@@ -214,7 +214,7 @@ namespace VIGILClient.RemoteWebBrowser
             // load failure rather than "NoSession".
             result = "";
             LocalServices.BusyAnimation.Show(this);
-            var request = new CRequest { ServerCommand = eCommand.SHARE_LICENSES_OTHER_LEVEL_USER_REQUEST };
+            var request = new CRequest { ServerCommand = eCommand.eWebBrowser };
             request.AddParam("Operation", "LaunchRemoteWebBrowserServer");
             var resultParser = server.SendRequest(request);
             LocalServices.BusyAnimation.Hide();

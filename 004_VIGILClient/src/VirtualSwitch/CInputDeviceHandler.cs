@@ -18,7 +18,7 @@ using VIGILClient.VIGILCom.Common;
 
 namespace VIGILClient.VirtualSwitch
 {
-    using ApplicationUtils;
+    using RegistryNetNativeAdapter = VigilActivation.RegistryNetNativeAdapter;
 
     using VIGILClient.VIGILCom.VigilCommon;
 
@@ -861,7 +861,7 @@ namespace VIGILClient.VirtualSwitch
                 if (oLiveFeedBase != null)
                     oLiveFeedBase.MonitorNumber = videoNumber;
 
-                LocalServices.MonitorLogger.ChangeCamera(videoNumber, camera, server.GUID);
+                LocalServices.MonitorLogger.ChangeCamera(videoNumber, camera, server.SerialNumber);
             }
 
             if (oLiveFeedBase != null)
@@ -1163,7 +1163,7 @@ namespace VIGILClient.VirtualSwitch
                 string sAudioKey = MainUI.CTreeViewClient.TVCKey(
                     MainUI.CTreeViewClient.EnumTVCType.eTVCAudio,
                     oLiveFeedBase.Server, nAudioChannel, "",
-                    ATLLIVEFEEDCLIENTLib.ePlaySpeed.eBestPS, false, false);
+                    ATLLIVEFEEDCLIENTLib.ePlaySpeed.eMaximum, false, false);
                 Program.MainForm.AudioLive(sAudioKey);
                 // Every monitor's priority-audio flag is cleared first, so only the current
                 // monitor can end up flagged.

@@ -12,7 +12,7 @@ using Vigil.Gui.Controls;
 using Vigil.Gui.Ctrl;
 using Vigil.Gui.Forms;
 using Vigil.Localization;
-using LocalServices = VIGILClient.Services;
+using LocalServices = VIGILClient.LocalServices;
 using Vigil.Utils;
 
 namespace VIGILClient.VirtualSwitch;
@@ -218,7 +218,7 @@ internal class frmSearchMonitorHistory : FormVigilBase
             VIGILCom.VigilCommon.CSearchParameters sCam = m_cSearchResults[0].Copy();
             sCam.CameraName = Languages.GetLanString("IDS_MONITOR") + " " + m_nMonitor;
 
-            if (VIGILClient.Playback.RunningPlaybacksManager.CreatePlaybackWindow(sCam, -1, false, ref oList))
+            if (VIGILClient.Playback.RunningPlaybacksManager.CreatePlaybackWindow(sCam, -1, false, ref oList, null, out _, out _))
                 bRes = true;
             else
                 VigilMessageBox.Show(Languages.GetLanString("IDS_NORECORDFOUND"), VIGILCom.VigilCommon.COEM.GetOEMProductName(VIGILCom.VigilCommon.COEM.EnumOEMProductType.eOEMClient));
@@ -244,7 +244,7 @@ internal class frmSearchMonitorHistory : FormVigilBase
         {
             if (oReq is null)
             {
-                oReq = new VIGILCom.Common.CRequest() { ServerCommand = ATLREQUESTLib.eCommand.CMD_SEARCH };
+                oReq = new VIGILCom.Common.CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eGetPlaybackIndexList };
             }
 
             // TotalFrames is read from the current record before rewinding. A missing or

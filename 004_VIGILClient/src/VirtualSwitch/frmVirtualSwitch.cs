@@ -23,6 +23,7 @@ using Vigil.Localization;
 using Vigil.PInvoke;
 using Vigil.Utils;
 using LanguagesHelper = Vigil.General.LanguagesHelper;
+using LiveFeed = VIGILClient.Live.LiveFeed;
 
 namespace VIGILClient.VirtualSwitch
 {
@@ -302,7 +303,7 @@ namespace VIGILClient.VirtualSwitch
                     var liveFeedServerGuid = ServersPOSLiveManager.GetUnifiedServerId(lf.Server);
                     if (liveFeedServerGuid == serverGuid && lf.CameraNumber == nCamera)
                     {
-                        VigilCommon.COSDConfig.OSDAddRecords(lf.Server, lf.LiveFeedObject, pars, addBlank, lf.DigitalPresetNo, lf.OSDRegisterNumber);
+                        COSDConfig.OSDAddRecords(lf.Server, lf.LiveFeedObject, pars, addBlank, lf.DigitalPresetNo, lf.OSDRegisterNumber);
                     }
                 }
             }
@@ -553,7 +554,7 @@ namespace VIGILClient.VirtualSwitch
             liveFeed.Caption = server.GetCameraName(cameraNum) + LanguagesHelper.RTL(" [" + server.Description + "] ");
             liveFeed.LiveFeedObject.CameraInfoOnStatusBar = true;
             liveFeed.LiveFeedObject.TimestampVisible = false;
-            liveFeed.LiveFeedObject.FeedSpeed = ePlaySpeed.PS_LIVE;
+            liveFeed.LiveFeedObject.FeedSpeed = ePlaySpeed.eMaximum;
             liveFeed.LiveFeedObject.SubStream = false;
             liveFeed.LiveFeedObject.ReducedResolution = true;
             liveFeed.PlayPriorityAudio = (bool)ClientSettings.SettingsManager.GetSettingInstance<VirtualSwitchSettings>().DigitalMuxSettings.DisplaySettings.PriorityAudioEnabled;
@@ -586,7 +587,7 @@ namespace VIGILClient.VirtualSwitch
                 // object on the feed that was clicked.
                 cmnuLDPop.Items["mnuAudioTalk"].Click += (senderMenu,eMenu) =>
                 {
-                    LocalServices.AudioTalkService.StartAudioTalk(liveFeed.Server, liveFeed.CameraNumber);
+                    LocalServices.AudioTalkService.StartAudioTalk(liveFeed.Server, liveFeed.CameraNumber, true);
                     liveFeed.AudioTalkObject = LocalServices.AudioTalkService.AudioTalk;
                 };
                 cmnuLDPop.Show(Cursor.Position);
@@ -655,7 +656,7 @@ namespace VIGILClient.VirtualSwitch
             {//Update zoom ratio for a single video
                 //Check resolution of offline feed to current one
                 nResolutionDiff = LiveFeeds[nIndex].LiveFeedObject.get_ViewDegreeVal(nIndex);
-                if (nResolutionDiff != 100 && LiveFeeds[nIndex].LiveFeedObject.get_PanoDisplayCtrl(nIndex) != ePanoDisplayType.PD_QUAD)
+                if (nResolutionDiff != 100 && LiveFeeds[nIndex].LiveFeedObject.get_PanoDisplayCtrl(nIndex) != ePanoDisplayType.eGlobal2DAnd3D)
                 {//No need to show zoom in normal screen
                     // The zoom shown is 10000 / (ratio * view degree). For example, a ratio of 2
                     // and a degree of 50 give 10000/100 = 100. A degree of 100 or quad mode shows
@@ -669,7 +670,7 @@ namespace VIGILClient.VirtualSwitch
                 }
                 else
                 {
-                    LiveFeeds[nIndex].PictureScreen.ShowZoomRate();
+                    LiveFeeds[nIndex].PictureScreen.ShowZoomRate(0d);
                 }
             }
             else
@@ -680,7 +681,7 @@ namespace VIGILClient.VirtualSwitch
                     if (LiveFeeds[liveViewIndex].PictureScreen.PanoramaCtrl)
                     {
                         nResolutionDiff = LiveFeeds[liveViewIndex].LiveFeedObject.get_ViewDegreeVal(liveViewIndex);
-                        if (nResolutionDiff != 100 && LiveFeeds[liveViewIndex].LiveFeedObject.get_PanoDisplayCtrl(liveViewIndex) != ePanoDisplayType.PD_QUAD)
+                        if (nResolutionDiff != 100 && LiveFeeds[liveViewIndex].LiveFeedObject.get_PanoDisplayCtrl(liveViewIndex) != ePanoDisplayType.eGlobal2DAnd3D)
                         {//No need to show zoom in normal screen
                             nOnlineWidth = LiveFeeds[liveViewIndex].LiveFeedObject.GetZoomRatio(liveViewIndex) * nResolutionDiff;
                             //Check for division by zero caused by unknown bug
@@ -691,7 +692,7 @@ namespace VIGILClient.VirtualSwitch
                         }
                         else
                         {
-                            LiveFeeds[liveViewIndex].PictureScreen.ShowZoomRate();
+                            LiveFeeds[liveViewIndex].PictureScreen.ShowZoomRate(0d);
                         }
                     }
                 }
@@ -770,7 +771,7 @@ namespace VIGILClient.VirtualSwitch
                 {
                     LocalServices.VirtualSwitchModule.InputDeviceHandler.SwitchMainMonitor = true;
                     SwitchVideo(region);
-                    LocalServices.VirtualSwitchModule.InputDeviceHandler.HandleInputDeviceMessage(tagInputDeviceCommand.IC_RECV_VIDEO, _virtualInput[region], false);
+                    LocalServices.VirtualSwitchModule.InputDeviceHandler.HandleInputDeviceMessage(tagInputDeviceCommand.eVinputChanged, _virtualInput[region], false);
                     LocalServices.VirtualSwitchModule.InputDeviceHandler.SwitchMainMonitor = false;
                 }
             }
@@ -982,7 +983,7 @@ namespace VIGILClient.VirtualSwitch
                 LiveFeeds[_activeLiveFeedIndex].LiveFeedObject.set_PanoDisplayCtrl(_activeLiveFeedIndex, eMode);
                 //reload the frame
                 LiveFeeds[_activeLiveFeedIndex].LiveFeedObject.RefreshScreen(true);
-                var showQuadPTZLine = (eMode == ePanoDisplayType.PD_QUAD);
+                var showQuadPTZLine = (eMode == ePanoDisplayType.eGlobal2DAnd3D);
                 LiveFeeds[_activeLiveFeedIndex].PictureScreen.ShowQuadPTZLine = showQuadPTZLine;
                 ShowZoomRatio(_activeLiveFeedIndex);
             }
@@ -1005,7 +1006,7 @@ namespace VIGILClient.VirtualSwitch
                 // A new wide-angle mode resets the view degree to 100, which ShowZoomRatio treats
                 // as no zoom. The zoom label is therefore cleared.
                 LiveFeeds[_activeLiveFeedIndex].LiveFeedObject.set_ViewDegreeVal(_activeLiveFeedIndex, 100);
-                LiveFeeds[_activeLiveFeedIndex].PictureScreen.ShowZoomRate();
+                LiveFeeds[_activeLiveFeedIndex].PictureScreen.ShowZoomRate(0d);
             }
         }
 
@@ -1040,7 +1041,7 @@ namespace VIGILClient.VirtualSwitch
             // switches to the PD_4PT display and saves the state on the server per camera.
             LiveFeeds[_activeLiveFeedIndex].PictureScreen.PanoramaCtrl = enable;
             LiveFeeds[_activeLiveFeedIndex].PictureScreen.ShowPTZLine = enable;
-            LiveFeeds[_activeLiveFeedIndex].LiveFeedObject.set_PanoDisplayCtrl(_activeLiveFeedIndex, enable ? ePanoDisplayType.PD_4PT : ePanoDisplayType.PD_NORMAL);
+            LiveFeeds[_activeLiveFeedIndex].LiveFeedObject.set_PanoDisplayCtrl(_activeLiveFeedIndex, enable ? ePanoDisplayType.eSourceDisabled : ePanoDisplayType.eSourceVideoOnly);
             LiveFeeds[_activeLiveFeedIndex].Server.SetDigitalPTZEnabled(LiveFeeds[_activeLiveFeedIndex].CameraNumber, enable);
             ShowZoomRatio(_activeLiveFeedIndex);
 
@@ -1272,7 +1273,7 @@ namespace VIGILClient.VirtualSwitch
             this.defaultLiveFeed.BackColor = System.Drawing.Color.Transparent;
             this.defaultLiveFeed.CameraControlType = ((ATLLIVEFEEDCLIENTLib.EnumCameraType)(40));
             this.defaultLiveFeed.CameraNumber = -1;
-            this.defaultLiveFeed.FeedSpeed = ATLLIVEFEEDCLIENTLib.ePlaySpeed.PS_LIVE;
+            this.defaultLiveFeed.FeedSpeed = ATLLIVEFEEDCLIENTLib.ePlaySpeed.eMaximum;
             this.defaultLiveFeed.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.defaultLiveFeed.IsModularLiveBorderless = false;
             this.defaultLiveFeed.IsVirtualMonitor = true;

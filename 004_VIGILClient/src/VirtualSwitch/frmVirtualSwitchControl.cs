@@ -145,7 +145,7 @@ namespace VIGILClient.VirtualSwitch
 			// later gets no such call.
 			if (m_oController != null)
 			{
-				m_oController.HandleInputDeviceMessage(tagInputDeviceCommand.IN_SWITCH_MONITOR, 1, true);
+				m_oController.HandleInputDeviceMessage(tagInputDeviceCommand.eSelectMonitor, 1, true);
 			}
 
 			for (int i = 0; i < 4; i++)
@@ -311,7 +311,7 @@ namespace VIGILClient.VirtualSwitch
 
 		void ChangeCam()
 		{
-			SendCmdWithParam(tagInputDeviceCommand.IN_SWITCH_CAM);
+			SendCmdWithParam(tagInputDeviceCommand.eInputChannelNo);
 		}
 
 		void UpdatePTZMode()
@@ -339,7 +339,7 @@ namespace VIGILClient.VirtualSwitch
 
 		void ChangeMon()
 		{
-			SendCmdWithParam(tagInputDeviceCommand.IN_SWITCH_MONITOR);
+			SendCmdWithParam(tagInputDeviceCommand.eSelectMonitor);
 		}
 
 		private void CmdNext_Click(System.Object eventSender, System.EventArgs eventArgs)
@@ -354,12 +354,12 @@ namespace VIGILClient.VirtualSwitch
 
 		void GoForward()
 		{
-			m_oController.HandleInputDeviceMessage(tagInputDeviceCommand.IN_CYCLE_NEXT, 0, false);
+			m_oController.HandleInputDeviceMessage(tagInputDeviceCommand.eInputNext, 0, false);
 		}
 
 		void GoBackward()
 		{
-			m_oController.HandleInputDeviceMessage(tagInputDeviceCommand.IN_CYCLE_PREVIOUS, 0, false);
+			m_oController.HandleInputDeviceMessage(tagInputDeviceCommand.eInputPrevious, 0, false);
 		}
 		
 		private void Joypad1_Changed(System.Object eventSender, System.EventArgs eventArgs)
@@ -477,7 +477,7 @@ namespace VIGILClient.VirtualSwitch
 
 		void ChangeLayout(int n)
 		{
-			m_oController.HandleInputDeviceMessage(tagInputDeviceCommand.IN_CHANGE_MODE, n, false);
+			m_oController.HandleInputDeviceMessage(tagInputDeviceCommand.eInputLayout, n, false);
 			base.Focus();
 		}
 
@@ -488,7 +488,7 @@ namespace VIGILClient.VirtualSwitch
 
 		void GoPreset()
 		{
-			SendCmdWithParam(tagInputDeviceCommand.IN_SWITCH_PRESET);
+			SendCmdWithParam(tagInputDeviceCommand.eInputPTZPreset);
 		}
 
 		public void StatusChange(int nMonitor, int nInput, string sStatus)

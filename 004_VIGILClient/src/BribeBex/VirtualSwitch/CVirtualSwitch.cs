@@ -303,7 +303,7 @@ namespace VIGILClient.VirtualSwitch
                                            _lastUSBJoystickUIAction.Action != e.UIAction.Action ||
                                            _lastUSBJoystickUIAction.Param != e.UIAction.Param;
 
-            if (e.UIAction.Action == CUIAction.EnumUIActionType.NoJSSelectMonitor)
+            if (e.UIAction.Action == CUIAction.EnumUIActionType.eChangeMonitor)
             {
                 // The default handling of monitor selection is always cancelled, even for repeats
                 // that trigger nothing.
@@ -524,7 +524,7 @@ namespace VIGILClient.VirtualSwitch
 
             // The camera is added only for PTZ feeds whose panorama mode is supported; others
             // still become the last feed, so the old camera stays removed.
-            if (liveFeed.PTZEnabled && liveFeed.LiveFeedObject.get_PanoDisplayCtrl(liveFeed.CameraNumber) != ePanoDisplayType.PANO_NOT_SUPPORT)
+            if (liveFeed.PTZEnabled && liveFeed.LiveFeedObject.get_PanoDisplayCtrl(liveFeed.CameraNumber) != ePanoDisplayType.eSourceVideoOnly)
             {
                 _cameraControlForm.AddCamera(liveFeed.CameraName, liveFeed.CameraNumber, liveFeed.Server, true);
                 _cameraControlForm.EnsureCameraSelected();

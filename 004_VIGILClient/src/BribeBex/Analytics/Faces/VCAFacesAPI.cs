@@ -15,7 +15,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "GetVCAFaceProfileGroups");
@@ -47,7 +47,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "UpdateVCAFaceProfileGroup");
@@ -81,7 +81,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "DeleteVCAFaceProfileGroup");
@@ -106,7 +106,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "GetVCAFaceProfiles");
@@ -139,7 +139,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "RegisterVCAFaceProfile");
@@ -179,7 +179,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "UpdateVCAFaceProfile");
@@ -218,7 +218,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "DeleteVCAFaceProfile");
@@ -243,7 +243,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "RegisterVCAFaceProfileImage");
@@ -278,7 +278,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "UpdateVCAFaceProfileImage");
@@ -313,7 +313,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "DeleteVCAFaceProfileImage");
@@ -339,7 +339,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "SetMainVCAFaceProfileImage");
@@ -373,7 +373,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "GetVCAFaceProfileImage");
@@ -405,7 +405,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "GetVCAFaceDetectedImage");
@@ -437,7 +437,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "GetVCAFaces");
@@ -481,7 +481,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "GetVCATotalFaces");
@@ -513,7 +513,7 @@ namespace VIGILClient.Analytics.Faces
 
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.eCommandWebAPI
+                ServerCommand = eCommand.eExternalAnalytics
             };
 
             request.AddParam("Operation", "GetVCASimilarFaces");
