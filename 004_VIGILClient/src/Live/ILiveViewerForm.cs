@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ATLLIVEFEEDCLIENTLib;
@@ -12,7 +13,7 @@ namespace VIGILClient.Live
     /// <summary>
     /// Lets callers drive a live camera window without depending on its concrete form type.
     /// </summary>
-    public interface ILiveViewerForm
+    public interface ILiveViewerForm : IDisposable
     {
         #region Properties
 
