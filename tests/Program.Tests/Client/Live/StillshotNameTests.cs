@@ -17,7 +17,7 @@ namespace Program.Tests.Client.Live
             var settings = SettingsManager.GetSettingInstance<DestinationsSettings>();
             string positions = settings.PositionsInExportFileName;
             string format = settings.UseTimestampInExportFileNameFormat;
-            var server = new CServer { Description = "Main/Lobby" };
+            var server = new VigilServer { Description = "Main/Lobby" };
             var frame = new DateTime(2024, 3, 5, 14, 7, 9);
             try
             {
