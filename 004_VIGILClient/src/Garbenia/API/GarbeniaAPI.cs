@@ -320,7 +320,8 @@ namespace VIGILClient.Garbenia.API
                     {
                         using HttpClient httpClient = new() { Timeout = TimeSpan.FromSeconds(this.timeoutSeconds) };
                         if (!string.IsNullOrEmpty(accessToken)) { httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", accessToken); }
-                        using StringContent content = new(uri.Query, new MediaTypeHeaderValue("application/x-www-form-urlencoded"));
+                        using StringContent content = new(uri.Query);
+                        content.Headers.ContentType = new MediaTypeHeaderValue("application/x-www-form-urlencoded");
                         using HttpResponseMessage response = httpClient.PutAsync(uri.GetLeftPart(UriPartial.Path), content).Result;
                         if (!response.IsSuccessStatusCode)
                         {

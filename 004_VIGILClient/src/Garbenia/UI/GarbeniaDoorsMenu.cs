@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
 using Vigil.Localization;
 
 using VIGILClient.Garbenia.API;

@@ -7,7 +7,7 @@ using Vigil.Gui.Forms;
 using VIGILClient.Garbenia.API;
 using VIGILClient.MainUI;
 using VIGILClient.Playback;
-using static VIGILClient.MainUI.GarbeniaItemView;
+using static VIGILClient.Garbenia.UI.GarbeniaItemView;
 
 namespace VIGILClient.Garbenia.UI {
     public partial class frmGarbeniaPlaybackEvents : FormVigilBase {
@@ -118,8 +118,8 @@ namespace VIGILClient.Garbenia.UI {
         }
 
         private void SaveDockedState() {
-            // Only DockSide is saved as docked. Every other dock status is stored as 0.
-            bool docked = DockStatus == Vigil.Gui.Forms.DockStatus.DockSide;
+            // Only Docked is saved as docked. Every other dock status is stored as 0.
+            bool docked = DockStatus == Vigil.Gui.Forms.DockStatus.Docked;
             Vigil.Core.CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Garbenia", "PlaybackEventsDocked", docked ? "1" : "0");
         }
 

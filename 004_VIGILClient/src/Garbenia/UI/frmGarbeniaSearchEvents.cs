@@ -313,8 +313,8 @@ namespace VIGILClient.Garbenia.UI
             if (Program.MainForm.ShowGarbeniaLive(((GarbeniaEventItem)sender).DoorId))
             {
                 // The search window is minimized so the video shows, but only when the form floats
-                // on its own. An embedded form is left as it is.
-                if (DockStatus != Vigil.Gui.Forms.DockStatus.Embedded)
+                // on its own. A docked form is left as it is.
+                if (DockStatus != Vigil.Gui.Forms.DockStatus.Docked)
                 {
                     WindowState = FormWindowState.Minimized;
                 }
@@ -329,7 +329,7 @@ namespace VIGILClient.Garbenia.UI
             // snapshot calls. This mirrors the UTC bounds used for the search.
             if (Program.MainForm.ShowGarbeniaPlayback(eventItem.DoorId, eventItem.LocalDate.ToUniversalTime()))
             {
-                if (DockStatus != Vigil.Gui.Forms.DockStatus.Embedded)
+                if (DockStatus != Vigil.Gui.Forms.DockStatus.Docked)
                 {
                     WindowState = FormWindowState.Minimized;
                 }
