@@ -525,7 +525,7 @@ namespace VIGILClient.Garbenia.API
             {
                 return JsonConvert.DeserializeObject<T>(json);
             }
-            catch (Newtonsoft.Json.JsonReaderException e)
+            catch (Newtonsoft.Json.JsonException e)
             {
                 throw new GarbeniaAPIException($"Failed to deserialize data.", e);
             }
