@@ -34,6 +34,20 @@ namespace Vigil.General
             return result;
         }
 
+        /// <summary>
+        /// Joins the collection's values in order with the delimiter between them, the reverse of
+        /// Explode.
+        /// </summary>
+        public static string Implode(this OrderedDictionary col, string sDelim)
+        {
+            var values = new List<string>();
+            foreach (object value in col.Values)
+            {
+                values.Add(Convert.ToString(value));
+            }
+            return string.Join(sDelim, values);
+        }
+
         /// <summary>The value, or valueIfNull when it is null or a database null.</summary>
         public static object Nz(object value, object valueIfNull)
         {

@@ -39,6 +39,12 @@ namespace Vigil.Gui.Extension
             }
         }
 
+        /// <summary>Sets the control's text to the language string of the given id.</summary>
+        public static void SetTextBy(this Control control, string stringId)
+        {
+            control.Text = Languages.GetLanString(stringId);
+        }
+
         /// <summary>Sets the text of each named item to the language string of the given id.</summary>
         public static void SetItemsTextByStrID(this ToolStrip toolStrip, Dictionary<string, string> itemNameToStringId)
         {
