@@ -311,7 +311,12 @@ namespace ATLLIVEFEEDCLIENTLib
         [DispId(0xa4)]
         int get_ViewDegreeVal([In] int nCameraNumber);
         [DispId(0xa4)]
-        void set_ViewDegreeVal([In] int nCameraNumber, [In] int pVal);
+        void set_ViewDegreeVal([In] int nCameraNumber, [In] int pVal);        /// <summary>The frame rate the server captures the camera at.</summary>
+        [DispId(0xa5)]
+        double CaptureFPS { get; }
+        /// <summary>Receive and display timing of the stream, for the client diagnostics.</summary>
+        [DispId(0xa6)]
+        tagLiveStatistics Statistics { get; }
     }
 
     /// <summary>

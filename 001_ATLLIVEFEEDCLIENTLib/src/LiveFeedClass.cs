@@ -493,5 +493,9 @@ namespace ATLLIVEFEEDCLIENTLib
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(0xa4)]
 		public virtual extern void set_ViewDegreeVal([In] int nCameraNumber, [In] int pVal);
+
+		public virtual extern double CaptureFPS { [MethodImpl(MethodImplOptions.InternalCall), DispId(0xa5)] get; }
+
+		public virtual extern tagLiveStatistics Statistics { [MethodImpl(MethodImplOptions.InternalCall), DispId(0xa6)] get; }
 	}
 }

@@ -244,7 +244,23 @@ namespace ATLDIRECTDRAWRENDERERLib
         /// Whether the video keeps its aspect ratio inside the window.
         /// </summary>
         [DispId(24)]
-        bool ShowAspectRatio { get; set; }
+        bool ShowAspectRatio { get; set; }        /// <summary>The display adapter the video is drawn on.</summary>
+        [DispId(25)]
+        string DisplayDescription { get; }
+
+        [DispId(26)]
+        int ClientWidth { get; }
+
+        [DispId(27)]
+        int ClientHeight { get; }
+
+        /// <summary>How many user textures (video surfaces) the renderer holds.</summary>
+        [DispId(28)]
+        int UserTextureCount { get; }
+
+        /// <summary>The FourCC of the surface format the video is drawn from; 0 is YUY2.</summary>
+        [DispId(29)]
+        int RawRenderFormat { get; }
     }
     
     [ComImport]
@@ -365,6 +381,21 @@ namespace ATLDIRECTDRAWRENDERERLib
 
         [DispId(24)]
         public virtual extern bool ShowAspectRatio { get; set; }
+
+        [DispId(25)]
+        public virtual extern string DisplayDescription { get; }
+
+        [DispId(26)]
+        public virtual extern int ClientWidth { get; }
+
+        [DispId(27)]
+        public virtual extern int ClientHeight { get; }
+
+        [DispId(28)]
+        public virtual extern int UserTextureCount { get; }
+
+        [DispId(29)]
+        public virtual extern int RawRenderFormat { get; }
 
         public virtual extern event IRendererEvents_OnRenderEventHandler OnRender;
     }
