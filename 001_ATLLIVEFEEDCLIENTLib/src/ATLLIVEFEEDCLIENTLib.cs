@@ -29,6 +29,10 @@ namespace ATLLIVEFEEDCLIENTLib
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2)]
         public virtual extern void RemoveServer([MarshalAs(UnmanagedType.BStr)] string bstrGUID);
+
+        public virtual extern int StatusWindow { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] set; }
+
+        public virtual extern tagDIOData Data { [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] get; }
     }
 
     /// <summary>

@@ -166,6 +166,16 @@ namespace ATLLIVEFEEDCLIENTLib
         void AddServer([MarshalAs(UnmanagedType.BStr)] string bstrGUID, [MarshalAs(UnmanagedType.BStr)] string bstrIP, int nPort, bool bPullMode, [In] int checkIntervalSec=1, [In] bool bEncryptData = false);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]
         void RemoveServer([MarshalAs(UnmanagedType.BStr)] string bstrGUID);
+        /// <summary>
+        /// The window that is sent a message when relay data has come in, as LivePOS's.
+        /// </summary>
+        [DispId(3)]
+        int StatusWindow { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] set; }
+        /// <summary>
+        /// The next server's relay data that has come in; an empty GUID when none is left.
+        /// </summary>
+        [DispId(4)]
+        tagDIOData Data { [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] get; }
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FOleAutomation | TypeLibTypeFlags.FDual), Guid("07198440-372B-4152-88E3-0884BC644BB6")]

@@ -579,6 +579,10 @@ namespace ATLSOCKETLib
 
 		[DispId(10)]
 		bool Cancelled { get; }
+
+		/// <summary>Whether the socket keeps the caller's window messages flowing while it waits.</summary>
+		[DispId(15)]
+		bool PumpMessages { get; set; }
 	}
 
 	/// <summary>

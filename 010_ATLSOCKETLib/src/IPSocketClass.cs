@@ -76,5 +76,8 @@ namespace ATLSOCKETLib
 
         [DispId(10)]
         public virtual extern bool Cancelled { get; }
+
+        [DispId(15)]
+        public virtual extern bool PumpMessages { get; set; }
     }
 }
