@@ -69,7 +69,7 @@ internal class AlarmsModuleProvider : ILocalServiceProvider
             AlarmManager = new AlarmManager();
         }
         // Disk persistence is the default; AddAlarmPullModeServer can switch it to memory later.
-        AlarmManager.SetPersistenceType(EnumAlarmPersistenceType.ALARM_PERSISTENCE_TYPE_DISK, 
+        AlarmManager.SetPersistenceType(EnumAlarmPersistenceType.eAlarmPersistFile, 
             VigilClientDataPath.VigilClientCommonAppDataPath.AppendDirectorySeparator());
         AlarmManager.Listening = true;
     }
@@ -122,7 +122,7 @@ internal class AlarmsModuleProvider : ILocalServiceProvider
                 // count. Adding more servers never switches it back.
                 if (server.Support2SearchAlarms == false && !server.IsSimulatedDvr)
                 {
-                    AlarmManager.SetPersistenceType(EnumAlarmPersistenceType.ALARM_PERSISTENCE_TYPE_MEMORY,
+                    AlarmManager.SetPersistenceType(EnumAlarmPersistenceType.eAlarmPersistNone,
                         VigilClientDataPath.VigilClientCommonAppDataPath.AppendDirectorySeparator());
                     AlarmManager.LogLength = (int)SettingsManager.GetSettingInstance<AlarmsSettings>().MaxSearchAlarmsCount;
                 }
@@ -301,21 +301,21 @@ internal class AlarmsModuleProvider : ILocalServiceProvider
                         LocalServices.SiteMap.UpdateCameraAlarmStatus(
                             server,
                             camera,
-                            bContact: true,
-                            bAuto: false,
-                            bAlarmSearch: false,
+                            true,
+                            false,
+                            false,
                             bNew);
                     }
                 }
 
-                if (oAlarm.AlarmType == EnumAlarmType.HW_INPUT)
+                if (oAlarm.AlarmType == EnumAlarmType.atDigitalInputAlarm)
                 {
                     LocalServices.SiteMap.UpdateInputAlarmStatus(
                         server,
                         oAlarm.AlarmInput,
-                        bContact: true,
-                        bAuto: false,
-                        bAlarmSearch: false,
+                        true,
+                        false,
+                        false,
                         bNew);
                 }
             }

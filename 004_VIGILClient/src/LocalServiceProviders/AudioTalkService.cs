@@ -1,4 +1,5 @@
 using Vigil.Localization;
+using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.LocalServiceProviders;

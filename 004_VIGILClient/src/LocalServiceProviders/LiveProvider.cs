@@ -9,7 +9,7 @@ using Vigil.Core;
 using Vigil.Settings;
 using VIGILClient.ClientSettings;
 using VIGILClient.Live;
-using LiveFeed = VIGILClient.Live.LiveFeed;
+using LiveFeed = ATLLIVEFEEDCLIENTLib.LiveFeed;
 using VIGILClient.MainUI;
 using VIGILClient.Playback;
 using VIGILClient.POS;
@@ -894,7 +894,7 @@ namespace VIGILClient.LocalServiceProviders
                         // Dewarped panoramic views and digital presets are left out of the PTZ
                         // panel even when the camera supports PTZ.
                         if (srv.IsPTZEnabled(cameraNumber) &&
-                            live.LiveFeed.LiveFeedObject.get_PanoDisplayCtrl(cameraNumber) != ePanoDisplayType.PANO_DISPLAY_DEWARPING &&
+                            live.LiveFeed.LiveFeedObject.get_PanoDisplayCtrl(cameraNumber) != ePanoDisplayType.eSourceDisabled &&
                             !live.LiveFeed.IsDigitalPreset)
                         {
                             //cameraNumber is 1 indexed, but we are asking for server name (which is not channel aligned) and then adding it the camera control UI, which is zero indexed

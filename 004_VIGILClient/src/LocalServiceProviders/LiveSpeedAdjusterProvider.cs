@@ -101,12 +101,12 @@ internal class LiveSpeedAdjusterProvider : ILocalServiceProvider
 
                 // Uses "<=" so a later feed with an equal value replaces the earlier pick, while
                 // ">" below keeps the first feed with the largest value.
-                if (tmpWndFrm.FeedSpeed > 1 && cameraNo_monitorNo <= highestSpdMonitorNo)
+                if ((int)tmpWndFrm.FeedSpeed > 1 && cameraNo_monitorNo <= highestSpdMonitorNo)
                 {
                     highestSpdMonitorNo = cameraNo_monitorNo;
                     lowSpdStreamInLowMon = tmpWndFrm; // update
                 }
-                if (tmpWndFrm.FeedSpeed < 80 && cameraNo_monitorNo > lowestSpdMonitorNo)
+                if ((int)tmpWndFrm.FeedSpeed < 80 && cameraNo_monitorNo > lowestSpdMonitorNo)
                 {
                     lowestSpdMonitorNo = cameraNo_monitorNo;
                     highSpdStreamInHighMon = tmpWndFrm; //update

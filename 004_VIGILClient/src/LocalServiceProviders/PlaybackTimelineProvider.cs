@@ -223,12 +223,12 @@ internal class PlaybackTimelineProvider : ILocalServiceProvider
         _frmPlaybackTimeline?.SetTimelineBullets(playbackIndex, bullets);
     }
 
-    public void RegisterBulletClickHandler(TimelineHandler handler)
+    public void RegisterBulletClickHandler(Timeline.TimelineHandler handler)
     {
         _frmPlaybackTimeline?.RegisterBulletClickHandler(handler);
     }
 
-    public void UnregisterBulletClickHandler(TimelineHandler handler)
+    public void UnregisterBulletClickHandler(Timeline.TimelineHandler handler)
     {
         _frmPlaybackTimeline?.UnregisterBulletClickHandler(handler);
     }

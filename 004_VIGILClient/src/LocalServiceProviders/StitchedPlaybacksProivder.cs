@@ -176,7 +176,7 @@ namespace VIGILClient.LocalServiceProviders
                 {
                     if (oReq == null)
                     {
-                        oReq = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.csExportRequestND };
+                        oReq = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.eExportCommand };
                     }
 
                     nCount = ((IParser)oParser).Field("TotalFrames", "").ToInt32WithDefault(0);

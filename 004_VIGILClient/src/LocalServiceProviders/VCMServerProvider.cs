@@ -132,7 +132,7 @@ namespace VIGILClient.LocalServiceProviders
             {
                 CRequest req = new CRequest();
                 req.EncryptData = true;
-                req.ServerCommand = ATLREQUESTLib.eCommand.DisplayConfigDataRequest;
+                req.ServerCommand = ATLREQUESTLib.eCommand.eVCMCommand;
                 if (UseDVRAuth)
                 {
                     req.AddParam("DVRUserAuth", "1");
@@ -176,7 +176,7 @@ namespace VIGILClient.LocalServiceProviders
             try
             {
                 CRequest req = new CRequest();
-                req.ServerCommand = eCommand.VCMServiceRequest;
+                req.ServerCommand = eCommand.eVCMCommand;
                 req.EncryptData = true;
                 req.AddParam("Operation", "GetVCMUserInfo");
                 req.AddParam("Username", Username);
@@ -218,7 +218,7 @@ namespace VIGILClient.LocalServiceProviders
             {
                 if (sock.Cancelled) return false;
                 CRequest req = new CRequest();
-                req.ServerCommand = eCommand.VCMServiceRequest;
+                req.ServerCommand = eCommand.eVCMCommand;
                 req.EncryptData = true;
                 req.AddParam("Operation", "VersionCheck");
                 req.AddParam("ClientType", "vigilclient");
@@ -381,7 +381,7 @@ namespace VIGILClient.LocalServiceProviders
                         }
                         // !success is true for every server after the first, because success is
                         // cleared after the first loop pass.
-                        LocalServices.DvrServers.LoadVCMDVRSettings(pars, VCMDVRUserName, VCMDVRPassword, !success);
+                        LocalServices.DvrServers.LoadVCMDVRSettings(pars, VCMDVRUserName, VCMDVRPassword, !success, false, "");
                         usingVCM = true;
                         keepTrying = false;
                         successCount++;

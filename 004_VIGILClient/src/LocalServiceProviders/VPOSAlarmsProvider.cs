@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Vigil.Core;
 using Vigil.Localization;
+using Vigil.Resources;
 using Vigil.Utils;
 using VIGILClient.ClientSettings;
 using VIGILClient.Playback;

@@ -186,7 +186,7 @@ namespace VIGILClient.MainUI
 
                     // For some of forms, we need save more info
                     // If you add new form here, please do not forget add corresponding code in LoadGroupForms
-                    frmServerLivePOS frmSLP = formRef as frmServerLivePOS;
+                    frmSLP = formRef as frmServerLivePOS;
                     if (frmSLP != null)
                     {
                         // Fields 6, 7 and 8 are read by index in LoadFormSet; keep the order.
@@ -209,7 +209,7 @@ namespace VIGILClient.MainUI
                                 values.Add(Guid.NewGuid().ToString(), frmGarbenia.SelectedDoor);
                                 // Fields 6 and 7 are the door and the floating flag, read back for
                                 // GarbeniaLiveEvents.
-                                values.Add(Guid.NewGuid().ToString(), frmGarbenia.DockStatus == DockStatus.Floating);
+                                values.Add(Guid.NewGuid().ToString(), frmGarbenia.DockStatus == DockStatus.Undocked);
                             }
                         }
                     }

@@ -66,7 +66,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 		{
 			// Door names are matched with Contains, which is case-sensitive, unlike the server
 			// branch above.
-			foreach (var door in sites.GetNodes<GarbeniaDoorNode>().Where(v => v.Name.Contains(sSearch)))
+			foreach (var door in sites.GetNodes<GarbeniaDoorNode>().Where(v => v.Header.Contains(sSearch)))
 			{
 				treeNode.Nodes.Add(door.Id, door.Header, "GarbeniaDoor", "GarbeniaDoor");
 			}
@@ -94,7 +94,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 			}
 			// Results from servers that are not present or not logged on are skipped below, so a
 			// match on a disconnected recorder never shows.
-			List<VIGILClient.VIGILCom.VigilCommon.CServerInfoItem> infoList = ServerInfoCache.FindInfo(serverInfoCacheType, sSearch, bExactMatch: true);
+			List<VIGILClient.VIGILCom.VigilCommon.CServerInfoItem> infoList = ServerInfoCache.FindInfo(serverInfoCacheType, sSearch, true);
 			VIGILClient.VIGILCom.VigilCommon.CServer server2 = null;
 			// Disable sorting while we modify the contents of the tree
 			tvwSearchResults.TreeViewNodeSorter = null;
@@ -567,7 +567,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 	private void ResetExportPermissions()
 	{
 		bool bAnyExportPermission = false;
-		int iPlaybackCount = RunningPlaybacksManager.GetPlaybackCount(bSkipFullSize: false, oServer: null, bSkipXpress: true);
+		int iPlaybackCount = RunningPlaybacksManager.GetPlaybackCount(false, null, true);
 		// The indexer expects the index captured in MnuCopy_Opened to be present in AllPlaybacks.
 		CPlayback currentPlayback = RunningPlaybacksManager.AllPlaybacks[ExportHelper.PlaybackIndex];
 

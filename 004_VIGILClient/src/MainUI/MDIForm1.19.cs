@@ -217,7 +217,7 @@ namespace VIGILClient.MainUI
                     return;
                 }
 
-                foreach (var (server, attributes) in logoffServers)
+                foreach (var (server, attributes) in logoffServers.Select(p => (p.Key, p.Value)))
                 {
                     string message = attributes.msg;
 
@@ -450,7 +450,7 @@ namespace VIGILClient.MainUI
                 };
 
                 LocalServices.VPOSAlarms.CloseForm();
-                selectedServer.VPOSLoadAlarms(settings);
+                CVPOSClient.VPOSLoadAlarms(selectedServer, settings);
             }
             else if (view.Type == AutoViewType.Playback)
             {
@@ -479,7 +479,7 @@ namespace VIGILClient.MainUI
                         if (!serverCams.ContainsKey(server))
                             serverCams[server] = [];
 
-                        serverCams[server].Add(node.Data.GetTVCCameraNo());
+                        serverCams[server].Add(CTreeViewClient.GetTVCCameraNo(node.Data));
                     }
                 }
 
@@ -578,7 +578,7 @@ namespace VIGILClient.MainUI
             {
                 // View camera numbers are one-based, while GetTVCCameraNo is zero-based. View
                 // number 1 matches camera 0.
-                matches.AddRange(sites.GetNodes<CameraNode>().Where(n => ((server == null) || (n.Dvr.Guid == server.GUID)) && n.Data.GetTVCCameraNo() == camNum - 1 && n.IsVisible));
+                matches.AddRange(sites.GetNodes<CameraNode>().Where(n => ((server == null) || (n.Dvr.Guid == server.GUID)) && CTreeViewClient.GetTVCCameraNo(n.Data) == camNum - 1 && n.IsVisible));
             }
 
             // A camera matched by both a name and a number appears only once. It keeps the
@@ -681,7 +681,7 @@ namespace VIGILClient.MainUI
             {
                 // Uses the original camera name for the node's server, so matching does not depend
                 // on display names.
-                return LocalServices.DvrServers[node.Dvr.Guid].GetOriginalCameraName(node.Data.GetTVCCameraNo());
+                return LocalServices.DvrServers[node.Dvr.Guid].GetOriginalCameraName(CTreeViewClient.GetTVCCameraNo(node.Data));
             }
             return "";
         }

@@ -225,33 +225,33 @@ namespace VIGILClient.MainUI
 		{
 			mnuExportBMP.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.BMP, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_BMP, false, false, false, null, "");
 			};
 
 			mnuExportJPG.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.JPEG, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_JPEG, false, false, false, null, "");
 			};
 
 			// The "Full" and plain snapshot items pass identical arguments to the export call.
 			mnuExportFullBMP.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.BMP, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_BMP, false, false, false, null, "");
 			};
 
 			mnuExportFullJPG.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.JPEG, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_JPEG, false, false, false, null, "");
 			};
 
 			mnuExportCurrentBMP.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.BMP, false, false, true, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_BMP, false, false, true, null, "");
 			};
 
 			mnuExportCurrentJPG.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.JPEG, false, false, true, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_JPEG, false, false, true, null, "");
 			};
 
 			mnuExportMP4.Click += (s, a) =>
@@ -261,18 +261,18 @@ namespace VIGILClient.MainUI
 				if (!mnuExportMP4Single.Visible &&
 				    !mnuExportMP4Multiple.Visible)
 				{
-					ExportHelper.Export(eExportType.MP4, false, false, false, null, "");
+					ExportHelper.Export(eExportType.eEXPORT_MP4, false, false, false, null, "");
 				}
 			};
 
 			mnuExportMP4Single.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.MP4, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_MP4, false, false, false, null, "");
 			};
 
 			mnuExportMP4Multiple.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.MP4, true, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_MP4, true, false, false, null, "");
 			};
 
 			mnuExportMJP.Click += (s, a) =>
@@ -282,63 +282,63 @@ namespace VIGILClient.MainUI
 				if (!mnuExportMJPSingle.Visible &&
 				    !mnuExportMJPMultiple.Visible)
 				{
-					ExportHelper.Export(eExportType.MJPEG, false, false, false, null, "");
+					ExportHelper.Export(eExportType.eEXPORT_MJP, false, false, false, null, "");
 				}
 			};
 
 			mnuExportMJPSingle.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.MJPEG, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_MJP, false, false, false, null, "");
 			};
 			mnuExportMJPMultiple.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.MJPEG, true, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_MJP, true, false, false, null, "");
 			};
 
 			mnuExportAudio.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.AUDIO, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_AUDIO, false, false, false, null, "");
 			};
 
 			mnuExportData.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.XML, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_TXT, false, false, false, null, "");
 			};
 
 			this.mnuExportMP4_R.Click += (sender, e) =>
 			{
 				ExportHelper.Export(
-					eExportType.MP4, false, true, false, null, "");
+					eExportType.eEXPORT_MP4, false, true, false, null, "");
 			};
 
 			this.mnuExportMJP_R.Click += (sender, e) =>
 			{
 				ExportHelper.Export(
-					eExportType.MJPEG, false, true, false, null, "");
+					eExportType.eEXPORT_MJP, false, true, false, null, "");
 			};
 
 			this.mnuExportMP4_RSingle.Click += (sender, e) =>
 			{
 				ExportHelper.Export(
-					eExportType.MP4, false, true, false, null, "");
+					eExportType.eEXPORT_MP4, false, true, false, null, "");
 			};
 
 			this.mnuExportMP4_RMultiple.Click += (sender, e) =>
 			{
 				ExportHelper.Export(
-					eExportType.MP4, true, true, false, null, "");
+					eExportType.eEXPORT_MP4, true, true, false, null, "");
 			};
 
 			this.mnuExportMJP_RSingle.Click += (sender, e) =>
 			{
 				ExportHelper.Export(
-					eExportType.MJPEG, false, true, false, null, "");
+					eExportType.eEXPORT_MJP, false, true, false, null, "");
 			};
 
 			this.mnuExportMJP_RMultiple.Click += (sender, e) =>
 			{
 				ExportHelper.Export(
-					eExportType.MJPEG, true, true, false, null, "");
+					eExportType.eEXPORT_MJP, true, true, false, null, "");
 			};
 		}
 
@@ -489,12 +489,12 @@ namespace VIGILClient.MainUI
 
             // These finishing steps run whether loading succeeded or failed; the loading flag is
             // cleared before the camera panel settings are loaded.
-            BusyAnimation.Show(this, false);
+            LocalServices.BusyAnimation.Show(this, false);
 			this._isMainFormLoading = false;
 			this.LoadCamerasPanelSettings();
 			this.tbrMain.Visible = true;
 			this._isMainFormLoaded = true;
-			BusyAnimation.Hide();
+			LocalServices.BusyAnimation.Hide();
         }
 
 		private void UpdateKioskModeTitleBar()

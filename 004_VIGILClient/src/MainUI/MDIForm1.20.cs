@@ -466,7 +466,7 @@ namespace VIGILClient.MainUI
             }
             else if (ExportHelper.Exporter.IsExportedSuccessfully)
             {
-                if (ExportHelper.Exporter.ExportType == eExportType.META_FILE_FRAMES || ExportHelper.Exporter.ExportType == eExportType.YUV420_STILL_FRAMES)
+                if (ExportHelper.Exporter.ExportType == eExportType.eEXPORT_BMP || ExportHelper.Exporter.ExportType == eExportType.eEXPORT_JPEG)
                 {
                     finishedStatus = Languages.GetLanString("IDS_STILL_IMAGE_SAVED");
                 }
@@ -483,7 +483,7 @@ namespace VIGILClient.MainUI
             {
                 finishedStatus = Languages.GetLanString("IDS_EXPORT_CANCELLED");
             }
-            else if (ExportHelper.Exporter.ExportType == eExportType.AUDIO && ExportHelper.Exporter.IsExportEmpty)
+            else if (ExportHelper.Exporter.ExportType == eExportType.eEXPORT_AUDIO && ExportHelper.Exporter.IsExportEmpty)
             {
                 finishedStatus = Languages.GetLanString("IDS_EXPORT_FAIL_NO_AUDIO_AVAILABLE");
             }

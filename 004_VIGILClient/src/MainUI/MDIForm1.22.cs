@@ -442,7 +442,7 @@ namespace VIGILClient.MainUI
                 // When no server is passed in, the current selection is kept so it can be
                 // reselected after the list is rebuilt.
                 sGUID = this.cboUsagePerformanceServer != null && this.cboUsagePerformanceServer.Items.Count != 0
-                        ? ListComboBoxItemData<string, string>.GetCurrentSelectedData<string>(this.cboUsagePerformanceServer, null)
+                        ? ListComboBoxItemData<string, string>.GetCurrentSelectedData(this.cboUsagePerformanceServer, null)
                         : string.Empty;
             }
 

@@ -254,6 +254,15 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 			mnuCheckForUpdates.Visible = false;
 	}
 
+	/// <summary>Sets each item's text to the language string of its id.</summary>
+	private static void SetToolStripItemsText(Dictionary<ToolStripItem, string> itemToStringId)
+	{
+		foreach (KeyValuePair<ToolStripItem, string> pair in itemToStringId)
+		{
+			pair.Key.Text = Languages.GetLanString(pair.Value);
+		}
+	}
+
 	/// <summary>
 	/// Chooses which tool the split button shows: the forced export tool, the tool kept in Tag, the
 	/// last used tool from the registry, or the first enabled entry, in that order.

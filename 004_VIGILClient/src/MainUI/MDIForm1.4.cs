@@ -799,13 +799,13 @@ namespace VIGILClient.MainUI
         // ICR#82765, #240724
         private void MnuQuadView_Click(System.Object eventSender, System.EventArgs eventArgs)
         {
-            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.WideAngleCtrl = ATLLIVEFEEDCLIENTLib.eViewMode.eViewModeFourUp;
+            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.WideAngleCtrl = ATLCANNEDFEEDCLIENTLib.eViewMode.eQuadViewMode;
         }
 
         // ICR#82765, #240724
         private void MnuPanoramaView_Click(System.Object eventSender, System.EventArgs eventArgs)
         {
-            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.WideAngleCtrl = ATLLIVEFEEDCLIENTLib.eViewMode.eViewModePanorama;
+            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.WideAngleCtrl = ATLCANNEDFEEDCLIENTLib.eViewMode.ePanaViewMode;
         }
 
         private void MnuPlaybackSrcVideoOnlyRotateEnabled_Click(System.Object eventSender, System.EventArgs eventArgs)
@@ -813,29 +813,29 @@ namespace VIGILClient.MainUI
             // A PanaViewType of -1 clears the view type before source-only display with rotation
             // is turned on.
             VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanaViewType = -1;
-            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanoDisplay = ATLLIVEFEEDCLIENTLib.ePanoDisplayType.ePanoDisplayWnd;
+            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanoDisplay = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType.eSourceVideoOnly;
             VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanoRotateEnable = true;
         }
 
         private void MnuPlaybackSrcVideoOnlyRotateDisabled_Click(System.Object eventSender, System.EventArgs eventArgs)
         {
-            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanoDisplay = ATLLIVEFEEDCLIENTLib.ePanoDisplayType.ePanoDisplayWnd;
+            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanoDisplay = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType.eSourceVideoOnly;
             VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanoRotateEnable = false;
         }
 
         private void MnuPlayback360andSrc_Click(System.Object eventSender, System.EventArgs eventArgs)
         {
-            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanoDisplay = ATLLIVEFEEDCLIENTLib.ePanoDisplayType.ePanoDisplayWndAndVideo;
+            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanoDisplay = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType.eSourceAnd360;
         }
 
         private void MnuPlaybackPerimeter_Click(System.Object eventSender, System.EventArgs eventArgs)
         {
-            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanaViewType = (int)ATLLIVEFEEDCLIENTLib.ePanoViewType.ePanoViewTypePerimeter;
+            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanaViewType = 2;
         }
 
         private void MnuPlaybackPTZ_Click(System.Object eventSender, System.EventArgs eventArgs)
         {
-            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanaViewType = (int)ATLLIVEFEEDCLIENTLib.ePanoViewType.ePanoViewTypePTZ;
+            VIGILClient.Playback.RunningPlaybacksManager.CurrentActivePlayback.PanaViewType = 0;
         }
 
         /// <summary>

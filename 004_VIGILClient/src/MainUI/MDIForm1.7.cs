@@ -10,6 +10,7 @@ using Vigil.Core;
 using Vigil.Gui.Forms;
 using VIGILClient.Garbenia.UI;
 using VIGILClient.VIGILCom.VigilCommon;
+using CUserPermissions = VIGILClient.Security.SecurityUserPrivilege;
 
 namespace VIGILClient.MainUI
 {

@@ -24,7 +24,6 @@ using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VIGILCom.VigilConnect;
 using Vigil.Gui.Forms;
-using StatusInformation = VIGILClient.VIGILCom.VigilCommon.StatusInformation;
 using Vigil.Theme;
 
 namespace VIGILClient.MainUI
@@ -88,7 +87,7 @@ namespace VIGILClient.MainUI
             }
             CRequest cRequest = new CRequest
             {
-                ServerCommand = eCommand.eCmdReqAcessControlData
+                ServerCommand = eCommand.eAccessControl
             };
             // Each sub-request adds its value pairs as repeated Value1 and Value2 parameters. One
             // Assign entry is made per group and permission pair, so a group with 3 permissions
@@ -162,7 +161,7 @@ namespace VIGILClient.MainUI
             {
                 CRequest cRequest = new CRequest
                 {
-                    ServerCommand = eCommand.eCmdReqAcessControlData
+                    ServerCommand = eCommand.eAccessControl
                 };
                 cRequest.AddParam("IsMultiRequest", "TRUE");
                 CRequest cRequest2 = CreateAccessControlRequest("Users", "Get");
@@ -275,7 +274,7 @@ namespace VIGILClient.MainUI
         private CRequest CreateAccessControlRequest(string sClass, string sOperation)
         {
             CRequest cRequest = new CRequest();
-            cRequest.ServerCommand = eCommand.eCmdReqAcessControlData;
+            cRequest.ServerCommand = eCommand.eAccessControl;
             cRequest.AddParam("Class", sClass);
             cRequest.AddParam("Operation", sOperation);
             cRequest.AddParam("Source", "Client");

@@ -93,7 +93,7 @@ namespace VIGILClient.MainUI
                         // Request site name whenever the server becomes online
                         if (oServer.Online && oServer.UseSiteNameForDescription)
                         {
-                            var request = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.eCmdRead_Information };
+                            var request = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.eCheckServer };
                             oParser = oServer.SendRequest(request);
                             if (oParser != null && oParser.Field("SiteName", "").Length > 0)
                             {
@@ -778,7 +778,7 @@ namespace VIGILClient.MainUI
             {
                 // Delete acts only on the Views tab with delete enabled, so the root is never
                 // removed.
-                if (tbrGroups_Delete.Enabled && TabMain.GetSelectedPageId() == TabPage.Views && tvwGroups.SelectedNode != null)
+                if (tbrGroups_Delete.Enabled && TabMain.GetSelectedPageId() == TabMainPageId.TabPageGroup && tvwGroups.SelectedNode != null)
                 {
                     DeleteGroupCamera();
                 }

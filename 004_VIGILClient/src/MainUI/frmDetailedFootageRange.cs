@@ -54,7 +54,7 @@ namespace VIGILClient.MainUI
         {
             CRequest request = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.eCmdGetMultipleObjects
+                ServerCommand = ATLREQUESTLib.eCommand.eFootageStatsCommand
             };
             request.AddParam("Operation", "GetDetailedFootageRange");
             // The partition is sent as the enum's integer value.

@@ -161,7 +161,7 @@ namespace VIGILClient.MainUI
             tvDetails.Nodes.Clear();
 
             float cpuUsage = LocalServices.CpuUsageDetecor.CurrentUsagePercentage();
-            tvDetails.Nodes.Add($"{Languages.GetLanString("IDS_HM_LAST_UPDATED")}: {DateTime.Now.FormatDateTime(true)}");
+            tvDetails.Nodes.Add($"{Languages.GetLanString("IDS_HM_LAST_UPDATED")}: {CGlobals.FormatDateTime(DateTime.Now, true)}");
             TreeNode tvNode = tvDetails.Nodes.Add(Languages.GetLanString("IDS_HM_CPU_USAGE") + ": " + ((int)Math.Ceiling((double)cpuUsage)).ToString());
 
             if (cpuUsage > 90f)
@@ -249,7 +249,7 @@ namespace VIGILClient.MainUI
                         //
                         // Live
                         var form = child as frmModularLive;
-                        if (form != null && form.LiveFeed != null && form.LiveFeed.Server != null && !form.GetSuspended())
+                        if (form != null && form.LiveFeed != null && form.LiveFeed.Server != null && !form.GetSuspended(0))
                         {
                             retriveServers.Add(form.LiveFeed.Server);
                         }
@@ -295,7 +295,7 @@ namespace VIGILClient.MainUI
                         //
                         // Live
                         var form = child as frmModularLive;
-                        if (form != null && form.LiveFeed != null && form.LiveFeed.Server != null && !form.GetSuspended())
+                        if (form != null && form.LiveFeed != null && form.LiveFeed.Server != null && !form.GetSuspended(0))
                         {
                             string strCameraName = form.CameraName;
 

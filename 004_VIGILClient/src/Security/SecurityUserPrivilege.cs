@@ -10,5 +10,23 @@ namespace VIGILClient.Security
         /// the same ID).
         /// </summary>
         public const int ReviewRecordings = 60;
+
+        /// <summary>Relay status and switching (the live view's relay menu checks the same ID).</summary>
+        public const int ViewRelayOutputStatus = 67;
+
+        /// <summary>Quick export (the main window's Quick Export menu item checks the same ID).</summary>
+        public const int QuickExport = 73;
+
+        /// <summary>Footage date and time range (the diagnostics node of the same name checks it).</summary>
+        public const int ViewFootageRange = 10300;
+
+        /// <summary>Server alarms (the alarm search lists only servers that grant it).</summary>
+        public const int ViewAlarms = 10900;
+
+        /// <summary>Live POS data of the registers (the live view's Live POS button checks it).</summary>
+        public const int ViewRegLivePos = 11000;
+
+        /// <summary>POS transaction search (the POS search node and the search's data button check it).</summary>
+        public const int ViewPosTransactions = 11300;
     }
 }

@@ -64,7 +64,7 @@ namespace VIGILClient.MainUI.DvrDetector
             InitializeComponent();
             InitializeDetector();
 
-            InitializeVigilForm(autoSizeForm: false, minFormSpaceReservation: 120);
+            InitializeVigilForm(false, 120);
         }
 
         private void InitializeDetector()
