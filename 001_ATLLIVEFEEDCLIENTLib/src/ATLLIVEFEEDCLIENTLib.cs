@@ -216,6 +216,13 @@ namespace ATLLIVEFEEDCLIENTLib
 
         [DispId(4)]
         string Timestamp { get; }
+        /// <summary>
+        /// The digital zoom rate of a camera, the feed's default indexed property.
+        /// </summary>
+        [IndexerName("ZoomRate")]
+        int this[[In] int nCameraNumber] { [DispId(0)] get; [DispId(0)] set; }
+        [DispId(0x7c)]
+        bool Suspended { [DispId(0x7c)] get; [DispId(0x7c)] set; }
     }
 
     /// <summary>
