@@ -71,8 +71,8 @@ namespace VIGILClient.ClientSettings
             var settingFile = ConfigFiles.GetIniFileName(ClientSettingFile);
             // A missing or non-numeric LiveStreamMode falls back to the main-stream mode. A number
             // outside the enum is cast through unchanged.
-            var liveStreamValue = NoneExceptionConvert.ToInt32WithDefault(IniFileAccessor.GetIniString(settingFile, AdminSection, "LiveStreamMode", ""), (int)EnumLiveFrameMode.eLiveFrameMode_Main);
-            LiveStreamMode.Initialize((EnumLiveFrameMode)liveStreamValue, EnumLiveFrameMode.eLiveFrameMode_Main);
+            var liveStreamValue = NoneExceptionConvert.ToInt32WithDefault(IniFileAccessor.GetIniString(settingFile, AdminSection, "LiveStreamMode", ""), (int)EnumLiveFrameMode.eAssembledFrame);
+            LiveStreamMode.Initialize((EnumLiveFrameMode)liveStreamValue, EnumLiveFrameMode.eAssembledFrame);
 
             var transferMotionBlockValue = Vigil.Core.CRegistry.ReadRegKey(Registry.CurrentUser, RegKey, "LiveTransferMotionBlock", "0");
             // Only the exact value 1 means enabled. Any other number, such as 2 or -1, reads as
@@ -100,13 +100,13 @@ namespace VIGILClient.ClientSettings
             var useMainStreamInSingleLayoutValue = Vigil.Core.CRegistry.ReadRegKey(Registry.CurrentUser, RegKey, "LiveAutoMainStream", "1");
             UseMainStreamInSingleLayout.Initialize(NoneExceptionConvert.ToInt32WithDefault(useMainStreamInSingleLayoutValue, 1) == 1, true);
 
-            // The registry default is the reduced-resolution speed as a number. The parse fallback
+            // The registry default is the maximum speed as a number. The parse fallback
             // of 80 is used only when the stored text is not an integer.
-            var defaultSpeedValue = NoneExceptionConvert.ToInt32WithDefault(Vigil.Core.CRegistry.ReadRegKey(Registry.CurrentUser, RegKey, "DefaultLiveSpeed", ((int)ePlaySpeed.eLiveReducedResolutionSpeed).ToString()), 80);
-            // A stored 50 is mapped onto the reduced-resolution speed. Every other number is cast
+            var defaultSpeedValue = NoneExceptionConvert.ToInt32WithDefault(Vigil.Core.CRegistry.ReadRegKey(Registry.CurrentUser, RegKey, "DefaultLiveSpeed", ((int)ePlaySpeed.eMaximum).ToString()), 80);
+            // A stored 50 is mapped onto the maximum speed. Every other number is cast
             // straight to ePlaySpeed.
-            ePlaySpeed liveSpeed = (defaultSpeedValue == 50 ? ePlaySpeed.eLiveReducedResolutionSpeed : (ePlaySpeed)defaultSpeedValue);
-            LiveSpeed.Initialize(liveSpeed, ePlaySpeed.eLiveReducedResolutionSpeed);
+            ePlaySpeed liveSpeed = (defaultSpeedValue == 50 ? ePlaySpeed.eMaximum : (ePlaySpeed)defaultSpeedValue);
+            LiveSpeed.Initialize(liveSpeed, ePlaySpeed.eMaximum);
 
             var customizePreBufferValue = Vigil.Core.CRegistry.ReadRegKey(Registry.CurrentUser, RegKey, "PreBufferCustomized", "0");
             CustomedLivePreBuffer.Initialize(NoneExceptionConvert.ToInt32WithDefault(customizePreBufferValue, 0), 0);

@@ -198,10 +198,10 @@ namespace VIGILClient.ClientSettings
             var useClientAsMainInterface = !SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface;
             var rapidSeekEnabled = CRegistry.ReadRegKey(Registry.CurrentUser, RegistryKey, SettingConstants.REG_KEY_RAPID_SEEK_ENABLED, useClientAsMainInterface ? "-1" : "0");
             RapidSeekEnabled.Initialize(NoneExceptionConvert.ToInt32WithDefault(rapidSeekEnabled, 0) != 0, useClientAsMainInterface);
-            var rapidSeekResolution = CRegistry.ReadRegKey(Registry.CurrentUser, RegistryKey, SettingConstants.REG_KEY_RAPID_SEEK_RESOLUTION, ((int)EnumReducedResolution.sixth_resolution).ToString());
-            RapidSeekResolution.Initialize( (EnumReducedResolution)NoneExceptionConvert.ToInt32WithDefault(rapidSeekResolution, 0), EnumReducedResolution.sixth_resolution );
-            var rapidSeekQuality = CRegistry.ReadRegKey(Registry.CurrentUser, RegistryKey, SettingConstants.REG_KEY_RAPID_SEEK_QUALITY, ((int)EnumReducedResolutionQuality.Qlty_Medium).ToString());
-            RapidSeekQuality.Initialize( (EnumReducedResolutionQuality)NoneExceptionConvert.ToInt32WithDefault(rapidSeekQuality, 0), EnumReducedResolutionQuality.Qlty_Medium );
+            var rapidSeekResolution = CRegistry.ReadRegKey(Registry.CurrentUser, RegistryKey, SettingConstants.REG_KEY_RAPID_SEEK_RESOLUTION, ((int)EnumReducedResolution.eRRQCIFStream).ToString());
+            RapidSeekResolution.Initialize( (EnumReducedResolution)NoneExceptionConvert.ToInt32WithDefault(rapidSeekResolution, 0), EnumReducedResolution.eRRQCIFStream );
+            var rapidSeekQuality = CRegistry.ReadRegKey(Registry.CurrentUser, RegistryKey, SettingConstants.REG_KEY_RAPID_SEEK_QUALITY, ((int)EnumReducedResolutionQuality.eRRQualityMedium).ToString());
+            RapidSeekQuality.Initialize( (EnumReducedResolutionQuality)NoneExceptionConvert.ToInt32WithDefault(rapidSeekQuality, 0), EnumReducedResolutionQuality.eRRQualityMedium );
 
             var footageMinutes = CRegistry.ReadRegKey(Registry.CurrentUser, RegistryKey, "AddFootageMinutes", "5");
             AddFootageMinutes.Initialize(NoneExceptionConvert.ToInt32WithDefault(footageMinutes, 0), 5);

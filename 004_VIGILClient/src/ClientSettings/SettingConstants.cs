@@ -1,6 +1,5 @@
 using System;
 using Vigil.Core;
-using Vigil.DVM.Common.POSData;
 
 namespace VIGILClient.ClientSettings
 {

@@ -339,7 +339,7 @@ public class frmIPPorts : FormVigilBase
         requestMessage.ServerCommand = eCommand.COMMAND_GETSETTINGSIPPORTSPERVIDEOCHANNEL;
         objSckIP.Timeout = Program.ServerConnectionTimeoutSeconds;
         objSckIP.ShowProgressWnd = true;
-        objSckIP.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.VPNext;
+        objSckIP.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
         // A return value of 0 means the request succeeded and objParser holds the reply fields.
         retVal = NetworkHelper.ConnectSocket(objSckIP, objParser, "", m_sRemoteServer, requestMessage.DataEx(), nDataPort, false);
         if (retVal == 0)

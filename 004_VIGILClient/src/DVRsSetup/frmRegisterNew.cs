@@ -171,7 +171,7 @@ namespace VIGILClient.DVRsSetup
 
                 oSocket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 oSocket.ShowProgressWnd = true;
-                oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.SmallTown;
+                oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
                 if(NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, showMsgBox:true, indicateMsgBoxStyle:true, showInfoDialog: false, parentForm:null, autoDispose:true, useAlternativeDevServer:false, allowRetry:true, getServerInfoRequest: "", useVigilConnect: false) != CIPCom.SERVER_RESPONSE_TYPE.eSERVER_RESPONSE_NORMAL)
                 {
@@ -272,7 +272,7 @@ namespace VIGILClient.DVRsSetup
                 oRequest.AddParam("Password", Program.CurrentSelectedDVR.Password);
                 oSocket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 oSocket.ShowProgressWnd = true;
-                oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.SmallTown;
+                oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
                 NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, showMsgBox: true, indicateMsgBoxStyle: true, showInfoDialog: false, parentForm: null, autoDispose: true, useAlternativeDevServer: false, allowRetry: true, getServerInfoRequest: "", useVigilConnect: false);
 
@@ -311,7 +311,7 @@ namespace VIGILClient.DVRsSetup
             Parser oParser = new ParserClass();
             oRequest.ServerCommand = ECOMMAND_TYPE.eGetBoardInfo;
             oSocket.ShowProgressWnd = true;
-            oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.SmallTown;
+            oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 #pragma warning disable CA1806 // It does return a value
             // This query uses the data port, not the remote registration port, and sets no timeout
             // on the socket.
@@ -354,7 +354,7 @@ namespace VIGILClient.DVRsSetup
                 oRequest.ServerCommand = ECOMMAND_TYPE.eCheckInstalledVersion;
                 oSocket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 oSocket.ShowProgressWnd = true;
-                oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.SmallTown;
+                oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
                 if (NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, showMsgBox:true, indicateMsgBoxStyle:true, showInfoDialog: false, parentForm:null, autoDispose:true, useAlternativeDevServer:false, allowRetry:true, getServerInfoRequest: "", useVigilConnect: false) == CIPCom.SERVER_RESPONSE_TYPE.eSERVER_RESPONSE_NORMAL
                     && oParser.Field("Command", "") == oRequest.CommandString(ECOMMAND_TYPE.eCheckInstalledVersion))
@@ -435,7 +435,7 @@ namespace VIGILClient.DVRsSetup
 
                 oSocket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 oSocket.ShowProgressWnd = true;
-                oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.SmallTown;
+                oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
                 // When the user is not logged on and the recorder goes through the relay service,
                 // the relay details must be resolved first. If that fails, the lists are left
@@ -781,7 +781,7 @@ namespace VIGILClient.DVRsSetup
 
                 oSocket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 oSocket.ShowProgressWnd = true;
-                oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.SmallTown;
+                oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
                 NetworkHelper.ConnectSocket(oSocket, new ParserClass(), Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, showMsgBox: true, indicateMsgBoxStyle: true, showInfoDialog: false, parentForm: null, autoDispose: true, useAlternativeDevServer: false, allowRetry: true, getServerInfoRequest: "", useVigilConnect: false);
 

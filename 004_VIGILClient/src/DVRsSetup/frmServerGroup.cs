@@ -9,7 +9,6 @@ namespace VIGILClient.DVRsSetup
     using System.Linq;
     using System.Windows.Forms;
     using Vigil.Gui;
-    using Vigil.Gui.Extensions;
     using Vigil.Gui.Forms;
     using Vigil.Localization;
     using VIGILClient;

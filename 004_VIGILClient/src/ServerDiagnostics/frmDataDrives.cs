@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using ATLPARSERLib;
 using ATLREQUESTLib;
-using VIGILClient.Localization;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Gui.Forms;

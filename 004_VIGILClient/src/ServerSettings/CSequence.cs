@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Vigil.Utils;
 using Vigil.Localization;
-using VIGILClient.Dialogs;
 
 namespace VIGILClient.ServerSettings
 {

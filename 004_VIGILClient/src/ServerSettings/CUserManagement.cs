@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Vigil.Gui;
 using Vigil.Localization;
 using Vigil.Utils;
-using VIGILClient.VIGILCommon;
 using Vigil.General;
 
 namespace VIGILClient.ServerSettings

@@ -103,12 +103,12 @@ namespace VIGILClient.ServerSettings
         {
             base.LoadResourceIcons();
             VigilThemeManager.LoadResourceIconsForImageList(ref ils16x16);
-            Start.Image = VigilThemeManager.LoadResourceIcon(Start.Image, IconResource.start_32, IconSizeType.Big);
-            Stop.Image = VigilThemeManager.LoadResourceIcon(Stop.Image, IconResource.stop_32, IconSizeType.Big);
-            Reboot.Image = VigilThemeManager.LoadResourceIcon(Reboot.Image, IconResource.reboot_32, IconSizeType.Big);
-            UpdateServer.Image = VigilThemeManager.LoadResourceIcon(UpdateServer.Image, IconResource.update_32, IconSizeType.Big);
-            Sequence.Image = VigilThemeManager.LoadResourceIcon(Sequence.Image, IconResource.sequence_32, IconSizeType.Big);
-            Hardware.Image = VigilThemeManager.LoadResourceIcon(Hardware.Image, IconResource.hardware_32, IconSizeType.Big);
+            Start.Image = VigilThemeManager.LoadResourceIcon(Start.Image, IconResource.start_32, IconSizeType.Large);
+            Stop.Image = VigilThemeManager.LoadResourceIcon(Stop.Image, IconResource.stop_32, IconSizeType.Large);
+            Reboot.Image = VigilThemeManager.LoadResourceIcon(Reboot.Image, IconResource.reboot_32, IconSizeType.Large);
+            UpdateServer.Image = VigilThemeManager.LoadResourceIcon(UpdateServer.Image, IconResource.update_32, IconSizeType.Large);
+            Sequence.Image = VigilThemeManager.LoadResourceIcon(Sequence.Image, IconResource.sequence_32, IconSizeType.Large);
+            Hardware.Image = VigilThemeManager.LoadResourceIcon(Hardware.Image, IconResource.hardware_32, IconSizeType.Large);
         }
         #endregion
 

@@ -9,7 +9,6 @@ using ATLPARSERLib;
 using ATLREMOTEUPDATELib;
 using ATLREQUESTLib;
 using ATLSOCKETLib;
-using Vigil.ATLComUtils;
 using Vigil.Gui;
 using Vigil.Gui.Controls;
 using Vigil.Gui.Forms;
@@ -143,7 +142,7 @@ namespace VIGILClient.ServerSettings
                 CClientServer.EnumIPPortIndex eIPPortIndex = CClientServer.EnumIPPortIndex.eDataPort;
                 peerSocket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 peerSocket.ShowProgressWnd = true;
-                peerSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Gartevik;
+                peerSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
                 NetworkHelper.ConnectSocket(peerSocket, oMsgParser, oServer, oRequest,
                     eIPPortIndex, true, true);
                 // When the server does not answer "OK", the update still proceeds without a

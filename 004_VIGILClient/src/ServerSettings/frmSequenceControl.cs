@@ -143,15 +143,15 @@ namespace VIGILClient.ServerSettings
 
 		protected override void LoadResourceIcons()
 		{
-			_tbr_Button1.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button1.Image, "vga_32", IconSizeType._32);
-			_tbr_Button2.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button2.Image, "monitor1_32", IconSizeType._32);
-			_tbr_Button3.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button3.Image, "monitor2_32", IconSizeType._32);
-			_tbr_Button4.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button4.Image, "monitor3_32", IconSizeType._32);
-			_tbr_Button5.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button5.Image, "monitor4_32", IconSizeType._32);
-			_tbr_Button6.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button6.Image, "monitor5_32", IconSizeType._32);
-			_tbr_Button7.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button7.Image, "monitor6_32", IconSizeType._32);
-			_tbr_Button8.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button8.Image, "monitor7_32", IconSizeType._32);
-			_tbr_Button9.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button9.Image, "monitor8_32", IconSizeType._32);
+			_tbr_Button1.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button1.Image, "vga_32", IconSizeType.Large);
+			_tbr_Button2.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button2.Image, "monitor1_32", IconSizeType.Large);
+			_tbr_Button3.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button3.Image, "monitor2_32", IconSizeType.Large);
+			_tbr_Button4.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button4.Image, "monitor3_32", IconSizeType.Large);
+			_tbr_Button5.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button5.Image, "monitor4_32", IconSizeType.Large);
+			_tbr_Button6.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button6.Image, "monitor5_32", IconSizeType.Large);
+			_tbr_Button7.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button7.Image, "monitor6_32", IconSizeType.Large);
+			_tbr_Button8.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button8.Image, "monitor7_32", IconSizeType.Large);
+			_tbr_Button9.Image = VigilThemeManager.LoadResourceIcon(_tbr_Button9.Image, "monitor8_32", IconSizeType.Large);
 		}
 
 		[System.Diagnostics.DebuggerStepThrough]

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using App.Resources;
-using Vigil.Log.Net8;
 using ATLPARSERLib;
 using ATLREQUESTLib;
 using Vigil.Gui;
@@ -651,7 +650,7 @@ namespace VIGILClient.UserUsage
 		private string GetHelpString()
 		{
 			string cssColor =
-				VigilThemeManager.CurrentTheme == VigilTheme.Classic ? "<style type=\"text/css\">body {background-color: #14151B; font-family: verdana, arial, sans-serif; font-size: 10pt; color: #E6E6E6;} .report_title {font-size: 12pt; font-weight:bold; color:#1E90FF;}</style>" : 
+				VigilThemeManager.CurrentTheme == VigilTheme.Dark ? "<style type=\"text/css\">body {background-color: #14151B; font-family: verdana, arial, sans-serif; font-size: 10pt; color: #E6E6E6;} .report_title {font-size: 12pt; font-weight:bold; color:#1E90FF;}</style>" : 
 					"<style type=\"text/css\">body {font-family: verdana, arial, sans-serif; font-size: 10pt;} .report_title {font-size: 12pt; font-weight:bold; color:#000080;}</style>";
 			
 			return "<html><head><meta charset='utf-8'>" + cssColor + "</head><body" + (Languages.IsRightToLeft() ? " dir='rtl'" : "") + ">" +

@@ -4,14 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using VIGILClient.ClientSettings.Settings;
-using VIGILClient.ClientSettings.Settings.Operator;
 using VIGILClient.ClientSettings.UI;
 using Vigil.Gui;
 using Vigil.Gui.Ctrl;
 using Vigil.Localization;
 using Vigil.Patterns.Setting;
-using VigilClient;
 
 namespace VIGILClient.ClientSettings.UI
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using Vigil.Gui;
 using Vigil.Gui.Controls;
-using Vigil.Gui.Windows.Forms;
 using Vigil.Localization;
 using Vigil.Log;
 using Vigil.Theme;
@@ -302,11 +301,11 @@ namespace VIGILClient.ClientSettings.UI
         protected override void LoadResourceIcons()
         {
             VigilThemeManager.LoadResourceIconsForImageList(ref ilsAutoView);
-            addButton.Image = VigilThemeManager.LoadResourceIcon(addButton.Image, "Add", IconSizeType.Sixteen);
-            editButton.Image = VigilThemeManager.LoadResourceIcon(editButton.Image, "Edit", IconSizeType.Sixteen);
-            deleteButton.Image = VigilThemeManager.LoadResourceIcon(deleteButton.Image, "Delete", IconSizeType.Sixteen);
-            moveUpButton.Image = VigilThemeManager.LoadResourceIcon(moveUpButton.Image, "up", IconSizeType.Sixteen);
-            moveDownButton.Image = VigilThemeManager.LoadResourceIcon(moveDownButton.Image, "down", IconSizeType.Sixteen);
+            addButton.Image = VigilThemeManager.LoadResourceIcon(addButton.Image, "Add", IconSizeType.Small);
+            editButton.Image = VigilThemeManager.LoadResourceIcon(editButton.Image, "Edit", IconSizeType.Small);
+            deleteButton.Image = VigilThemeManager.LoadResourceIcon(deleteButton.Image, "Delete", IconSizeType.Small);
+            moveUpButton.Image = VigilThemeManager.LoadResourceIcon(moveUpButton.Image, "up", IconSizeType.Small);
+            moveDownButton.Image = VigilThemeManager.LoadResourceIcon(moveDownButton.Image, "down", IconSizeType.Small);
         }
         #endregion
         #region Private Method(s)

@@ -17,7 +17,6 @@ using Vigil.Localization;
 using Vigil.Log;
 using Vigil.Patterns.Setting;
 using Vigil.Utils;
-using VIGILClient.App.Resources;
 using VIGILClient.BusinessRules;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.VigilCommon;
@@ -709,7 +708,7 @@ namespace VIGILClient.ClientSettings.UI
             // 
             // Add
             // 
-            this.Add.Image = global::VIGILClient.App.Resources.Resources.add_16;
+            this.Add.Image = global::App.Resources.Resources.add_16;
             this.Add.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.Add.Name = "Add";
             this.Add.Size = new System.Drawing.Size(33, 35);
@@ -721,7 +720,7 @@ namespace VIGILClient.ClientSettings.UI
             // Edit
             // 
             this.Edit.Enabled = false;
-            this.Edit.Image = global::VIGILClient.App.Resources.Resources.edit_16;
+            this.Edit.Image = global::App.Resources.Resources.edit_16;
             this.Edit.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.Edit.Name = "Edit";
             this.Edit.Size = new System.Drawing.Size(31, 35);
@@ -733,7 +732,7 @@ namespace VIGILClient.ClientSettings.UI
             // Delete
             // 
             this.Delete.Enabled = false;
-            this.Delete.Image = global::VIGILClient.App.Resources.Resources.delete;
+            this.Delete.Image = global::App.Resources.Resources.delete;
             this.Delete.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.Delete.Name = "Delete";
             this.Delete.Size = new System.Drawing.Size(44, 35);
@@ -1531,9 +1530,9 @@ namespace VIGILClient.ClientSettings.UI
 
         protected override void LoadResourceIcons()
         {
-            Add.Image = Vigil.Theme.VigilThemeManager.LoadResourceIcon(Add.Image, "Add", Vigil.Theme.IconSizeType.Size24x24);
-            Edit.Image = Vigil.Theme.VigilThemeManager.LoadResourceIcon(Edit.Image, "Edit", Vigil.Theme.IconSizeType.Size24x24);
-            Delete.Image = Vigil.Theme.VigilThemeManager.LoadResourceIcon(Delete.Image, "Delete", Vigil.Theme.IconSizeType.Size24x24);
+            Add.Image = Vigil.Theme.VigilThemeManager.LoadResourceIcon(Add.Image, "Add", Vigil.Theme.IconSizeType.Medium);
+            Edit.Image = Vigil.Theme.VigilThemeManager.LoadResourceIcon(Edit.Image, "Edit", Vigil.Theme.IconSizeType.Medium);
+            Delete.Image = Vigil.Theme.VigilThemeManager.LoadResourceIcon(Delete.Image, "Delete", Vigil.Theme.IconSizeType.Medium);
 
             Vigil.Theme.VigilThemeManager.LoadResourceIconsForImageList(ref ilsDriveIcons);
         }

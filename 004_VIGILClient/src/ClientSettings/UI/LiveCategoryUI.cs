@@ -4,7 +4,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Localization;
 using Vigil.Gui;
 using Vigil.Gui.Ctrl;
 using Vigil.Localization;
@@ -90,11 +89,11 @@ internal class LiveCategoryUI : SettingGroupUIBase
     {
         ListComboBoxItemData<string, ePlaySpeed>[] comboData =
             [
-            new ($"{Languages.GetLanString(LanguageIDs.IDS_SLOW_KEYFRAME_ONLY)}", ePlaySpeed.ePlaySpeed_Slow),
-            new ($"{Languages.GetLanString(LanguageIDs.IDS_SPEEDMEDIUM)} (5fps)", ePlaySpeed.ePlaySpeed_Medium),
-            new ($"{Languages.GetLanString(LanguageIDs.IDS_SPEEDFAST)} (10fps)", ePlaySpeed.ePlaySpeed_Fast),
-            new ($"{Languages.GetLanString(LanguageIDs.IDS_SPEEDTURBO)} (20fps)" , ePlaySpeed.ePlaySpeed_Turbo),
-            new ($"{Languages.GetLanString(LanguageIDs.IDS_SPEEDMAXIMUM)}", ePlaySpeed.ePlaySpeed_Max),]
+            new ($"{Languages.GetLanString(LanguageIDs.IDS_SLOW_KEYFRAME_ONLY)}", ePlaySpeed.eSlow),
+            new ($"{Languages.GetLanString(LanguageIDs.IDS_SPEEDMEDIUM)} (5fps)", ePlaySpeed.eMedium),
+            new ($"{Languages.GetLanString(LanguageIDs.IDS_SPEEDFAST)} (10fps)", ePlaySpeed.eFast),
+            new ($"{Languages.GetLanString(LanguageIDs.IDS_SPEEDTURBO)} (20fps)" , ePlaySpeed.eTurbo),
+            new ($"{Languages.GetLanString(LanguageIDs.IDS_SPEEDMAXIMUM)}", ePlaySpeed.eMaximum),]
             ;
 
         ListComboBoxItemData<string, ePlaySpeed>.InitializeCtrlWithData(cmbLiveSpeed, comboData);
@@ -121,7 +120,7 @@ internal class LiveCategoryUI : SettingGroupUIBase
     /// </summary>
     private void IntializeSettingsToUI()
     {
-        chkLiveStreamMode.Checked = (EnumLiveFrameMode)_liveSettings.LiveStreamMode == EnumLiveFrameMode.EnumLiveFrameMode_Stream;
+        chkLiveStreamMode.Checked = (EnumLiveFrameMode)_liveSettings.LiveStreamMode == EnumLiveFrameMode.eFrameByFrame;
         chkTransferMotionBlock.Checked = _liveSettings.TransferMotionBlock;
         chkAutoAdjustSpeed.Checked = LocalServices.LiveSpeedAdjuster.AutoAdjustSpeed;
         chkSubStream.Checked = _liveSettings.UseSubStream;
@@ -282,7 +281,7 @@ internal class LiveCategoryUI : SettingGroupUIBase
     /// </summary>
     private void CmdLiveDefault_Click(object sender, EventArgs e)
     {
-        chkLiveStreamMode.Checked = _liveSettings.LiveStreamMode.DefaultValue == EnumLiveFrameMode.EnumLiveFrameMode_Stream;
+        chkLiveStreamMode.Checked = _liveSettings.LiveStreamMode.DefaultValue == EnumLiveFrameMode.eFrameByFrame;
         _liveSettings.LiveStreamMode.SetValueToDefault();
 
         chkTransferMotionBlock.Checked = _liveSettings.TransferMotionBlock.DefaultValue;
@@ -367,7 +366,7 @@ internal class LiveCategoryUI : SettingGroupUIBase
     private void ChkLiveStreamMode_CheckedChanged(object sender, EventArgs e)
     {
         _liveSettings.LiveStreamMode.Value = chkLiveStreamMode.Checked ?
-            EnumLiveFrameMode.EnumLiveFrameMode_Stream : EnumLiveFrameMode.EnumLiveFrameMode_Frame;
+            EnumLiveFrameMode.eFrameByFrame : EnumLiveFrameMode.eAssembledFrame;
 
         OnChanging(new System.EventArgs());
     }

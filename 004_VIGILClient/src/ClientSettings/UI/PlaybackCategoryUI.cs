@@ -163,7 +163,7 @@ namespace VIGILClient.ClientSettings.UI
             // Index 0 means QVGA and any other stored resolution shows as index 1. The order of
             // the two Items.Add calls above must match the mapping in
             // CboRapidSeekResolution_SelectedIndexChanged, where index 1 is written back as CIF.
-            this.cboRapidSeekResolution.SelectedIndex = (EnumReducedResolution)_playbackSettings.RapidSeekResolution == EnumReducedResolution.RESOLUTION_QVGA ? 0 : 1;
+            this.cboRapidSeekResolution.SelectedIndex = (EnumReducedResolution)_playbackSettings.RapidSeekResolution == EnumReducedResolution.eRRQCIFStream ? 0 : 1;
 
             // The resolution group is hidden when the client is used as the main interface. The
             // checkboxes inside still hold and save their values.
@@ -1757,7 +1757,7 @@ namespace VIGILClient.ClientSettings.UI
         {
             // Index 0 is written as QVGA and index 1 as CIF, the reverse of the mapping used when
             // loading.
-            _playbackSettings.RapidSeekResolution.Value = cboRapidSeekResolution.SelectedIndex == 0 ? EnumReducedResolution.RESOLUTION_QVGA : EnumReducedResolution.RESOLUTION_CIF;
+            _playbackSettings.RapidSeekResolution.Value = cboRapidSeekResolution.SelectedIndex == 0 ? EnumReducedResolution.eRRQCIFStream : EnumReducedResolution.eRRCIFStream;
             OnChanging(new EventArgs());
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Vigil.PInvoke.Signature;
 using Vigil.Gui.Ctrl;
 using Vigil.Gui.Forms;
 using Vigil.Patterns.Setting;

@@ -179,14 +179,14 @@ namespace VIGILClient.ClientSettings.UI
 
         protected override void LoadResourceIcons()
         {
-            pictureBoxCamera.Image = VigilThemeManager.LoadResourceIcon(pictureBoxCamera.Image, "camera2", IconSizeType.Size);
-            pictureBoxEasyExport.Image = VigilThemeManager.LoadResourceIcon(pictureBoxEasyExport.Image, "easyexport", IconSizeType.Size);
-            pictureBoxAudio.Image = VigilThemeManager.LoadResourceIcon(pictureBoxRelay.Image, "audio", IconSizeType.Size);
-            pictureBoxRelay.Image = VigilThemeManager.LoadResourceIcon(pictureBoxUserAudit.Image, "relay", IconSizeType.Size);
-            pictureBoxAdvancedReporting.Image = VigilThemeManager.LoadResourceIcon(pictureBoxAdvancedReporting.Image, "vpos", IconSizeType.Size);
-            pictureBoxUserAudit.Image = VigilThemeManager.LoadResourceIcon(pictureBoxOther.Image, "useraudit", IconSizeType.Size);
-            pictureBoxVpos.Image = VigilThemeManager.LoadResourceIcon(pictureBoxVpos.Image, "vposreport", IconSizeType.Size);
-            pictureBoxOther.Image = VigilThemeManager.LoadResourceIcon(pictureBoxAudio.Image, "other", IconSizeType.Size);
+            pictureBoxCamera.Image = VigilThemeManager.LoadResourceIcon(pictureBoxCamera.Image, "camera2", IconSizeType.Small);
+            pictureBoxEasyExport.Image = VigilThemeManager.LoadResourceIcon(pictureBoxEasyExport.Image, "easyexport", IconSizeType.Small);
+            pictureBoxAudio.Image = VigilThemeManager.LoadResourceIcon(pictureBoxRelay.Image, "audio", IconSizeType.Small);
+            pictureBoxRelay.Image = VigilThemeManager.LoadResourceIcon(pictureBoxUserAudit.Image, "relay", IconSizeType.Small);
+            pictureBoxAdvancedReporting.Image = VigilThemeManager.LoadResourceIcon(pictureBoxAdvancedReporting.Image, "vpos", IconSizeType.Small);
+            pictureBoxUserAudit.Image = VigilThemeManager.LoadResourceIcon(pictureBoxOther.Image, "useraudit", IconSizeType.Small);
+            pictureBoxVpos.Image = VigilThemeManager.LoadResourceIcon(pictureBoxVpos.Image, "vposreport", IconSizeType.Small);
+            pictureBoxOther.Image = VigilThemeManager.LoadResourceIcon(pictureBoxAudio.Image, "other", IconSizeType.Small);
         }
     }
 }

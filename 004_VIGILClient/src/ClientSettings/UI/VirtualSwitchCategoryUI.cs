@@ -3,7 +3,6 @@ using Vigil.Gui;
 using Vigil.Core;
 using System.Collections.Generic;
 using Vigil.Localization;
-using Vigil.Network;
 using Vigil.Utils;
 using System;
 using System.Drawing;

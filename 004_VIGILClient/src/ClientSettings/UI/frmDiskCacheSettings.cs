@@ -67,7 +67,7 @@ namespace VIGILClient.ClientSettings.UI
             InitializeUI();
             InitializeVigilForm();
 
-            if (VigilThemeManager.CurrentTheme == VigilTheme.High_Contrast)
+            if (VigilThemeManager.CurrentTheme == VigilTheme.Dark)
             {
                 splitCache.Panel1.BackColor = Color.Red;
                 splitCache.Panel2.BackColor = Color.LimeGreen;

@@ -5,9 +5,6 @@ using Vigil.Gui.Forms;
 using Vigil.Gui.Ctrl;
 using Vigil.Gui;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VIGILCom.VigilClient;
-using VIGIL.DataTypes.Utility;
-using VIGIL.Log;
 
 namespace VIGILClient.ClientSettings.UI
 {

@@ -344,7 +344,7 @@ internal class frmVCMSettings : FormVigilBase {
             {
                 Timeout = Program.ServerConnectionTimeoutSeconds,
                 ShowProgressWnd = true,
-                STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == VigilTheme.Simplicity
+                STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == VigilTheme.Dark
             };
             NetworkHelper.ConnectSocket(oConn, oParser, RemoteServer, RemoteServer, oRequest.DataEx(), nPort, true, true, true, null, true, false, true, "", false);
             // The reply field is compared in lower case; an empty reply shows no message at all.

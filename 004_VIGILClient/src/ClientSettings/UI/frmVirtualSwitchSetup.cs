@@ -20,11 +20,9 @@ using Vigil.Theme;
 using Vigil.Utils;
 using Vigil.Gui.Forms;
 using static Vigil.General.LanguagesHelper;
-using Vigil.Gui.NET;
 using Vigil.General;
 using Vigil.Gui.Ctrl;
 using Vigil.Gui.Controls;
-using Vigil.UI.Framework;
 using Vigil.Log;
 using Vigil.Common;
 
@@ -313,7 +311,7 @@ namespace VIGILClient.ClientSettings.UI
 						Text = AppendEllipses(GetLanString("IDS_AUTO_MAPPING")) + " (" + v3xServerObj.Description + ")";
 						szSocketObj.Timeout = Program.ServerConnectionTimeoutSeconds;
 						szSocketObj.ShowProgressWnd = true;
-						szSocketObj.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.STStyle;
+						szSocketObj.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
 						// Connect to DVR
 						CRequest szRequestObj = GetCameraNamesRequest.CreateGetCameraNamesRequest(v3xServerObj.UserName, v3xServerObj.Password, v3xServerObj.UseEncryption);

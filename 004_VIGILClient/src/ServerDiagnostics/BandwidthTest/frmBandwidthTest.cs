@@ -9,7 +9,6 @@ using Vigil.Utils;
 using App.Resources;
 using Vigil.Theme;
 using System.Drawing;
-using LocalServices;
 
 namespace VIGILClient.ServerDiagnostics.BandwidthTest
 {
@@ -325,38 +324,38 @@ namespace VIGILClient.ServerDiagnostics.BandwidthTest
             switch (status)
             {
                 case BandwidthTestStatus.Error:
-                    icon = VigilThemeManager.CurrentTheme == VigilTheme.DarkTheme ? App.Resources.Resources.error : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.error, "error", IconSizeType.SmallIcon);
+                    icon = VigilThemeManager.CurrentTheme == VigilTheme.Dark ? App.Resources.Resources.error : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.error, "error", IconSizeType.Small);
                     imgVisible = true;
                     strTooltip = "Error Checking Bandwidth";
                     break;
 
                 case BandwidthTestStatus.ReadyTest:
-                    icon = VigilThemeManager.CurrentTheme == VigilTheme.DarkTheme ? App.Resources.Resources.beforeTest : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.beforeTest, "beforeTest", IconSizeType.SmallIcon);
+                    icon = VigilThemeManager.CurrentTheme == VigilTheme.Dark ? App.Resources.Resources.beforeTest : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.beforeTest, "beforeTest", IconSizeType.Small);
                     imgVisible = true;
                     strTooltip = "";
                     break;
 
                 case BandwidthTestStatus.Testing:
-                    icon = VigilThemeManager.CurrentTheme == VigilTheme.DarkTheme ? App.Resources.Resources.testing : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.testing, "testing", IconSizeType.SmallIcon);
-                    backgroundImg = VigilThemeManager.CurrentTheme == VigilTheme.DarkTheme ? App.Resources.Resources.testingBackground : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.testingBackground, "testingBackground", IconSizeType.SmallIcon);
+                    icon = VigilThemeManager.CurrentTheme == VigilTheme.Dark ? App.Resources.Resources.testing : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.testing, "testing", IconSizeType.Small);
+                    backgroundImg = VigilThemeManager.CurrentTheme == VigilTheme.Dark ? App.Resources.Resources.testingBackground : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.testingBackground, "testingBackground", IconSizeType.Small);
                     imgVisible = true;
                     strTooltip = "";
                     break;
 
                 case BandwidthTestStatus.GreenOk:
-                    icon = VigilThemeManager.CurrentTheme == VigilTheme.DarkTheme ? App.Resources.Resources.check : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.check, "bandwidthtestcheck", IconSizeType.SmallIcon);
+                    icon = VigilThemeManager.CurrentTheme == VigilTheme.Dark ? App.Resources.Resources.check : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.check, "bandwidthtestcheck", IconSizeType.Small);
                     imgVisible = true;
                     strTooltip = "Mid to High Bandwidth";
                     break;
 
                 case BandwidthTestStatus.YellowOk:
-                    icon = VigilThemeManager.CurrentTheme == VigilTheme.DarkTheme ? App.Resources.Resources.BandwidthTestYellowOK : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.BandwidthTestYellowOK, "BandwidthTestYellowOK", IconSizeType.SmallIcon);
+                    icon = VigilThemeManager.CurrentTheme == VigilTheme.Dark ? App.Resources.Resources.BandwidthTestYellowOK : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.BandwidthTestYellowOK, "BandwidthTestYellowOK", IconSizeType.Small);
                     imgVisible = true;
                     strTooltip = "Low to Mid Bandwidth";
                     break;
 
                 case BandwidthTestStatus.OrrangeWarning:
-                    icon = VigilThemeManager.CurrentTheme == VigilTheme.DarkTheme ? App.Resources.Resources.BandwidthTestOrangeWarning : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.BandwidthTestOrangeWarning, "BandwidthTestOrangeWarning", IconSizeType.SmallIcon);
+                    icon = VigilThemeManager.CurrentTheme == VigilTheme.Dark ? App.Resources.Resources.BandwidthTestOrangeWarning : (Bitmap)VigilThemeManager.LoadResourceIcon(App.Resources.Resources.BandwidthTestOrangeWarning, "BandwidthTestOrangeWarning", IconSizeType.Small);
                     imgVisible = true;
                     strTooltip = "Low Bandwidth";
                     break;
@@ -474,9 +473,9 @@ namespace VIGILClient.ServerDiagnostics.BandwidthTest
         protected override void LoadResourceIcons()
         {
             this.Icon = VigilThemeManager.LoadResourceIcon(this.Icon, "bandwidth_test_ico");
-            this.picSingleLiveTest.Image = VigilThemeManager.LoadResourceIcon(this.picSingleLiveTest.Image, "beforeTest", IconSizeType.SmallIcon);
-            this.picSinglePlaybackTest.Image = VigilThemeManager.LoadResourceIcon(this.picSinglePlaybackTest.Image, "beforeTest", IconSizeType.SmallIcon);
-            this.picTotalBandwidthTest.Image = VigilThemeManager.LoadResourceIcon(this.picTotalBandwidthTest.Image, "beforeTest", IconSizeType.SmallIcon);
+            this.picSingleLiveTest.Image = VigilThemeManager.LoadResourceIcon(this.picSingleLiveTest.Image, "beforeTest", IconSizeType.Small);
+            this.picSinglePlaybackTest.Image = VigilThemeManager.LoadResourceIcon(this.picSinglePlaybackTest.Image, "beforeTest", IconSizeType.Small);
+            this.picTotalBandwidthTest.Image = VigilThemeManager.LoadResourceIcon(this.picTotalBandwidthTest.Image, "beforeTest", IconSizeType.Small);
         }
 
         #region Code auto gen by VS

@@ -4,7 +4,6 @@ using System.IO;
 using ATLPARSERLib;
 using BriraZo.NET;
 using Vigil.Gui.Forms; 
-using LocalServices;
 using Vigil.Gui;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
