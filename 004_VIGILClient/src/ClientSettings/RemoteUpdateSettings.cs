@@ -4,6 +4,13 @@ using Vigil.Log;
 
 namespace VIGILClient.ClientSettings
 {
+    /// <summary>Where the client looks for its update: the values RemoteUpdateSettings.UpdateWay holds.</summary>
+    internal static class RemoteUpdateWay
+    {
+        public const int Cloud = 0;
+        public const int FTP = 1;
+    }
+
     /// <summary>
     /// Settings group for remote update options, all kept in the "RemoteUpdate" section of the
     /// ClientSettings.dat INI file.

@@ -2,6 +2,7 @@ using Microsoft.Win32;
 using System;
 using Vigil.Core;
 using Vigil.Patterns.Setting;
+using Vigil.Utils;
 
 namespace VIGILClient.ClientSettings
 {

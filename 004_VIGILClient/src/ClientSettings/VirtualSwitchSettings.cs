@@ -17,6 +17,13 @@ namespace VIGILClient.ClientSettings
     /// </summary>
     internal class VirtualSwitchSettings : SettingGroupBase
     {
+        /// <summary>The multiplexer types the Multiplexer page offers, in the order of its option buttons.</summary>
+        public enum MultiplexerOptions
+        {
+            Disabled = 0,
+            Digital = 1
+        }
+
         private readonly Vigil.Core.CVirtualSwitchSettings _virtualINputSwitchSettings;
 
         public VirtualSwitchSettings()

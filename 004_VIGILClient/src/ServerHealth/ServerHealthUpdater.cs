@@ -6,6 +6,7 @@ namespace VIGILClient.ServerHealth
 	using System.Threading;
 	using VIGILClient.VIGILCom;
 	using VIGILClient.VIGILCom.Common;
+	using Vigil.Utils;
 
 	/// <summary>
 	/// Polls registered servers on a background thread and keeps the last health snapshot per

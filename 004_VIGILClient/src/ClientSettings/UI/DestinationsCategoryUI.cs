@@ -267,7 +267,7 @@ namespace VIGILClient.ClientSettings.UI
         {
             lvwDestinations.Items.Clear();
             // dynamically generate the list items
-            var destinationDatas = _mySettings.DestinationManger.GetDestinations(DestinationType.Exporting);
+            var destinationDatas = _mySettings.DestinationManger.GetDestinations(DestinationType.eExportDrive);
             foreach (var destination in destinationDatas)
             {
                 var pathString = destination.Path;
@@ -277,12 +277,11 @@ namespace VIGILClient.ClientSettings.UI
                 item.SubItems.Add(destination.Name);
                 item.SubItems.Add(destination.Path);
 
-                if (destination.DriveType == DestinationDriveType.NetworkDrive ||
-                    destination.DriveType == DestinationDriveType.MappedNetworkDrive)
+                if (destination.DriveType == DestinationDriveType.eNetwork)
                 {
                     item.ImageKey = "NetDrive";
                 }
-                else if (destination.DriveType == DestinationDriveType.CompactDisk)
+                else if (destination.DriveType == DestinationDriveType.eCDR_DVDR)
                 {
                     item.ImageKey = "CDDrive";
                 }
@@ -305,7 +304,7 @@ namespace VIGILClient.ClientSettings.UI
             do
             {
                 lastDestinationManagerPathValidated = true;
-                ret = _mySettings.DestinationManger.AddDestination(DestinationType.Exporting, true);
+                ret = _mySettings.DestinationManger.AddDestination(DestinationType.eExportDrive, true);
             } while (!ret && !lastDestinationManagerPathValidated);
 
             if (ret)
@@ -1354,7 +1353,7 @@ namespace VIGILClient.ClientSettings.UI
                 destinationChooser.Initialize(Registry.CurrentUser, esRegistryLocation);
                 destinationChooser.OtherDestinationAvailable = (bool) _mySettings.EnableOtherDestination;
                 destinationChooser.SingleDestinationSelect = true;
-                var exportType = eExportType.VigilClient;
+                var exportType = ATLCANNEDFEEDCLIENTLib.eExportType.eChooseFolder;
                 if (destinationChooser.ChooseDestinations(exportType))
                 {
                     var selectedDestinations = new List<CDestination>();
@@ -1362,8 +1361,9 @@ namespace VIGILClient.ClientSettings.UI
 
                     foreach (var destination in selectedDestinations)
                     {
-                        // Only the first selected destination that is not "Other" is used.
-                        if (destination.DestType != DestinationType.Other)
+                        // Only the first selected destination that is not a silent-send drive (the
+                        // chooser adds those itself) is used.
+                        if (destination.DestType != DestinationType.eExportSilentSendDrive)
                         {
                             selectedExportDestination = destination.Path.TrimEnd(Path.DirectorySeparatorChar);
                             break;

@@ -105,6 +105,7 @@ namespace VIGILClient.ClientSettings.UI
             _dicSettingCategoryName2UI["Sitemaps"] = new SitemapsCategoryUI();
             _dicSettingCategoryName2UI["Multiplexer"] = new VirtualSwitchCategoryUI();
             _dicSettingCategoryName2UI["Help"] = new HelpMenuUI();
+            _dicSettingCategoryName2UI["RemoteUpdate"] = new RemoteUpdateUI();
             _dicSettingCategoryName2UI["AutoView"] = new AutoViewCategoryUI();
 
             foreach (SettingGroupUIBase obj in _dicSettingCategoryName2UI.Values)
@@ -137,6 +138,7 @@ namespace VIGILClient.ClientSettings.UI
             items.Add("Sitemaps", Languages.GetLanString("IDS_SITEMAPS", false), "Sitemaps");
             items.Add("Multiplexer", Languages.GetLanString("IDS_VIRTUAL_SWITCH", false), "Multiplexer");
             items.Add("Help", Languages.GetLanString("IDS_TABHELPMENU", false), "Help");
+            items.Add("RemoteUpdate", Languages.GetLanString("IDS_REMOTE_UPDATE", false), "RemoteUpdate");
             items.Add("AutoView", Languages.GetLanString("IDS_AUTOVIEW", false), "AutoView");
 
             lvwCategories.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);

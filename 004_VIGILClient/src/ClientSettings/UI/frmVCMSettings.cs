@@ -318,7 +318,7 @@ internal class frmVCMSettings : FormVigilBase {
 
             var oRequest = new CRequest
 			{
-				ServerCommand = ATLREQUESTLib.eCommand.eTestLogin,
+				ServerCommand = ATLREQUESTLib.eCommand.eHMLogin,
 				EncryptData = true
 			};
 

@@ -308,7 +308,7 @@ namespace VIGILClient.ClientSettings.UI
 						Parser szSDKDataObj = new Parser();
 						IPSocket szSocketObj = new IPSocket();
 
-						Text = AppendEllipses(GetLanString("IDS_AUTO_MAPPING")) + " (" + v3xServerObj.Description + ")";
+						Text = GetLanString("IDS_AUTO_MAPPING").AppendEllipses() + " (" + v3xServerObj.Description + ")";
 						szSocketObj.Timeout = Program.ServerConnectionTimeoutSeconds;
 						szSocketObj.ShowProgressWnd = true;
 						szSocketObj.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
