@@ -210,12 +210,6 @@ namespace ATLLIVEFEEDCLIENTLib
         void LoadDewarpPelcoSettings();
         [DispId(0x7b)]
         void SaveDewarpPelcoSettings();
-
-        [DispId(3)]
-        bool OSDVisible { get; set; }
-
-        [DispId(4)]
-        string Timestamp { get; }
         /// <summary>
         /// The digital zoom rate of a camera, the feed's default indexed property.
         /// </summary>
@@ -223,6 +217,12 @@ namespace ATLLIVEFEEDCLIENTLib
         int this[[In] int nCameraNumber] { [DispId(0)] get; [DispId(0)] set; }
         [DispId(0x7c)]
         bool Suspended { [DispId(0x7c)] get; [DispId(0x7c)] set; }
+
+        [DispId(3)]
+        bool OSDVisible { get; set; }
+
+        [DispId(4)]
+        string Timestamp { get; }
     }
 
     /// <summary>

@@ -397,14 +397,14 @@ namespace ATLLIVEFEEDCLIENTLib
 
 		public virtual extern event _ILiveFeedEvents_ConnectionFailedEventHandler ConnectionFailed;
 
+		[IndexerName("ZoomRate")]
+		public virtual extern int this[[In] int nCameraNumber] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] set; }
+
+		public virtual extern bool Suspended { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7c)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7c)] set; }
 		[DispId(3)]
 		public virtual extern bool OSDVisible { get; set; }
 
 		[DispId(4)]
 		public virtual extern string Timestamp { get; }
-		[IndexerName("ZoomRate")]
-		public virtual extern int this[[In] int nCameraNumber] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] set; }
-
-		public virtual extern bool Suspended { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7c)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x7c)] set; }
 	}
 }
