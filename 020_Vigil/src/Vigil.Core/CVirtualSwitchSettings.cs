@@ -104,6 +104,12 @@ namespace Vigil.Core
             return _mappings.FirstOrDefault(m => m.VirtualInput == virtualInput);
         }
 
+        /// <summary>The first mapping that shows a camera of the recorder, or Empty when there is none.</summary>
+        public VirtualInputMappingItem GetMuxMapping(string serverGuid)
+        {
+            return _mappings.FirstOrDefault(m => m.ServerGuid == serverGuid) ?? VirtualInputMappingItem.Empty;
+        }
+
         /// <summary>Whether a virtual input already shows the recorder's camera (1-based DVR input).</summary>
         public bool IsMapped(string serverGuid, int dvrInput)
         {
