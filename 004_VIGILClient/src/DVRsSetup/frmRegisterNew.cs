@@ -1,5 +1,8 @@
 #pragma warning disable CA1863 // String.Format has conflict, not available for enterprise
 
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using ATLPARSERLib;
 using ATLREQUESTLib;
 using ATLSOCKETLib;
@@ -165,7 +168,7 @@ namespace VIGILClient.DVRsSetup
 
             try
             {
-                oRequest.ServerCommand = ECOMMAND_TYPE.eRegisterModule;
+                oRequest.ServerCommand = eCommand.eSetRegisterInfo;
                 oRequest.AddParam("ModuleID", nModuleID.ToString());
                 oRequest.AddParam("Key", sKey);
 
@@ -173,7 +176,7 @@ namespace VIGILClient.DVRsSetup
                 oSocket.ShowProgressWnd = true;
                 oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
-                if(NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, showMsgBox:true, indicateMsgBoxStyle:true, showInfoDialog: false, parentForm:null, autoDispose:true, useAlternativeDevServer:false, allowRetry:true, getServerInfoRequest: "", useVigilConnect: false) != CIPCom.SERVER_RESPONSE_TYPE.eSERVER_RESPONSE_NORMAL)
+                if(NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, true, true, false, null, true, false, true, "", false) != (int)eSocketErrors.IP_SUCCESS)
                 {
                     connectError = true;
                     // bUnregister is still false here. The caller tells a connection failure apart
@@ -181,7 +184,7 @@ namespace VIGILClient.DVRsSetup
                     return bUnregister;
                 }
 
-                if (oParser.Field("Command", "") == oRequest.CommandString(ECOMMAND_TYPE.eRegisterModule))
+                if (oParser.Field("Command", "") == oRequest.CommandString(eCommand.eSetRegisterInfo))
                 {
                     if (oParser.Field("Registered", "") == "TRUE")
                     {
@@ -266,7 +269,7 @@ namespace VIGILClient.DVRsSetup
                 IPSocketClass oSocket = new IPSocketClass();
                 Parser oParser = new ParserClass();
 
-                oRequest.ServerCommand = ECOMMAND_TYPE.eUnRegister;
+                oRequest.ServerCommand = eCommand.eUnRegisterModule;
                 oRequest.AddParam("ModuleID", nModuleID.ToString());
                 oRequest.AddParam("UserName", Program.CurrentSelectedDVR.UserName);
                 oRequest.AddParam("Password", Program.CurrentSelectedDVR.Password);
@@ -274,9 +277,9 @@ namespace VIGILClient.DVRsSetup
                 oSocket.ShowProgressWnd = true;
                 oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
-                NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, showMsgBox: true, indicateMsgBoxStyle: true, showInfoDialog: false, parentForm: null, autoDispose: true, useAlternativeDevServer: false, allowRetry: true, getServerInfoRequest: "", useVigilConnect: false);
+                NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, true, true, false, null, true, false, true, "", false);
 
-                if (oParser.Field("Command", "") == oRequest.CommandString(ECOMMAND_TYPE.eRegisterModule))
+                if (oParser.Field("Command", "") == oRequest.CommandString(eCommand.eSetRegisterInfo))
                 {
                     if (oParser.Field("ACK", "").ToBooleanWithDefault(false))
                     {
@@ -309,13 +312,13 @@ namespace VIGILClient.DVRsSetup
             CRequest oRequest = new();
             IPSocketClass oSocket = new IPSocketClass();
             Parser oParser = new ParserClass();
-            oRequest.ServerCommand = ECOMMAND_TYPE.eGetBoardInfo;
+            oRequest.ServerCommand = eCommand.eHardwareInfo;
             oSocket.ShowProgressWnd = true;
             oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 #pragma warning disable CA1806 // It does return a value
             // This query uses the data port, not the remote registration port, and sets no timeout
             // on the socket.
-            if (NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eDataPort, showMsgBox: true, indicateMsgBoxStyle: true, showInfoDialog: false, parentForm: null, autoDispose: true, useAlternativeDevServer: false, allowRetry: true, getServerInfoRequest: "", useVigilConnect: false) == CIPCom.SERVER_RESPONSE_TYPE.eSERVER_RESPONSE_NORMAL)
+            if (NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eDataPort, true, true, false, null, true, false, true, "", false) == (int)eSocketErrors.IP_SUCCESS)
             {
                 string cameraModel = oParser.Field("Cam1Model", "").Trim();
                 // The model must be longer than two characters. A bare two-letter value stays
@@ -351,13 +354,13 @@ namespace VIGILClient.DVRsSetup
 
             try
             {
-                oRequest.ServerCommand = ECOMMAND_TYPE.eCheckInstalledVersion;
+                oRequest.ServerCommand = eCommand.eGetInstalledProductList;
                 oSocket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 oSocket.ShowProgressWnd = true;
                 oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
-                if (NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, showMsgBox:true, indicateMsgBoxStyle:true, showInfoDialog: false, parentForm:null, autoDispose:true, useAlternativeDevServer:false, allowRetry:true, getServerInfoRequest: "", useVigilConnect: false) == CIPCom.SERVER_RESPONSE_TYPE.eSERVER_RESPONSE_NORMAL
-                    && oParser.Field("Command", "") == oRequest.CommandString(ECOMMAND_TYPE.eCheckInstalledVersion))
+                if (NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, true, true, false, null, true, false, true, "", false) == (int)eSocketErrors.IP_SUCCESS
+                    && oParser.Field("Command", "") == oRequest.CommandString(eCommand.eGetInstalledProductList))
                 {
                     // Populate the list
                     lvwInstalled.Items.Clear();
@@ -422,7 +425,7 @@ namespace VIGILClient.DVRsSetup
             {
                 string[] desc = modRegister.GetRegisterModuleDescritions();
 
-                oRequest.ServerCommand = ECOMMAND_TYPE.eGetRegLists;
+                oRequest.ServerCommand = eCommand.eGetRegisterInfo;
                 // The count must match the number of ModuleID params that follow, one per known
                 // module description.
                 oRequest.AddParam("ModuleCount", desc.Length.ToString());
@@ -457,9 +460,9 @@ namespace VIGILClient.DVRsSetup
                     }
                 }
 
-                if (NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, showMsgBox:true, indicateMsgBoxStyle:true, showInfoDialog: false, parentForm:null, autoDispose:true,useAlternativeDevServer:false, allowRetry:true, getServerInfoRequest:"", useVigilConnect: false) == CIPCom.SERVER_RESPONSE_TYPE.eSERVER_RESPONSE_NORMAL)
+                if (NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, true, true, false, null, true, false, true, "", false) == (int)eSocketErrors.IP_SUCCESS)
                 {
-                    if ( oParser.Field("Command", "") == oRequest.CommandString(ECOMMAND_TYPE.eGetRegLists))
+                    if ( oParser.Field("Command", "") == oRequest.CommandString(eCommand.eGetRegisterInfo))
                     {
                         // The camera model is fetched only after the registration list arrived.
                         // The filtering below and the unregister guard both depend on
@@ -773,7 +776,7 @@ namespace VIGILClient.DVRsSetup
 
                 CRequest oRequest = new CRequest();
 
-                oRequest.ServerCommand = ECOMMAND_TYPE.eReboot;
+                oRequest.ServerCommand = eCommand.eSystemReboot;
                 oRequest.AddParam("Source", "Client");
                 oRequest.AddParam("LoginSessionID", Program.CurrentSelectedDVR.LoginSessionID);
 
@@ -783,7 +786,7 @@ namespace VIGILClient.DVRsSetup
                 oSocket.ShowProgressWnd = true;
                 oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
-                NetworkHelper.ConnectSocket(oSocket, new ParserClass(), Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, showMsgBox: true, indicateMsgBoxStyle: true, showInfoDialog: false, parentForm: null, autoDispose: true, useAlternativeDevServer: false, allowRetry: true, getServerInfoRequest: "", useVigilConnect: false);
+                NetworkHelper.ConnectSocket(oSocket, new ParserClass(), Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, true, true, false, null, true, false, true, "", false);
 
                 // The flag is cleared even if the reboot request fails, so closing the form will
                 // not prompt a second time.

@@ -191,7 +191,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         // Servers are ordered by path and then by description before their nodes are built.
         // Regional servers are not pushed to the end here.
         IEnumerable<Dvr> enumerable = CTreeViewClient.GenerateSitesDvrNodes(from d in LocalServices.DvrServers.OrderBy((CServer d) => d.Path).ThenBy((CServer d) => d.Description)
-                                                                select d, regionalServersAtEnd: false);
+                                                                select d, false);
         sites.AddDvrNodes(enumerable);
         if (Program.MainForm.Sites.SelectedNode != null)
         {
@@ -393,7 +393,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             // Connect As always forces a new connection and asks for user and password. The
             // buttons were disabled above, so they cannot be pressed again while the call runs,
             // and ResetUI turns them back on afterwards.
-            Program.MainForm.DoLogin(CTreeViewClient.GetTVCGetGUID(selectedNode.Data), forceNewConnection: true, loopFCM: false, checkUserPassword: true, showError: true, out var _, out var _, out var _, null, true, false, false, false);
+            Program.MainForm.DoLogin(CTreeViewClient.GetTVCGetGUID(selectedNode.Data), true, false, true, true, out var _, out var _, out var _, null, true, false, false, false);
             base.Cursor = Cursors.Default;
             ResetUI();
         }
@@ -488,7 +488,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             }
             // The main tree is updated and the settings are saved before this dialog's list is
             // rebuilt, so PopulateServerList reads the new server from the saved collection.
-            Program.MainForm.AddDvrToSideTree(cServer, forceAccept: false);
+            Program.MainForm.AddDvrToSideTree(cServer, false);
             LocalServices.DvrServers.SaveSettings("");
             LocalServices.AlarmsModule.UpdateSettings2AlarmsView();
             Program.MainForm.DoServerListSearch();
@@ -501,7 +501,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
 
     private void BtnAddServerGroup_Click(object sender, EventArgs e)
     {
-        using (frmServerGroup frmServerGroup = new frmServerGroup(LocalServices.DvrServers.ServerGroups, ""))
+        using (frmServerGroup frmServerGroup = new frmServerGroup(LocalServices.DvrServers.ServerGroups, "", false))
         {
             if (((Form)frmServerGroup).ShowDialog(this) == DialogResult.OK)
             {
@@ -559,7 +559,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                 cServer.Logoff(false, true, true);
             }
             cServer.UseAlias = false;
-            Program.MainForm.DoLogin(tVCGetGUID, forceNewConnection: false, loopFCM: false, checkUserPassword: false, showError: true, out var _, out var _, out var _, null, false, true, true, false);
+            Program.MainForm.DoLogin(tVCGetGUID, false, false, false, true, out var _, out var _, out var _, null, false, true, true, false);
             base.Cursor = Cursors.Default;
             ResetUI();
             // The main window's node is selected only when the login actually succeeded.
@@ -623,7 +623,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                 {
                     // The connect information is refreshed at once only while the server is logged
                     // on. A logged-off server picks up the alias at its next login.
-                    CVigilConnect.GetVigilConnectInformationEx(cServer.VigilConnectAlias, waitForCompletion: true, out var _, out var _, out var _, out var _, out var _, cServer.UserName, cServer, true, null);
+                    CVigilConnect.GetVigilConnectInformationEx(cServer.VigilConnectAlias, true, out var _, out var _, out var _, out var _, out var _, cServer.UserName, cServer, true, null);
                 }
             }
             else
@@ -701,7 +701,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         if (serverGroupKey != cServer.ServerGroupKey)
         {
             Program.MainForm.RemoveDvrFromSideTree(cServer, serverGroupKey);
-            Program.MainForm.AddDvrToSideTree(cServer, forceAccept: false);
+            Program.MainForm.AddDvrToSideTree(cServer, false);
         }
         UpdateIcons();
         LocalServices.AlarmsModule.UpdateSettings2AlarmsView();
@@ -935,7 +935,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         }
         if (cServer != null)
         {
-            Program.MainForm.RefreshServerTree(cServer, forceCheckDVRTime: true, forceUpdate: true, force: true);
+            Program.MainForm.RefreshServerTree(cServer, true, true, true);
         }
     }
 
