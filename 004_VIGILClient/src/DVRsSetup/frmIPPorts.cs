@@ -336,7 +336,7 @@ public class frmIPPorts : FormVigilBase
         // form, not a stored one, is used to connect to the server.
         int nDataPort = Convert.ToInt32(double.Parse(m_dicPortIndex2IPPortTextCtrl[CClientServer.EnumIPPortIndex.eDataPort].Text));
         requestMessage.EncryptData = useEncryption;
-        requestMessage.ServerCommand = eCommand.COMMAND_GETSETTINGSIPPORTSPERVIDEOCHANNEL;
+        requestMessage.ServerCommand = eCommand.eGetPortSettings;
         objSckIP.Timeout = Program.ServerConnectionTimeoutSeconds;
         objSckIP.ShowProgressWnd = true;
         objSckIP.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;

@@ -8,6 +8,7 @@ using Vigil.Gui.Forms;
 using Vigil.Localization;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
+using ServerGroup = VIGILClient.VIGILCom.VigilCommon.ServerGroup;
 
 namespace VIGILClient.DVRsSetup
 {

@@ -135,7 +135,7 @@ namespace VIGILClient.DVRsSetup
                 // DVR whose key matches the main selection stays selected and scrolled into view.
                 if (Program.MainForm.Sites.SelectedNode != null)
                 {
-                    if (Program.MainForm.Sites.SelectedNode.Data == CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, nServer, 0, "", ATLLIVEFEEDCLIENTLib.ePlaySpeed.ePS_SAME_FORWARD_SPEED, false, false, -1, -1, -1, -1, 1, 1, 1, ATLLIVEFEEDCLIENTLib.eViewMode.eVM_SINGLE, -1, -1))
+                    if (Program.MainForm.Sites.SelectedNode.Data == CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, nServer))
                     {
                         nodeByData.IsSelected = true;
                         this.sites.BringSelectedItemToView(null);

@@ -437,7 +437,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             // The logon is saved only when both user name and password were filled in. Edit
             // applies a looser rule and checks the user name only.
             flag = ((Control)frmServer.txtPassword).Text != string.Empty && ((Control)frmServer.txtUserName).Text != string.Empty;
-            cServer = LocalServices.DvrServers.Add(((Control)frmServer.txtRemoteServer).Text, ((Control)frmServer.txtDescription).Text, ((Control)frmServer.txtUserName).Text, ((Control)frmServer.txtPassword).Text, usealias: false, forceLicenseCheck: false, checkinactive: false, Guid.NewGuid().ToString().ToUpper(), ServerType.VIGILServer);
+            cServer = LocalServices.DvrServers.Add(((Control)frmServer.txtRemoteServer).Text, ((Control)frmServer.txtDescription).Text, ((Control)frmServer.txtUserName).Text, ((Control)frmServer.txtPassword).Text, false, false, false, Guid.NewGuid().ToString().ToUpper(), ServerType.VIGILServer);
             // Ports, modes, group and cached channel lists are copied only for a server of type
             // VIGILServer. Other types get just the address, description and credentials passed to
             // Add.

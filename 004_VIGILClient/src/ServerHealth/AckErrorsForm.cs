@@ -54,7 +54,7 @@ public class AckErrorsForm : FormVigilBase
 
     private void BtnAck_Click(object sender, EventArgs e)
     {
-        server.SendSimpleRequest(ATLREQUESTLib.eCommand.AckAuditLog, true);
+        server.SendSimpleRequest(ATLREQUESTLib.eCommand.eClearAcknowledgeableErrors, true);
         Close();
     }
 

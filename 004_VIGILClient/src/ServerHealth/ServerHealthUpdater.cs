@@ -126,7 +126,7 @@ namespace VIGILClient.ServerHealth
 
 					CRequest request = new CRequest()
 					{
-						ServerCommand = ATLREQUESTLib.eCommand.CMD_GET_ERRORS,
+						ServerCommand = ATLREQUESTLib.eCommand.eSystemHealth,
 						EncryptData = true
 					};
 

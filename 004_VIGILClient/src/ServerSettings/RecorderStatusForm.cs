@@ -117,7 +117,7 @@ namespace VIGILClient.ServerSettings
         {
             CRequest req = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.eCommandCheckServer
+                ServerCommand = ATLREQUESTLib.eCommand.eCheckServer
             };
             req.AddParam("Source", "Client");
             req.AddParam("Version", Program.Version.VersionString);
@@ -167,11 +167,11 @@ namespace VIGILClient.ServerSettings
         {
             // Sends a status request to the server and uses the reply to refresh the tree and the
             // status figures.
-            ATLPARSERLib.Parser pars = server.SendSimpleRequest(ATLREQUESTLib.eCommand.eCommandServerStatus, false, false);
+            ATLPARSERLib.Parser pars = server.SendSimpleRequest(ATLREQUESTLib.eCommand.eHMGetCurrentData, false, false);
 
             // The reply is used only when it echoes the server-status command, so any other reply
             // leaves the display unchanged.
-            if (pars.Field("Command", "") == new CRequest().CommandString(ATLREQUESTLib.eCommand.eCommandServerStatus))
+            if (pars.Field("Command", "") == new CRequest().CommandString(ATLREQUESTLib.eCommand.eHMGetCurrentData))
             {
                 ProcessCheckServer(pars);
             }
@@ -340,7 +340,7 @@ namespace VIGILClient.ServerSettings
             //Sent Request to Server for Start/Stop
             CRequest req = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.eCommandRecord
+                ServerCommand = ATLREQUESTLib.eCommand.eStartStopChannelRecording
             };
 
             string which = tvwCameras.SelectedNode.Name;
@@ -382,7 +382,7 @@ namespace VIGILClient.ServerSettings
             //Reboot
             CRequest req = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.eCommandReboot
+                ServerCommand = ATLREQUESTLib.eCommand.eSystemReboot
             };
             req.AddParam("Source", "Client");
             // The reboot request carries the user name and login session so the server can
@@ -433,7 +433,7 @@ namespace VIGILClient.ServerSettings
         private void GetHardwareInfo()
         {
             // Hardware details are fetched on demand each time the dialog is opened, not cached.
-            ATLPARSERLib.Parser pars = server.SendSimpleRequest(ATLREQUESTLib.eCommand.eCommandReadHardwareInfo, true, true);
+            ATLPARSERLib.Parser pars = server.SendSimpleRequest(ATLREQUESTLib.eCommand.eHardwareInfo, true, true);
 
             using frmHardwareInfo frm = new(
                 pars.Field("HardwareID", ""),
@@ -570,7 +570,7 @@ namespace VIGILClient.ServerSettings
             //Create Request
             CRequest req = new()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.eCommandSequencing
+                ServerCommand = ATLREQUESTLib.eCommand.eRunSequence
             };
             req.AddParam("Monitor", monitor.ToString());
             req.AddParam("Action", start ? "START" : "STOP");
@@ -579,7 +579,7 @@ namespace VIGILClient.ServerSettings
             ATLPARSERLib.Parser pars = server.SendRequest(req, true, 0, true);
 
             //Store Response based on Return Status
-            if (pars.Field("Command", "") == req.CommandString(ATLREQUESTLib.eCommand.eCommandSequencing))
+            if (pars.Field("Command", "") == req.CommandString(ATLREQUESTLib.eCommand.eRunSequence))
             {
                 // An "ALARM" status means the sequence conflicts with alarms. The user is told,
                 // and the monitor is marked as not running.
