@@ -16,36 +16,20 @@ using ATLDIRECTDRAWRENDERERLib;
 using ATLLIVEFEEDCLIENTLib;
 using ATLPOSREPORTINGLib;
 using BriraZo.NET;
-using VigilDataModels;
-using VIGILClient.Archive;
-using VIGILClient.Camera;
 using VIGILClient.ClientSettings;
-using VIGILClient.GAmap;
-using VIGILClient.GAmap.ViewModel;
-using VIGILClient.Gui;
-using VIGILClient.GUI.Video;
-using VIGILClient.IPEVideo;
-using VIGILClient.Layout;
 using VIGILClient.Search;
-using VIGILClient.ServerQueries;
 using VIGILClient.Snaplayout;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VigilControl;
 using VIGILClient.WndStatusSerializer;
 using Vigil.Core;
-using Vigil.Diagnostics;
 using Vigil.Gui;
 using Vigil.Gui.Ctrl;
-using Vigil.Gui.Drawing;
 using Vigil.Gui.Extension;
 using Vigil.Gui.Forms;
-using Vigil.Gui.Render;
-using Vigil.Gui.Helpers;
 using Vigil.Log;
 using Vigil.Theme;
 using Vigil.Utils;
 using Vigil.Gui.Controls;
-using LocalServices;
 using VIGILClient.Playback;
 using static VIGILClient.MainUI.MDIForm1;
 using Gui = Vigil.Gui;
@@ -191,7 +175,7 @@ namespace VIGILClient.MainUI
 						mdiClient.Height - 2
 					);
 
-				if (VigilThemeManager.CurrentTheme == VigilTheme.HighContrast)
+				if (VigilThemeManager.CurrentTheme == VigilTheme.Dark)
 				{
 					panelBottomLine.BackColor = Color.FromArgb(160, 160, 160);
 					panelBottomLineIn.BackColor = Color.FromArgb(20, 21, 27);
@@ -231,7 +215,7 @@ namespace VIGILClient.MainUI
 
 				// In high contrast the tab images are removed from the main tab strip; this runs
 				// on every client resize, not only once.
-				if (VigilThemeManager.CurrentTheme == VigilTheme.HighContrast)
+				if (VigilThemeManager.CurrentTheme == VigilTheme.Dark)
 				{
 					sstMain.ImageList = null;
 				}
@@ -400,7 +384,7 @@ namespace VIGILClient.MainUI
 
 			// High contrast adds one pixel so the panel is one pixel taller than the server combo
 			// box.
-			this.csUsagePerformance.Height = this.cboUsagePerformanceServer.Height + (VigilThemeManager.CurrentTheme == VigilTheme.HighContrast ? 1 : 0);
+			this.csUsagePerformance.Height = this.cboUsagePerformanceServer.Height + (VigilThemeManager.CurrentTheme == VigilTheme.Dark ? 1 : 0);
 
 			foreach (var veries in new[] { this.tvwGroups, this.tvwSearchResults })
 			{

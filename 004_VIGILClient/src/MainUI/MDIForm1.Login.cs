@@ -9,48 +9,20 @@ using ATLREQUESTLib;
 using BriraZo.NET;
 using Vigil.Core;
 using Vigil.Gui;
-using Vigil.Gui.Driver;
-using Vigil.Gui.OSD;
-using Vigil.Gui.OSD.Components;
-using Vigil.Gui.OSD.Driver;
-using Vigil.Gui.OSD.ToggleZoom;
 using Vigil.Localization;
 using Vigil.Log;
-using Vigil.Log.Configuration;
-using Vigil.Log.Driver;
 using Vigil.Utils;
 using VIGILClient.ClientSettings;
-using VIGILClient.ClientSettings.Driver;
-using VIGILClient.Custom2;
-using VIGILClient.Driver;
 using VIGILClient.Export;
-using VIGILClient.Export.Driver;
-using VIGILClient.ExternalWindow;
-using VIGILClient.ExternalWindow.Driver;
-using VIGILClient.Get2Dvr;
-using VIGILClient.Globals;
-using VIGILClient.General;
 using VIGILClient.Garbenia;
 using VIGILClient.Garbenia.UI;
-using VIGILClient.Importance.LaneMonitoring;
 using VIGILClient.Requests2Dvr;
+using ATLSOCKETLib;
 using VIGILClient.ServerSettings;
-using VIGILClient.SmartCAD;
 using VIGILClient.VIGILCom.Common;
-using VIGILClient.VIGILCom.Event;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VIGILCom.VigilConnect;
-using VIGILClient.VIGILCom.VigilNET;
-using VIGILClient.VIGILCom.VigilNET.Event;
-using VIGILClient.VIGILCom.VigilNET.VigilNET12;
-using VIGILClient.VIGILCom.VigilNET.VigilNET14;
-using VIGILClient.VIGILCom.VigilNET.VigilNET16;
-using VIGILClient.VIGILCom.VigilNET.VigilNET9;
-using VIGILClient.VCM;
-using PostalCodeCollectionForm;
-using Vigil.Log.Net8;
-using VIGILClient.VIGILCom.VigilCommon.EAlarmManager;
 using Vigil.Gui.Forms;
 using StatusInformation = VIGILClient.VIGILCom.VigilCommon.StatusInformation;
 using Vigil.Theme;
@@ -169,7 +141,7 @@ namespace VIGILClient.MainUI
             {
                 Timeout = Program.ServerConnectionTimeoutSeconds,
                 ShowProgressWnd = true,
-                STStyleProgress = ((VigilThemeManager.CurrentTheme != VigilTheme.VigilDefault) ? true : false)
+                STStyleProgress = ((VigilThemeManager.CurrentTheme != VigilTheme.Light) ? true : false)
             };
             ATLPARSERLib.Parser parser = new ATLPARSERLib.ParserClass();
             // Errors are not shown here. A failed connect or a rejected save only appears as a
@@ -488,7 +460,7 @@ namespace VIGILClient.MainUI
                         // settings are always overwritten here.
                         sock.Timeout = Program.ServerConnectionTimeoutSeconds;
                         sock.ShowProgressWnd = true;
-                        sock.STStyleProgress = VigilThemeManager.CurrentTheme != VigilTheme.VigilDefault;
+                        sock.STStyleProgress = VigilThemeManager.CurrentTheme != VigilTheme.Light;
                         _myLogger.InfoFormat("VIGIL Server Login Connect Socket, Connection Info: - Remote Server:{0}, Port: {1}, Vigil Connect Permission: {2}, Use Vigil Connect: {3}", new object[4]
                         {
                     Program.CurrentSelectedDVR.RemoteServer,
