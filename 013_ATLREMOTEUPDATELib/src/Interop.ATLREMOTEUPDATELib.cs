@@ -101,6 +101,25 @@ namespace ATLREMOTEUPDATELib
         [DispId(9)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetBRITEVANInfo(out int productID);
+
+        /// <summary>Who asks for the update ("Client"); the update package found for it is LocalFile.</summary>
+        [DispId(10)]
+        string UpdateSource { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr), In] set; }
+
+        [DispId(11)]
+        string LocalFile { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr), In] set; }
+
+        [DispId(12)]
+        string RemoteServer { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr), In] set; }
+
+        [DispId(13)]
+        int Port { get; set; }
+
+        [DispId(14)]
+        int BytesToSend { get; }
+
+        [DispId(15)]
+        int BytesSent { get; }
     }
 
     [ComImport(), CoClass(typeof(UpdaterClass))]
@@ -127,5 +146,23 @@ namespace ATLREMOTEUPDATELib
         [DispId(9)]
         [return: MarshalAs(UnmanagedType.BStr)]
         public extern virtual string GetBRITEVANInfo(out int productID);
+
+        [DispId(10)]
+        public extern virtual string UpdateSource { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr), In] set; }
+
+        [DispId(11)]
+        public extern virtual string LocalFile { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr), In] set; }
+
+        [DispId(12)]
+        public extern virtual string RemoteServer { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr), In] set; }
+
+        [DispId(13)]
+        public extern virtual int Port { get; set; }
+
+        [DispId(14)]
+        public extern virtual int BytesToSend { get; }
+
+        [DispId(15)]
+        public extern virtual int BytesSent { get; }
     }
 }
