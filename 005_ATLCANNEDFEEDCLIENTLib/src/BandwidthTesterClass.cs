@@ -32,5 +32,11 @@ namespace ATLCANNEDFEEDCLIENTLib {
         [DispIdAttribute(2)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void Stop();
+
+        [DispIdAttribute(3)]
+        public virtual extern string ElapsedSeconds { [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        [DispIdAttribute(4)]
+        public virtual extern string Transferred { [return: MarshalAs(UnmanagedType.BStr)] get; }
     }
 }

@@ -20,6 +20,14 @@ namespace ATLCANNEDFEEDCLIENTLib
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(2)]
 		void Stop();
+
+		/// <summary>The seconds the running test has taken so far, as text.</summary>
+		[DispId(3)]
+		string ElapsedSeconds { [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+		/// <summary>The bytes the running test has received so far, as text.</summary>
+		[DispId(4)]
+		string Transferred { [return: MarshalAs(UnmanagedType.BStr)] get; }
 	}
 
 	[ComImport]
