@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ATLREQUESTLib;
@@ -43,7 +44,7 @@ namespace VIGILClient.ServerDiagnostics
 		{
 			Server = server;
 			InitializeComponent();
-			InitializeVigilForm(inAutoSize: false, 120);
+			InitializeVigilForm(false, 120);
 			base.Text = Vigil.Localization.Languages.GetLanString("IDS_ONBOARD_ANALYTICS") + " [" + server.Description + "]";
 		}
 
@@ -80,7 +81,7 @@ namespace VIGILClient.ServerDiagnostics
 			// count from the end of each refresh.
 			tmrRefreshData.Enabled = false;
 			CRequest cRequest = new CRequest();
-			cRequest.ServerCommand = eCommand.RPC_GET_ONBOARD_ANALYTICS_STATUS;
+			cRequest.ServerCommand = eCommand.eExternalAnalytics;
 			cRequest.AddParam("Operation", "GetStatus");
 			ATLPARSERLib.Parser parser = Server.SendRequest(cRequest, false, 0, true);
 			// formClosed is checked after the request returns because the form may have begun
@@ -103,7 +104,7 @@ namespace VIGILClient.ServerDiagnostics
 						{
 							Text = cameraName,
 							CameraNumber = num,
-							ImageKey = (Vigil.Utils.NoneExceptionConvert.ToBooleanVerboseWithDefault(parser.Field("IsListening"), defaultValue: false) ? "on" : "off")
+							ImageKey = (Vigil.Utils.NoneExceptionConvert.ToBooleanVerboseWithDefault(parser.Field("IsListening"), false) ? "on" : "off")
 						};
 						analyticsCameraItem.SubItems.Add(parser.Field("DeviceName"));
 						analyticsCameraItem.SubItems.Add(parser.Field("Status"));
@@ -115,7 +116,7 @@ namespace VIGILClient.ServerDiagnostics
 				}
 				// Rows are emitted in display order; cameras the server reports that are absent
 				// from ChannelsByDisplayOrder are dropped.
-				int[] channelsByDisplayOrder = Server.ChannelsByDisplayOrder;
+				int[] channelsByDisplayOrder = Server.ChannelsByDisplayOrder.ToArray();
 				for (int i = 0; i < channelsByDisplayOrder.Length; i++)
 				{
 					int key = channelsByDisplayOrder[i];

@@ -424,7 +424,7 @@ namespace VIGILClient.ServerDiagnostics
         #endregion
         private void UpdateData(bool showStatus)
         {
-            var request = new CRequest { ServerCommand = eCommand.PERFORMANCE_MONITOR };
+            var request = new CRequest { ServerCommand = eCommand.eGetStatisticsInfo };
             ATLPARSERLib.Parser parser;
             // Reversed pickers are swapped so the request always has StartTime no later than
             // EndTime, and the pickers show the same order.

@@ -823,7 +823,7 @@ internal class frmAuditLogViewer : FormVigilBase
 	/// </summary>
 	private void UpdateHasUnacknowledgedErrors()
 	{
-		Parser oRequestResult = Database.Server.SendSimpleRequest(eCommand.COMMAND_GET_HAS_UNACKNOWLEDGED_ERRORS, false, false);
+		Parser oRequestResult = Database.Server.SendSimpleRequest(eCommand.eAuditLogCommand, false, false);
 		if (oRequestResult != null)
 		{
 			string bResult = oRequestResult.Field("HasUnacknowledgedErrors", string.Empty);
@@ -844,7 +844,7 @@ internal class frmAuditLogViewer : FormVigilBase
 	private void AckAll_Click(object sender, EventArgs e)
 	{
 		// The reply is not checked, and the button is hidden right away.
-		_ = Database.Server.SendSimpleRequest(eCommand.COMMAND_SET_CLEAR_UNACKNOWLEDGED_ERRORS, true, true);
+		_ = Database.Server.SendSimpleRequest(eCommand.eClearAcknowledgeableErrors, true, true);
 		HasUnacknowledgedErrors = false;
 	}
 

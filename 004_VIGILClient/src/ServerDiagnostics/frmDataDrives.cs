@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Windows.Forms;
 using ATLPARSERLib;
 using ATLREQUESTLib;
 using VIGILClient.VIGILCom.Common;
@@ -76,13 +78,13 @@ public partial class frmDataDrives : FormVigilBase
         // current version.
         this.driveTab.SetTabPageVisible("audioTab", supportsAudioDrive);
 
-        CRequest request = new CRequest { ServerCommand = eCommand.DATADRIVESTATUSREQUEST };
+        CRequest request = new CRequest { ServerCommand = eCommand.eCheckServer };
         request.AddParam("Source", "Client");
         request.AddParam("Version", Program.Version.VersionString);
         // A reply whose Command field does not match leaves both lists as they were. The stale
         // entries stay visible rather than being cleared.
         Parser response = this.Server.SendRequest(request, false);
-        if (response.Field("Command", "") == request.CommandString(eCommand.DATADRIVESTATUSREQUEST))
+        if (response.Field("Command", "") == request.CommandString(eCommand.eCheckServer))
         {
             this.lvwDataDrives.Items.Clear();
             this.lvwAudioDrives.Items.Clear();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -57,7 +58,7 @@ public static class ServerSettingsHelper
     {
         ProcessKiller.KillProcess("VigilServer.Settings.UI");
 
-        var crypto = new ATLSECURELib.VigilCryptoClass();
+        var crypto = new ATLSECURELib.VigilCrypto();
 
         var encryptedPassword = crypto.EncryptUsingPassword("", password);
 
@@ -65,14 +66,17 @@ public static class ServerSettingsHelper
         {
             UseShellExecute = false
         };
-        psi.ArgumentList.Add("--ip");
-        psi.ArgumentList.Add(ip ?? "");
-        psi.ArgumentList.Add("--port");
-        psi.ArgumentList.Add(port.ToString());
-        psi.ArgumentList.Add("--username");
-        psi.ArgumentList.Add(username ?? "");
-        psi.ArgumentList.Add("--encryptedpassword");
-        psi.ArgumentList.Add(encryptedPassword ?? "");
+        // .NET Framework has no ArgumentList: the arguments are quoted into one line.
+        var arguments = new List<string>();
+        arguments.Add("--ip");
+        arguments.Add(ip ?? "");
+        arguments.Add("--port");
+        arguments.Add(port.ToString());
+        arguments.Add("--username");
+        arguments.Add(username ?? "");
+        arguments.Add("--encryptedpassword");
+        arguments.Add(encryptedPassword ?? "");
+        psi.Arguments = string.Join(" ", arguments.Select(a => "\"" + a.Replace("\"", "\\\"") + "\""));
 
         psi.EnvironmentVariables.Remove("__COMPAT_LAYER");
 

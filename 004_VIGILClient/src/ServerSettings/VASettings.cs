@@ -22,7 +22,7 @@ public class VASettings
     {
         if (!ruleNames.ContainsKey(camera))
         {
-            var cmd = new CRequest {ServerCommand = eCommand.GetVaSnapshot};
+            var cmd = new CRequest {ServerCommand = eCommand.eGetVASettings};
             cmd.AddParam("Channel", camera.ToString());
             var p = server.SendRequest(cmd, false);
             if (p != null && p.Field("Result", "") != "False")

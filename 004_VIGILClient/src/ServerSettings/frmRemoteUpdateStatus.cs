@@ -9,6 +9,7 @@ using ATLPARSERLib;
 using ATLREMOTEUPDATELib;
 using ATLREQUESTLib;
 using ATLSOCKETLib;
+using Vigil.ATLComUtils;
 using Vigil.Gui;
 using Vigil.Gui.Controls;
 using Vigil.Gui.Forms;
@@ -82,7 +83,7 @@ namespace VIGILClient.ServerSettings
                 ParserClass oMsgParser = new();
                 CRequest oRequest = new();
                 CVersion oServerVersion = new();
-                oRequest.ServerCommand = eCommand.eUpdateBRITEVAN;
+                oRequest.ServerCommand = eCommand.eBRITEVANUpdateCheck;
                 oServerVersion = oServer.Version;
                 // Assigned here, ahead of every early Close, so that Dispose releases the COM
                 // object and the Activated guard sees a non-null updater even when the update is

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Vigil.Localization;
 using Vigil.PInvoke;
-using static VIGILClient.VIGILCom.VigilCommon;
+using VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.UserUsage
 {

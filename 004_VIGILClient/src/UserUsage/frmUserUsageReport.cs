@@ -183,7 +183,7 @@ namespace VIGILClient.UserUsage
 			// on that span. If either value fails to parse, the default range below is used.
 			if (oServer.IsReviewStation)
 			{
-				CRequest request = new CRequest {ServerCommand = eCommand.CMD_GET_DATA};
+				CRequest request = new CRequest {ServerCommand = eCommand.eUserAuditCommand};
 				request.AddParam("Operation", "GetUserAuditDataDateRange");
 				Parser parseData;
 				parseData = m_oServer.SendRequest(request, false, 0, true);

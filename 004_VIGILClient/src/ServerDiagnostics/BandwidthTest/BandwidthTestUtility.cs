@@ -209,10 +209,10 @@ namespace VIGILClient.ServerDiagnostics.BandwidthTest
             switch (testType)
             {
                 case EnumBandwidthTestType.SingleLiveTest:
-                    _bandwidthTester.Start(_mCurrentSrv.RemoteServerOriginal, _mCurrentSrv.GetIPPort(CClientServer.EnumIPPortIndex.eSmartSearchPort), _totalDataSize, true);
+                    _bandwidthTester.Start(_mCurrentSrv.RemoteServerOriginal, _mCurrentSrv.GetIPPort(CClientServer.EnumIPPortIndex.eSmartSearchPort), _totalDataSize, true, false);
                     break;
                 case EnumBandwidthTestType.SinglePlaybackTest:
-                    _bandwidthTester.Start(_mCurrentSrv.RemoteServer, _mCurrentSrv.GetIPPort(CClientServer.EnumIPPortIndex.eSmartSearchPort), _totalDataSize, false);
+                    _bandwidthTester.Start(_mCurrentSrv.RemoteServer, _mCurrentSrv.GetIPPort(CClientServer.EnumIPPortIndex.eSmartSearchPort), _totalDataSize, false, false);
                     break;
                 case EnumBandwidthTestType.TotalBandwidth:
                     _bandwidthTester.Start(_mCurrentSrv.RemoteServerOriginal, _mCurrentSrv.GetIPPort(CClientServer.EnumIPPortIndex.eSmartSearchPort), _totalDataSize, true, true);

@@ -9,6 +9,7 @@ using Vigil.Utils;
 using App.Resources;
 using Vigil.Theme;
 using System.Drawing;
+using static VIGILClient.LocalServices;
 
 namespace VIGILClient.ServerDiagnostics.BandwidthTest
 {

@@ -10,6 +10,7 @@ using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Localization;
 using System.Windows.Forms;
 using VIGILClient.VIGILCom;
+using static VIGILClient.LocalServices;
 
 namespace VIGILClient.ServerDiagnostics.ChannelDiagnostics
 {
@@ -72,7 +73,7 @@ namespace VIGILClient.ServerDiagnostics.ChannelDiagnostics
                 LocalServices.BusyAnimation.Show(this, false);
 
                 new CRequest();
-                Parser parser = m_oServer.SendSimpleRequest(ATLREQUESTLib.eCommand.eURLCCTVEnabledInfo, false, true);
+                Parser parser = m_oServer.SendSimpleRequest(ATLREQUESTLib.eCommand.eGetChannelList, false, true);
 
                 // The shared channel list is cleared before the request result is read, so a
                 // failure part way leaves only the channels added so far.

@@ -144,7 +144,7 @@ namespace VIGILClient.ServerDiagnostics.POE
             LocalServices.BusyAnimation.UpdateString(Languages.GetLanString("IDS_LOADING").AppendEllipses());
 
             VIGILCom.Common.CRequest req = new VIGILCom.Common.CRequest();
-            req.ServerCommand = ATLREQUESTLib.eCommand.eCmdAdministrativeOperationExtended;
+            req.ServerCommand = ATLREQUESTLib.eCommand.eRemoteServerSettingsCommand;
             req.AddParam("Operator", "GetPoeInfo");
             ATLPARSERLib.IParser resp = Server.SendRequest(req);
             // The busy animation is hidden before any message box, so the error dialog is not
@@ -324,7 +324,7 @@ namespace VIGILClient.ServerDiagnostics.POE
             LocalServices.BusyAnimation.UpdateString(Languages.GetLanString("IDS_PLEASE_WAIT").AppendEllipses());
 
             VIGILCom.Common.CRequest req = new VIGILCom.Common.CRequest();
-            req.ServerCommand = ATLREQUESTLib.eCommand.eCmdAdministrativeOperationExtended;
+            req.ServerCommand = ATLREQUESTLib.eCommand.eRemoteServerSettingsCommand;
             req.AddParam("Operator", "ResetPoePower");
             // A port of 0 or less sends no Port parameter, and that request resets all ports.
             if (port > 0)
