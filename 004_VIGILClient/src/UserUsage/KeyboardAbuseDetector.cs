@@ -43,7 +43,7 @@ namespace VIGILClient.UserUsage
                 // The first 32-bit field of the hook data is the key code, so msgId holds the
                 // key's virtual key code.
                 int msgId = Marshal.ReadInt32(lParam);
-                bool keyDown = (wParam.ToInt32() == Win32.WM_KEYDOWN || wParam.ToInt32() == Win32.WM_SYSKEYDOWN);
+                bool keyDown = ((int)wParam == Win32.WM_KEYDOWN || (int)wParam == Win32.WM_SYSKEYDOWN);
                 // Auto-repeat sends repeated key-down messages for a held key. The time between
                 // repeats of the same key is summed. Any other key or a key-up resets the count.
                 if (keyDown && lastVirtualKeyDown == 0)

@@ -359,7 +359,7 @@ namespace VIGILClient.UserUsage
 			foreach (string user in usersToGet)
 			{
 				Parser dailyData = CUserAudit.GetDailyUserPerformance(m_oServer, user,
-					dateStart, dateEnd);
+					dateStart, dateEnd, false);
 				while (dailyData != null && !dailyData.IsEOF())
 				{
 					if (DateTime.TryParse(dailyData.Field("day"), out var date))
@@ -801,7 +801,7 @@ namespace VIGILClient.UserUsage
 				{
 					logoffTime = DateTime.Parse(lvwDetails.FocusedItem.SubItems[2].Text);
 				}
-				LocalServices.UserSummary.Show(m_frmParent, m_oServer, user, loginTime, logoffTime);
+				LocalServices.UserSummary.Show(m_frmParent, m_oServer, user, loginTime, logoffTime, false, false, true, true);
 			}
 		}
 
