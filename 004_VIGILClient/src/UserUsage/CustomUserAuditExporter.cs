@@ -397,7 +397,10 @@ namespace VIGILClient.UserUsage
             }
             return false;
         }
-        private void LoadUserPerformanceCriteria(CServer server, string user)
+        /// <summary>The criteria LoadUserPerformanceCriteria found, keyed by their localized report name.</summary>
+        internal Dictionary<string, CUserAuditCriteria> UserCriteria => _userCriteria;
+
+        internal void LoadUserPerformanceCriteria(CServer server, string user)
         {
             // cache user and group criterias in dictionary
             if (!LoadUsers(server))

@@ -21,6 +21,12 @@ namespace VIGILClient.UserUsage
         private ToolStripButton tsbSave;
         #endregion
 
+        public frmReportViewer()
+        {
+            InitializeComponent();
+            InitializeVigilForm();
+        }
+
         #region Events
         public delegate void SaveFileHandler();
         public event SaveFileHandler SaveFile;
