@@ -18,13 +18,13 @@ namespace VIGILClient.UserUsage
     class UserPerformanceReport : IDisposable
     {
         public const string MIN_SERVER_VERSION = "7.70.1559";
-        private class PerformanceItem
+        internal class PerformanceItem
         {
             public double Value;
             public double Performance;
         }
 
-        private class DailyPerformanceData
+        internal class DailyPerformanceData
         {
             public DateTime Day;
             public Dictionary<string, PerformanceItem> PerformanceItems = new Dictionary<string, PerformanceItem>();
@@ -232,7 +232,7 @@ namespace VIGILClient.UserUsage
         /// Criteria keys must be the same localized strings used as PerformanceItems keys, or every
         /// cell shows "-".
         /// </summary>
-        private GenericReport GetGenericReport(DateTime dtStart, DateTime dtEnd,
+        internal GenericReport GetGenericReport(DateTime dtStart, DateTime dtEnd,
             string sSiteName, string sUser,
             Dictionary<string, CUserAuditCriteria> criteria,
             List<DailyPerformanceData> colPerfData, int nThresholdPercent)

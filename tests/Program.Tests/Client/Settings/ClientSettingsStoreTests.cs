@@ -1,0 +1,108 @@
+// The client (004) does not build yet (see 004_VIGILClient/VIGILClient.csproj). Define VIGILCLIENT
+// in the test project together with its ProjectReference to 004 to build these tests.
+#if VIGILCLIENT
+using System;
+using System.Collections.Generic;
+using Microsoft.Win32;
+using Vigil.Core;
+using VIGILClient.ClientSettings;
+using VIGILClient.VIGILCom.VigilCommon;
+using Xunit;
+
+namespace Program.Tests.Client.Settings
+{
+    /// <summary>The Help page's settings, kept under the client's registry key.</summary>
+    public class HelpMenuSettingsTests : IDisposable
+    {
+        const string ClientKey = @"Software\ZENLELIX Tech\Vigil Client";
+
+        public void Dispose()
+        {
+            CRegistry.DeleteRegKey(Registry.CurrentUser, ClientKey, "CustomHelpMenu");
+            foreach (string name in new[] { "CustomHelpMenuEnabled", "CustomHelpMenuAction", "CustomHelpMenuParams", "CustomHelpMenuText" })
+            {
+                CRegistry.DeleteRegKeyValue(Registry.CurrentUser, ClientKey, name);
+            }
+        }
+
+        [Fact]
+        public void SavedEntriesLoadBackAndTheAboutButtonFollowsTheChosenOne()
+        {
+            var settings = new HelpMenuSettings();
+            settings.EnableCustomHelp.Value = true;
+            settings.EnableReplaceAboutButton.Value = true;
+            settings.ItemIndexReplaceAboutButton.Value = 3;
+            settings.CustomHelpMenu3.MenuText.Value = "Support";
+            settings.CustomHelpMenu3.Action.Value = "https://support.example";
+            settings.CustomHelpMenu3.ShowOnHelpMenu.Value = true;
+            Assert.True(settings.Save());
+
+            var loaded = new HelpMenuSettings();
+            Assert.True(loaded.EnableCustomHelp);
+            Assert.True(loaded.EnableReplaceAboutButton);
+            Assert.True(loaded.CustomHelpMenu3.ShowOnHelpMenu);
+            Assert.Equal("https://support.example", (string)loaded.CustomHelpMenu3.Action);
+            Assert.Equal("Support", loaded.GetSeletedItemMenuText());
+            Assert.False(loaded.CustomHelpMenu1.ShowOnHelpMenu);
+        }
+
+        [Fact]
+        public void TheOldSingleEntryMovesToTheFirstEntry()
+        {
+            CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, ClientKey, "CustomHelpMenuEnabled", "-1");
+            CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, ClientKey, "CustomHelpMenuAction", "manual.pdf");
+            CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, ClientKey, "CustomHelpMenuText", "Manual");
+
+            var settings = new HelpMenuSettings();
+
+            Assert.True(settings.EnableCustomHelp);
+            Assert.True(settings.CustomHelpMenu1.ShowOnHelpMenu);
+            Assert.Equal("manual.pdf", (string)settings.CustomHelpMenu1.Action);
+            Assert.Same(settings.CustomHelpMenu1, settings.GetSelectedItem());
+            // Once saved under the new key, the old values are not read again.
+            settings.CustomHelpMenu1.MenuText.Value = "Handbook";
+            settings.Save();
+            Assert.Equal("Handbook", new HelpMenuSettings().GetSeletedItemMenuText());
+        }
+    }
+
+    /// <summary>The saved logins the Startup page manages.</summary>
+    public class LoginAccountsHistoryTests : IDisposable
+    {
+        public void Dispose()
+        {
+            CRegistry.DeleteRegKey(Registry.CurrentUser, @"Software\ZenleBex\Vigil Client", "Logins");
+        }
+
+        [Fact]
+        public void LoginsAreStoredEncodedAndNumberedAgainAfterARemoval()
+        {
+            CRegistry.DeleteRegKey(Registry.CurrentUser, @"Software\ZenleBex\Vigil Client", "Logins");
+            var history = new LoginAccountsHistory();
+            // With nothing saved, an administrator and a user are offered.
+            Assert.Equal(new[] { "administrator", "user" }, new List<string>(history.LoginAccounts.Value.Keys).ToArray());
+
+            var logins = new Dictionary<string, CLogin>
+            {
+                ["ann"] = new CLogin { UserName = "Ann", Password = "s3cret-pw", Group = CLogin.UserGroupType.eUsers, AutoLogoffEnabled = true, AutoLogoffTimeoutMinutes = 15 },
+                ["bob"] = new CLogin { UserName = "Bob", Password = "pw", DefaultView = "Lobby" },
+            };
+            history.LoginAccounts.Value = logins;
+            history.Save();
+            Assert.NotEqual("Ann", CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZenleBex\Vigil Client\Logins", "ClientUser0"));
+
+            logins.Remove("ann");
+            history.LoginAccounts.Value = new Dictionary<string, CLogin>(logins);
+            history.Save();
+
+            var loaded = new LoginAccountsHistory().LoginAccounts.Value;
+            CLogin bob = Assert.Single(loaded.Values);
+            Assert.Equal("Bob", bob.UserName);
+            Assert.Equal("pw", bob.Password);
+            Assert.Equal(CLogin.UserGroupType.eAdministrators, bob.Group);
+            Assert.Equal("Lobby", bob.DefaultView);
+            Assert.True(loaded.ContainsKey("bob"));
+        }
+    }
+}
+#endif
