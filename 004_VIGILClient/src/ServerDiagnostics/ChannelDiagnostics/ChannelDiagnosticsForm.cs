@@ -137,6 +137,7 @@ namespace VIGILClient.ServerDiagnostics.ChannelDiagnostics
                         channelInfo.IPAddress = parser.Field($"Cam{channelNo}IPAddress");
                     }
 
+                    ProvisionAbilityCheckers.Check(channelInfo);
                     PluginInfo.Instance.Channels.Add(channelInfo);
                 }
 

@@ -1,0 +1,59 @@
+// The client (004) does not build yet (see 004_VIGILClient/VIGILClient.csproj). Define VIGILCLIENT
+// in the test project together with its ProjectReference to 004 to build these tests.
+#if VIGILCLIENT
+using BriraZo.NET;
+using VIGILClient.ServerDiagnostics;
+using Xunit;
+
+namespace Program.Tests.Client.Settings
+{
+    /// <summary>The checks channel diagnostics runs on every channel the server reports.</summary>
+    public class ChannelDiagnosticsTests
+    {
+        static ChannelInfo Channel() => new ChannelInfo
+        {
+            IsActive = 1, IsOnline = 1, InitializeStatus = 1, Resolution = "1920x1080", Codec = " h264 ", KeyFrameInterval = 2000,
+            RecordMode = "Motion", IsVbr = true, BitrateAvg = 1024, BitrateMax = 2048,
+        };
+
+        [Fact]
+        public void AChannelWithinTheLimitsPassesAndEachBrokenLimitIsNamed()
+        {
+            ChannelInfo good = Channel();
+            ProvisionAbilityCheckers.Check(good);
+            Assert.True(good.ProvisionAbilityInfo.IsProvisionCorrect);
+
+            ChannelInfo bad = Channel();
+            bad.Resolution = "2688x1520";
+            bad.Codec = "H265";
+            bad.RecordMode = "motion";
+            ProvisionAbilityCheckers.Check(bad);
+
+            Assert.False(bad.ProvisionAbilityInfo.IsProvisionCorrect);
+            Assert.False(bad.ProvisionAbilityInfo.Resolution.IsCorrect);
+            Assert.False(bad.ProvisionAbilityInfo.Codec.IsCorrect);
+            Assert.False(bad.ProvisionAbilityInfo.RecordingMode.IsCorrect);
+            Assert.True(bad.ProvisionAbilityInfo.MaxBitrate.IsCorrect);
+            Assert.Equal(3, bad.ProvisionAbilityInfo.ProvisionCheckErrMessage.Split('\n').Length);
+        }
+
+        [Fact]
+        public void TheBitrateLimitFollowsTheRateControl()
+        {
+            ChannelInfo constant = Channel();
+            constant.IsVbr = false;
+            constant.BitrateAvg = 4096;
+            constant.BitrateMax = 8192;
+            ProvisionAbilityCheckers.Check(constant);
+            Assert.False(constant.ProvisionAbilityInfo.AvgBitrate.IsCorrect);
+            Assert.True(constant.ProvisionAbilityInfo.MaxBitrate.IsCorrect);
+
+            ChannelInfo variable = Channel();
+            variable.BitrateMax = 2049;
+            ProvisionAbilityCheckers.Check(variable);
+            Assert.True(variable.ProvisionAbilityInfo.AvgBitrate.IsCorrect);
+            Assert.False(variable.ProvisionAbilityInfo.MaxBitrate.IsCorrect);
+        }
+    }
+}
+#endif
