@@ -452,22 +452,226 @@ namespace ATLCANNEDFEEDCLIENTLib
         public virtual extern eExportMediaType ExportMediaType { get; }
 
         [System.Runtime.InteropServices.DispIdAttribute(((int)(15)))]
-        public virtual extern string ServerDescription { get; }
+        public virtual extern string ServerDescription { get; set; }
 
         [System.Runtime.InteropServices.DispIdAttribute(((int)(19)))]
-        public virtual extern int CameraNumber { get; }
+        public virtual extern int CameraNumber { get; set; }
 
         [System.Runtime.InteropServices.DispIdAttribute(((int)(21)))]
-        public virtual extern string CameraName { get; }
+        public virtual extern string CameraName { get; set; }
 
         [System.Runtime.InteropServices.DispIdAttribute(((int)(22)))]
         public virtual extern bool OSDVisible { get; set; }
 
         [System.Runtime.InteropServices.DispIdAttribute(((int)(23)))]
-        public virtual extern int CurrentFrame { get; }
+        public virtual extern int CurrentFrame { get; set; }
 
         [System.Runtime.InteropServices.DispIdAttribute(((int)(24)))]
         public virtual extern int CurrentDisplayedFrame { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(200)))]
+        public virtual extern bool AllowRestrictedFootage { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(201)))]
+        public virtual extern bool AudioBased { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(202)))]
+        public virtual extern int AudioChannel { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(203)))]
+        public virtual extern bool AutoLoop { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(204)))]
+        public virtual extern int BrightnessFactor { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(205)))]
+        public virtual extern ePlayMode BufferedPlayMode { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(206)))]
+        public virtual extern bool CacheAutoSense { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(207)))]
+        public virtual extern int CacheSize { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(208)))]
+        public virtual extern int CacheThreads { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(209)))]
+        public virtual extern int CachedFrames { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(210)))]
+        public virtual extern double ContrastFactor { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(211)))]
+        public virtual extern EnumFrameCueConstants CueingFrameType { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(212)))]
+        public virtual extern int CurrentLoadedFrame { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(213)))]
+        public virtual extern bool DewarpPelco { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(214)))]
+        public virtual extern bool DewarpRPL { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(215)))]
+        public virtual extern bool DiskCacheAll { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(216)))]
+        public virtual extern bool DiskCachePlayingFrames { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(217)))]
+        public virtual extern object DiskCacheStatus { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(218)))]
+        public virtual extern int EndPlaybackFrame { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(219)))]
+        public virtual extern eMPEGFieldType FieldType { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(220)))]
+        public virtual extern bool FilterImage { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(221)))]
+        public virtual extern bool FrameNotFound { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(222)))]
+        public virtual extern bool Grayscale { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(223)))]
+        public virtual extern int hWndPlaybackStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(224)))]
+        public virtual extern bool IsAuctualReducedResolution { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(225)))]
+        public virtual extern bool IsDigitalPresetMode { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(226)))]
+        public virtual extern bool IsDisplayLastError { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(227)))]
+        public virtual extern bool IsMultiMonitorCameras { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(228)))]
+        public virtual extern bool IsReduceResolutionStatusReady { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(229)))]
+        public virtual extern bool IsReviewStation { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(230)))]
+        public virtual extern bool IsSimulatedDVR { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(231)))]
+        public virtual extern bool IsWideAngleCam { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(232)))]
+        public virtual extern int LegacyViewType { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(233)))]
+        public virtual extern int MaxAutosenseThreads { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(234)))]
+        public virtual extern eMediaFileType MediaFileType { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(235)))]
+        public virtual extern double NominalFPS { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(236)))]
+        public virtual extern int OutputVolume { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(237)))]
+        public virtual extern bool PanaCtrlEnable { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(238)))]
+        public virtual extern ePanoDisplayType PanoDisplayCtrl { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(239)))]
+        public virtual extern ePlayMode PlayMode { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(240)))]
+        public virtual extern int PlaySpeed { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(241)))]
+        public virtual extern int Port { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(242)))]
+        public virtual extern int ProtocolVersion { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(243)))]
+        public virtual extern bool RapidStreamMPEG { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(244)))]
+        public virtual extern EnumReducedResolutionQuality RapidStreamQuality { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(245)))]
+        public virtual extern EnumReducedResolution RapidStreamResolution { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(246)))]
+        public virtual extern bool ReducedResolution { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(247)))]
+        public virtual extern bool RotateCtrlEnable { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(248)))]
+        public virtual extern string SearchParameters { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(249)))]
+        public virtual extern bool ShowStaleImageMessage { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(250)))]
+        public virtual extern string SiteName { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(251)))]
+        public virtual extern bool Stale { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(252)))]
+        public virtual extern int StartPlaybackFrame { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(253)))]
+        public virtual extern string StatusBarMsg { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(254)))]
+        public virtual extern bool StretchPlayback { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(255)))]
+        public virtual extern bool Suspended { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(256)))]
+        public virtual extern bool SynchronizedPlayback { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(257)))]
+        public virtual extern int TotalFrames { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(258)))]
+        public virtual extern bool TrueQuad { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(259)))]
+        public virtual extern bool UseEncryption { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(260)))]
+        public virtual extern bool VAHasMeta { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(261)))]
+        public virtual extern int VideoHeight { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(262)))]
+        public virtual extern int VideoWidth { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(263)))]
+        public virtual extern int VideoWnd { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(264)))]
+        public virtual extern int ViewDegreeVal { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(265)))]
+        public virtual extern int ViewType { get; set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(266)))]
+        public virtual extern bool ViewerInitializeFailed { get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(((int)(267)))]
+        public virtual extern eViewMode WideAngleCtrl { get; set; }
     }
     
     /// <summary>
@@ -521,6 +725,16 @@ namespace ATLCANNEDFEEDCLIENTLib
         eFrameCueCodeByTimestamp = 3,
         
         eFrameCueCodeByIndex = 4,
+        
+        eCuePeriodicStop = 5,
+        
+        eCuePeriodicPlay = 6,
+        
+        eCueSynchrPeriodicStart = 7,
+        
+        eCueSynchrPeriodicStop = 8,
+        
+        eCueNoMP4Sync = 9,
     }
     
     [System.Runtime.InteropServices.GuidAttribute("F3697BE1-89B3-4710-BF67-CC479EB15E67")]

@@ -297,22 +297,226 @@ namespace ATLCANNEDFEEDCLIENTLib
 		eExportMediaType ExportMediaType { get; }
 
 		[DispId(15)]
-		string ServerDescription { get; }
+		string ServerDescription { get; set; }
 
 		[DispId(19)]
-		int CameraNumber { get; }
+		int CameraNumber { get; set; }
 
 		[DispId(21)]
-		string CameraName { get; }
+		string CameraName { get; set; }
 
 		[DispId(22)]
 		bool OSDVisible { get; set; }
 
 		[DispId(23)]
-		int CurrentFrame { get; }
+		int CurrentFrame { get; set; }
 
 		[DispId(24)]
 		int CurrentDisplayedFrame { get; }
+
+		[DispId(200)]
+		bool AllowRestrictedFootage { get; set; }
+
+		[DispId(201)]
+		bool AudioBased { get; set; }
+
+		[DispId(202)]
+		int AudioChannel { get; set; }
+
+		[DispId(203)]
+		bool AutoLoop { get; set; }
+
+		[DispId(204)]
+		int BrightnessFactor { get; set; }
+
+		[DispId(205)]
+		ePlayMode BufferedPlayMode { get; }
+
+		[DispId(206)]
+		bool CacheAutoSense { get; set; }
+
+		[DispId(207)]
+		int CacheSize { get; set; }
+
+		[DispId(208)]
+		int CacheThreads { get; set; }
+
+		[DispId(209)]
+		int CachedFrames { get; }
+
+		[DispId(210)]
+		double ContrastFactor { get; set; }
+
+		[DispId(211)]
+		EnumFrameCueConstants CueingFrameType { get; set; }
+
+		[DispId(212)]
+		int CurrentLoadedFrame { get; }
+
+		[DispId(213)]
+		bool DewarpPelco { get; set; }
+
+		[DispId(214)]
+		bool DewarpRPL { get; set; }
+
+		[DispId(215)]
+		bool DiskCacheAll { get; set; }
+
+		[DispId(216)]
+		bool DiskCachePlayingFrames { get; set; }
+
+		[DispId(217)]
+		object DiskCacheStatus { get; }
+
+		[DispId(218)]
+		int EndPlaybackFrame { get; set; }
+
+		[DispId(219)]
+		eMPEGFieldType FieldType { get; set; }
+
+		[DispId(220)]
+		bool FilterImage { get; set; }
+
+		[DispId(221)]
+		bool FrameNotFound { get; }
+
+		[DispId(222)]
+		bool Grayscale { get; set; }
+
+		[DispId(223)]
+		int hWndPlaybackStatus { get; set; }
+
+		[DispId(224)]
+		bool IsAuctualReducedResolution { get; }
+
+		[DispId(225)]
+		bool IsDigitalPresetMode { get; set; }
+
+		[DispId(226)]
+		bool IsDisplayLastError { get; set; }
+
+		[DispId(227)]
+		bool IsMultiMonitorCameras { get; set; }
+
+		[DispId(228)]
+		bool IsReduceResolutionStatusReady { get; }
+
+		[DispId(229)]
+		bool IsReviewStation { get; set; }
+
+		[DispId(230)]
+		bool IsSimulatedDVR { get; set; }
+
+		[DispId(231)]
+		bool IsWideAngleCam { get; }
+
+		[DispId(232)]
+		int LegacyViewType { get; set; }
+
+		[DispId(233)]
+		int MaxAutosenseThreads { get; set; }
+
+		[DispId(234)]
+		eMediaFileType MediaFileType { get; set; }
+
+		[DispId(235)]
+		double NominalFPS { get; }
+
+		[DispId(236)]
+		int OutputVolume { get; }
+
+		[DispId(237)]
+		bool PanaCtrlEnable { get; set; }
+
+		[DispId(238)]
+		ePanoDisplayType PanoDisplayCtrl { get; set; }
+
+		[DispId(239)]
+		ePlayMode PlayMode { get; }
+
+		[DispId(240)]
+		int PlaySpeed { get; set; }
+
+		[DispId(241)]
+		int Port { get; set; }
+
+		[DispId(242)]
+		int ProtocolVersion { get; set; }
+
+		[DispId(243)]
+		bool RapidStreamMPEG { get; }
+
+		[DispId(244)]
+		EnumReducedResolutionQuality RapidStreamQuality { get; }
+
+		[DispId(245)]
+		EnumReducedResolution RapidStreamResolution { get; }
+
+		[DispId(246)]
+		bool ReducedResolution { get; set; }
+
+		[DispId(247)]
+		bool RotateCtrlEnable { get; set; }
+
+		[DispId(248)]
+		string SearchParameters { get; set; }
+
+		[DispId(249)]
+		bool ShowStaleImageMessage { get; set; }
+
+		[DispId(250)]
+		string SiteName { get; set; }
+
+		[DispId(251)]
+		bool Stale { get; }
+
+		[DispId(252)]
+		int StartPlaybackFrame { get; set; }
+
+		[DispId(253)]
+		string StatusBarMsg { get; }
+
+		[DispId(254)]
+		bool StretchPlayback { get; set; }
+
+		[DispId(255)]
+		bool Suspended { get; set; }
+
+		[DispId(256)]
+		bool SynchronizedPlayback { get; set; }
+
+		[DispId(257)]
+		int TotalFrames { get; }
+
+		[DispId(258)]
+		bool TrueQuad { get; set; }
+
+		[DispId(259)]
+		bool UseEncryption { get; set; }
+
+		[DispId(260)]
+		bool VAHasMeta { get; }
+
+		[DispId(261)]
+		int VideoHeight { get; }
+
+		[DispId(262)]
+		int VideoWidth { get; }
+
+		[DispId(263)]
+		int VideoWnd { get; set; }
+
+		[DispId(264)]
+		int ViewDegreeVal { get; set; }
+
+		[DispId(265)]
+		int ViewType { get; set; }
+
+		[DispId(266)]
+		bool ViewerInitializeFailed { get; }
+
+		[DispId(267)]
+		eViewMode WideAngleCtrl { get; set; }
 	}
 
 	[ComImport]

@@ -215,7 +215,7 @@ namespace VIGILClient.MarkedFootage
 
             CRequest request = new CRequest()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.SmartSearchCommand
+                ServerCommand = ATLREQUESTLib.eCommand.eMarkedFootageCommand
             };
             request.AddParam("Operation", "GetIsFootageLockable");
 
@@ -250,7 +250,7 @@ namespace VIGILClient.MarkedFootage
 
             CRequest request = new CRequest()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.SmartSearchCommand
+                ServerCommand = ATLREQUESTLib.eCommand.eMarkedFootageCommand
             };
             request.AddParam("Operation", "InsertMarkedFootage");
             request.AddParam("Username", server.LoggedOnUser.UserName);

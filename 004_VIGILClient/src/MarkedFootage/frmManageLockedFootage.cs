@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using ATLPARSERLib;
 using ATLREQUESTLib;
-using VIGILClient.VIGILCom.Clients;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Localization;
@@ -59,7 +58,7 @@ namespace VIGILClient.MarkedFootage
 		{
 			CRequest request = new CRequest
 			{
-				ServerCommand = eCommand.eCmdPlayback
+				ServerCommand = eCommand.eMarkedFootageCommand
 			};
 			request.AddParam("Operation", "GetLockedFootage");
 

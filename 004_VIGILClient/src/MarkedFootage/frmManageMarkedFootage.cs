@@ -45,7 +45,7 @@ namespace VIGILClient.MarkedFootage
             InitializeComponent();
             InitializeVigilForm(true, 120);
 
-            if (VigilThemeManager.CurrentTheme == VigilTheme.BlackOnSilver)
+            if (VigilThemeManager.CurrentTheme == VigilTheme.Dark)
             {
                 lvwMarkedFootage.BackColor = Color.LightGray;
                 lvwMarkedFootage.ForeColor = Color.Black;
@@ -125,33 +125,33 @@ namespace VIGILClient.MarkedFootage
 
         protected override void LoadResourceStrings()
         {
-            RefreshList.Text = Languages.GetLanString(LanguageCode.IDS_REFRESH);
-            ExpandAll.Text = Languages.GetLanString(LanguageCode.IDS_EXPAND_ALL);
-            CollapseAll.Text = Languages.GetLanString(LanguageCode.IDS_COLLAPSE_ALL);
-            Playback.Text = Languages.GetLanString(LanguageCode.IDS_DISPLAY);
-            Edit.Text = Languages.GetLanString(LanguageCode.IDS_EDIT);
-            Export.Text = Languages.GetLanString(LanguageCode.IDS_EXPORT);
-            Clear.Text = Languages.GetLanString(LanguageCode.IDS_CLEAR);
-            gbFilter.Text = Languages.GetLanString(LanguageCode.IDS_POSFILTERCMDBUTTON);
-            lblName.Text = Languages.GetLanString(LanguageCode.IDS_NAME) + ":";
-            lblCamera.Text = Languages.GetLanString(LanguageCode.IDS_CAMERA) + ":";
-            lblUser.Text = Languages.GetLanString(LanguageCode.IDS_USER) + ":";
-            lblNotes.Text = Languages.GetLanString(LanguageCode.IDS_NOTES) + ":";
-            Camera.Text = Languages.GetLanString(LanguageCode.IDS_CAMERA);
-            StartTime.Text = Languages.GetLanString(LanguageCode.IDS_START_TIME);
-            EndTime.Text = Languages.GetLanString(LanguageCode.IDS_END_TIME);
-            CreatedDate.Text = Languages.GetLanString(LanguageCode.IDS_CREATED_ON);
-            User.Text = Languages.GetLanString(LanguageCode.IDS_USER);
-            Notes.Text = Languages.GetLanString(LanguageCode.IDS_NOTES);
-            DiskUsage.Text = Languages.GetLanString(LanguageCode.IDS_HM_DISK_USAGE);
-            menuExportStillImage.Text = Languages.GetLanString(LanguageCode.IDS_STILL_IMAGE);
-            menuExportBitmap.Text = Languages.GetLanString(LanguageCode.IDS_BITMAP);
+            RefreshList.Text = Languages.GetLanString("IDS_REFRESH");
+            ExpandAll.Text = Languages.GetLanString("IDS_EXPAND_ALL");
+            CollapseAll.Text = Languages.GetLanString("IDS_COLLAPSE_ALL");
+            Playback.Text = Languages.GetLanString("IDS_DISPLAY");
+            Edit.Text = Languages.GetLanString("IDS_EDIT");
+            Export.Text = Languages.GetLanString("IDS_EXPORT");
+            Clear.Text = Languages.GetLanString("IDS_CLEAR");
+            gbFilter.Text = Languages.GetLanString("IDS_POSFILTERCMDBUTTON");
+            lblName.Text = Languages.GetLanString("IDS_NAME") + ":";
+            lblCamera.Text = Languages.GetLanString("IDS_CAMERA") + ":";
+            lblUser.Text = Languages.GetLanString("IDS_USER") + ":";
+            lblNotes.Text = Languages.GetLanString("IDS_NOTES") + ":";
+            Camera.Text = Languages.GetLanString("IDS_CAMERA");
+            StartTime.Text = Languages.GetLanString("IDS_START_TIME");
+            EndTime.Text = Languages.GetLanString("IDS_END_TIME");
+            CreatedDate.Text = Languages.GetLanString("IDS_CREATED_ON");
+            User.Text = Languages.GetLanString("IDS_USER");
+            Notes.Text = Languages.GetLanString("IDS_NOTES");
+            DiskUsage.Text = Languages.GetLanString("IDS_HM_DISK_USAGE");
+            menuExportStillImage.Text = Languages.GetLanString("IDS_STILL_IMAGE");
+            menuExportBitmap.Text = Languages.GetLanString("IDS_BITMAP");
             menuExportJPEG.Text = "JPG";
-            menuExportMP4.Text = Languages.GetLanString(LanguageCode.IDS_EXPORTMP4);
-            menuExportMP4Rapid.Text = Languages.GetLanString(LanguageCode.IDS_MP4_VIDEO_R);
-            menuExportAuthentic.Text = Languages.GetLanString(LanguageCode.IDS_AUTH_VIDEO);
-            menuExportAuthenticRapid.Text = Languages.GetLanString(LanguageCode.IDS_AUTHENTIC_VIDEO_R);
-            btnClose.Text = Languages.GetLanString(LanguageCode.IDS_CLOSE);
+            menuExportMP4.Text = Languages.GetLanString("IDS_EXPORTMP4");
+            menuExportMP4Rapid.Text = Languages.GetLanString("IDS_MP4_VIDEO_R");
+            menuExportAuthentic.Text = Languages.GetLanString("IDS_AUTH_VIDEO");
+            menuExportAuthenticRapid.Text = Languages.GetLanString("IDS_AUTHENTIC_VIDEO_R");
+            btnClose.Text = Languages.GetLanString("IDS_CLOSE");
         }
 
         private void FrmManageMarkedFootage_Shown(object? sender, EventArgs e)
@@ -172,8 +172,8 @@ namespace VIGILClient.MarkedFootage
             if (Server == null || !Server.CheckOnline())
             {
                 VigilMessageBox.Show(this,
-                    Languages.GetLanString(LanguageCode.IDS_UNABLE_TO_CONNECT_TO_SERVER).Replace("[XXX]", Program.CurrentSelectedDVR.Description),
-                    Languages.GetLanString(LanguageCode.IDS_SOCKET_ERROR_WHILE_CONNECTING) + " [" + Program.CurrentSelectedDVR.Description + "]",
+                    Languages.GetLanString("IDS_UNABLE_TO_CONNECT_TO_SERVER").Replace("[XXX]", Program.CurrentSelectedDVR.Description),
+                    Languages.GetLanString("IDS_SOCKET_ERROR_WHILE_CONNECTING") + " [" + Program.CurrentSelectedDVR.Description + "]",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
 
                 // With no server or an offline one, the form closes itself and focus goes back to
@@ -210,7 +210,7 @@ namespace VIGILClient.MarkedFootage
                 // blank.
                 int maxLockedPercent = NoneExceptionConvert.ToInt32WithDefault(result.Field("MaxLockedFootagePercent", ""), -1);
                 if (maxLockedPercent >= 0)
-                    this.lblMaxLocked.Text = Languages.GetLanString(LanguageCode.IDS_ALLOWED_LOCKED_VIDEO_USAGE) + ": " + maxLockedPercent + "%";
+                    this.lblMaxLocked.Text = Languages.GetLanString("IDS_ALLOWED_LOCKED_VIDEO_USAGE") + ": " + maxLockedPercent + "%";
 
                 // This is kept in a field because every row below divides by it. It is -1 when the
                 // server omits it, which turns each row's usage into the not-applicable text.
@@ -226,7 +226,7 @@ namespace VIGILClient.MarkedFootage
                     if (diskUsage == "0.00%")
                         diskUsage = "< 0.00%";
 
-                    this.lblDiskUsage.Text = Languages.GetLanString(LanguageCode.IDS_DISK_USAGE_ALL_LOCKED_VIDEO) + ": " + diskUsage;
+                    this.lblDiskUsage.Text = Languages.GetLanString("IDS_DISK_USAGE_ALL_LOCKED_VIDEO") + ": " + diskUsage;
                 }
 
                 // Every record is read, but rows for cameras the user has no permission to see are
@@ -259,12 +259,12 @@ namespace VIGILClient.MarkedFootage
                         }
                         else
                         {
-                            item.DiskUsage = Languages.GetLanString(LanguageCode.IDS_NOT_APPLICIABLE);
+                            item.DiskUsage = Languages.GetLanString("IDS_NOT_APPLICIABLE");
                         }
 
                         item.CameraName = Server.GetCameraName(item.Channel);
                         if (string.IsNullOrEmpty(item.CameraName))
-                            item.CameraName = Languages.GetLanString(LanguageCode.IDS_NOT_APPLICIABLE);
+                            item.CameraName = Languages.GetLanString("IDS_NOT_APPLICIABLE");
 
                         // Sub-items are inserted at each column's current Index, so the row stays
                         // aligned with whichever columns SetupColumns left in place.
@@ -326,7 +326,7 @@ namespace VIGILClient.MarkedFootage
             // All unnamed clips share one group with a localized placeholder title.
             ListViewGroup noNameGroup = new()
             {
-                Name = "(" + Languages.GetLanString(LanguageCode.IDS_NO_NAME) + ")"
+                Name = "(" + Languages.GetLanString("IDS_NO_NAME") + ")"
             };
 
             foreach (string groupName in groupedData.Keys)
@@ -352,7 +352,7 @@ namespace VIGILClient.MarkedFootage
             {
                 // The header is built from the group's own item count, for example "Front door -
                 // (1 item)" or "Front door - (3 items)".
-                string items = Languages.GetLanString(group.Items.Count == 1 ? LanguageCode.IDS_DEFAULTITEM : LanguageCode.IDS_ITEMS);
+                string items = Languages.GetLanString(group.Items.Count == 1 ? "IDS_DEFAULTITEM" : "IDS_ITEMS");
                 group.Header = group.Name + " - (" + group.Items.Count + " " + items + ")";
             }
 
@@ -384,7 +384,7 @@ namespace VIGILClient.MarkedFootage
 
             CRequest request = new()
             {
-                ServerCommand = eCommand.eRemoteSettings
+                ServerCommand = eCommand.eMarkedFootageCommand
             };
             request.AddParam("Operation", "DeleteMarkedFootage");
             foreach (var idx in idxes)
@@ -449,7 +449,7 @@ namespace VIGILClient.MarkedFootage
         private void LvwMarkedFootage_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.lblSelected.Visible = lvwMarkedFootage.SelectedItems.Count > 0;
-            this.lblSelected.Text = Languages.GetLanString(LanguageCode.IDS_SELECTED) + ": " + lvwMarkedFootage.SelectedItems.Count;
+            this.lblSelected.Text = Languages.GetLanString("IDS_SELECTED") + ": " + lvwMarkedFootage.SelectedItems.Count;
             UpdateToolbar();
         }
 
@@ -472,7 +472,7 @@ namespace VIGILClient.MarkedFootage
 
             if (currentPlaybackCnt >= MAX_EXPORT_ITEMS)
             {
-                VigilMessageBox.Show(Languages.GetLanString(LanguageCode.IDS_CLIENT_MAX_PLAYBACK_REACHED).Replace("[XXX]", MAX_EXPORT_ITEMS.ToString()),
+                VigilMessageBox.Show(Languages.GetLanString("IDS_CLIENT_MAX_PLAYBACK_REACHED").Replace("[XXX]", MAX_EXPORT_ITEMS.ToString()),
                     Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
@@ -481,7 +481,7 @@ namespace VIGILClient.MarkedFootage
             // that fit are still loaded. For example, with 12 open and 6 selected, 4 load.
             if (lvwMarkedFootage.SelectedItems.Count + currentPlaybackCnt > MAX_EXPORT_ITEMS)
             {
-                VigilMessageBox.Show(Languages.GetLanString(LanguageCode.IDS_MARKED_FOOTAGE_MAX_PLAYBACK).Replace("[XXX]", MAX_EXPORT_ITEMS.ToString()),
+                VigilMessageBox.Show(Languages.GetLanString("IDS_MARKED_FOOTAGE_MAX_PLAYBACK").Replace("[XXX]", MAX_EXPORT_ITEMS.ToString()),
                     Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
@@ -512,7 +512,7 @@ namespace VIGILClient.MarkedFootage
             // The limit can never be more than the number of selected clips, so the progress text
             // reads "n/total" against the real count.
             maxLoadable = Math.Min(maxLoadable, lvwMarkedFootage.SelectedIndices.Count);
-            string strPleaseWait = Languages.GetLanString(LanguageCode.IDS_PLEASE_WAIT).AppendEllipses();
+            string strPleaseWait = Languages.GetLanString("IDS_PLEASE_WAIT").AppendEllipses();
             for (int i = 0; i < lvwMarkedFootage.SelectedItems.Count; i++)
             {
                 MarkedFootageItem item = (MarkedFootageItem)lvwMarkedFootage.SelectedItems[i];
@@ -528,7 +528,7 @@ namespace VIGILClient.MarkedFootage
                 if (string.IsNullOrEmpty(Server.GetCameraName(item.Channel)))
                 {
                     LocalServices.BusyAnimation.Hide();
-                    VigilMessageBox.Show(Languages.GetLanString(LanguageCode.IDS_NOCAM_CHECK_SETTINGS_REG),
+                    VigilMessageBox.Show(Languages.GetLanString("IDS_NOCAM_CHECK_SETTINGS_REG"),
                         item.CameraName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
@@ -537,7 +537,7 @@ namespace VIGILClient.MarkedFootage
                     if (display && RunningPlaybacksManager.GetAvailablePlaybackArrayIndex() < 0)
                     {
                         LocalServices.BusyAnimation.Hide();
-                        Vigil.Gui.VigilMessageBox.Show(this, Languages.GetLanString(LanguageCode.IDS_CLIENT_MAX_PLAYBACK_REACHED).Replace("[XXX]", MAX_EXPORT_ITEMS.ToString()),
+                        Vigil.Gui.VigilMessageBox.Show(this, Languages.GetLanString("IDS_CLIENT_MAX_PLAYBACK_REACHED").Replace("[XXX]", MAX_EXPORT_ITEMS.ToString()),
                             Program.MainForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         break;
                     }
@@ -599,7 +599,7 @@ namespace VIGILClient.MarkedFootage
 
             // This warning covers both an empty outcome and clips that were all skipped.
             if (loadedPlaybacks.Count == 0)
-                VigilMessageBox.Show(this, Languages.GetLanString(LanguageCode.IDS_SELECTED_FOOTAGE_NOT_FOUND), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                VigilMessageBox.Show(this, Languages.GetLanString("IDS_SELECTED_FOOTAGE_NOT_FOUND"), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
             return loadedPlaybacks;
         }
@@ -608,7 +608,7 @@ namespace VIGILClient.MarkedFootage
         {
             if (ExportHelper.IsSomethingExporting)
             {
-                VigilMessageBox.Show(Languages.GetLanString(LanguageCode.IDS_EXPORT_RUNNING_PLS_RETRY),
+                VigilMessageBox.Show(Languages.GetLanString("IDS_EXPORT_RUNNING_PLS_RETRY"),
                     Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -695,7 +695,7 @@ namespace VIGILClient.MarkedFootage
 
             CRequest request = new()
             {
-                ServerCommand = eCommand.eRemoteSettings
+                ServerCommand = eCommand.eMarkedFootageCommand
             };
             request.AddParam("Operation", "UpdateMarkedFootage");
             // Idx, Name and Notes are added as one triple per clip in the same order, and the
@@ -805,7 +805,7 @@ namespace VIGILClient.MarkedFootage
             // confirms this first.
             if (lvwMarkedFootage.SelectedItems.Count > MAX_EXPORT_ITEMS)
             {
-                if (VigilMessageBox.Show(Languages.GetLanString(LanguageCode.IDS_MARKED_FOOTAGE_MAX_EXPORT).Replace("[XXX]", MAX_EXPORT_ITEMS.ToString()),
+                if (VigilMessageBox.Show(Languages.GetLanString("IDS_MARKED_FOOTAGE_MAX_EXPORT").Replace("[XXX]", MAX_EXPORT_ITEMS.ToString()),
                     Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                 {
                     return;
@@ -842,38 +842,38 @@ namespace VIGILClient.MarkedFootage
 
         private void MenuExportBitmap_Click(object sender, EventArgs e)
         {
-            DoExport(eExportType.eExportBitmap, false);
+            DoExport(eExportType.eEXPORT_BMP, false);
         }
 
         private void MenuExportJPEG_Click(object sender, EventArgs e)
         {
-            DoExport(eExportType.eExportJPEG, false);
+            DoExport(eExportType.eEXPORT_JPEG, false);
         }
 
         private void MenuExportMP4_Click(object? sender, EventArgs e)
         {
-            DoExport(eExportType.eExportMP4Video, false);
+            DoExport(eExportType.eEXPORT_MP4, false);
         }
 
         private void MenuExportMP4Rapid_Click(object? sender, EventArgs e)
         {
-            DoExport(eExportType.eExportMP4Video, true);
+            DoExport(eExportType.eEXPORT_MP4, true);
         }
 
         private void MnuExportAuthentic_Click(object sender, EventArgs e)
         {
-            DoExport(eExportType.eExportAuthentic, false);
+            DoExport(eExportType.eEXPORT_MJP, false);
         }
 
         private void MenuExportAuthenticRapid_Click(object? sender, EventArgs e)
         {
-            DoExport(eExportType.eExportAuthentic, true);
+            DoExport(eExportType.eEXPORT_MJP, true);
         }
 
         protected override void LoadResourceIcons()
         {
-            ExpandAll.Image = VigilThemeManager.LoadResourceIcon(ExpandAll.Image, "expand", IconSizeType.Size16);
-            CollapseAll.Image = VigilThemeManager.LoadResourceIcon(CollapseAll.Image, "collapse", IconSizeType.Size16);
+            ExpandAll.Image = VigilThemeManager.LoadResourceIcon(ExpandAll.Image, "expand", IconSizeType.Small);
+            CollapseAll.Image = VigilThemeManager.LoadResourceIcon(CollapseAll.Image, "collapse", IconSizeType.Small);
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace VIGILClient.MarkedFootage
         {
             CRequest request = new CRequest()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.SmartSearchCommand
+                ServerCommand = ATLREQUESTLib.eCommand.eMarkedFootageCommand
             };
             request.AddParam("Operation", "GetRestrictedFootage");
 

@@ -11,8 +11,11 @@ using System.Threading;
 using System.Windows.Forms;
 using ATLCANNEDFEEDCLIENTLib;
 using ATLDIRECTDRAWRENDERERLib;
-using ATLINPUTDEVICELib;
 using ATLLIVEFEEDCLIENTLib;
+using ePanoDisplayType = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType;
+using eViewMode = ATLCANNEDFEEDCLIENTLib.eViewMode;
+using EnumReducedResolution = ATLCANNEDFEEDCLIENTLib.EnumReducedResolution;
+using EnumReducedResolutionQuality = ATLCANNEDFEEDCLIENTLib.EnumReducedResolutionQuality;
 using ATLPARSERLib;
 using ATLREQUESTLib;
 using ATLSOCKETLib;
@@ -1045,7 +1048,7 @@ namespace VIGILClient.Playback
                 }
                 else
                 {
-                    if (Player.PlayMode == ePlayMode.ePlayModeForwards)
+                    if (Player.PlayMode == ePlayMode.eForwards)
                     {
                         Player.Run();
                     }
@@ -1680,7 +1683,7 @@ namespace VIGILClient.Playback
             IPSocket socket = new IPSocket();
             int nConnectToPort = Server.GetIPPort(CClientServer.EnumIPPortIndex.eSmartSearchPort);
 
-            oRequest.ServerCommand = eCommand.CMDSEARCHPLAYBACK;
+            oRequest.ServerCommand = eCommand.eGetPlaybackIndexList;
             oRequest.AddParam("CameraNumber", CameraNumber.ToString());
             oRequest.AddParam("StartTime", CGlobals.FormatDateTime(RequestedStartTime));
             oRequest.AddParam("EndTime", CGlobals.FormatDateTime(RequestedEndTime));
@@ -1698,7 +1701,7 @@ namespace VIGILClient.Playback
             }
             socket.Timeout = Program.SearchConnectionTimeout;
             socket.ShowProgressWnd = true;
-            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Simplified;
+            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
             // 3 tries on user requested search
             int connectionTryCount = 1;
             bool bSuccess = false;
@@ -1707,7 +1710,7 @@ namespace VIGILClient.Playback
             // seventh argument.
             while (!bSuccess && (connectionTryCount <= 3))
             {
-                bSuccess = (NetworkHelper.ConnectSocket(socket, oSearchParser, Server, oRequest, nConnectToPort, true, (connectionTryCount == 3), false, null) == ErrorCode.VC_NO_ERROR);
+                bSuccess = (NetworkHelper.ConnectSocket(socket, oSearchParser, Server, oRequest, nConnectToPort, true, (connectionTryCount == 3), false, null) == (int)eSocketErrors.IP_SUCCESS);
                 connectionTryCount++;
                 Thread.Sleep(100);
             }
@@ -1765,7 +1768,7 @@ namespace VIGILClient.Playback
                 oRequest.Dispose();
             }
             var fields = new List<string> { "Filename", "FrameFrom", "FrameTo", "PlaybackFrom", "PlaybackTo", "StartTime", "EndTime", "RecordMode" };
-            return AddColumnToParser(oSearchParser, eCommand.CMDSEARCHPLAYBACK, fields, "DigitalPreset", DigitalPresetSourceInfo);
+            return AddColumnToParser(oSearchParser, eCommand.eGetPlaybackIndexList, fields, "DigitalPreset", DigitalPresetSourceInfo);
         }
         private Parser AddColumnToParser(Parser oParser, eCommand command, List<string> fields, string columnName, string columnValue)
         {
@@ -1807,11 +1810,11 @@ namespace VIGILClient.Playback
             // SpeedTrap is the only board type which provides m2v files so far
             if (Server.DVRBoard == VigilChannelSettings.EnumLanlanexBoards.eSTrapDSPFamily)
             {
-                Player.MediaFileType = eMediaFileType.eMPEG2;
+                Player.MediaFileType = eMediaFileType.eFileMPEG;
             }
             else
             {
-                Player.MediaFileType = eMediaFileType.eASF;
+                Player.MediaFileType = eMediaFileType.eFileMJPG;
             }
 
             // Stop resets playback state, so the synchronized flag is saved here and restored
@@ -1915,7 +1918,7 @@ namespace VIGILClient.Playback
                 Player.IsDigitalPresetMode = IsDigitalPreset;
                 MskScreen.DigitalPresetMode = IsDigitalPreset;
                 Player.IsDisplayLastError = false;
-                if (Server.CameraControlTypes[CameraNumber] == EnumCameraType.CO_PANO_VIEW_RPL || Server.CameraControlTypes[CameraNumber] == EnumCameraType.CO_PANO_VIEW_RPL_NEW)
+                if (Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZCeilingMount || Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZWallMount)
                 {
                     string sRegistryRoot = @"Software\CSI Tech\Vigil Client\" + "DewarpRPL\\" + Server.RemoteServer.ToString();
                     string sChannel = "Channel" + (CameraNumber + 1).ToString();
@@ -1923,7 +1926,7 @@ namespace VIGILClient.Playback
                     Player.SetFoV(Server.CameraFoVs[CameraNumber]);
                     Player.SetDewarpRPLRegPath(sSubRegistryKey);
                     Player.LoadDewarpRPLSettings();
-                    Player.SetCameraPosition((Server.CameraControlTypes[CameraNumber] == EnumCameraType.CO_PANO_VIEW_RPL) ? 1 : 0);
+                    Player.SetCameraPosition((Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZCeilingMount) ? 1 : 0);
                     Player.DewarpRPL = (Player.LegacyViewType >= 0);
                 }
                 else
@@ -1932,7 +1935,7 @@ namespace VIGILClient.Playback
                 }
 
                 // Pelco H180 DewarpPelco
-                if (Server.PanoramaPTZRegistration && Server.CameraControlTypes[CameraNumber] == EnumCameraType.CO_PELCO_SINGLE)
+                if (Server.PanoramaPTZRegistration && Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePelcoOpteraDewarping)
                 {
                     Player.DewarpPelco = true;
                     string sRegistryRoot = @"Software\CSI Tech\Vigil Client\" + "DewarpPelco\\" + Server.RemoteServer.ToString();
@@ -1946,8 +1949,8 @@ namespace VIGILClient.Playback
                     Player.DewarpPelco = false;
                 }
 
-                if (Server.CameraControlTypes[CameraNumber] != EnumCameraType.CO_PANO_VIEW_RPL &&
-                    Server.CameraControlTypes[CameraNumber] != EnumCameraType.CO_PANO_VIEW_RPL_NEW)
+                if (Server.CameraControlTypes[CameraNumber] != EnumCameraType.ePanaPTZCeilingMount &&
+                    Server.CameraControlTypes[CameraNumber] != EnumCameraType.ePanaPTZWallMount)
                 {
                     string sRegistryRoot = @"Software\CSI Tech\Vigil Client\" + "DigitalPTZ\\" + Server.RemoteServer.ToString();
                     string sChannel = "Channel" + (CameraNumber + 1).ToString();
@@ -1972,7 +1975,7 @@ namespace VIGILClient.Playback
                 // Center view for those camera's control type isn't Vigil Pano View
                 if (Player.LegacyViewType < 0)
                 {
-                    Player.PanoDisplayCtrl = ePanoDisplayType.eSrcDisplay;
+                    Player.PanoDisplayCtrl = ePanoDisplayType.eSourceVideoOnly;
                     Player.RotateCtrlEnable = true;
                 }
                 // Default the Digital PTZ to 360 view
@@ -2071,7 +2074,7 @@ namespace VIGILClient.Playback
                 case (int)WinMsgStock.WM_VIGIL_SDK_RENDER_FRAME:
                     // ReplyMessage releases the sending thread before processing so the COM sender
                     // is not blocked by UI work.
-                    Win32.ReplyMessage(0);
+                    Vigil.PInvoke.Win32.ReplyMessage(0);
                     try
                     {
                         if (Player != null)
@@ -2093,7 +2096,7 @@ namespace VIGILClient.Playback
                     // replying, since the sender may free it afterwards.
                     Marshal.Copy(new IntPtr(e.Msg.LParam.ToInt64()), buf, 0, 8);
                     DateTime dt = DateTime.FromOADate(BitConverter.ToDouble(buf, 0));
-                    Win32.ReplyMessage(0);
+                    Vigil.PInvoke.Win32.ReplyMessage(0);
                     try
                     {
                         if (Player != null)
@@ -2615,16 +2618,16 @@ namespace VIGILClient.Playback
                     }
                     Program.MainForm.mnuRemoveFeed.Available = true;
                     Program.MainForm.mnuCopyImgZoomed.Available = ((MskScreen.ZoomFactor != 1.0f) || (MskScreen.DigitalZoomFactor != 0));
-                    Program.MainForm.mnuQuadView.Available = Player.IsWideAngleCam && Player.WideAngleCtrl == eViewMode.eViewModePerspective;
-                    Program.MainForm.mnuPanoramaView.Available = Player.IsWideAngleCam && Player.WideAngleCtrl == eViewMode.eViewModePanorama;
+                    Program.MainForm.mnuQuadView.Available = Player.IsWideAngleCam && Player.WideAngleCtrl == eViewMode.eQuadViewMode;
+                    Program.MainForm.mnuPanoramaView.Available = Player.IsWideAngleCam && Player.WideAngleCtrl == eViewMode.ePanaViewMode;
                     if (PanoramaPTZRegisted)
                     {
-                        bool ptzControlAvailable = Server.CameraControlTypes[CameraNumber] == EnumCameraType.CO_PANO_VIEW ||
-                            Server.CameraControlTypes[CameraNumber] == EnumCameraType.CO_PANO_VIEW_2 ||
-                            Server.CameraControlTypes[CameraNumber] == EnumCameraType.CO_PANO_VIEW_RPL ||
-                            Server.CameraControlTypes[CameraNumber] == EnumCameraType.CO_PANO_VIEW_RPL_NEW;
+                        bool ptzControlAvailable = Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZ ||
+                            Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZEx ||
+                            Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZCeilingMount ||
+                            Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZWallMount;
                         Program.MainForm.mnuPanaPTZCtrl.Available = MskScreen.PanoramaCtrl && ptzControlAvailable;
-                        if (Server.CameraControlTypes[CameraNumber] == EnumCameraType.CO_PANO_VIEW_RPL || Server.CameraControlTypes[CameraNumber] == EnumCameraType.CO_PANO_VIEW_RPL_NEW)
+                        if (Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZCeilingMount || Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZWallMount)
                         {
                             int rplViewMode = Player.LegacyViewType;
                             int viewMode = Player.ViewType;
@@ -2652,7 +2655,7 @@ namespace VIGILClient.Playback
                         }
                         else
                         {
-                            if (Server.CameraControlTypes[CameraNumber] == EnumCameraType.CO_PANO_VIEW_2)
+                            if (Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZEx)
                             {
                                 Program.MainForm.mnuPlaybackSrcVideoOnlyRotateEnabled.Text = Languages.GetLanString("IDS_PANORAMA_VIEW");
                             }
@@ -2661,11 +2664,11 @@ namespace VIGILClient.Playback
                                 Program.MainForm.mnuPlaybackSrcVideoOnlyRotateEnabled.Text = Languages.GetLanString("IDS_SOURCE_VIDEO_ONLY") + @" (" + Languages.GetLanString("IDS_ROTATE") + @" " + Languages.GetLanString("IDS_ENABLED") + @")";
                             }
 
-                            Program.MainForm.mnuPlayback360andSrc.Checked = (Player.PanoDisplayCtrl == ePanoDisplayType.e360andSrc);
+                            Program.MainForm.mnuPlayback360andSrc.Checked = (Player.PanoDisplayCtrl == ePanoDisplayType.eSourceAnd360);
                             Program.MainForm.mnuPlaybackSrcVideoOnlyRotateEnabled.Checked =
-                                (Player.PanoDisplayCtrl == ePanoDisplayType.eSrcDisplay && Player.RotateCtrlEnable);
+                                (Player.PanoDisplayCtrl == ePanoDisplayType.eSourceVideoOnly && Player.RotateCtrlEnable);
                             Program.MainForm.mnuPlaybackSrcVideoOnlyRotateDisabled.Checked =
-                                ((Player.PanoDisplayCtrl == ePanoDisplayType.eSrcDisplay) &&
+                                ((Player.PanoDisplayCtrl == ePanoDisplayType.eSourceVideoOnly) &&
                                 (!Program.MainForm.mnuPlaybackSrcVideoOnlyRotateEnabled.Checked));
 
                             Program.MainForm.mnuPlaybackPerimeter.Available = false;
@@ -3402,7 +3405,7 @@ namespace VIGILClient.Playback
             }
             else
             {
-                oRequest.ServerCommand = eCommand.CMDSEARCHPOS;
+                oRequest.ServerCommand = eCommand.eSearchPOS;
                 if (bAbsoluteTime)
                 {
                     // Absolute-time POS searches shift the requested range by the server time
@@ -3424,12 +3427,12 @@ namespace VIGILClient.Playback
                 oRequest.AddParam("Order", "ASC");
                 socket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 socket.ShowProgressWnd = true;
-                socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Simplified;
+                socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
                 int connectionTryCount = 1;
                 bool bSuccess = false;
                 while (!bSuccess && (connectionTryCount <= 3))
                 {
-                    bSuccess = (NetworkHelper.ConnectSocket(socket, oPOSParser, server, oRequest, CClientServer.EnumIPPortIndex.eDataPort, false, false, false, null) == ErrorCode.VC_NO_ERROR);
+                    bSuccess = (NetworkHelper.ConnectSocket(socket, oPOSParser, server, oRequest, CClientServer.EnumIPPortIndex.eDataPort, false, false, false, null) == (int)eSocketErrors.IP_SUCCESS);
                     connectionTryCount++;
                     Thread.Sleep(100);
                 }
@@ -3496,7 +3499,7 @@ namespace VIGILClient.Playback
             CRequest oRequest = new CRequest();
             IPSocket socket = new IPSocket();
             Parser oPOSParser = new Parser();
-            oRequest.ServerCommand = eCommand.CMDSEARCHPOS;
+            oRequest.ServerCommand = eCommand.eSearchPOS;
             if (m_bLastSearchPOSAbsoluteTime)
             {
                 oRequest.AddParam("StartTime", CGlobals.FormatDateTime(DateTime.Parse(RequestedStartTime).AddSeconds(server.ServerTimeDiff)));
@@ -3512,7 +3515,7 @@ namespace VIGILClient.Playback
             oRequest.AddParam("Order", "ASC");
             socket.Timeout = Program.ServerConnectionTimeoutSeconds;
             socket.ShowProgressWnd = true;
-            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Simplified;
+            socket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
             NetworkHelper.ConnectSocket(socket, oPOSParser, server, oRequest, CClientServer.EnumIPPortIndex.eDataPort, true, true, false, null);
             m_oAllRegisterPOSPars = oPOSParser;
             Marshal.FinalReleaseComObject(socket);
@@ -3782,7 +3785,7 @@ namespace VIGILClient.Playback
                         if (oVPOSContext.DefaultPOSIdx > 0)
                         {
                             ListViewItem item = POSData.FindPOSItemByIdx(oVPOSContext.DefaultPOSIdx);
-                            POSData.SetRowColor(item, Color.FromArgb(255, 0, 0), VigilThemeManager.CurrentTheme == VigilTheme.Classic);
+                            POSData.SetRowColor(item, Color.FromArgb(255, 0, 0), VigilThemeManager.CurrentTheme == VigilTheme.Light);
                         }
                         bLoaded = true;
                     }
@@ -3833,7 +3836,7 @@ namespace VIGILClient.Playback
         {
             if (Player != null && MskScreen != null && MskScreen.Renderer != null && !Player.DewarpRPL)
             {
-                if (Player.ViewDegreeVal != MAX_VIEW_DEGREE_VAL && Player.PanoDisplayCtrl != ePanoDisplayType.e360andSrc)
+                if (Player.ViewDegreeVal != MAX_VIEW_DEGREE_VAL && Player.PanoDisplayCtrl != ePanoDisplayType.eSourceAnd360)
                 {
                     if (MskScreen.Renderer.VideoInputHeight != 0 && MskScreen.Renderer.VideoInputWidth != 0 && MskScreen.Width != 0 && MskScreen.Height != 0)
                     {
@@ -3924,7 +3927,7 @@ namespace VIGILClient.Playback
         {
             get
             {
-                bool withAnyPtz = ScreenControl.ZoomFactor != 1.0f || ScreenControl.DigitalZoomFactor != 0 || Player.PanoDisplayCtrl == ePanoDisplayType.e360andSrc || (Player.PanoDisplayCtrl == ePanoDisplayType.eSrcDisplay && Player.RotateCtrlEnable) || (Player.IsWideAngleCam && Player.WideAngleCtrl == eViewMode.eViewModePanorama);
+                bool withAnyPtz = ScreenControl.ZoomFactor != 1.0f || ScreenControl.DigitalZoomFactor != 0 || Player.PanoDisplayCtrl == ePanoDisplayType.eSourceAnd360 || (Player.PanoDisplayCtrl == ePanoDisplayType.eSourceVideoOnly && Player.RotateCtrlEnable) || (Player.IsWideAngleCam && Player.WideAngleCtrl == eViewMode.ePanaViewMode);
                 return withAnyPtz;
             }
         }

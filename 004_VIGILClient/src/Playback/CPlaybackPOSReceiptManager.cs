@@ -556,7 +556,7 @@ namespace VIGILClient.Playback
                 oPlayback.ProcessSearchPOS(oPlayback.POSPars, oDisplay, nRegister);
             }
 
-            oDisplay.CuePOSItem(oPlayback.Container.LastFrameTimestamp.FormatDateTime(true));
+            oDisplay.CuePOSItem(CGlobals.FormatDateTime(oPlayback.Container.LastFrameTimestamp, true));
         }
 
         /// <summary>

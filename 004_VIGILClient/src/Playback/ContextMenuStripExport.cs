@@ -100,31 +100,31 @@ namespace VIGILClient.Playback
 
 		private void LoadEventHandler()
 		{
-			mnuExportBMP.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportBMP, false, false, false, null, ""));
-			mnuExportJPG.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportJPG, false, false, false, null, ""));
+			mnuExportBMP.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_BMP, false, false, false, null, ""));
+			mnuExportJPG.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_JPEG, false, false, false, null, ""));
 			// The Full items send the same arguments as the plain BMP and JPG items. Only the
 			// Current items set the current-frame flag.
-			mnuExportFullBMP.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportBMP, false, false, false, null, ""));
-			mnuExportFullJPG.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportJPG, false, false, false, null, ""));
-			mnuExportCurrentBMP.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportBMP, false, false, true, null, ""));
-			mnuExportCurrentJPG.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportJPG, false, false, true, null, ""));
-			mnuExportMP4.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportMP4, false, false, false, null, ""));
-			mnuExportMP4Single.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportMP4, false, false, false, null, ""));
-			mnuExportMP4Multiple.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportMP4, true, false, false, null, ""));
-			mnuExportMJP.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportMJP, false, false, false, null, ""));
-			mnuExportMJPSingle.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportMJP, false, false, false, null, ""));
-			mnuExportMJPMultiple.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportMJP, true, false, false, null, ""));
-			mnuExportAudio.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportWAV, false, false, false, null, ""));
-			mnuExportData.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportData, false, false, false, null, ""));
+			mnuExportFullBMP.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_BMP, false, false, false, null, ""));
+			mnuExportFullJPG.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_JPEG, false, false, false, null, ""));
+			mnuExportCurrentBMP.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_BMP, false, false, true, null, ""));
+			mnuExportCurrentJPG.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_JPEG, false, false, true, null, ""));
+			mnuExportMP4.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_MP4, false, false, false, null, ""));
+			mnuExportMP4Single.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_MP4, false, false, false, null, ""));
+			mnuExportMP4Multiple.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_MP4, true, false, false, null, ""));
+			mnuExportMJP.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_MJP, false, false, false, null, ""));
+			mnuExportMJPSingle.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_MJP, false, false, false, null, ""));
+			mnuExportMJPMultiple.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_MJP, true, false, false, null, ""));
+			mnuExportAudio.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_AUDIO, false, false, false, null, ""));
+			mnuExportData.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_TXT, false, false, false, null, ""));
 
 			// Rapid
-			mnuExportMP4_R.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportMP4, false, true, false, null, ""));
-			mnuExportMJP_R.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportMJP, false, true, false, null, ""));
+			mnuExportMP4_R.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_MP4, false, true, false, null, ""));
+			mnuExportMJP_R.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_MJP, false, true, false, null, ""));
 
-			mnuExportMP4Single_R.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportMP4, false, true, false, null, ""));
-			mnuExportMP4Multiple_R.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportMP4, true, true, false, null, ""));
-			mnuExportMJPSingle_R.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportMJP, false, true, false, null, ""));
-			mnuExportMJPMultiple_R.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.kExportMJP, true, true, false, null, ""));
+			mnuExportMP4Single_R.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_MP4, false, true, false, null, ""));
+			mnuExportMP4Multiple_R.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_MP4, true, true, false, null, ""));
+			mnuExportMJPSingle_R.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_MJP, false, true, false, null, ""));
+			mnuExportMJPMultiple_R.Click += new EventHandler((s, e) => ExportHelper.Export(eExportType.eEXPORT_MJP, true, true, false, null, ""));
 		}
 
 		public void Show(System.Drawing.Point point)

@@ -173,7 +173,7 @@ namespace VIGILClient.Playback
             Exporter.ExportType = eType;
             // Transaction data is attached only when some playback both has POS data and its
             // server grants data export permission. Frame exports never carry data.
-            Exporter.IsWithData = eType != eExportType.eT_ExportFrame && playbacksForExport.Any(playback => playback.Server.HasDataExportPermission() && playback.HasPOSData());
+            Exporter.IsWithData = eType != eExportType.eEXPORT_BMP && eType != eExportType.eEXPORT_JPEG && playbacksForExport.Any(playback => playback.Server.HasDataExportPermission() && playback.HasPOSData());
             Exporter.ExportRapidStream = bRapidStream;
             Exporter.ExportPlaybackObjects = playbacksForExport;
             Exporter.InitializeDestChooser();

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using VIGILClient.VIGILCom.VigilCommon;
-using ChannelSettings.NET.Channels;
 using ATLCANNEDFEEDCLIENTLib;
 using ATLLIVEFEEDCLIENTLib;
+using ePanoDisplayType = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType;
 using System.ComponentModel;
 using ATLPARSERLib;
 using Vigil.Utils;
@@ -13,9 +13,8 @@ using Vigil.General;
 using System.Runtime.InteropServices;
 using BriraZo.NET;
 using System.Threading;
-using VIGILClient.Errors;
-using VIGILClient.VIGILCom.Controls;
 using static VIGILClient.VIGILCom.VigilCommon.CGlobals;
+using static ChannelSettings.NET.Channels;
 using Vigil.Localization;
 using VIGILClient.TaggedFootage;
 
@@ -663,28 +662,28 @@ namespace VIGILClient.Playback
                 if (sKey == "FullFrame")
                 {
                     sKeyNew = "AFrame";
-                    eField = eMPEGFieldType.AFrame;
+                    eField = eMPEGFieldType.eMPEGFirstField;
                 }
                 else if (sKey == "AFrame")
                 {
                     sKeyNew = "BFrame";
-                    eField = eMPEGFieldType.BFrame;
+                    eField = eMPEGFieldType.eMPEGSecondField;
                 }
                 else
                 {
                     sKeyNew = "FullFrame";
-                    eField = eMPEGFieldType.FullFrame;
+                    eField = eMPEGFieldType.eMPEGFullField;
                 }
             }
-            else if (eField == eMPEGFieldType.FullFrame)
+            else if (eField == eMPEGFieldType.eMPEGFullField)
             {
                 sKeyNew = "FullFrame";
             }
-            else if (eField == eMPEGFieldType.AFrame)
+            else if (eField == eMPEGFieldType.eMPEGFirstField)
             {
                 sKeyNew = "AFrame";
             }
-            else if (eField == eMPEGFieldType.BFrame)
+            else if (eField == eMPEGFieldType.eMPEGSecondField)
             {
                 sKeyNew = "BFrame";
             }
@@ -1231,7 +1230,7 @@ namespace VIGILClient.Playback
                 case "Field":
                     if (((ToolStripSplitButton)oItem).ButtonPressed)
                     {
-                        eMPEGFieldType eField = eMPEGFieldType.FullFrame;
+                        eMPEGFieldType eField = eMPEGFieldType.eMPEGFullField;
                         PlaybackObject.MPEGField = UpdateMPEGFieldUI(true, ref eField);
                     }
                     break;
@@ -1254,17 +1253,17 @@ namespace VIGILClient.Playback
             }
             else if (oItem.Name == "F")
             {
-                eMPEGFieldType eField = eMPEGFieldType.FullFrame;
+                eMPEGFieldType eField = eMPEGFieldType.eMPEGFullField;
                 oPlayback.MPEGField = UpdateMPEGFieldUI(false, ref eField);
             }
             else if (oItem.Name == "AF")
             {
-                eMPEGFieldType eField = eMPEGFieldType.AFrame;
+                eMPEGFieldType eField = eMPEGFieldType.eMPEGFirstField;
                 oPlayback.MPEGField = UpdateMPEGFieldUI(false, ref eField);
             }
             else if (oItem.Name == "BF")
             {
-                eMPEGFieldType eField = eMPEGFieldType.BFrame;
+                eMPEGFieldType eField = eMPEGFieldType.eMPEGSecondField;
                 oPlayback.MPEGField = UpdateMPEGFieldUI(false, ref eField);
             }
         }
@@ -1592,7 +1591,7 @@ namespace VIGILClient.Playback
         {
             DateTime dtStart = DateTime.FromOADate(0);
             DateTime dtEnd = DateTime.FromOADate(0);
-            eMPEGFieldType eField = eMPEGFieldType.FullFrame;
+            eMPEGFieldType eField = eMPEGFieldType.eMPEGFullField;
             // #	Set to indicate  fast change event invoking.
             if (eAdvFeat == EnumAdvFeatures.eUnspecified)
             {
@@ -1638,7 +1637,7 @@ namespace VIGILClient.Playback
                     if (PlaybackObject != null)
                     {
                         PlaybackObject.ScreenControl.PanoramaCtrl = false;
-                        PlaybackObject.PanoDisplay = ePanoDisplayType.SHOWNONE;
+                        PlaybackObject.PanoDisplay = ePanoDisplayType.eSourceVideoOnly;
                         PlaybackObject.ScreenControl.ShowZoomRate(0);
                     }
                 }
@@ -1649,7 +1648,7 @@ namespace VIGILClient.Playback
                         if (PlaybackObject != null)
                         {
                             PlaybackObject.ScreenControl.PanoramaCtrl = true;
-                            PlaybackObject.PanoDisplay = ePanoDisplayType.SHOW1PN;
+                            PlaybackObject.PanoDisplay = ePanoDisplayType.eSourceAnd360;
                             PlaybackObject.ScreenControl.ShowPTZLine = true;
                         }
                     }
@@ -1658,7 +1657,7 @@ namespace VIGILClient.Playback
                         if (PlaybackObject != null)
                         {
                             PlaybackObject.ScreenControl.PanoramaCtrl = false;
-                            PlaybackObject.PanoDisplay = ePanoDisplayType.SHOWNONE;
+                            PlaybackObject.PanoDisplay = ePanoDisplayType.eSourceVideoOnly;
                             PlaybackObject.ScreenControl.ShowPTZLine = false;
                         }
                     }
@@ -1669,7 +1668,7 @@ namespace VIGILClient.Playback
                     if (PlaybackObject != null)
                     {
                         PlaybackObject.ScreenControl.PanoramaCtrl = true;
-                        PlaybackObject.PanoDisplay = ePanoDisplayType.SHOW1PN;
+                        PlaybackObject.PanoDisplay = ePanoDisplayType.eSourceAnd360;
                     }
                 }
                 if (eAdvFeat == EnumAdvFeatures.eVisualSrch)
@@ -1795,8 +1794,8 @@ namespace VIGILClient.Playback
         private void TlVisualSearch_EntryClick(object sender, TimelineEventArgs eventArgs)
         {
             CPlayback oPlayback = PlaybackObject;
-            oPlayback.CueingFrameType = EnumFrameCueConstants.etimeCue;
-            oPlayback.CueToTime(DateTime.Parse(CGlobals.FormatDateTime(eventArgs.CursorDate)), 0, EnumFrameCueConstants.efirstFrameOfEntry);
+            oPlayback.CueingFrameType = EnumFrameCueConstants.eFrameCueUIByTimestamp;
+            oPlayback.CueToTime(DateTime.Parse(CGlobals.FormatDateTime(eventArgs.CursorDate)), 0, EnumFrameCueConstants.eFrameCueUIByTimestamp);
             LocalServices.PosModule.POSSearchEngine.SyncPOSDisplayCueTo(PlaybackObject.Server, CGlobals.FormatDateTime(eventArgs.CursorDate));
             PlaybackObject.Paused = true;
         }
@@ -1817,8 +1816,8 @@ namespace VIGILClient.Playback
         private void TlVisualSearch_LabelClick(object sender, TimelineEventArgs eventArgs)
         {
             CPlayback oPlayback = PlaybackObject;
-            oPlayback.CueingFrameType = EnumFrameCueConstants.etimeCue;
-            oPlayback.CueToTime(DateTime.Parse(CGlobals.FormatDateTime(eventArgs.CursorDate)), 0, EnumFrameCueConstants.efirstFrameOfEntry);
+            oPlayback.CueingFrameType = EnumFrameCueConstants.eFrameCueUIByTimestamp;
+            oPlayback.CueToTime(DateTime.Parse(CGlobals.FormatDateTime(eventArgs.CursorDate)), 0, EnumFrameCueConstants.eFrameCueUIByTimestamp);
             LocalServices.PosModule.POSSearchEngine.SyncPOSDisplayCueTo(PlaybackObject.Server, CGlobals.FormatDateTime(eventArgs.CursorDate));
             PlaybackObject.Paused = true;
         }
@@ -2164,7 +2163,7 @@ namespace VIGILClient.Playback
 		{
 			CPlayback oPlayback = PlaybackObject;
 			oPlayback.SearchParameters.IsWithSmartSearch = false;
-			oPlayback.ProcessIndexList(oPlayback.OriginalIndexList, true, true, bCropVideo: true);
+			oPlayback.ProcessIndexList(oPlayback.OriginalIndexList, true, true);
 			// The smart search reset returns the slider to 25 and pushes that value through the
 			// change handler.
 			SldSensitivity.Value = 25;

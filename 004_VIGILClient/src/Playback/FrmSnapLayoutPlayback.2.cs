@@ -1,13 +1,12 @@
 using ATLCANNEDFEEDCLIENTLib;
-using ATLINPUTDEVICELib;
 using ATLLIVEFEEDCLIENTLib;
+using ePanoDisplayType = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType;
 using BriraZo.NET;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Text.Json;
 using System.Threading;
 using System.Windows.Forms;
 using Vigil.Gui;
@@ -83,6 +82,7 @@ public partial class frmSnapLayoutPlayback : FormVigilBase, IPlaybackUI, IPlayba
     public int PlaybackIndex
     {
         get { return m_nPlaybackIndex; }
+        set { m_nPlaybackIndex = value; }
     }
 
     #region SnapLayoutBoxController
@@ -1025,7 +1025,7 @@ public partial class frmSnapLayoutPlayback : FormVigilBase, IPlaybackUI, IPlayba
         SuspendLayout();
         // The server version is compared with ordinal string comparison.
         SmartSearch.Visible = !Server.IsSimulatedDvr
-                              || (Server.IsSimulatedDvr && String.Compare(Server.Version, "8.80.0018") >= 0)
+                              || (Server.IsSimulatedDvr && String.Compare(Server.Version.VersionString, "8.80.0018") >= 0)
                               || Server.IsHikSimulatedDvr;
         // This overwrites the server-version result above, so only the digital preset check
         // decides visibility.

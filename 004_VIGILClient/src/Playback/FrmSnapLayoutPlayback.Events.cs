@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Windows.Forms;
-using VIGILClient.PlaybackSequencer;
-using VIGILClient.Global;
 using BriraZo.NET;
 using VIGILClient.VIGILCom;
 using Microsoft.Win32;
@@ -11,90 +9,14 @@ using VIGILClient.Snaplayout;
 using System.IO;
 using System.Linq;
 using VIGILClient.ClientSettings;
-using ClientSettings;
-using VIGILClient.ServerTimeClass;
 using VIGILClient.VPOS.UI;
-using VIGILClient.VPOS.RemoteAccess;
-using Vigil.Gui.Windows.Forms;
-using Vigil.Gui.Riv;
+using Vigil.Gui.Forms;
+using VigilCommon = VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.Playback
 {
     public partial class frmSnapLayoutPlayback : FormVigilBase, IPlaybackUI
     {
-        #region " ComboMoveToSettings Events "
-
-        /// <summary>
-        /// Handles a pick from the move-to combo by its position in the list, so reordering the
-        /// items changes which action each one runs.
-        /// </summary>
-        private void ComboMoveToSettings_SelectionChangeCommitted(object eventSender, EventArgs eventArgs)
-        {
-            // Index 0 shows the retrieve times, 1 jumps by anomaly, 2 steps between shift or event
-            // sequences, 3 jumps to a POS transaction, and any other index, including -1 when
-            // nothing is selected, falls to the default next-moment search.
-            switch (this.ComboMoveToSettings.Items.IndexOf(this.ComboMoveToSettings.SelectedItem)) {
-                case 0:
-                    string tempStr;
-                    tempStr = PlaybackContainer.PlaybackObject.StartTime.ToString(RegionalSupport.FullLongDateFormat);
-                    frmSnapLayoutPlayback.ActiveForm.Text = OPlayback.CameraName + " (" + tempStr + ")";
-                    tempStr = PlaybackContainer.PlaybackObject.SiteRetrieveStartTime.ToString(RegionalSupport.FullLongDateFormat);
-                    ToolTipMain.SetToolTip(lblCurrentServerTime,Vigil.Localization.Languages.GetLanString("IDS_PLSERVERTIME") + " " + tempStr);
-                    tempStr = PlaybackContainer.PlaybackObject.UTCRetrieveBoundaryStartTime.ToString(RegionalSupport.FullLongDateFormat);
-                    ToolTipMain.SetToolTip(lblCurrentUTCTime,Vigil.Localization.Languages.GetLanString("IDS_PLUTCREQUEST") + " " + tempStr);
-                    tempStr = PlaybackContainer.PlaybackObject.RequestedStartTime().ToString(RegionalSupport.FullLongDateFormat);
-                    ToolTipMain.SetToolTip(lblRequestedUTCTime,Vigil.Localization.Languages.GetLanString("IDS_PLUTCREQUEST")+ " " + tempStr);
-                    break;
-                case 1:
-                    PlaybackContainer.PlaybackObject.NextExceptionalMomentbyAnomaly(PlaybackContainer.PlaybackObject.StartFrame);
-                    break;
-                case 2:
-                    // When the current frame sits inside a shift-analysis sequence, the code steps
-                    // forward frame by frame until the sequence changes; otherwise it jumps back
-                    // to the previous event sequence.
-                    VFrame.CSequenceData currentShiftSequenceData = PlaybackContainer.PlaybackObject.GetSequenceData(PlaybackContainer.PlaybackObject.CurrentFrame);
-                    if (currentShiftSequenceData is not null && Enum.IsDefined(typeof(CShiftDatabase.EAnalysisEventType), currentShiftSequenceData.Type)) {
-                        VFrame.CSequenceData shiftSequenceData = currentShiftSequenceData;
-                        // The loop runs at least once. It keeps stepping while no sequence data is
-                        // found at all, even on the last frame, so reaching the end with no data
-                        // has no exit of its own. It stops on the last frame only while it is
-                        // still inside the same sequence.
-                        do {
-                            PlaybackContainer.PlaybackObject.FrameStep(true);
-                            shiftSequenceData = PlaybackContainer.PlaybackObject.GetSequenceData(PlaybackContainer.PlaybackObject.CurrentFrame);
-                        }
-                        while (shiftSequenceData is null || shiftSequenceData.Equals(currentShiftSequenceData) && PlaybackContainer.PlaybackObject.CurrentFrame != PlaybackContainer.PlaybackObject.LastFrame);
-                        // The step only lands on the start of the new sequence when that sequence
-                        // is also a shift-analysis type. Otherwise the player stays where the
-                        // stepping stopped.
-                        if (shiftSequenceData is not null && Enum.IsDefined(typeof(CShiftDatabase.EAnalysisEventType), shiftSequenceData.Type)) {
-                            PlaybackContainer.PlaybackObject.CurrentFrame = shiftSequenceData.StartFrame;
-                        }
-                    }
-                    else {
-                        CSequenceData sequenceData = PlaybackContainer.PlaybackObject.GetPreviousEventSequenceData();
-                        if (sequenceData is not null) {
-                            // The player is paused first so that playback does not carry it
-                            // straight past the start frame of the event it just jumped to.
-                            PlaybackContainer.PlaybackObject.Paused = true;
-                            PlaybackContainer.PlaybackObject.CurrentFrame = sequenceData.StartFrame;
-                        }
-                    }
-                    break;
-                case 3:
-                    PlaybackContainer.PlaybackObject.NextPOSTrancation(PlaybackContainer.PlaybackObject.StartFrame);
-                    break;
-                default:
-                    PlaybackContainer.PlaybackObject.NextExceptionalMoment(PlaybackContainer.PlaybackObject.StartFrame);
-                    break;
-            }
-            // The colour scheme is reset after every pick, whichever action ran.
-            ComboMoveToSettings.Properties.ResetColorScheme();
-            // In right-to-left layouts, focus is moved to the main toolbar.
-            if (Vigil.Localization.IsRtl()) this.tbrMain.Focus();
-        }
-        #endregion
-
         /// <summary>
         /// Handles the range-marker toolbar. The slider index is 1-based and frame indexes are
         /// 0-based, so every slider value is reduced by one; for example, slider index 1 becomes
@@ -145,8 +67,8 @@ namespace VIGILClient.Playback
                     createdParams.CameraName = createdParams.Server.GetCameraName(createdParams.CameraNumber);
                     // The export times come from the slider selection, not from the stored range
                     // frames, converted to 0-based indexes into the player's timestamp table.
-                    createdParams.RequestedStartTime = OPlayback.Player.TimestampByFrame[(int)this.sldPlayback.SelectionStart-1];
-                    createdParams.RequestedEndTime = OPlayback.Player.TimestampByFrame[(int)this.sldPlayback.SelectionEnd-1];
+                    createdParams.RequestedStartTime = OPlayback.Player.get_TimestampByFrame((int)this.sldPlayback.SelectionStart-1);
+                    createdParams.RequestedEndTime = OPlayback.Player.get_TimestampByFrame((int)this.sldPlayback.SelectionEnd-1);
 
                     LocalServices.StitchedPlaybacks.AddToExportsList(createdParams);
                     break;
@@ -162,7 +84,7 @@ namespace VIGILClient.Playback
         private void SmartSearch_ButtonClick(object eventSender, EventArgs eventArgs)
         {
             ToolStripItem item = ((ToolStripItem)eventSender);
-            IPlaybackContainer playbackContainer = PlaybackContainer.PlaybackObject.UI;
+            IPlaybackContainer playbackContainer = (IPlaybackContainer)PlaybackContainer.PlaybackObject.UI;
             switch (item.Name) {
                 case "ShowMask":
                     playbackContainer.ToggleShowMask(((ToolStripButton)item).Checked);
@@ -185,7 +107,7 @@ namespace VIGILClient.Playback
                     PlaybackContainer.PlaybackObject.SmartSearchClearAll();
                     // The container is fetched again after clearing, so the reset goes to the UI
                     // object returned after SmartSearchClearAll.
-                    playbackContainer = PlaybackContainer.PlaybackObject.UI;
+                    playbackContainer = (IPlaybackContainer)PlaybackContainer.PlaybackObject.UI;
                     playbackContainer.ResetSmartSearch();
                     break;
             }
@@ -458,7 +380,7 @@ namespace VIGILClient.Playback
                         Vigil.PInvoke.Win32.SendMessage(this.sldViewDegree.Handle, (uint)m.Msg, m.WParam, m.LParam);
                         if (OPlayback.Player is not null && OPlayback.DewarpRPL) {
                             int viewIndex = 1;
-                            if (OPlayback.PanaViewType == ViewType.View_Quad)
+                            if (OPlayback.PanaViewType == (int)ViewType.eQuad)
                             {
                                 viewIndex = OPlayback.TrueQuad ? this.mskScreen.ViewIndex1234 : this.mskScreen.ViewIndex234;
                             }
@@ -583,7 +505,6 @@ namespace VIGILClient.Playback
         }
 
         #region " Synchronization Context menu operations "
-        [SuppressMessage("CSharpSquid","S3005:Parameters should be validated for nulls",Justification = Justifications.TransitionCode)]
         public void Synchronize(bool bAsMaster)
         {
             UpdateSynchronized(true);
@@ -630,27 +551,7 @@ namespace VIGILClient.Playback
         }
         #endregion
 
-        #region " Form King "
-
-        /// <summary>
-        /// Keeps the size the form had before the base show logic ran, and applies it again
-        /// afterwards.
-        /// </summary>
-        [SuppressMessage("CSharpSquid","S2325:Methods and properties that don't access instance data should be static",Justification = Justifications.TransitionCode)]
-        public class CChildForm : VigilGUIScalableForm
-        {
-            protected override void SizeAndClientSizeSetThenShow() {
-                var tempSize = this.Size;
-                base.SizeAndClientSizeSetThenShow();
-                this.Size = tempSize;
-            }
-        }
-
-        #endregion
-
         #region " SliderChanged "
-
-        private bool _shown;
 
         private void SldPlayback_ValueChanged(object sender, EventArgs e)
         {
@@ -665,7 +566,7 @@ namespace VIGILClient.Playback
             // A frame-number tooltip is only shown while paused and with the mouse over the
             // slider. It is placed at the cursor, 10 pixels to the left and 25 above the track
             // bar, and lasts 1 second.
-            if ((OPlayback.Player != null) && (OPlayback.Player.PlayMode == ATLCANNEDFEEDCLIENTLib.ePlayMode.epmPaused)
+            if ((OPlayback.Player != null) && (OPlayback.Player.PlayMode == ATLCANNEDFEEDCLIENTLib.ePlayMode.eStop)
                 && sldPlayback.IsMouseOver)
             {
                 ToolTipMain.Show(((int)sldPlayback.IndexValue).ToString(), hostTrackbar,

@@ -1,6 +1,4 @@
 using ATLCANNEDFEEDCLIENTLib;
-using Common;
-using ServerCore;
 using System.Diagnostics.CodeAnalysis;
 using VIGILClient.ClientSettings;
 using VIGILClient.Export;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Vigil.Core;
 using Vigil.Gui.Forms;
 using Vigil.Localization;
-using Vigil.Log.Net8;
 
 namespace VIGILClient.Playback
 {

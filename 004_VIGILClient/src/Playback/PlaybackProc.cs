@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ATLCANNEDFEEDCLIENTLib;
 using ATLLIVEFEEDCLIENTLib;
+using ePanoDisplayType = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType;
 using BriraZo.NET;
 using VIGILClient.VIGILCom.VigilCommon;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VIGILClient.ClientSettings;
-using Vigil.Log.Net8;
 
 namespace VIGILClient.Playback
 {

@@ -1,5 +1,6 @@
 using ATLCANNEDFEEDCLIENTLib;
 using ATLLIVEFEEDCLIENTLib;
+using ePanoDisplayType = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType;
 using ATLPARSERLib;
 using TelreRex;
 using System;
@@ -200,7 +201,7 @@ internal static class RunningPlaybacksManager
         AllPlaybacks[nArrayIndex] = frmPlayback.PlaybackContainer.PlaybackObject;
         int currentActivePlaybackIndex = CurrentActivePlaybackIndex;
         CurrentActivePlaybackIndex = nArrayIndex;
-        frmPlayback.PlaybackContainer.PlaybackObject.PanoDisplay = ePanoDisplayType.panoDisplayTypeDigitalPTZ;
+        frmPlayback.PlaybackContainer.PlaybackObject.PanoDisplay = ePanoDisplayType.eSourceVideoOnly;
         frmPlayback.PlaybackContainer.PlaybackObject.PanoRotateEnable = false;
         frmPlayback.PlaybackContainer.PlaybackObject.ResetDigitalPTZ();
         frmPlayback.PlaybackContainer.PlaybackObject.StopPlayer();
@@ -226,7 +227,7 @@ internal static class RunningPlaybacksManager
         // marks the player as single-camera.
         if (pars == null)
         {
-            pars = frmPlayback.PlaybackContainer.PlaybackObject.GetIndexList(bStitchedPlayback: false, bAbsoluteTime);
+            pars = frmPlayback.PlaybackContainer.PlaybackObject.GetIndexList(false, bAbsoluteTime);
         }
         else
         {
@@ -259,7 +260,7 @@ internal static class RunningPlaybacksManager
                 frmPlayback.PlaybackContainer.PlaybackObject.ClearRange();
                 frmPlayback.PlaybackContainer.PlaybackObject.OverridePOSRegister = nOverridePOSRegister;
                 frmPlayback.PlaybackContainer.PlaybackObject.UpdateGarbeniaData((int)ClientSettings.SettingsManager.GetSettingInstance<ClientSettings.GarbeniaSettings>().EventMinAlarmValue);
-                if (!frmPlayback.PlaybackContainer.PlaybackObject.ProcessIndexList(pars.Data, bStitchedPlayback: false, bVisible, null, key_frame_only: false, bShowMessage))
+                if (!frmPlayback.PlaybackContainer.PlaybackObject.ProcessIndexList(pars.Data, false, bVisible, null, false, bShowMessage))
                 {
                     IsLoadingPlayback = false;
                     UnloadPlaybackObjects(nArrayIndex);
@@ -274,12 +275,12 @@ internal static class RunningPlaybacksManager
                 {
                     if (sp.Server.POSOSDEnabled(sp.CameraNumber))
                     {
-                        frmPlayback.PlaybackContainer.PlaybackObject.SearchPOS(bAbsoluteTime, bVisible, bMultiPlayback: true);
+                        frmPlayback.PlaybackContainer.PlaybackObject.SearchPOS(bAbsoluteTime, bVisible, true);
                     }
                 }
                 else
                 {
-                    frmPlayback.PlaybackContainer.PlaybackObject.SetVPOSContext(oVPOSContext, bMultiPlayback: true);
+                    frmPlayback.PlaybackContainer.PlaybackObject.SetVPOSContext(oVPOSContext, true);
                 }
 
                 if (frmPlayback.PlaybackContainer.PlaybackObject.Server.AudioChannelCount > 0 && (bool)ClientSettings.SettingsManager.GetSettingInstance<ClientSettings.PlaybackSettings>().SelectPriorityAudioOnPlayback)
@@ -390,7 +391,7 @@ internal static class RunningPlaybacksManager
         // user suspended them with the button.
         if (result && (bool)ClientSettings.SettingsManager.GetSettingInstance<ClientSettings.PlaybackSettings>().LiveAndPlaybackStreamsSimultaneously && CGlobals.AllLiveFeedsSuspendByBtn)
         {
-            LocalServices.LiveProvider.SuspendAllLiveFeed(bSuspend: true);
+            LocalServices.LiveProvider.SuspendAllLiveFeed(true);
         }
 
         IsLoadingPlayback = false;
@@ -576,11 +577,11 @@ internal static class RunningPlaybacksManager
         {
             if (GetPlaybackCount() == 0)
             {
-                LocalServices.LiveProvider.SuspendAllLiveFeed(bSuspend: false);
+                LocalServices.LiveProvider.SuspendAllLiveFeed(false);
             }
             else if (Snaplayout.CSnapLayout.GetDisplayedSnapLayoutPage() == "live" && Snaplayout.CSnapLayout.GetSnapLayoutBuddyBoxCount() == 0)
             {
-                LocalServices.LiveProvider.SuspendAllLiveFeed(bSuspend: false);
+                LocalServices.LiveProvider.SuspendAllLiveFeed(false);
             }
         }
 
@@ -647,7 +648,7 @@ internal static class RunningPlaybacksManager
     {
         Application.UseWaitCursor = true;
         Snaplayout.CSnapLayout.LockSnapLayoutUpdates();
-        LocalServices.BusyAnimation.Show(Program.MainForm, bShowHourglass: false);
+        LocalServices.BusyAnimation.Show(Program.MainForm, false);
         Program.MainForm.SuspendLayout();
         foreach (Snaplayout.ISnapLayoutBox box in Snaplayout.CSnapLayout.GetSnapLayoutPlaybackForms(true))
         {
@@ -669,7 +670,7 @@ internal static class RunningPlaybacksManager
     public static void TogglePlaybackSynchonization(bool bSynchronize, int nSyncPlaybackIndex = -1)
     {
         Program.MainForm.SuspendLayout();
-        LocalServices.BusyAnimation.Show(Program.MainForm, bShowHourglass: false);
+        LocalServices.BusyAnimation.Show(Program.MainForm, false);
         Snaplayout.CSnapLayout.LockSnapLayoutUpdates();
         LocalServices.PlaybackTimeline.LockTimelineUpdates();
         Snaplayout.CSnapLayout.ResetMaximizedSnapLayoutBox();

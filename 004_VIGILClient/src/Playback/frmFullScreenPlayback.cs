@@ -10,12 +10,10 @@ using Vigil.Localization;
 using Vigil.General;
 using Vigil.PInvoke;
 using VIGILClient.ClientSettings;
-using VIGILClient.Properties;
 using VIGILClient.Scrub;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VPOS.ShiftAnalysis.V2;
 using Vigil.Gui.Controls;
-using Vigil.Gui.Helpers;
 using Vigil.Gui;
 
 namespace VIGILClient.Playback
@@ -27,7 +25,7 @@ namespace VIGILClient.Playback
 		{
 			//This call is required by the Windows Form Designer.
 			InitializeComponent();
-			InitializeVigilForm(initFontFactor: true, initDpiFactor: 200);
+			InitializeVigilForm(true, 200);
 
 			if (ClientSettings.SettingsManager.GetSettingInstance<PlaybackSettings>().ScrubEnabled == true)
 			{
@@ -118,7 +116,7 @@ namespace VIGILClient.Playback
 			// Pausing before the cue leaves the player showing the cued frame instead of running
 			// on from it.
 			PlaybackObject.Paused = true;
-			PlaybackObject.CueToTime(dtCueDate, 0, EnumFrameCueConstants.frmCueTimeSpecifiedFrameTime);
+			PlaybackObject.CueToTime(dtCueDate, 0, EnumFrameCueConstants.eFrameCueUIByTimestamp);
 		}
 		private void TimeLineEntryMouseLeave(object sender, EventArgs e)
 		{
@@ -259,12 +257,12 @@ namespace VIGILClient.Playback
 					var xPos = (short)(m.LParam.ToInt32() & 0xFFFF);
 					var yPos = (short)(m.LParam.ToInt32() >> 16);
 
-					var hWnd = Win32.WindowFromPoint(new Point(xPos, yPos));
+					var hWnd = Vigil.PInvoke.Win32.WindowFromPoint(new Point(xPos, yPos));
 					// The wheel is acted on only when the point is over a child window, not over
 					// the form itself. It is forwarded to the hidden view-degree slider.
 					if (hWnd != IntPtr.Zero && hWnd != m.HWnd)
 					{
-						Win32.SendMessage(localsldViewDegree.Handle, (uint)m.Msg, m.WParam, m.LParam);
+						Vigil.PInvoke.Win32.SendMessage(localsldViewDegree.Handle, (uint)m.Msg, m.WParam, m.LParam);
 
 						if (m_oContainer.PlaybackObject.DewarpRPL)
 						{
@@ -272,7 +270,7 @@ namespace VIGILClient.Playback
 
 							// In the 1P4V layout the active view index comes from the screen
 							// control, and the index set depends on TrueQuad.
-							if (m_oContainer.PlaybackObject.PanaViewType == BriraZo.EVideoLayoutMode.k1P4VLayout)
+							if (m_oContainer.PlaybackObject.PanaViewType == (int)ViewType.eQuad)
 							{
 								nView = m_oContainer.PlaybackObject.TrueQuad ? mskScreen.ViewIndex1234 : mskScreen.ViewIndex234;
 							}
@@ -977,7 +975,7 @@ namespace VIGILClient.Playback
 			}
 		}
 
-		public ATLLIVEFEEDCLIENTLib.ePanoDisplayType PanoDisplay {
+		public ATLCANNEDFEEDCLIENTLib.ePanoDisplayType PanoDisplay {
 			get {
 				return m_oContainer.PanoDisplay;
 			}

@@ -107,8 +107,8 @@ namespace VIGILClient.Playback
             // while thumbnails are built.
             m_player.SetReducedResolutionParameters(
                 true, // enable
-                EnumReducedResolution.RapidStreamQuarter, // reduce to quarter resolution
-                EnumReducedResolutionQuality.RapidStreamQualityImageData, // full image quality
+                EnumReducedResolution.eRRCIFStream, // reduce to quarter resolution
+                EnumReducedResolutionQuality.eRRQualitySupperHigh, // full image quality
                 m_player.RapidStreamMPEG
             );
 

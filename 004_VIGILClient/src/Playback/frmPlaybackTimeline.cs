@@ -922,7 +922,7 @@ namespace VIGILClient.Playback
             {
                 // A doubled ampersand, escaped for menu-style text, is shown as a single "&" in
                 // the tooltip.
-                SetTooltip(e.Title.Replace("&&", "&") + " : " + e.CursorDate.FormatDateTime(false).RTL());
+                SetTooltip(e.Title.Replace("&&", "&") + " : " + CGlobals.FormatDateTime(e.CursorDate, false).RTL());
             }
             if (bSynced)
             {
@@ -1136,7 +1136,7 @@ namespace VIGILClient.Playback
 
         public string GetCurrentTimestamp()
         {
-            return lblCursorTimestamp.Text.FormatDateTime(true);
+            return CGlobals.FormatDateTime(lblCursorTimestamp.Text, true);
         }
 
         private void FrmPlaybackTimeline_SizeChanged(object sender, EventArgs e)
@@ -1509,25 +1509,25 @@ namespace VIGILClient.Playback
             btnCollapseUnsynced.BackColor = pnlTopUnsynced.BackColor;
             lblUnsynchronized.BackColor = pnlTopUnsynced.BackColor;
             lblUnsynchronized.ForeColor = Color.Black;
-            zoomInUnsynced.Image = VigilThemeManager.LoadResourceIcon(zoomInUnsynced.Image, "zoomin", IconSizeType.Size16);
-            zoomOutUnsynced.Image = VigilThemeManager.LoadResourceIcon(zoomOutUnsynced.Image, "zoomout", IconSizeType.Size16);
+            zoomInUnsynced.Image = VigilThemeManager.LoadResourceIcon(zoomInUnsynced.Image, "zoomin", IconSizeType.Small);
+            zoomOutUnsynced.Image = VigilThemeManager.LoadResourceIcon(zoomOutUnsynced.Image, "zoomout", IconSizeType.Small);
 
             // synced
-            zoomInSynced.Image = VigilThemeManager.LoadResourceIcon(zoomInSynced.Image, "zoomin", IconSizeType.Size16);
-            zoomOutSynced.Image = VigilThemeManager.LoadResourceIcon(zoomOutSynced.Image, "zoomout", IconSizeType.Size16);
+            zoomInSynced.Image = VigilThemeManager.LoadResourceIcon(zoomInSynced.Image, "zoomin", IconSizeType.Small);
+            zoomOutSynced.Image = VigilThemeManager.LoadResourceIcon(zoomOutSynced.Image, "zoomout", IconSizeType.Small);
 
-            AddFootageStart.Image = VigilThemeManager.LoadResourceIcon(AddFootageStart.Image, "addblue", IconSizeType.Size16);
+            AddFootageStart.Image = VigilThemeManager.LoadResourceIcon(AddFootageStart.Image, "addblue", IconSizeType.Small);
 
             // frame buttons
-            FirstFrame.Image = VigilThemeManager.LoadResourceIcon(FirstFrame.Image, "firstframe", IconSizeType.Size16);
-            ReverseFast.Image = VigilThemeManager.LoadResourceIcon(ReverseFast.Image, "ReverseFast", IconSizeType.Size16);
-            Reverse.Image = VigilThemeManager.LoadResourceIcon(ReverseFast.Image, "Reverse", IconSizeType.Size16);
-            Pause.Image = VigilThemeManager.LoadResourceIcon(Pause.Image, "Pause", IconSizeType.Size16);
-            Play.Image = VigilThemeManager.LoadResourceIcon(Play.Image, "Play", IconSizeType.Size16);
-            PlayFast.Image = VigilThemeManager.LoadResourceIcon(PlayFast.Image, "PlayFast", IconSizeType.Size16);
-            LastFrame.Image = VigilThemeManager.LoadResourceIcon(LastFrame.Image, "LastFrame", IconSizeType.Size16);
+            FirstFrame.Image = VigilThemeManager.LoadResourceIcon(FirstFrame.Image, "firstframe", IconSizeType.Small);
+            ReverseFast.Image = VigilThemeManager.LoadResourceIcon(ReverseFast.Image, "ReverseFast", IconSizeType.Small);
+            Reverse.Image = VigilThemeManager.LoadResourceIcon(ReverseFast.Image, "Reverse", IconSizeType.Small);
+            Pause.Image = VigilThemeManager.LoadResourceIcon(Pause.Image, "Pause", IconSizeType.Small);
+            Play.Image = VigilThemeManager.LoadResourceIcon(Play.Image, "Play", IconSizeType.Small);
+            PlayFast.Image = VigilThemeManager.LoadResourceIcon(PlayFast.Image, "PlayFast", IconSizeType.Small);
+            LastFrame.Image = VigilThemeManager.LoadResourceIcon(LastFrame.Image, "LastFrame", IconSizeType.Small);
 
-            AddFootageEnd.Image = VigilThemeManager.LoadResourceIcon(AddFootageEnd.Image, "addblue", IconSizeType.Size16);
+            AddFootageEnd.Image = VigilThemeManager.LoadResourceIcon(AddFootageEnd.Image, "addblue", IconSizeType.Small);
         }
 
         private void ContextMenuThrottle_Opening(object sender, CancelEventArgs e)

@@ -4,11 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Vigil.PInvoke;
-using Vigil.Playback;
 using Vigil.Gui.Ctrl;
-using Vigil.Gui.DLL;
 using Vigil.Localization;
-using Vigil.CSIObjects;
 
 namespace VIGILClient.Playback
 {
@@ -117,7 +114,7 @@ namespace VIGILClient.Playback
             // AddPlayback
             // 
             this.AddPlayback.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.AddPlayback.Image = global::VIGILClient.App.Resources.Resources.camera_16;
+            this.AddPlayback.Image = global::App.Resources.Resources.camera_16;
             this.AddPlayback.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.AddPlayback.Name = "AddPlayback";
             this.AddPlayback.Size = new System.Drawing.Size(29, 15);
@@ -126,7 +123,7 @@ namespace VIGILClient.Playback
             // ShowReceipt
             // 
             this.ShowReceipt.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.ShowReceipt.Image = global::VIGILClient.App.Resources.Resources.receipt_16;
+            this.ShowReceipt.Image = global::App.Resources.Resources.receipt_16;
             this.ShowReceipt.Name = "ShowReceipt";
             this.ShowReceipt.RightToLeftAutoMirrorImage = true;
             this.ShowReceipt.Size = new System.Drawing.Size(23, 15);
@@ -136,7 +133,7 @@ namespace VIGILClient.Playback
             // EditTag
             // 
             this.EditTag.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.EditTag.Image = global::VIGILClient.App.Resources.Resources.events_16;
+            this.EditTag.Image = global::App.Resources.Resources.events_16;
             this.EditTag.Name = "EditTag";
             this.EditTag.RightToLeftAutoMirrorImage = true;
             this.EditTag.Size = new System.Drawing.Size(23, 15);

@@ -4,11 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Vigil.PInvoke;
-using Vigil.Playback;
 using Vigil.Gui.Ctrl;
-using Vigil.Gui.DLL;
 using Vigil.Localization;
-using Vigil.CSIObjects;
 
 namespace VIGILClient.Playback
 {
@@ -170,7 +167,7 @@ namespace VIGILClient.Playback
             // 
             this.ShowMask.CheckOnClick = true;
             this.ShowMask.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.ShowMask.Image = global::VIGILClient.App.Resources.Resources.ThumbnailBrowser_16;
+            this.ShowMask.Image = global::App.Resources.Resources.ThumbnailBrowser_16;
             this.ShowMask.Name = "ShowMask";
             this.ShowMask.RightToLeftAutoMirrorImage = true;
             this.ShowMask.Size = new System.Drawing.Size(23, 22);
@@ -180,7 +177,7 @@ namespace VIGILClient.Playback
             // Search
             // 
             this.Search.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.Search.Image = global::VIGILClient.App.Resources.Resources.search_16;
+            this.Search.Image = global::App.Resources.Resources.search_16;
             this.Search.Name = "Search";
             this.Search.RightToLeftAutoMirrorImage = true;
             this.Search.Size = new System.Drawing.Size(23, 22);
@@ -190,7 +187,7 @@ namespace VIGILClient.Playback
             // Reset
             // 
             this.Reset.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.Reset.Image = global::VIGILClient.App.Resources.Resources.reset_16;
+            this.Reset.Image = global::App.Resources.Resources.reset_16;
             this.Reset.Name = "Reset";
             this.Reset.RightToLeftAutoMirrorImage = true;
             this.Reset.Size = new System.Drawing.Size(23, 22);

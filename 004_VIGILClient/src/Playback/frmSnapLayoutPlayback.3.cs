@@ -1,6 +1,4 @@
 using BriraZo;
-using BriraZo.Input;
-using BriraZo.VolumeProgress;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -9,20 +7,13 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using VIGILClient.ClientSettings;
-using VIGILClient.ObjectAnalytics.UI;
-using VIGILClient.Playback.Forms.SmartSearch;
 using VIGILClient.Snaplayout;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VIGILCom.VigilCommon.VigilSNAPLayout;
-using VIGILClient.VPOS.Common.ClientSide;
 using VIGILClient.VPOS.UI;
 using VIGILClient.WndStatusSerializer;
-using Vigil.Defines;
 using Vigil.Gui;
 using Vigil.Gui.Forms;
 using Vigil.Localization;
-using Vigil.Log.Net8;
-using logNetProvider = Vigil.Log.Net8.Provider;
 
 namespace VIGILClient.Playback
 {
@@ -367,7 +358,7 @@ namespace VIGILClient.Playback
                     // default panorama display.
                     this.PlaybackContainer.PlaybackObject.SetZoomStatus(false);
                     this.PlaybackContainer.PlaybackObject.ScreenControl.PanoramaCtrl = true;
-                    this.PlaybackContainer.PlaybackObject.PanoDisplay = ATLLIVEFEEDCLIENTLib.ePanoDisplayType.P_PANO_DISPLAY_DEFAULT;
+                    this.PlaybackContainer.PlaybackObject.PanoDisplay = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType.eSourceVideoOnly;
 
                     break;
                 case "SmartSearch":
@@ -419,7 +410,7 @@ namespace VIGILClient.Playback
                     this.OPlayback.ScreenControl.PanoramaCtrl = false;
                     // Zoom turns off the screen's panorama control and forces normal display, so
                     // zooming works on the flat image. The zoom rate display starts at 0.
-                    this.OPlayback.PanoDisplay = ATLLIVEFEEDCLIENTLib.ePanoDisplayType.P_PANO_DISPLAY_NORMAL;
+                    this.OPlayback.PanoDisplay = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType.eSourceVideoOnly;
                     this.OPlayback.ScreenControl.ShowZoomRate(0);
 
                     break;
@@ -431,7 +422,7 @@ namespace VIGILClient.Playback
                     m_bPreviousPanoRotateEnable = OPlayback.PanoRotateEnable;
                     // The mask is drawn against the default, non-rotating view, so rotation is
                     // turned off while Smart Search is open.
-                    OPlayback.PanoDisplay = ATLLIVEFEEDCLIENTLib.ePanoDisplayType.P_PANO_DISPLAY_DEFAULT;
+                    OPlayback.PanoDisplay = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType.eSourceVideoOnly;
                     OPlayback.PanoRotateEnable = false;
                     SmartSearchForm.ShowMaskButton.Checked = true;
                     ((IPlaybackContainer)OPlayback.UI).ToggleShowMask(true);
@@ -636,7 +627,7 @@ namespace VIGILClient.Playback
             }
             if (autoHideHeader)
             {
-                var headerRect = snapController.GetControlRect();
+                var headerRect = CGlobals.GetControlRect(snapController);
                 headerRect.Width = Width;
                 // The header shows while the mouse is over the header strip with no button held,
                 // or while the box is selected.
@@ -649,10 +640,10 @@ namespace VIGILClient.Playback
             // A side toolbar shows only when auto-hide is off, or when the mouse is over that
             // toolbar with no button pressed.
             SetToolbarVisible((!autoHideSideControls
-                || (tbrMain.GetControlRect().Contains(Control.MousePosition)
+                || (CGlobals.GetControlRect(tbrMain).Contains(Control.MousePosition)
                     && e.Button == MouseButtons.None)));
             SetAdvancedToolbarVisible((!autoHideSideControls
-                || (tbrAdvanced.GetControlRect().Contains(Control.MousePosition)
+                || (CGlobals.GetControlRect(tbrAdvanced).Contains(Control.MousePosition)
                     && e.Button == MouseButtons.None)));
             // && binds tighter than ||, so the footer shows when auto-hide is off, or when the
             // mouse is inside the status bar's height with no button pressed.

@@ -198,7 +198,7 @@ namespace VIGILClient.Playback
             }
             else
             {
-                mskScreen.ShowQuadPTZLine = PlaybackContainer.PlaybackObject.Player.PanoDisplayCtrl == ePanoDisplayType.pdAllView;
+                mskScreen.ShowQuadPTZLine = PlaybackContainer.PlaybackObject.Player.PanoDisplayCtrl == ePanoDisplayType.eGlobal2DAnd3D;
             }
             snapController.Select();
         }
@@ -467,6 +467,14 @@ namespace VIGILClient.Playback
         #region Door control
 
         /// <summary>
+        /// A door event filter choice; carries the alarm level the click handler applies.
+        /// </summary>
+        private class EventFilterToolStripMenuItem : ToolStripMenuItem
+        {
+            public int Level { get; set; }
+        }
+
+        /// <summary>
         /// The filter events menu item was clicked.  Present a submenu that lets the user decide what will be shown.
         /// </summary>
         /// <param name="sender"></param>
@@ -578,7 +586,7 @@ namespace VIGILClient.Playback
                 string record2 = "User: " + this.Server.LoggedOnUser.UserName + ", Device: " + "CLIENT" + ", Session ID: " + this.Server.LoginSessionID;
                 
                 Server.AddAuditLogEntry( strRecord, 0, 
-                    "", record2);
+                    "", record2, 0, "");
 
             }
         }

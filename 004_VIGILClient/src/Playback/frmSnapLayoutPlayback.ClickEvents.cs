@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
+using ATLCANNEDFEEDCLIENTLib;
 using TelreRex;
 using Vigil.Gui;
 using VIGILClient.ClientSettings;
@@ -11,8 +12,6 @@ using VIGILClient.Export;
 using VIGILClient.Snaplayout;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VPOS.UI;
-using VIGILClient.XCHANGED;
-using WinForms.DataVisualization.Charting;
 using Vigil.Log;
 using Vigil.Localization;
 
@@ -295,12 +294,6 @@ namespace VIGILClient.Playback
             }
         }
 
-        bool bWasMaximized_snapController_TransformComplete = false;
-        bool m_bWasSynchronized = false;
-        bool m_bLiveSuspendedBeforeMaximized = false;
-        bool m_bWasSynchronizable = false;
-        Rectangle lastRect_snapController_TransformComplete = new Rectangle(0, 0, 0, 0);
-        bool in_snapController_TransformComplete = false;
         private void SnapController_TransformComplete(object sender, System.EventArgs e)
         {
             // Guards against re-entry. Focus changes, feed suspension and refreshes in this
@@ -347,8 +340,8 @@ namespace VIGILClient.Playback
                         {
                             playback.Synchronizable = m_bWasSynchronizable;
                             playback.SynchronizedPlayback = m_bWasSynchronized;
-                            ((Vigil.Gui.Forms.FormVigil)Program.MainForm).StopAllButtons.DropDown.Items["StopUnsynced"].Available = true;
-                            ((Vigil.Gui.Forms.FormVigil)Program.MainForm).StopAllButtons.DropDown.Items["StopSynced"].Available = true;
+                            Program.MainForm.StopAllButtons.DropDown.Items["StopUnsynced"].Available = true;
+                            Program.MainForm.StopAllButtons.DropDown.Items["StopSynced"].Available = true;
                         }
                         AttachPlaybackControls(m_bWasSynchronized);
                         RefreshToolbar();
@@ -374,8 +367,8 @@ namespace VIGILClient.Playback
                             playback.Synchronizable = false;
                             m_bWasSynchronized = playback.SynchronizedPlayback;
                             playback.SynchronizedPlayback = false;
-                            ((Vigil.Gui.Forms.FormVigil)Program.MainForm).StopAllButtons.DropDown.Items["StopUnsynced"].Available = false;
-                            ((Vigil.Gui.Forms.FormVigil)Program.MainForm).StopAllButtons.DropDown.Items["StopSynced"].Available = false;
+                            Program.MainForm.StopAllButtons.DropDown.Items["StopUnsynced"].Available = false;
+                            Program.MainForm.StopAllButtons.DropDown.Items["StopSynced"].Available = false;
                         }
                         // Detach
                         AttachPlaybackControls(false);
@@ -631,7 +624,7 @@ namespace VIGILClient.Playback
 
         private bool ChooseRecordDestination()
         {
-            eExportType exportType = eExportType.MPG2;
+            eExportType exportType = eExportType.eEXPORT_MJP;
             DialogResult dialogResult = DialogResult.None;
             List<CDestination> destinations = RunningPlaybacksManager.SelectedDestinationsCache;
 

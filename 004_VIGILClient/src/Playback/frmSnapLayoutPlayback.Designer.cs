@@ -27,13 +27,13 @@ namespace VIGILClient.Playback
         {
             VigilThemeManager.LoadResourceIconsForImageList(ref ilsToolbar);
 
-            SmartSearch.Image          = VigilThemeManager.LoadResourceIcon(SmartSearch.Image, "smartsearch", IconSizeType.Small24x24);
-            Zoom.Image                 = VigilThemeManager.LoadResourceIcon(Zoom.Image, "zoom", IconSizeType.Small24x24);
-            AdjustImage.Image          = VigilThemeManager.LoadResourceIcon(AdjustImage.Image, "adjustimage", IconSizeType.Small24x24);
-            Audio.Image                = VigilThemeManager.LoadResourceIcon(Audio.Image, "audio", IconSizeType.Small24x24);
-            VPOS.Image                 = VigilThemeManager.LoadResourceIcon(VPOS.Image, "vpos", IconSizeType.Small24x24);
-            ShiftAnalysis.Image        = VigilThemeManager.LoadResourceIcon(ShiftAnalysis.Image, "shiftanalysis", IconSizeType.Small24x24);
-            AddPlayback.Image          = VigilThemeManager.LoadResourceIcon(AddPlayback.Image, "addplayback", IconSizeType.Small24x24);
+            SmartSearch.Image          = VigilThemeManager.LoadResourceIcon(SmartSearch.Image, "smartsearch", IconSizeType.Medium);
+            Zoom.Image                 = VigilThemeManager.LoadResourceIcon(Zoom.Image, "zoom", IconSizeType.Medium);
+            AdjustImage.Image          = VigilThemeManager.LoadResourceIcon(AdjustImage.Image, "adjustimage", IconSizeType.Medium);
+            Audio.Image                = VigilThemeManager.LoadResourceIcon(Audio.Image, "audio", IconSizeType.Medium);
+            VPOS.Image                 = VigilThemeManager.LoadResourceIcon(VPOS.Image, "vpos", IconSizeType.Medium);
+            ShiftAnalysis.Image        = VigilThemeManager.LoadResourceIcon(ShiftAnalysis.Image, "shiftanalysis", IconSizeType.Medium);
+            AddPlayback.Image          = VigilThemeManager.LoadResourceIcon(AddPlayback.Image, "addplayback", IconSizeType.Medium);
             Stream.ImageKey            = "rapaidstream";
             Export.ImageKey            = "export";
             VideoTag.ImageKey          = "videotag";
@@ -44,27 +44,27 @@ namespace VIGILClient.Playback
             Analytics.ImageKey         = "analytics";
             POS.ImageKey               = "POS";
             Sync.ImageKey              = "synchronized";
-            Thumbnails.Image            = VigilThemeManager.LoadResourceIcon(AddPlayback.Image, "thumbnailbrowser", IconSizeType.Small24x24);
-            DigitalPresets.Image        = VigilThemeManager.LoadResourceIcon(DigitalPresets.Image, "digitalptz", IconSizeType.Small24x24);
-            DoorEvents.Image            = VigilThemeManager.LoadResourceIcon(DoorEvents.Image, "garbeniadoor", IconSizeType.Small24x24);
-            AddFootageStart.Image       = VigilThemeManager.LoadResourceIcon(AddFootageStart.Image, "addblue", IconSizeType.Small24x24);
-            FirstFrame.Image            = VigilThemeManager.LoadResourceIcon(FirstFrame.Image, "firstframe", IconSizeType.Small24x24);
-            ReverseFast.Image           = VigilThemeManager.LoadResourceIcon(ReverseFast.Image, "ReverseFast", IconSizeType.Small24x24);
-            Reverse.Image               = VigilThemeManager.LoadResourceIcon(ReverseFast.Image, "Reverse", IconSizeType.Small24x24);
-            Pause.Image                 = VigilThemeManager.LoadResourceIcon(Pause.Image, "Pause", IconSizeType.Small24x24);
-            Play.Image                  = VigilThemeManager.LoadResourceIcon(Play.Image, "Play", IconSizeType.Small24x24);
-            PlayFast.Image              = VigilThemeManager.LoadResourceIcon(PlayFast.Image, "PlayFast", IconSizeType.Small24x24);
-            LastFrame.Image             = VigilThemeManager.LoadResourceIcon(LastFrame.Image, "LastFrame", IconSizeType.Small24x24);
-            AddFootageEnd.Image         = VigilThemeManager.LoadResourceIcon(AddFootageEnd.Image, "addblue", IconSizeType.Small24x24);
-            CompactPlay.Image           = VigilThemeManager.LoadResourceIcon(CompactPlay.Image, "CompactPlay", IconSizeType.Small24x24);
-            Start.Image                 = VigilThemeManager.LoadResourceIcon(Start.Image, "marker_start", IconSizeType.Small24x24);
-            End.Image                   = VigilThemeManager.LoadResourceIcon(End.Image, "marker_end", IconSizeType.Small24x24);
-            Clear.Image                 = VigilThemeManager.LoadResourceIcon(Clear.Image, "marker_clear", IconSizeType.Small24x24);
-            View.Image                  = VigilThemeManager.LoadResourceIcon(View.Image, "marker_view", IconSizeType.Small24x24);
-            AddToStitchedExports.Image  = VigilThemeManager.LoadResourceIcon(AddToStitchedExports.Image, "marker_add", IconSizeType.Small24x24);
-            cmdPrevFrame.Image          = VigilThemeManager.LoadResourceIcon(cmdPrevFrame.Image, "frame_reverse", IconSizeType.Small24x24);
-            cmdNextFrame.Image          = VigilThemeManager.LoadResourceIcon(cmdNextFrame.Image, "frame_next", IconSizeType.Small24x24);
-            picSeekingAnimation.Image   = VigilThemeManager.LoadResourceIcon(picSeekingAnimation.Image, "generalloading", IconSizeType.Small24x24);
+            Thumbnails.Image            = VigilThemeManager.LoadResourceIcon(AddPlayback.Image, "thumbnailbrowser", IconSizeType.Medium);
+            DigitalPresets.Image        = VigilThemeManager.LoadResourceIcon(DigitalPresets.Image, "digitalptz", IconSizeType.Medium);
+            DoorEvents.Image            = VigilThemeManager.LoadResourceIcon(DoorEvents.Image, "garbeniadoor", IconSizeType.Medium);
+            AddFootageStart.Image       = VigilThemeManager.LoadResourceIcon(AddFootageStart.Image, "addblue", IconSizeType.Medium);
+            FirstFrame.Image            = VigilThemeManager.LoadResourceIcon(FirstFrame.Image, "firstframe", IconSizeType.Medium);
+            ReverseFast.Image           = VigilThemeManager.LoadResourceIcon(ReverseFast.Image, "ReverseFast", IconSizeType.Medium);
+            Reverse.Image               = VigilThemeManager.LoadResourceIcon(ReverseFast.Image, "Reverse", IconSizeType.Medium);
+            Pause.Image                 = VigilThemeManager.LoadResourceIcon(Pause.Image, "Pause", IconSizeType.Medium);
+            Play.Image                  = VigilThemeManager.LoadResourceIcon(Play.Image, "Play", IconSizeType.Medium);
+            PlayFast.Image              = VigilThemeManager.LoadResourceIcon(PlayFast.Image, "PlayFast", IconSizeType.Medium);
+            LastFrame.Image             = VigilThemeManager.LoadResourceIcon(LastFrame.Image, "LastFrame", IconSizeType.Medium);
+            AddFootageEnd.Image         = VigilThemeManager.LoadResourceIcon(AddFootageEnd.Image, "addblue", IconSizeType.Medium);
+            CompactPlay.Image           = VigilThemeManager.LoadResourceIcon(CompactPlay.Image, "CompactPlay", IconSizeType.Medium);
+            Start.Image                 = VigilThemeManager.LoadResourceIcon(Start.Image, "marker_start", IconSizeType.Medium);
+            End.Image                   = VigilThemeManager.LoadResourceIcon(End.Image, "marker_end", IconSizeType.Medium);
+            Clear.Image                 = VigilThemeManager.LoadResourceIcon(Clear.Image, "marker_clear", IconSizeType.Medium);
+            View.Image                  = VigilThemeManager.LoadResourceIcon(View.Image, "marker_view", IconSizeType.Medium);
+            AddToStitchedExports.Image  = VigilThemeManager.LoadResourceIcon(AddToStitchedExports.Image, "marker_add", IconSizeType.Medium);
+            cmdPrevFrame.Image          = VigilThemeManager.LoadResourceIcon(cmdPrevFrame.Image, "frame_reverse", IconSizeType.Medium);
+            cmdNextFrame.Image          = VigilThemeManager.LoadResourceIcon(cmdNextFrame.Image, "frame_next", IconSizeType.Medium);
+            picSeekingAnimation.Image   = VigilThemeManager.LoadResourceIcon(picSeekingAnimation.Image, "generalloading", IconSizeType.Medium);
         }
 
         void CueToFrame()
@@ -79,7 +79,7 @@ namespace VIGILClient.Playback
 
             if (targetFrame - 1 != OPlayback.CurrentFrame)
             {
-                OPlayback.CueToFrame(targetFrame - 1, EnumFrameCueConstants.cnFrameCueNear);
+                OPlayback.CueToFrame(targetFrame - 1, EnumFrameCueConstants.eFrameCueUIByIndex);
             }
         }
 

@@ -6,8 +6,10 @@ using System.Windows.Forms;
 
 using ATLLIVEFEEDCLIENTLib;
 using ATLCANNEDFEEDCLIENTLib;
+using ePanoDisplayType = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType;
+using EnumReducedResolution = ATLCANNEDFEEDCLIENTLib.EnumReducedResolution;
+using EnumReducedResolutionQuality = ATLCANNEDFEEDCLIENTLib.EnumReducedResolutionQuality;
 using ATLSECURELib;
-using Vigil.Log.Helpers;
 
 using TelreRex;
 using BriraZo.NET;
@@ -15,7 +17,6 @@ using System.Windows.Forms.Integration;
 using System.Drawing.Imaging;
 using Vigil.Gui;
 using Vigil.Gui.Forms;
-using Compression;
 using Vigil.Localization;
 using VIGILClient.Analytics.ANPR;
 using VIGILClient.Analytics.ObjectAnalytics;
@@ -31,6 +32,7 @@ namespace VIGILClient.Playback
 {
 	public partial class frmSnapLayoutPlayback : Vigil.Gui.Forms.FormVigilBase, IPlaybackUI, IPlaybackContainer, IDisposable, IVPOSPlaybackUI, IWndStatusSerializable, ISnapLayoutBox, IPlaybackDiskCachePolicyActor, IVPOSEventsView, IAddFootage
 	{
+        private static readonly Vigil.Log.ILogger _logger = Vigil.Log.LogService.GetLogger();
         private bool m_bWasSynchronizable;
         private bool m_bWasSynchronized;
         private readonly WindowsStatusSerializerHelper _wndStatusPersistence;
@@ -68,8 +70,8 @@ namespace VIGILClient.Playback
         /// </summary>
         private bool m_bRapidSeekNormallyEnabled = (bool)VIGILClient.ClientSettings.SettingsManager.GetSettingInstance<VIGILClient.ClientSettings.PlaybackSettings>().RapidSeekEnabled;
 
-		private EnumReducedResolutionQuality m_lastRapidStreamQuality = EnumReducedResolutionQuality.eReducedHigh;
-		private EnumReducedResolution m_lastRapidStreamResolution = EnumReducedResolution.eWidth480;
+		private EnumReducedResolutionQuality m_lastRapidStreamQuality = EnumReducedResolutionQuality.eRRQualityHigh;
+		private EnumReducedResolution m_lastRapidStreamResolution = EnumReducedResolution.eRRCIFStream;
 		/// <summary>
 		/// Reduced-resolution state restored when a rapid seek ends; it starts from the setting and
 		/// the high-quality, 480-wide defaults.
@@ -80,7 +82,7 @@ namespace VIGILClient.Playback
 
 		private PlaybackUIAudioProfileEventArgs _currentAudioProfile = null;
 
-		private ATLLIVEFEEDCLIENTLib.ePanoDisplayType m_ePreviousPanoDisplay;
+		private ePanoDisplayType m_ePreviousPanoDisplay;
 		private bool m_bPreviousPanoRotateEnable;
 
 		#endregion

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using VIGILClient.Utilities;
 
 using Vigil.Gui.Ctrl;
 using Vigil.Localization;

@@ -312,7 +312,7 @@ namespace VIGILClient.Scrub
 
                 using (CRequest rq = new CRequest())
                 {
-                    rq.ServerCommand = ATLREQUESTLib.eCommand.REQUEST_GETSCRUBIMAGE;
+                    rq.ServerCommand = ATLREQUESTLib.eCommand.eThumbImageCommand;
                     rq.EncryptData = true;
                     rq.AddParam("MJPFilePath", request.MJPFilePath);
 

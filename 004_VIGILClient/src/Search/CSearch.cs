@@ -55,7 +55,7 @@ namespace VIGILClient.Search
                 return null;
             }
 
-            searchRequest.ServerCommand = eCommand.cmdSearch;
+            searchRequest.ServerCommand = eCommand.eSearchFootage;
             if (isCloseChannelFile) searchRequest.AddParam("CloseChannelFile", "True");
 
             if (isAbsoluteTime)
@@ -92,7 +92,7 @@ namespace VIGILClient.Search
             Socket.ShowProgressWnd = true; // Show Busy window with status  Bug #12117: Smart Search performance issues
 
             Socket.STStyleProgress = VigilThemeManager.CurrentTheme ==
-                                     VigilTheme.SmartThief;
+                                     VigilTheme.Dark;
             NetworkHelper.ConnectSocket(Socket, Pars, server, searchRequest, CClientServer.EnumIPPortIndex.eDataPort,
                 showStatus, true, false, parentForm, false, true, true, "", false);
 
@@ -268,7 +268,7 @@ namespace VIGILClient.Search
             // With 10 minutes and an end time of 12:30:00, the window is 12:20:00 to 12:30:00.
             var quickStartTime = CGlobals.FormatDateTime(toTime.AddMinutes(-1 * nNumSearchMinutes));
             var quickEndTime = CGlobals.FormatDateTime(toTime);
-            if (srv.Type == EnumServerType.eDVR)
+            if (srv.Type == ServerType.VIGILServer)
             {
                 var oThisCamera = new Dictionary<string, CameraSelection>
                 {
@@ -356,7 +356,7 @@ namespace VIGILClient.Search
             {
                 var engine = LocalServices.PosModule.POSSearchEngine;
                 engine.StartToSearchPOS(srv);
-                searchRequest.ServerCommand = eCommand.cmdPOSSearch;
+                searchRequest.ServerCommand = eCommand.eSearchPOS;
                 // A receipt number or index selects a direct lookup, and all the other filters are
                 // then ignored.
                 if (!string.IsNullOrEmpty(sReceiptNum) || !string.IsNullOrEmpty(sIDX)) // regular or using receipt#
@@ -384,7 +384,7 @@ namespace VIGILClient.Search
                 socket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 socket.ShowProgressWnd = true; // Show Busy window with status //Bug #12117: Smart Search performance issues
                 socket.STStyleProgress = VigilThemeManager.CurrentTheme ==
-                                         VigilTheme.SmartThief;
+                                         VigilTheme.Dark;
                 NetworkHelper.ConnectSocket(socket, pars, srv, searchRequest, CClientServer.EnumIPPortIndex.eDataPort,
                     true, true, false, null, true, false, true, "", false);
                 engine.ProcessSearchPOS(srv, pars, sIDX);

@@ -10,7 +10,6 @@ using Microsoft.Win32;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.Common;
-using ATLMACLib;
 using ATLREQUESTLib;
 using ATLPARSERLib;
 using VIGILClient.POS;
@@ -30,11 +29,8 @@ using Vigil.Log;
 using Vigil.Gui;
 using Vigil.Gui.Forms;
 using Vigil.Gui.Controls;
-using Vigil.CommonVcm.Log;
 using Vigil.Utils;
 using Vigil.Gui.Ctrl;
-using Vigil.Platform;
-using VIGILClient.MainApp;
 using VIGILClient.ClientSettings;
 using Vigil.Localization;
 using ATLFILESYSTEMLib;
@@ -51,7 +47,7 @@ namespace VIGILClient.Search
         {
             CRequest requestToGetRestrictedFootage = new CRequest()
             {
-                ServerCommand = ATLREQUESTLib.eCommand.SEARCHRESTRICTEDFOOTAGE
+                ServerCommand = ATLREQUESTLib.eCommand.eMarkedFootageCommand
             };
             requestToGetRestrictedFootage.AddParam("Operation", "GetRestrictedFootage");
             Parser resultParser = Server.SendRequest(Server.GetIPPort(EnumIPPortIndex.eSmartSearchPort), requestToGetRestrictedFootage);
@@ -583,7 +579,7 @@ namespace VIGILClient.Search
                         {
                             if (RunningPlaybacksManager.AllPlaybacks[nSlot] != null && !RunningPlaybacksManager.AllPlaybacks[nSlot].IsDisposed)
                             {
-                                RunningPlaybacksManager.AllPlaybacks[nSlot].CueToTime(DateTime.Parse(sCuetimestamp), 0, ATLCANNEDFEEDCLIENTLib.EnumFrameCueConstants.ATLFRMCUE_ALLFRAME);
+                                RunningPlaybacksManager.AllPlaybacks[nSlot].CueToTime(DateTime.Parse(sCuetimestamp), 0, ATLCANNEDFEEDCLIENTLib.EnumFrameCueConstants.eFrameCueCodeByTimestamp);
                             }
                             else if (RunningPlaybacksManager.CreatePlaybackWindow(cSearchParameters, nArrayIndex, false, posDisplayChannel))
                             {

@@ -10,11 +10,8 @@ using BriraZo.NET;
 using ATLSOCKETLib;
 using ATLPARSERLib;
 using VIGILClient.WndStatusSerializer;
-using log4net;
-using Timelib;
 using Vigil.Theme;
 using Vigil.PInvoke;
-using FormLayout;
 using VIGILClient.Playback;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.VigilCommon;
@@ -25,8 +22,6 @@ using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.Requests2Dvr;
 using VIGILClient.POS;
-using VIGILClient.TimeViewClasses;
-using VIGILClient.XOps;
 using Vigil.Localization;
 
 namespace VIGILClient.Search
@@ -562,7 +557,7 @@ namespace VIGILClient.Search
 
                 clsPPS.ShowProgressWnd = true;
 
-                clsPPS.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.SmartTrack;
+                clsPPS.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
                 NetworkHelper.ConnectSocket(clsPPS, oParser, oUse, arrGetCameraNamesForSearchRequest, CClientServer.EnumIPPortIndex.eDataPort, true, true, false, null, true, false, true);
 

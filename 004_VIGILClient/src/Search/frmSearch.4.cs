@@ -17,11 +17,8 @@ using Vigil.Utils;
 using VIGILClient.WndStatusSerializer;
 using Vigil.Core;
 using Vigil.Localization;
-using Vigil.Log.Interop;
-using Vigil.PInvoke.Interop;
 using RM = Vigil.Localization.Languages;
 using Vigil.Gui.Controls;
-using VIGILClient.ClientSettings.SearchResult;
 
 namespace VIGILClient.Search
 {

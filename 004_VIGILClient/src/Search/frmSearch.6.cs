@@ -3,18 +3,8 @@ namespace VIGILClient.Search {
 
     using System;
     using System.Drawing;
-    using ZENLELIX.Global;
     using System.Windows.Forms;
     using System.Threading;
-    using ZENLELIX.RequestService;
-    using ZENLELIX.MiscTypeLibrary;
-    using ZENLELIX.SocketCommon;
-    using ZENLELIX.ChannelSettings;
-    using VIGILClient.Console;
-    using VIGILClient.Global;
-    using App.Core;
-    using Vigil.Log.Net8;
-    using Localization;
     #endregion
 
     /// <summary>

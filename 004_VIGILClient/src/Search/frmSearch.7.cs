@@ -1,21 +1,15 @@
 using System;
 using System.Windows.Forms;
 
-using VIGILClient.Admin.ConfigSearch;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VIGILCom.Helpers;
 using System.Collections.Generic;
 using VIGILClient.Playback;
 using VIGILClient.ClientSettings;
-using VIGILClient.Common;
 using Vigil.Gui.Forms;
-using OfficeOpenXml;
-using OfficeOpenXml.Style;
 using Vigil.Localization;
 using Vigil.Log;
 using static Vigil.Localization.Languages;
-using VIGILClient.Snapshot;
-using VIGILClient.DockFrame;
 namespace VIGILClient.Search
 {
     internal partial class frmSearch : FormVigilBase, VIGILCom.VigilCommon.ISearchForm, WndStatusSerializer.IWndStatusSerializable

@@ -3,33 +3,22 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using WaitWindow;
 using Vigil.General;
 using Vigil.Log;
 using Vigil.Localization;
-using Vigil.Networking;
-using Vigil.SecurityManager;
 using ATLPARSERLib;
 using ATLREQUESTLib;
 using ATLSOCKETLib;
-using VIGILClient.ATLWrappers;
 using VIGILClient.ClientSettings;
-using VIGILClient.Log;
-using VIGILClient.ReportsCore;
 using VIGILClient.WndStatusSerializer;
-using VIGILClient.VideoRecording;
 using VIGILClient.VPOS;
-using VIGILClient.VIGILCom.ExportController;
 using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Gui;
 using Vigil.Gui.Forms;
-using WeifenLuo.WinFormsUI.Docking;
 using Vigil.Gui.Ctrl;
 using System.ComponentModel;
 using ATLCANNEDFEEDCLIENTLib;
-using VIGILClient.Licensing;
 using System.Data.SqlTypes;
-using VIGILClient.VIGILCom.FilterController;
 
 namespace VIGILClient.Search
 {
@@ -372,7 +361,7 @@ namespace VIGILClient.Search
                 return;
             }
 
-            Parser pars = srv.SendSimpleRequest(eCommand.RECORDING_STATUS_REQUEST, false, true);
+            Parser pars = srv.SendSimpleRequest(eCommand.eFootageStatsCommand, false, true);
             DateTime oldLockedGot, newLockedGot;
             if (DateTime.TryParse(pars.Field("OldestFootage", ""), out oldLockedGot) &&
                 DateTime.TryParse(pars.Field("NewestFootage", ""), out newLockedGot))
@@ -518,7 +507,7 @@ namespace VIGILClient.Search
         /// <param name="dtTo"></param>
         private void AutoCorrectSearchDates(CServer server, ref DateTime dtFrom, ref DateTime dtTo)
         {
-            Parser pars = server.SendSimpleRequest(eCommand.RECORDING_STATUS_REQUEST, false, true);
+            Parser pars = server.SendSimpleRequest(eCommand.eFootageStatsCommand, false, true);
             DateTime oldestRec, newestRec;
 
             // 1. Search range ends before the oldest footage
@@ -731,7 +720,7 @@ namespace VIGILClient.Search
 
                     if (isVigilServer) // the following is not for older VIGIL DVRs and CMS servers
                     {
-                        Parser config = searchServer.SendSimpleRequest(eCommand.RECORDING_STATUS_REQUEST, false, true);
+                        Parser config = searchServer.SendSimpleRequest(eCommand.eFootageStatsCommand, false, true);
                         // An empty status reply skips this server. The prompt only appears when
                         // more servers remain, and Cancel stops the whole loop.
                         if (config.Data.Length == 0)

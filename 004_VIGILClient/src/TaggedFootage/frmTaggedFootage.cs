@@ -13,7 +13,6 @@ using Vigil.General;
 using VIGILClient.Playback;
 using VIGILClient.Snaplayout;
 using VIGILClient.COMWrapper;
-using VIGILClient.HttpAPI;
 using VIGILClient.VPOS;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.VigilCommon;
@@ -165,7 +164,7 @@ namespace VIGILClient.TaggedFootage
             // MAX_PLAYBACK.
             if (bShow && RunningPlaybacksManager.GetAvailablePlaybackArrayIndex() < 0)
             {
-                VigilMessageBox.Show(Languages.GetLanString("IDS_CLIENT_MAX_PLAYBACK_REACHED").Replace("[XXX]", RunningPlaybacksManager.MAX_PLAYBACK.ToString()), Program.MainForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                VigilMessageBox.Show(Languages.GetLanString("IDS_CLIENT_MAX_PLAYBACK_REACHED").Replace("[XXX]", RunningPlaybacksManager.MAX_REGULAR_PLAYBACKS.ToString()), Program.MainForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
             }
 
@@ -216,7 +215,7 @@ namespace VIGILClient.TaggedFootage
                 // A visible playback passes -1 as the slot; a non-visual load (bShow false)
                 // targets slot MAX_PLAYBACK, which the export handler and TmrTriggerExport_Tick
                 // later read. A false result means the clip could not be opened.
-                if (!RunningPlaybacksManager.CreatePlaybackWindow(data, bShow ? -1 : RunningPlaybacksManager.MAX_PLAYBACK, false, ref Parser, null, out _, out var oPlayback, currentItem.SubItems[4].Text, null, bShow, bShow, false, false, iPhysicalPresetNo, true, false, false))
+                if (!RunningPlaybacksManager.CreatePlaybackWindow(data, bShow ? -1 : RunningPlaybacksManager.TAGGED_FOOTAGE_EXPORT_PLAYBACK_INDEX, false, ref Parser, null, out _, out var oPlayback, currentItem.SubItems[4].Text, null, bShow, bShow, false, false, iPhysicalPresetNo, true, false, false))
                 {
                     Application.DoEvents();
 
@@ -481,7 +480,7 @@ namespace VIGILClient.TaggedFootage
                                     if (DisplayFootage(false))
                                     {
                                         // hide (move outside screen) the playback and start export non-visually
-                                        CPlayback oPlayback = RunningPlaybacksManager.AllPlaybacks[RunningPlaybacksManager.MAX_PLAYBACK];
+                                        CPlayback oPlayback = RunningPlaybacksManager.AllPlaybacks[RunningPlaybacksManager.TAGGED_FOOTAGE_EXPORT_PLAYBACK_INDEX];
                                         // The hidden playback is shown entirely off screen. For
                                         // example, a width of 640 gives Left = -670, so the form
                                         // is created and runs without being visible.
@@ -542,7 +541,7 @@ namespace VIGILClient.TaggedFootage
 
             // This is the slot DisplayFootage(false) loads into. It may be empty if that playback
             // has already gone, which the null check covers.
-            int iPlaybackIdx = RunningPlaybacksManager.MAX_PLAYBACK;
+            int iPlaybackIdx = RunningPlaybacksManager.TAGGED_FOOTAGE_EXPORT_PLAYBACK_INDEX;
 
             if (RunningPlaybacksManager.AllPlaybacks[iPlaybackIdx] != null)
             {
@@ -627,12 +626,12 @@ namespace VIGILClient.TaggedFootage
         {
             Icon = VigilThemeManager.LoadResourceIcon(Icon, "tag_ico");
             VigilThemeManager.LoadResourceIconsForImageList(ref ilsToolbar);
-            refresh.Image = VigilThemeManager.LoadResourceIcon(refresh.Image, "refresh", IconSizeType.ToolbarIcon);
-            details.Image = VigilThemeManager.LoadResourceIcon(details.Image, "details", IconSizeType.ToolbarIcon);
-            display.Image = VigilThemeManager.LoadResourceIcon(display.Image, "display", IconSizeType.ToolbarIcon);
-            export.Image = VigilThemeManager.LoadResourceIcon(export.Image, "export", IconSizeType.ToolbarIcon);
-            delete.Image = VigilThemeManager.LoadResourceIcon(delete.Image, "delete", IconSizeType.ToolbarIcon);
-            exportGridData.Image = VigilThemeManager.LoadResourceIcon(exportGridData.Image, "vposreport", IconSizeType.ToolbarIcon);
+            refresh.Image = VigilThemeManager.LoadResourceIcon(refresh.Image, "refresh", IconSizeType.Medium);
+            details.Image = VigilThemeManager.LoadResourceIcon(details.Image, "details", IconSizeType.Medium);
+            display.Image = VigilThemeManager.LoadResourceIcon(display.Image, "display", IconSizeType.Medium);
+            export.Image = VigilThemeManager.LoadResourceIcon(export.Image, "export", IconSizeType.Medium);
+            delete.Image = VigilThemeManager.LoadResourceIcon(delete.Image, "delete", IconSizeType.Medium);
+            exportGridData.Image = VigilThemeManager.LoadResourceIcon(exportGridData.Image, "vposreport", IconSizeType.Medium);
         }
     }
 }

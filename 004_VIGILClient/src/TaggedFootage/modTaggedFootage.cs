@@ -157,7 +157,7 @@ namespace VIGILClient.TaggedFootage
             if (oTaggedFootage != null && oServer != null)
             {
                 CRequest req = new CRequest();
-                req.ServerCommand = ATLREQUESTLib.eCommand.eCmdTaggedFootage;
+                req.ServerCommand = ATLREQUESTLib.eCommand.eTagFootageCommand;
                 req.AddParam("Operation", "add");
                 req.AddParam("IDX", oTaggedFootage.IDX);
                 req.AddParam("CameraNumber", oTaggedFootage.CameraNumber.ToString());
@@ -199,7 +199,7 @@ namespace VIGILClient.TaggedFootage
             if (oServer != null )                
             {
                 CRequest req = new CRequest();
-                req.ServerCommand = ATLREQUESTLib.eCommand.eCmdTaggedFootage;
+                req.ServerCommand = ATLREQUESTLib.eCommand.eTagFootageCommand;
                 req.AddParam("Operation", "remove");
                 // A null list throws here; an empty list still sends a remove request with no IDX.
                 foreach (CTaggedFootage footage in colFootageIDX)
@@ -227,7 +227,7 @@ namespace VIGILClient.TaggedFootage
             if (oServer != null)
             {
                 VIGILClient.VIGILCom.Common.CRequest req = new VIGILClient.VIGILCom.Common.CRequest();
-                req.ServerCommand = ATLREQUESTLib.eCommand.eCmdTaggedFootage  ;
+                req.ServerCommand = ATLREQUESTLib.eCommand.eTagFootageCommand  ;
                 req.AddParam("Operation", "get");
                 req.AddParam("Username", sUsername);
 
