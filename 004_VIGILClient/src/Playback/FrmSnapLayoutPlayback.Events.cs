@@ -505,11 +505,11 @@ namespace VIGILClient.Playback
         }
 
         #region " Synchronization Context menu operations "
-        public void Synchronize(bool bAsMaster)
+        public void Synchronize(bool bUpdateToThisTime = false)
         {
             UpdateSynchronized(true);
 
-            if (bAsMaster)
+            if (bUpdateToThisTime)
             {
                 EnableFocus();
                 // Assigning the current frame to itself pushes this playback's position out as the
@@ -522,10 +522,10 @@ namespace VIGILClient.Playback
             }
         }
 
-        public void SynchronizeAll(bool bAsMaster)
+        public void SynchronizeAll(bool bUpdateToThisTime = false)
         {
             // -1 is passed when there is no master playback.
-            RunningPlaybacksManager.TogglePlaybackSynchonization(true, bAsMaster ? this.m_nPlaybackIndex : -1);
+            RunningPlaybacksManager.TogglePlaybackSynchonization(true, bUpdateToThisTime ? this.m_nPlaybackIndex : -1);
         }
 
         public void Unsynchronize()

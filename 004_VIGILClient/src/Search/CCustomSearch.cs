@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using Vigil.Utils;
+using VIGILClient.POS;
+using VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.Search
 {
@@ -169,6 +172,78 @@ namespace VIGILClient.Search
         public void SetCamerastatus(int nCamNum, bool value)
         {
             m_arrCams[nCamNum] = value;
+        }
+
+        private const string INI_SECTION_CUSTOM_SEARCHES = "CustomSearches";
+        private const string INI_KEY_CUSTOM_SEARCH_COUNT = "Count";
+        private const string INI_SECTION_CUSTOM_SEARCH = "CustomSearch";
+
+        /// <summary>The zero-based numbers of the cameras set to be searched.</summary>
+        public List<int> GetCameraNumbers()
+        {
+            var cameras = new List<int>();
+            for (var i = 0; i < m_arrCams.Length; i++)
+                if (m_arrCams[i])
+                    cameras.Add(i);
+            return cameras;
+        }
+
+        /// <summary>
+        /// The range to search on the given day: the saved times of day, the start on the day
+        /// before when it is not before the end (22:00 to 06:00 runs overnight into the day).
+        /// </summary>
+        public void GetSearchRange(DateTime now, out DateTime from, out DateTime to)
+        {
+            from = now.Date + StartTime.TimeOfDay;
+            to = now.Date + EndTime.TimeOfDay;
+            if (from >= to)
+                from = from.AddDays(-1);
+        }
+
+        /// <summary>The point-of-sale criteria of the search, as the search form sends them.</summary>
+        public CPOSSearchParameters GetPOSSearchParameters()
+        {
+            return new CPOSSearchParameters
+            {
+                ReceiptNo = POSReceiptNum,
+                TerminalNo = POSTerminal,
+                RegisterNo = POSRegister,
+                Item = POSItem,
+                Action = POSAction,
+                Cashier = POSCashier,
+                Quantity = POSQuantity,
+                MinValue = POSValue,
+                MaxValue = POSValueMax,
+                PriceCompareType = (CGlobals.EnumPriceCompareType)POSCompare,
+                ORSearch = POSAndOr != "AND"
+            };
+        }
+
+        /// <summary>
+        /// Reads the saved searches: the count in the CustomSearches section, then the sections
+        /// CustomSearch1 to CustomSearchN.
+        /// </summary>
+        public static List<CCustomSearch> LoadAll(string sINIFileName)
+        {
+            var searches = new List<CCustomSearch>();
+            var count = NoneExceptionConvert.ToInt32WithDefault(
+                IniFileAccessor.GetIniString(sINIFileName, INI_SECTION_CUSTOM_SEARCHES, INI_KEY_CUSTOM_SEARCH_COUNT, "0"), 0);
+            for (var i = 1; i <= count; i++)
+            {
+                var search = new CCustomSearch();
+                search.Deserialize(sINIFileName, INI_SECTION_CUSTOM_SEARCH + i);
+                searches.Add(search);
+            }
+            return searches;
+        }
+
+        /// <summary>Writes the searches in order as CustomSearch1 to CustomSearchN and sets the count to N.</summary>
+        public static void SaveAll(string sINIFileName, List<CCustomSearch> searches)
+        {
+            for (var i = 0; i < searches.Count; i++)
+                searches[i].Serialize(sINIFileName, INI_SECTION_CUSTOM_SEARCH + (i + 1));
+            IniFileAccessor.SetIniString(sINIFileName, INI_SECTION_CUSTOM_SEARCHES, INI_KEY_CUSTOM_SEARCH_COUNT,
+                searches.Count.ToString());
         }
     }
 }

@@ -32,6 +32,47 @@ namespace VIGILClient.Search
         /// </summary>
         private static int curIndex = 0;
 
+        /// <summary>
+        /// The search form's quick retrieve choices, in minutes back from now: the current day
+        /// (0) first, then the intervals under an hour when the search settings ask for short
+        /// intervals, then the hours.
+        /// </summary>
+        internal static List<int> GetQuickRetrieveIntervals(bool shortIntervals)
+        {
+            var intervals = new List<int> { 0 };
+            if (shortIntervals)
+            {
+                intervals.AddRange(new[] { 5, 10, 15, 30 });
+            }
+            intervals.AddRange(new[] { 60, 2 * 60, 4 * 60, 8 * 60, 12 * 60, 24 * 60, 48 * 60 });
+            return intervals;
+        }
+
+        /// <summary>
+        /// The range a quick retrieve choice searches: the current day (0) from midnight up to
+        /// now, any other choice that many minutes up to now.
+        /// </summary>
+        internal static void GetQuickRetrieveRange(int minutes, DateTime now, out DateTime from, out DateTime to)
+        {
+            to = now;
+            from = minutes > 0 ? now.AddMinutes(-minutes) : now.Date;
+        }
+
+        /// <summary>The text of a quick retrieve choice, e.g. "30 minutes" or "4 hours".</summary>
+        internal static string GetQuickRetrieveText(int minutes)
+        {
+            if (minutes <= 0)
+            {
+                return Languages.GetLanString("IDS_CURRENT_DAY");
+            }
+            if (minutes < 60)
+            {
+                return minutes + " " + Languages.GetLanString(minutes == 1 ? "IDS_MINUTE_LCASE" : "IDS_MINUTES_LCASE");
+            }
+            int hours = minutes / 60;
+            return hours + " " + Languages.GetLanString(hours == 1 ? "IDS_HOUR_LCASE" : "IDS_HOURS_LCASE");
+        }
+
 
         /// <summary>
         /// Sends a recording search and returns the parser for the reply, or null when the server

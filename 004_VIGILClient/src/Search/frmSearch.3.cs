@@ -355,7 +355,7 @@ namespace VIGILClient.Search
 
         #region interface
 
-        public void Retrieve(bool isShowNoRecordMessage, bool isShowDateOutofRange, CPOSSearchParameters posSearchParams = null)
+        public void Retrieve(bool isShowNoRecordMessage = true, bool isShowDateOutofRange = true, CPOSSearchParameters posSearchParams = null)
         {
             bool searchCompleted = false;
             // When POS parameters carry a receipt number or POS index, the POS search runs first

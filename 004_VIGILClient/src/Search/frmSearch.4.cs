@@ -66,7 +66,7 @@ namespace VIGILClient.Search
                 var timestamp = e.Bullet?.BulletTime ?? e.CursorDate;
                 // The hovered time counts as marker data when it falls inside any restricted range
                 // for this server and camera. Both ends of the range are inclusive.
-                foreach (var restrictededFootageItem in restrictededFootageItemsFromSearchedServers.Where(item => item.Channel == searchParams.CameraNumber && item.Server == searchParams.Server).ToList())
+                foreach (var restrictededFootageItem in restrictededFootageItemsFromSearchedServers.Where(item => item.Channel == searchParams.CameraNumber && item.serverSerialNumber == searchParams.Server.SerialNumber).ToList())
                 {
                     if (restrictededFootageItem.StartDate <= timestamp && timestamp <= restrictededFootageItem.EndDate)
                     {

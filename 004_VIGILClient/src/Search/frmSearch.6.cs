@@ -948,5 +948,87 @@ namespace VIGILClient.Search {
         }
 
         #endregion
+
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private System.Windows.Forms.GroupBox fraSearchToolbar;
+        private System.Windows.Forms.FlowLayoutPanel panel2;
+        internal Vigil.Gui.Ctrl.VigilToolStrip tbrSearch;
+        private System.Windows.Forms.ToolStripButton searchButton;
+        private System.Windows.Forms.ToolStripSeparator sep1;
+        private System.Windows.Forms.ToolStripButton customSearchButton;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripButton resetButton;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripDropDownButton viewsDropdown;
+        private System.Windows.Forms.ToolStripSeparator sep2;
+        private System.Windows.Forms.ToolStripButton dataButton;
+        private System.Windows.Forms.ToolStripSeparator sep3;
+        private System.Windows.Forms.CheckBox chkShowExceptions;
+        private Vigil.Gui.Ctrl.VigilToolStrip tbrVideoSearchResults;
+        private System.Windows.Forms.ImageList imageListSearchResult;
+        private System.Windows.Forms.ToolStripSplitButton displaymode;
+        private System.Windows.Forms.ToolStripMenuItem visual;
+        private System.Windows.Forms.ToolStripMenuItem tabular;
+        private System.Windows.Forms.ToolStripButton zoomin;
+        private System.Windows.Forms.ToolStripButton zoomout;
+        private System.Windows.Forms.ToolStripButton reloadVideo;
+        private System.Windows.Forms.ToolStripButton loadselected;
+        private System.Windows.Forms.ToolStripButton loadall;
+        private System.Windows.Forms.ToolStripButton restrictAll;
+        private System.Windows.Forms.ToolStripButton lockAll;
+        private System.Windows.Forms.TableLayoutPanel tableSearchResults;
+        private System.Windows.Forms.Panel panelResults;
+        private System.Windows.Forms.Integration.ElementHost eHost;
+        internal Vigil.Gui.Controls.VigilListView lvwSearchResults;
+        private System.Windows.Forms.ColumnHeader Server;
+        private System.Windows.Forms.ColumnHeader Camera;
+        private System.Windows.Forms.ColumnHeader Started;
+        private System.Windows.Forms.ColumnHeader Finished;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutSearchResultsFooter;
+        private System.Windows.Forms.Label sbDetailedSearch;
+        private Vigil.Gui.Ctrl.VigilToolStrip pageControls;
+        private System.Windows.Forms.ToolStripButton pageControlFirst;
+        private System.Windows.Forms.ToolStripButton pageControlPrev;
+        private System.Windows.Forms.ToolStripTextBox pageControlText;
+        private System.Windows.Forms.ToolStripLabel pageControlLabel;
+        private System.Windows.Forms.ToolStripButton pageControlNext;
+        private System.Windows.Forms.ToolStripButton pageControlLast;
+        private System.Windows.Forms.GroupBox gbSearchResults;
+        private System.Windows.Forms.GroupBox gbSearch;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutSearch;
+        private System.Windows.Forms.Label lblFrom;
+        private System.Windows.Forms.Label lblTo;
+        private Vigil.Gui.Ctrl.VigilComboBox cboMode;
+        private System.Windows.Forms.Label lblPreset;
+        private System.Windows.Forms.Label lblMode;
+        private Vigil.Gui.Ctrl.CustomDateTimePicker dtpFromDate;
+        private System.Windows.Forms.DateTimePicker dtpToTime;
+        private Vigil.Gui.Ctrl.CustomDateTimePicker dtpToDate;
+        private System.Windows.Forms.DateTimePicker dtpFromTime;
+        private Vigil.Gui.Ctrl.VigilComboBox cboQuickRetrieve;
+        private System.Windows.Forms.GroupBox fraServers;
+        private System.Windows.Forms.Panel borderPanelServers;
+        private Vigil.Gui.Controls.VigilCheckedListBox lstServers;
+        private System.Windows.Forms.GroupBox fraCameras;
+        private System.Windows.Forms.Panel borderPanelCameras;
+        private Vigil.Gui.Controls.VigilCheckedListBox lstCameras;
+        private System.Windows.Forms.Timer tmrZoom;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutMain;
     }
 }

@@ -24,6 +24,257 @@ namespace VIGILClient.Search
 {
     partial class frmSearch : FormVigilBase, ISearchForm, IWndStatusSerializable
     {
+        #region Fields
+
+        private readonly WindowsStatusSerializerHelper _wndStatusPersistence;
+
+        /// <summary>The visual results: a WPF timeline hosted in eHost.</summary>
+        private readonly BriraZo.NET.Timeline tlVisualSearch;
+
+        /// <summary>The preview shown while the mouse moves along the timeline; null when scrub is off.</summary>
+        private readonly Scrub.frmScrub scrubForm;
+
+        private frmCustomSearch fCustomSearch;
+
+        /// <summary>Times how long a zoom button is held.</summary>
+        private readonly System.Diagnostics.Stopwatch sWatch = new System.Diagnostics.Stopwatch();
+
+        // The results of the last search by server, and their split into pages of servers.
+        private readonly Dictionary<CServer, Dictionary<int, CSearchParameters>> searchResultsByServer = new Dictionary<CServer, Dictionary<int, CSearchParameters>>();
+        private readonly Dictionary<CServer, Parser> detailedSearchResultsByServer = new Dictionary<CServer, Parser>();
+        private readonly Dictionary<CServer, Parser> vposAlarmsByServer = new Dictionary<CServer, Parser>();
+        private readonly List<RestrictededFootageItem> restrictededFootageItemsFromSearchedServers = new List<RestrictededFootageItem>();
+        private readonly List<List<CServer>> pageServers = new List<List<CServer>>();
+        private int currentPage;
+
+        // The cameras to search on each server: all of them, or the listed ones.
+        private readonly Dictionary<CServer, bool> searchAllCamerasByServer = new Dictionary<CServer, bool>();
+        private readonly Dictionary<CServer, List<int>> selectedCamerasByServer = new Dictionary<CServer, List<int>>();
+
+        private DateTime m_dtLastSearchFrom;
+        private DateTime m_dtLastSearchTo;
+        private DateTime lastSearchButtonRetrieveEnd;
+        private CSearchParameters _clickedItem;
+        private List<string> selectedCameraRowKeyList;
+        private double _preDiff;
+        private bool m_bDoubleClicking;
+        private bool m_bShowMessage = true;
+        private bool loadingView;
+        private bool serversRefreshing;
+        private bool serversChecking;
+        private bool camerasRefreshing;
+        private bool camerasChecking;
+        private bool CalledByAutomation;
+        private bool IsLoadingSelectedFootage;
+
+        /// <summary>
+        /// The mode a result is played back in: the event mode of the first four mode choices,
+        /// ePlayback when none is chosen, and the alarm mode (ePlaybackStart) for the data choices.
+        /// </summary>
+        private enum EnumPlaybackMode
+        {
+            ePlayback = (int)eChannelRecordMode.eConstant,
+            ePlaybackStart = (int)eChannelRecordMode.eAlarm
+        }
+
+        #endregion
+
+        #region Construction and state
+
+        public frmSearch()
+        {
+            InitializeComponent();
+            InitializeVigilForm();
+            _wndStatusPersistence = new WindowsStatusSerializerHelper(WindowStatusPersistenceId.Search, this);
+
+            tlVisualSearch = new BriraZo.NET.Timeline();
+            tlVisualSearch.StartSelecting += TlVisualSearch_StartSelecting;
+            tlVisualSearch.Selecting += TlVisualSearch_Selecting;
+            tlVisualSearch.SelectionUpdated += TlVisualSearch_SelectionUpdated;
+            tlVisualSearch.TimelineSizeChanged += TlVisualSearch_TimelineSizeChanged;
+            tlVisualSearch.BulletClick += TlVisualSearch_BulletClick;
+            tlVisualSearch.BulletMouseEnter += TlVisualSearch_BulletMouseEnter;
+            tlVisualSearch.BulletMouseLeave += TlVisualSearch_BulletMouseLeave;
+            tlVisualSearch.EntryClick += TlVisualSearch_EntryClick;
+            tlVisualSearch.EntryMouseMove += TlVisualSearch_EntryMouseMove;
+            tlVisualSearch.EntryMouseLeave += TlVisualSearch_EntryMouseLeave;
+            tlVisualSearch.LabelClick += TlVisualSearch_LabelClick;
+            tlVisualSearch.LabelMouseMove += TlVisualSearch_LabelMouseMove;
+            tlVisualSearch.MouseLeave += TlVisualSearch_MouseLeaveEvent;
+            eHost.Child = tlVisualSearch;
+
+            if (SettingsManager.GetSettingInstance<PlaybackSettings>().ScrubEnabled == true)
+            {
+                scrubForm = new Scrub.frmScrub();
+            }
+
+            // The first four choices search by recording (event) mode; the others search alarms
+            // of one kind, the alarm mask going to the server as the data mode.
+            cboMode.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_ALL"), (int)eChannelRecordMode.eConstant));
+            cboMode.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_MOTION"), (int)eChannelRecordMode.eMotion));
+            cboMode.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_ALARM"), (int)eChannelRecordMode.eAlarm));
+            cboMode.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_SCHEDULE"), (int)eChannelRecordMode.eSchedule));
+            cboMode.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_DIO_ALARM"), (int)eAlarmMask.eAlarmMaskDIO));
+            cboMode.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_MOTION_ALARM"), (int)eAlarmMask.eAlarmMaskMotion));
+            cboMode.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_LOITERING_ALARM"), (int)eAlarmMask.eAlarmMaskLoitering));
+            cboMode.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_POS_ALARM"), (int)eAlarmMask.eAlarmMaskPOS));
+            cboMode.SelectedIndex = 0;
+
+            foreach (int minutes in CSearch.GetQuickRetrieveIntervals(SettingsManager.GetSettingInstance<SearchSettings>().QuichRetrieveIntervalEnabled))
+            {
+                cboQuickRetrieve.Items.Add(new ListComboBoxItemData<string, int>(CSearch.GetQuickRetrieveText(minutes), minutes));
+            }
+
+            // Read back from the value ChkShowExceptions_CheckedChanged writes.
+            chkShowExceptions.Checked = Vigil.Utils.NoneExceptionConvert.ToBooleanVerboseWithDefault(Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", "DisplayExceptionsOnSearchTimeline", "0"), false);
+
+            if (SettingsManager.GetSettingInstance<SearchSettings>().VisualSearchDefaultEnabled)
+            {
+                VisualToolStripMenuItem_Click(this, EventArgs.Empty);
+            }
+            else
+            {
+                TabularToolStripMenuItem_Click(this, EventArgs.Empty);
+            }
+            DataButtonVisible = false;
+            RestrictLockFootageAvailable = false;
+            UpdateViews();
+        }
+
+        /// <summary>Set by callers while a search runs; the reset and data buttons wait for it.</summary>
+        public bool IsSearching { get; set; }
+
+        /// <summary>True while search results are being opened as playbacks.</summary>
+        public bool IsLoadingPlaybacks { get; private set; }
+
+        /// <summary>Skips the automatic search of the next show only.</summary>
+        public bool SuppressAutoSearchOnShow { get; set; }
+
+        /// <summary>Skips the automatic search of a reset while a caller sets servers, cameras and times.</summary>
+        public bool SuppressAutoSearch { get; set; }
+
+        /// <summary>
+        /// Multi-server search is on when the MultiServerSearchEnabled setting is on and the client
+        /// is not the main interface.
+        /// </summary>
+        private bool MultiSearchSupported =>
+            (bool)SettingsManager.GetSettingInstance<SearchSettings>().MultiServerSearchEnabled &&
+            !(bool)SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface;
+
+        /// <summary>The results show as a timeline (visual) rather than as a table.</summary>
+        private bool VisualSearchEnabled => displaymode.Text == Languages.GetLanString("IDS_VISUAL");
+
+        private bool DataButtonVisible
+        {
+            get => dataButton.Available;
+            set => dataButton.Available = sep2.Available = value;
+        }
+
+        private bool RestrictLockFootageAvailable
+        {
+            get => restrictAll.Available;
+            set => restrictAll.Available = lockAll.Available = value;
+        }
+
+        /// <summary>Sets the range back to the first quick retrieve choice (the current day) and the first mode.</summary>
+        public void ResetCriteria()
+        {
+            if (cboMode.Items.Count > 0)
+            {
+                cboMode.SelectedIndex = 0;
+            }
+            if (cboQuickRetrieve.Items.Count > 0)
+            {
+                cboQuickRetrieve.SelectedIndex = 0;
+            }
+            ResetCriteria(ListComboBoxItemData<string, int>.GetCurrentSelectedData(cboQuickRetrieve, 0));
+        }
+
+        /// <summary>Sets the range of the quick retrieve choice of the given minutes.</summary>
+        private void ResetCriteria(int quickRetrieveMinutes)
+        {
+            CSearch.GetQuickRetrieveRange(quickRetrieveMinutes, DateTime.Now, out DateTime dtFrom, out DateTime dtTo);
+            SetStartDateTime(dtFrom);
+            SetEndDateTime(dtTo);
+        }
+
+        /// <summary>
+        /// Clears the results and resets the criteria: the range and mode, all cameras, and (unless
+        /// the settings preserve them) the checked servers back to the selected one. Then searches
+        /// when automatic search is on.
+        /// </summary>
+        private void ResetAll()
+        {
+            ClearSearchResults();
+            reloadVideo.Visible = false;
+            loadselected.Visible = false;
+            RefreshSearchResultsUI();
+            ResetCriteria();
+
+            if (!SettingsManager.GetSettingInstance<SearchSettings>().PreserveSelectedServersOnReset && lstServers.Items.Count > 0)
+            {
+                serversRefreshing = true;
+                int selected = Math.Max(0, lstServers.SelectedIndex);
+                for (int i = 0; i < lstServers.Items.Count; i++)
+                {
+                    lstServers.SetItemChecked(i, i == selected);
+                }
+                serversRefreshing = false;
+            }
+            SetSearchAllCameras(null, true);
+            RefreshCameraList();
+
+            if (!MultiSearchSupported && !SuppressAutoSearch && SettingsManager.GetSettingInstance<SearchSettings>().AutoSearchDefaultEnabled)
+            {
+                SearchButton_Click(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>Lists the saved views (the view nodes of the main window's views tree) in the Views drop-down.</summary>
+        public void UpdateViews()
+        {
+            viewsDropdown.DropDownItems.Clear();
+            if (Program.MainForm != null && Program.MainForm.tvwGroups.Nodes.Count > 0)
+            {
+                foreach (TreeNode node in Program.MainForm.tvwGroups.Nodes[0].Nodes)
+                {
+                    if (node.ImageKey == "Group")
+                    {
+                        viewsDropdown.DropDownItems.Add(node.Text);
+                    }
+                }
+            }
+            viewsDropdown.Enabled = viewsDropdown.DropDownItems.Count > 0;
+        }
+
+        /// <summary>
+        /// The current criteria as a custom search: the selected (or first checked) server, its
+        /// cameras, and the time of day of the range.
+        /// </summary>
+        internal CCustomSearch GetCustomSearchCriteria(string description)
+        {
+            var customSearch = new CCustomSearch { Description = description };
+            CServer server = GetSelectedServer() ?? GetCheckedServers().FirstOrDefault();
+            if (server != null)
+            {
+                customSearch.ServerName = server.Description;
+                customSearch.ServerGUID = server.GUID;
+            }
+            customSearch.AllCams = server == null || GetSearchAllCameras(server);
+            if (!customSearch.AllCams)
+            {
+                foreach (int camera in GetSearchCameras(server).Where(c => c >= 0 && c < 256))
+                {
+                    customSearch.SetCamerastatus(camera, true);
+                }
+            }
+            customSearch.StartTime = dtpFromTime.Value;
+            customSearch.EndTime = dtpToTime.Value;
+            return customSearch;
+        }
+
+        #endregion
+
         #region Control Event Handlers
 
         public void RefreshServerList()
@@ -246,7 +497,7 @@ namespace VIGILClient.Search
             }
         }
 
-        private void SetSearchAllCameras(CServer server, bool set)
+        private void SetSearchAllCameras(CServer server, bool set = true)
         {
             List<CServer> servers;
             if (server == null)
@@ -286,7 +537,7 @@ namespace VIGILClient.Search
             }
         }
 
-        private void SetSearchCamera(CServer server, int camera, bool set)
+        private void SetSearchCamera(CServer server, int camera, bool set = true)
         {
             if (set)
             {
