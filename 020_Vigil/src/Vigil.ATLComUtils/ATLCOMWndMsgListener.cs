@@ -5,27 +5,23 @@ using System.Windows.Forms;
 namespace Vigil.ATLComUtils
 {
     /// <summary>
-    /// A hidden message-only window whose handle is handed to a COM component (player, POS
-    /// fetcher, relay poller, remote updater, input device) so the component can post or send it
-    /// notifications. Each message whose id is in MsgIDToFilter raises VigilCOMWndMsgArrived.
+    /// A hidden window whose handle is handed to a COM object that reports by posting window
+    /// messages to it; each message whose number is in MsgIDToFilter raises VigilCOMWndMsgArrived.
     /// </summary>
     public class ATLCOMWndMsgListener : NativeWindow
     {
-        private static readonly IntPtr HWND_MESSAGE = new IntPtr(-3);
-
-        /// <summary>Starts listening for the given message id; more ids can be added to MsgIDToFilter.</summary>
-        public ATLCOMWndMsgListener(int msgId)
+        /// <param name="msgID">the first message number to listen for, e.g. 74 (WM_COPYDATA).</param>
+        public ATLCOMWndMsgListener(int msgID)
         {
-            MsgIDToFilter.Add(msgId);
-            CreateHandle(new CreateParams { Parent = HWND_MESSAGE });
+            MsgIDToFilter.Add(msgID);
+            CreateHandle(new CreateParams());
         }
-
-        /// <summary>The message ids that raise VigilCOMWndMsgArrived.</summary>
-        public List<int> MsgIDToFilter { get; } = new List<int>();
 
         public event EventHandler<ATLComMsgEventArgs> VigilCOMWndMsgArrived;
 
-        /// <summary>Destroys the window; the component's handle is no longer valid afterwards.</summary>
+        /// <summary>The message numbers that raise VigilCOMWndMsgArrived.</summary>
+        public List<int> MsgIDToFilter { get; } = new List<int>();
+
         public void Close()
         {
             DestroyHandle();
@@ -41,7 +37,6 @@ namespace Vigil.ATLComUtils
         }
     }
 
-    /// <summary>The window message a COM component sent to an ATLCOMWndMsgListener.</summary>
     public class ATLComMsgEventArgs : EventArgs
     {
         public ATLComMsgEventArgs(Message msg)

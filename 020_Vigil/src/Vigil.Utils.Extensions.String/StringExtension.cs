@@ -2,7 +2,7 @@ using System.IO;
 
 namespace Vigil.Utils.Extensions.String
 {
-    /// <summary>Path and file name helpers on strings.</summary>
+    /// <summary>Path helpers on strings.</summary>
     public static class StringExtension
     {
         /// <summary>Ends the path with a directory separator unless it already ends with one.</summary>
@@ -23,22 +23,18 @@ namespace Vigil.Utils.Extensions.String
             return Path.Combine(path, relativePath);
         }
 
-        /// <summary>Replaces every occurrence of any of the characters, e.g. the invalid file name characters.</summary>
-        public static string Replace(this string text, char[] chars, string replacement)
+        /// <summary>Replaces every one of the characters with the text, e.g. the characters a file name can't hold.</summary>
+        public static string Replace(this string text, char[] oldChars, string newValue)
         {
-            var result = new System.Text.StringBuilder();
+            var sb = new System.Text.StringBuilder(text.Length);
             foreach (char c in text)
             {
-                if (System.Array.IndexOf(chars, c) >= 0)
-                {
-                    result.Append(replacement);
-                }
+                if (System.Array.IndexOf(oldChars, c) >= 0)
+                    sb.Append(newValue);
                 else
-                {
-                    result.Append(c);
-                }
+                    sb.Append(c);
             }
-            return result.ToString();
+            return sb.ToString();
         }
 
         private static bool IsSeparatorEnding(string path)
