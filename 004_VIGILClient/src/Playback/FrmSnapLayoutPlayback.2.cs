@@ -812,6 +812,14 @@ public partial class frmSnapLayoutPlayback : FormVigilBase, IPlaybackUI, IPlayba
         PlaybackContainer.PlaybackObject.PanoDisplay = default(ePanoDisplayType);
         // InitializeUI runs only after every control reference is attached to the playback object.
         playbackContainer.InitializeUI();
+        m_isPlaybackObjectLoaded = true;
+
+        // The player reports its disk cache through these events; a maximized box counts as
+        // single-screen playback for the disk cache policy.
+        PlaybackContainer.PlaybackObject.Player.AllFramesCached2Disk += PlayerCacheEvent_AllFramesCached2Disk;
+        PlaybackContainer.PlaybackObject.Player.DiskCacheCaching += PlayerCacheEvent_DiskCacheCaching;
+        PlaybackContainer.PlaybackObject.Player.DiskCacheFull += PlayerCacheEvent_DiskCacheFull;
+        snapController.WindowStatusChanged += SnapController_WindowStatusChanged;
 
 
         // Starts with this form's own controls; unified timeline controls are attached later when

@@ -172,6 +172,7 @@ namespace VIGILClient.Playback
             this.m_isConstructing = true;
             InitializeComponent();
             this.InitializeVigilForm(false, 120);
+            _wndStatusPersistence = new WindowsStatusSerializerHelper(WindowStatusPersistenceId.Playback, this);
             InitializePlayback();
 			mskScreen.DigitalPresetOSDText = Vigil.Localization.Languages.GetLanString("IDS_SINGLE_DIGITAL_PRESET", false);
             mskScreen.DigitalZoomOSDText = Vigil.Localization.Languages.GetLanString("IDS_DIGITAL_ZOOM_CAPTION", false);
