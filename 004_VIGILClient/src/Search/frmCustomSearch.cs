@@ -111,6 +111,10 @@ namespace VIGILClient.Search
 
         private void BtnSearch_Click(object sender, EventArgs e)
         {
+            if (lstSearches.SelectedIndex < 0)
+            {
+                return;
+            }
             CCustomSearch search = searches[lstSearches.SelectedIndex];
             ISearchForm form = searchForm;
             if (form.FindServer(search.ServerGUID) == null && form.VerifyServerExists(search.ServerGUID))
