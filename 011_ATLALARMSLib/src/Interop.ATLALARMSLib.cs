@@ -364,6 +364,60 @@ namespace ATLALARMSLib {
 
         [DispId(4)]
         public virtual extern string NewEndTime { get; set; }
+
+        [DispId(29)]
+        public virtual extern EnumAlarmType AlarmType { get; set; }
+
+        [DispId(30)]
+        public virtual extern int AlarmInput { get; set; }
+
+        [DispId(31)]
+        public virtual extern string AlarmInputString { get; }
+
+        [DispId(32)]
+        public virtual extern string AlarmTypeString { get; }
+
+        [DispId(33)]
+        public virtual extern string CameraNumbers { get; set; }
+
+        [DispId(34)]
+        public virtual extern string GridString { get; }
+
+        [DispId(35)]
+        public virtual extern bool IsMetaData { get; set; }
+
+        [DispId(36)]
+        public virtual extern string Key { get; }
+
+        [DispId(37)]
+        public virtual extern string MetaData { get; }
+
+        [DispId(38)]
+        public virtual extern string Notes { get; set; }
+
+        [DispId(39)]
+        public virtual extern int Priority { get; set; }
+
+        [DispId(40)]
+        public virtual extern string ServerGUID { get; set; }
+
+        [DispId(41)]
+        public virtual extern string ServerIP { get; set; }
+
+        [DispId(42)]
+        public virtual extern string ServerName { get; set; }
+
+        [DispId(43)]
+        public virtual extern string ServerString { get; }
+
+        [DispId(44)]
+        public virtual extern string SiteName { get; set; }
+
+        [DispId(45)]
+        public virtual extern bool Acknowledged { get; set; }
+
+        [DispId(46)]
+        public virtual extern string CustomText { get; }
     }
 
     [Guid("C8912A22-D353-4C84-8935-2FAC32BBF562")]
@@ -477,6 +531,12 @@ namespace ATLALARMSLib {
         public virtual extern event _IAlarmManagerEvents_AlarmGeneratedEventHandler AlarmGenerated;
 
         public virtual extern event _IAlarmManagerEvents_ThumbnailReceivedEventHandler ThumbnailReceived;
+
+        [DispId(24)]
+        public virtual extern bool Listening { get; set; }
+
+        [DispId(25)]
+        public virtual extern int LogLength { get; set; }
     }
 
     [Guid("49DD02A8-BEA7-4B89-A15F-AE94933C71B4")]
@@ -584,6 +644,60 @@ namespace ATLALARMSLib {
 
         [DispId(4)]
         string NewEndTime { get; set; }
+
+        [DispId(29)]
+        EnumAlarmType AlarmType { get; set; }
+
+        [DispId(30)]
+        int AlarmInput { get; set; }
+
+        [DispId(31)]
+        string AlarmInputString { get; }
+
+        [DispId(32)]
+        string AlarmTypeString { get; }
+
+        [DispId(33)]
+        string CameraNumbers { get; set; }
+
+        [DispId(34)]
+        string GridString { get; }
+
+        [DispId(35)]
+        bool IsMetaData { get; set; }
+
+        [DispId(36)]
+        string Key { get; }
+
+        [DispId(37)]
+        string MetaData { get; }
+
+        [DispId(38)]
+        string Notes { get; set; }
+
+        [DispId(39)]
+        int Priority { get; set; }
+
+        [DispId(40)]
+        string ServerGUID { get; set; }
+
+        [DispId(41)]
+        string ServerIP { get; set; }
+
+        [DispId(42)]
+        string ServerName { get; set; }
+
+        [DispId(43)]
+        string ServerString { get; }
+
+        [DispId(44)]
+        string SiteName { get; set; }
+
+        [DispId(45)]
+        bool Acknowledged { get; set; }
+
+        [DispId(46)]
+        string CustomText { get; }
     }
 
     /// <summary>
@@ -631,6 +745,10 @@ namespace ATLALARMSLib {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x17)]
         [return: MarshalAs(UnmanagedType.Struct)]
         object QueryFromDVR([In, MarshalAs(UnmanagedType.BStr)] string drvGUID, [In, MarshalAs(UnmanagedType.BStr)] string dvrIP, [In] int dvrPort, [In, MarshalAs(UnmanagedType.Interface)] Alarm pCriteria, [In] int maxRecord, [In] bool bEncryptData);
+        [DispId(24)]
+        bool Listening { get; set; }
+        [DispId(25)]
+        int LogLength { get; set; }
     }
 
     /// <summary>
