@@ -8,9 +8,8 @@ using System.Linq;
 using System.Media;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using ControlsClient2.ClientSettings;
+using ATLCANNEDFEEDCLIENTLib;
 using TelreRex;
-using VIGILClient.vigilCtrls;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.PInvoke;
@@ -22,7 +21,6 @@ using Vigil.Localization;
 using Vigil.Settings;
 using Vigil.Theme;
 using Vigil.Theme.Drawing;
-using CFieldId = ControlsClient.ControlsClient.CFieldId;
 
 namespace VIGILClient.Alarms
 {
@@ -770,7 +768,7 @@ namespace VIGILClient.Alarms
                 // operator.
                 foreach (ATLALARMSLib.Alarm oAlarm in colAlarms)
                 {
-                    if (oAlarm.AlarmType != ATLALARMSLib.EnumAlarmType.ALARM_TYPE_MAINTENANCE &&
+                    if (oAlarm.AlarmType != ATLALARMSLib.EnumAlarmType.atNetworkStatusAlarm &&
                         ePlayType != EnumFootageType.eAutoLive)
                     {
                         dataGridAlarms.AcknowledgeAlarm(oAlarm.Key);
@@ -924,7 +922,7 @@ namespace VIGILClient.Alarms
 
         private Color NormalForeColor()
         {
-            return VigilThemeManager.CurrentTheme == VigilTheme.Classic? SystemColors.WindowText : Color.FromArgb(230, 230, 230);
+            return VigilThemeManager.CurrentTheme == VigilTheme.Light? SystemColors.WindowText : Color.FromArgb(230, 230, 230);
         }
 
         private void DataGridAlarms_GridSelectionChanged(object sender, EventArgs e)
@@ -1111,7 +1109,7 @@ namespace VIGILClient.Alarms
         /// </summary>
         private void TmrFlashSuppressedAlarms_Tick(object sender, EventArgs e)
         {            
-            Color RedColor = VigilThemeManager.CurrentTheme != VigilTheme.Classic ? Color.FromArgb(243, 139, 118) : Color.Red;
+            Color RedColor = VigilThemeManager.CurrentTheme != VigilTheme.Light ? Color.FromArgb(243, 139, 118) : Color.Red;
 
             i_tmrFlashSuppressedAlarms_Tick++;
             i_tmrFlashSuppressedAlarms_Tick = i_tmrFlashSuppressedAlarms_Tick % 2;
@@ -1272,7 +1270,7 @@ namespace VIGILClient.Alarms
                 var destSettings = VIGILClient.ClientSettings.SettingsManager.GetSettingInstance<VIGILClient.ClientSettings.DestinationsSettings>();
                 oDestChooser.OtherDestinationAvailable = (bool)destSettings.EnableOtherDestination;
 
-                eExportType exportType = eExportType.eCameraImage;
+                eExportType exportType = eExportType.eEXPORT_JPEG;
 
                 if (oDestChooser.ChooseDestinations(exportType))    // Get export destination
                 {
@@ -1289,7 +1287,7 @@ namespace VIGILClient.Alarms
                             string sExportedFileName = sExportedFileNames[i];
                             dataGridAlarms.SaveCurrentThumbnail(sExportedFileName);                            
                             // Burn to CD/DVD
-                            if (destinations[i].DriveType == DestinationDriveType.CDDVD)
+                            if (destinations[i].DriveType == DestinationDriveType.eCDR_DVDR)
                             {
                                 DVD = true;
                             }
@@ -1303,7 +1301,7 @@ namespace VIGILClient.Alarms
                                 List<CDestination> CDdestinations = new List<CDestination>();
                                 for (int i = 0; i < sExportedFileNames.Count; i++)
                                 {
-                                    if (destinations[i].DriveType == DestinationDriveType.CDDVD)
+                                    if (destinations[i].DriveType == DestinationDriveType.eCDR_DVDR)
                                         CDdestinations.Add(destinations[i]);
                                 }
                                 oCDDVDWriter.Burn(CDdestinations);

@@ -74,7 +74,7 @@ namespace VIGILClient.Alarms
             InitializeComponent();
             MaxAlarms = DEFAULT_MAX_ALARMS;
             EditingData = false;
-            ALTERNATING_ROW_COLOR = VigilThemeManager.CurrentTheme == VigilTheme.Classic ? ClassicThemePaint.AternatingRowColor : Color.FromArgb(50, 52, 67);
+            ALTERNATING_ROW_COLOR = VigilThemeManager.CurrentTheme == VigilTheme.Light ? ClassicThemePaint.AternatingRowColor : Color.FromArgb(50, 52, 67);
         }
 
         public class AlarmEventArgs : EventArgs
@@ -521,7 +521,7 @@ namespace VIGILClient.Alarms
             if (GridMode == EnumGridMode.AlarmMode)
             {
                 StopSitemapAlarm((Alarm)item);
-                RemoveAutoAckAlarm?.Invoke(this, new AlarmEventArgs(((IAlarm)((Alarm)item)).AlarmGUID));
+                RemoveAutoAckAlarm?.Invoke(this, new AlarmEventArgs(((IAlarm)((Alarm)item)).Key));
             }
             
             // The recorder is told about every deleted alarm. In modes whose items are not Alarm,
@@ -1331,7 +1331,7 @@ namespace VIGILClient.Alarms
                     false);
             }
 
-            if (alarm.AlarmType == EnumAlarmType.Input)
+            if (alarm.AlarmType == EnumAlarmType.atDigitalInputAlarm)
             {
                 bool noOtherAlarms = !OtherAlarmInputExists(alarm, alarm.AlarmInput, false);
                 bool onlyAcknowledged = !noOtherAlarms && !OtherAlarmInputExists(alarm, alarm.AlarmInput, true);
@@ -1368,7 +1368,7 @@ namespace VIGILClient.Alarms
                 }
             }
 
-            if (alarm.AlarmType == EnumAlarmType.Input && !OtherAlarmInputExists(alarm, alarm.AlarmInput, true))
+            if (alarm.AlarmType == EnumAlarmType.atDigitalInputAlarm && !OtherAlarmInputExists(alarm, alarm.AlarmInput, true))
             {
                 LocalServices.SiteMap.UpdateInputAlarmStatus(
                     DVRServers.GetServerByRemoteGUID(alarm.ServerGUID, false),
@@ -1388,7 +1388,7 @@ namespace VIGILClient.Alarms
         {
             var inputAlarms = GetServerAlarms(DVRServers.GetServerByRemoteGUID(alarm.ServerGUID, false))
                 .Cast<Alarm>()
-                .Where(i => i.AlarmType == EnumAlarmType.Input && i != alarm && (!unackedOnly || !i.Acknowledged) && i.AlarmInput == input);
+                .Where(i => i.AlarmType == EnumAlarmType.atDigitalInputAlarm && i != alarm && (!unackedOnly || !i.Acknowledged) && i.AlarmInput == input);
             return inputAlarms.Count() > 0;
         }
 
@@ -1429,7 +1429,7 @@ namespace VIGILClient.Alarms
                             false);
                     }
 
-                    if (alarm.AlarmType == EnumAlarmType.Input)
+                    if (alarm.AlarmType == EnumAlarmType.atDigitalInputAlarm)
                     {
                         bool alarmed = alarm.Acknowledged && !OtherAlarmInputExists(alarm, alarm.AlarmInput, true);
 
@@ -1525,7 +1525,7 @@ namespace VIGILClient.Alarms
 
             CRequest request = new CRequest
             {
-                ServerCommand = ATLREQUESTLib.eCommand.CMD_SWITCH_SOCKET_SUB
+                ServerCommand = ATLREQUESTLib.eCommand.eSrvAlarmCommon
             };
             request.AddParam("SubCommand", "AckAlarm");
             request.AddParam("AlarmKey", ((IAlarm)alarm).Key);

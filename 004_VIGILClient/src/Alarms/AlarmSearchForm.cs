@@ -154,13 +154,13 @@ internal class AlarmSearchForm : FormVigilBase
         }
     }
 
-    private Alarm CurrentAlarm => dataGridAlarms.CurrentAlarm;
+    private Alarm CurrentAlarm => dataGridAlarms.CurrentAlarm as Alarm;
 
     public AlarmSearchForm()
     {
         InitializeComponent();
         InitializeUI();
-        InitializeVigilForm(autoSaveWindowLayout: false, 120);
+        InitializeVigilForm(false, 120);
         cmbPriority.SelectedIndex = 0;
         string cacheFolder = Path.Combine(VigilClientDataPath.VigilClientLocalAppDataPath, "AlarmSearchImages");
         // The cache size comes from the registry with "1024" as the default. If the stored text
@@ -189,7 +189,7 @@ internal class AlarmSearchForm : FormVigilBase
                 {
                     // Servers are deduplicated by serial number and listed only when logged on and
                     // holding permission 10900.
-                    if (DVRServers.GetServerByRemoteGUID(svr.SerialNumber, bRemoteGUID: false) == null && svr.HasPermission(10900))
+                    if (DVRServers.GetServerByRemoteGUID(svr.SerialNumber, false) == null && svr.HasPermission(10900))
                     {
                         DVRServers.AddServer(svr);
                         int index = cboSite.Items.Add(new ListComboBoxItemData<string, string>(svr.Description, svr.SerialNumber));
@@ -201,7 +201,7 @@ internal class AlarmSearchForm : FormVigilBase
                         }
                     }
                 }
-                else if (DVRServers.GetServerByRemoteGUID(svr.SerialNumber, bRemoteGUID: false) != null)
+                else if (DVRServers.GetServerByRemoteGUID(svr.SerialNumber, false) != null)
                 {
                     // A server that is no longer logged on is dropped by GUID if an entry with its
                     // serial number is already present.
@@ -328,7 +328,7 @@ internal class AlarmSearchForm : FormVigilBase
     private void GetPageFromCollection(int nPage)
     {
         Cursor = Cursors.WaitCursor;
-        dataGridAlarms.BindingData(bind: false);
+        dataGridAlarms.BindingData(false);
         statusBar.Text = Languages.GetLanString("IDS_SEARCHING").AppendEllipses();
         sb.Update();
         int ticks = Environment.TickCount;
@@ -349,7 +349,7 @@ internal class AlarmSearchForm : FormVigilBase
             Alarm alarm = AlarmSearchResult[i - 1];
             UpdateAlarm(alarm);
         }
-        dataGridAlarms.BindingData(bind: true);
+        dataGridAlarms.BindingData(true);
         dataGridAlarms.GridControl.ClearSelection();
         if (dataGridAlarms.GridControl.RowCount > 0)
         {
@@ -386,7 +386,7 @@ internal class AlarmSearchForm : FormVigilBase
         }
         // A review station resets the range to its oldest and newest footage. If either date fails
         // to parse, the pickers keep their values.
-        Parser parser = oServer.SendSimpleRequest(eCommand.eCommandVideoInfo, showError: false);
+        Parser parser = oServer.SendSimpleRequest(eCommand.eFootageStatsCommand, showSocketError: false);
         if (DateTime.TryParse(parser.Field("OldestFootage", ""), out var oldestFootage) && DateTime.TryParse(parser.Field("NewestFootage", ""), out var newestFootage))
         {
             dtpFromDate.Value = oldestFootage;
@@ -425,7 +425,7 @@ internal class AlarmSearchForm : FormVigilBase
         {
             return null;
         }
-        return DVRServers.GetServerByRemoteGUID(ListComboBoxItemData<string, string>.GetCurrentSelectedData(cboSite, null), bRemoteGUID: false);
+        return DVRServers.GetServerByRemoteGUID(ListComboBoxItemData<string, string>.GetCurrentSelectedData(cboSite, null), false);
     }
 
     private void CmdSearch_Click(object eventSender, EventArgs eventArgs)
@@ -462,7 +462,7 @@ internal class AlarmSearchForm : FormVigilBase
         Cursor = Cursors.WaitCursor;
         AlarmSearchResult.Clear();
         dataGridAlarms.ClearAllAlarms();
-        dataGridAlarms.BindingData(bind: false);
+        dataGridAlarms.BindingData(false);
         _svrOfAlarmsList = srv;
         // The scroll position is captured before the grid is refilled. It is restored below if it
         // still falls inside the new row count, and otherwise falls back to row 0.
@@ -489,7 +489,7 @@ internal class AlarmSearchForm : FormVigilBase
             }
             myCount++;
         }
-        dataGridAlarms.BindingData(bind: true);
+        dataGridAlarms.BindingData(true);
         dataGridAlarms.RefreshThumbnail();
         dataGridAlarms.ResumeLayout();
         m_nCurrentPage = 1;
@@ -511,7 +511,7 @@ internal class AlarmSearchForm : FormVigilBase
     private void UpdateToolbarStatus()
     {
         bool selected = CurrentAlarm != null;
-        bool hasCamera = selected && CurrentAlarm.AlarmType != EnumAlarmType.AT_MOTION && CurrentAlarm.CameraNumbers.Length > 0;
+        bool hasCamera = selected && CurrentAlarm.AlarmType != EnumAlarmType.atMotionAlarm && CurrentAlarm.CameraNumbers.Length > 0;
         // Live needs permission 61 and playback needs 60 on the alarm's server. Motion alarms and
         // alarms without cameras get neither. Live is also off for review stations.
         live.Enabled = selected && hasCamera && dataGridAlarms.GetCurrentPermission(61, CurrentAlarm.ServerGUID) && !GetCurrentServerIsReviewStation();
@@ -531,7 +531,7 @@ internal class AlarmSearchForm : FormVigilBase
         qAlarm.StartTime = 0m;
         qAlarm.EndTime = 0m;
         qAlarm.ServerGUID = srv.SerialNumber;
-        qAlarm.AlarmType = EnumAlarmType.eAlarmUnknowType;
+        qAlarm.AlarmType = EnumAlarmType.atUnknownAlarm;
         qAlarm.AlarmInput = 0;
         qAlarm.CameraNumbers = "";
         qAlarm.SiteName = srv.ServerName;
@@ -738,7 +738,7 @@ internal class AlarmSearchForm : FormVigilBase
                     }
                     // Any toolbar button other than prev, next or notes opens footage. Live opens
                     // live video and everything else opens playback.
-                    ShowFootage?.Invoke((e.ClickedItem.Name == "live") ? EnumFootageType.LIVE : EnumFootageType.PLAYBACK, alarmsToPlay, _svrOfAlarmsList);
+                    ShowFootage?.Invoke((e.ClickedItem.Name == "live") ? EnumFootageType.eLive : EnumFootageType.ePlayback, alarmsToPlay, _svrOfAlarmsList);
                     break;
                 }
         }

@@ -131,7 +131,7 @@ namespace VIGILClient.Alarms
                 // The alarm input is not used for either Network or Any Alarms. 
                 // This value should be set to zero, but if it is not then change it.
                 // Fix bug in VIGIL Server which allows input value setting when nothing should be set.
-                if ((EditingAlarm.AlarmInput != 0) && (EditingAlarm.AlarmType == EnumAlarmType.ATLAlarmTypeNone))
+                if ((EditingAlarm.AlarmInput != 0) && (EditingAlarm.AlarmType == EnumAlarmType.atNetworkStatusAlarm))
                 {
                     EditingAlarm.AlarmInput = 1;
                 }
@@ -143,7 +143,7 @@ namespace VIGILClient.Alarms
                 // The value is clamped to the control's range of 1 to 999 because assigning a
                 // value outside Minimum and Maximum throws. For a Network alarm the stored input
                 // is a status, not an input number, so 1 is shown in its place.
-                udAlarmInput.Value = Math.Max(udAlarmInput.Minimum, Math.Min(udAlarmInput.Maximum, EditingAlarm.AlarmType == EnumAlarmType.ATLAlarmTypeNone ? 1 : EditingAlarm.AlarmInput));
+                udAlarmInput.Value = Math.Max(udAlarmInput.Minimum, Math.Min(udAlarmInput.Maximum, EditingAlarm.AlarmType == EnumAlarmType.atNetworkStatusAlarm ? 1 : EditingAlarm.AlarmInput));
 
                 // Keep the remaining time within the allowed range, else a negative number shows in the UI.
                 DateTime dtUtcNow = DateTime.UtcNow;
@@ -195,18 +195,18 @@ namespace VIGILClient.Alarms
             SuspendLayout();
 
             // Toggle visibility of alarminput or camerastatus labels and selection controls. #16903
-            EnumAlarmType alarmType = ListComboBoxItemData<string, EnumAlarmType>.GetCurrentSelectedData(cboAlarmType, EnumAlarmType.ATLAlarmTypeDioInput);
+            EnumAlarmType alarmType = ListComboBoxItemData<string, EnumAlarmType>.GetCurrentSelectedData(cboAlarmType, EnumAlarmType.atDigitalInputAlarm);
             switch (alarmType)
             {
-                case EnumAlarmType.ATLAlarmTypeDioInput:
+                case EnumAlarmType.atDigitalInputAlarm:
                     lblAlarmInput.Text = Languages.GetLanString("IDS_DIOINPUTNUMBER") + ":";
                     break;
 
-                case EnumAlarmType.ATLAlarmTypeNone:
+                case EnumAlarmType.atNetworkStatusAlarm:
                     isNetworkStatus = true;
                     break;
 
-                case EnumAlarmType.ATLAlarmTypeVideoLoss:
+                case EnumAlarmType.atMotionAlarm:
                     lblAlarmInput.Text = Languages.GetLanString("IDS_CAMERANUMBER") + ":";
                     break;
 
@@ -259,18 +259,18 @@ namespace VIGILClient.Alarms
             // Apply alarm settings
             if (cboAlarmType.SelectedIndex < 0)
             {
-                EditingAlarm.AlarmType = EnumAlarmType.ATLAlarmTypeDioInput;
+                EditingAlarm.AlarmType = EnumAlarmType.atDigitalInputAlarm;
             }
             else
             {
-                EditingAlarm.AlarmType = ListComboBoxItemData<string, EnumAlarmType>.GetCurrentSelectedData(cboAlarmType, EnumAlarmType.ATLAlarmTypeDioInput);
+                EditingAlarm.AlarmType = ListComboBoxItemData<string, EnumAlarmType>.GetCurrentSelectedData(cboAlarmType, EnumAlarmType.atDigitalInputAlarm);
             }
 
             // For the Network alarm type, the alarm input becomes the Network Status.
             var networkStatus = ListComboBoxItemData<string, int>.GetCurrentSelectedData(cboStatus, 0);
             // The value is clamped at zero although udAlarmInput has a Minimum of 1, so the
             // Math.Max does not change anything while that minimum holds.
-            EditingAlarm.AlarmInput = EditingAlarm.AlarmType == EnumAlarmType.ATLAlarmTypeNone
+            EditingAlarm.AlarmInput = EditingAlarm.AlarmType == EnumAlarmType.atNetworkStatusAlarm
                 ? networkStatus
                 : Math.Max(0, (int)udAlarmInput.Value);
 

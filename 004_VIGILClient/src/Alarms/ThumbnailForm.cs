@@ -54,6 +54,14 @@ namespace VIGILClient.Alarms
         public AlarmManager AlarmManager
         {
             get { return alarmManager; }
+            set
+            {
+                if (alarmManager != null)
+                    alarmManager.ThumbnailReceived -= AlarmManager_ThumbnailReceived;
+                alarmManager = value;
+                if (alarmManager != null)
+                    alarmManager.ThumbnailReceived += AlarmManager_ThumbnailReceived;
+            }
         }
 
         private readonly Dictionary<string, ThumbnailInfo> thumbnails = new Dictionary<string, ThumbnailInfo>();
@@ -72,7 +80,7 @@ namespace VIGILClient.Alarms
         public ThumbnailForm()
         {
             InitializeComponent();
-            InitializeVigilForm(supportsVersionCheck: false);
+            InitializeVigilForm(false);
             BackColor = Color.Black;
         }
 
@@ -204,7 +212,7 @@ namespace VIGILClient.Alarms
 
         private bool IsAlarm_InputAudioOnly(IAlarm oAlarm)
         {
-            return (oAlarm.CameraNumbers.Length <= 0 && oAlarm.AlarmType == EnumAlarmType.ALARM_TYPE_INPUT);
+            return (oAlarm.CameraNumbers.Length <= 0 && oAlarm.AlarmType == EnumAlarmType.atDigitalInputAlarm);
         }
 
         private void AlarmManager_ThumbnailReceived(IAlarm oAlarm)
@@ -787,7 +795,7 @@ namespace VIGILClient.Alarms
             if (oAlarm == null)
                 return;
 
-            if (AlarmGrid.GetRowIndexByAlarmKey(oAlarm.Key) < 0 || AlarmGrid.GridMode != AlarmGrid.EnumGridMode.ActiveAlarmsMode)
+            if (AlarmGrid.GetRowIndexByAlarmKey(oAlarm.Key) < 0 || AlarmGrid.GridMode != AlarmGrid.EnumGridMode.AlarmMode)
                 return;
 
             if (!HasThumbnail(oAlarm.Key) && (AlarmManager != null) && !AlarmManager.IsFetchingThumbnail(oAlarm) && HasPermissionForThumbnail(oAlarm))
