@@ -1,9 +1,10 @@
+using System;
+using System.Windows.Forms;
 using ATLLIVEFEEDCLIENTLib;
-using Vigil.ATLComUtils;
-using Vigil.PInvoke.Win32;
-using VIGILClient.LocalServices;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.Helpers;
+using Vigil.ATLComUtils;
+using VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.LocalServiceProviders;
 

@@ -1,4 +1,4 @@
-using VIGILClient.LocalServices;
+using System.Windows.Forms;
 using VIGILClient.VirtualSwitch;
 
 namespace VIGILClient.LocalServiceProviders;
