@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Vigil.Gui;
 using Vigil.Gui.Controls;
-using Vigil.Presentation;
 
 namespace VIGILClient.Analytics
 {

@@ -13,7 +13,6 @@ using Vigil.Gui.Controls;
 
 using Vigil.Localization;
 using Vigil.Utils;
-using Vigil.Presentation;
 
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.Common;
@@ -57,7 +56,7 @@ namespace VIGILClient.Analytics
 			monthlyReport.Units = Languages.GetLanString("IDS_SECONDS_ABBREV");
 			yearlyReport.Units = Languages.GetLanString("IDS_SECONDS_ABBREV");
 
-			if (Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.DARKCLASSIC)
+			if (Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark)
 				lblToggleReport.LinkColor = Color.FromArgb(230, 230, 230);
 			else
 				lblToggleReport.LinkColor = Color.FromArgb(25, 25, 25);
@@ -143,7 +142,7 @@ namespace VIGILClient.Analytics
 
 			CRequest request = new CRequest
 			{
-				ServerCommand = ATLREQUESTLib.eCommand.eCmdSQLQuery
+				ServerCommand = ATLREQUESTLib.eCommand.eExecuteQuery
 			};
 
 			request.AddParam("Database", "VIGIL-VA");
@@ -402,7 +401,7 @@ namespace VIGILClient.Analytics
 		{
 			string exportFile = String.Empty;
 
-			using (SaveFileDialog dlg = new SaveFileDialog())
+			using (System.Windows.Forms.SaveFileDialog dlg = new System.Windows.Forms.SaveFileDialog())
 			{
 				dlg.Filter = "CSV files (*.csv)|*.csv|All files (*.*)|*.*";
 				dlg.OverwritePrompt = true;

@@ -6,7 +6,6 @@ using Vigil.Utils;
 using Vigil.Localization;
 using Vigil.Gui.Forms;
 using ATLPARSERLib;
-using SCSLogicCtrl;
 using Vigil.Gui;
 
 namespace VIGILClient.Analytics

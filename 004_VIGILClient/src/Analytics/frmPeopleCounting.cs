@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ATLPARSERLib;
 using ATLREQUESTLib;
-using CSIWindow;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
@@ -122,7 +121,7 @@ namespace VIGILClient.Analytics
             string query = string.Format("EXEC sp_get_counters_hourly '{0}', '{1}'", from.ToString("yyyy-MM-dd 00:00:00"), to.ToString("yyyy-MM-dd 23:59:59"));
             CRequest request = new CRequest
             {
-                ServerCommand = eCommand.NET_CMD_ALARMS_QUERY
+                ServerCommand = eCommand.eExecuteQuery
             };
             request.AddParam("Database", "VIGIL-VA");
             request.AddParam("Query", query);
@@ -564,7 +563,7 @@ namespace VIGILClient.Analytics
             // week that the clicked cell summed.
             DateTime date = (link.Week > 0) ? this.reportDate.AddDays((double)(7 * link.Week)).AddDays((double)(-(double)this.reportDate.DayOfWeek)) : this.reportDate;
             string rule = link.IsTotal ? "" : link.Rule;
-            frmHourlyReport.AverageMode average2 = average ? frmHourlyReport.AverageMode.Total : frmHourlyReport.AverageMode.None;
+            frmHourlyReport.AverageMode average2 = average ? frmHourlyReport.AverageMode.ByDays : frmHourlyReport.AverageMode.None;
             using (frmHourlyReport frmHourlyReport = new frmHourlyReport(pageTitle, headerText, this.reportSource, frmHourlyReport.ReportMode.Weekly, date, link.Camera, rule, link.Label, average2))
             {
                 frmHourlyReport.Icon = base.Icon;
@@ -663,7 +662,7 @@ namespace VIGILClient.Analytics
             string headerText = Languages.GetLanString("IDS_VA_COUNT");
             DateTime date = this.reportDate.AddMonths(infoLink.Month - 1);
             string rule = infoLink.IsTotal ? "" : infoLink.Rule;
-            frmHourlyReport.AverageMode average = infoLink.IsAverage ? frmHourlyReport.AverageMode.Total : frmHourlyReport.AverageMode.None;
+            frmHourlyReport.AverageMode average = infoLink.IsAverage ? frmHourlyReport.AverageMode.ByDays : frmHourlyReport.AverageMode.None;
             using (frmHourlyReport frmHourlyReport = new frmHourlyReport(pageTitle, headerText, this.reportSource, frmHourlyReport.ReportMode.Monthly, date, infoLink.Camera, rule, infoLink.Label, average))
             {
                 frmHourlyReport.Icon = base.Icon;

@@ -6,7 +6,6 @@ using ATLPARSERLib;
 
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.Common;
-using VIGILClient.VIGILCom.VigilCommon.AnalyticsRules;
 
 using Vigil.Utils;
 

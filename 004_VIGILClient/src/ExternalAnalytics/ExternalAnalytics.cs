@@ -20,7 +20,7 @@ namespace VIGILClient.ExternalAnalytics
         {
             CRequest oRequest = new CRequest
             {
-                ServerCommand = eCommand.eCmdExternalAnalytics
+                ServerCommand = eCommand.eExternalAnalytics
             };
             oRequest.AddParam("Operation", "SaveDevice");
 
@@ -35,7 +35,7 @@ namespace VIGILClient.ExternalAnalytics
         {
             CRequest oRequest = new CRequest
             {
-                ServerCommand = eCommand.eCmdExternalAnalytics
+                ServerCommand = eCommand.eExternalAnalytics
             };
             oRequest.AddParam("Operation", "GetDeviceProperties");
             Parser pars = new ParserClass();
@@ -72,7 +72,7 @@ namespace VIGILClient.ExternalAnalytics
         {
             CRequest oRequest = new CRequest
             {
-                ServerCommand = eCommand.eCmdExternalAnalytics
+                ServerCommand = eCommand.eExternalAnalytics
             };
             oRequest.AddParam("Operation", "GetDevice");
             oRequest.AddParam("VigilCameraNumber", nVigilCameraNumber.ToString());
@@ -130,7 +130,7 @@ namespace VIGILClient.ExternalAnalytics
             // Get this information from VIGIL Server
             CRequest oRequest = new CRequest
             {
-                ServerCommand = eCommand.eCmdExternalAnalytics
+                ServerCommand = eCommand.eExternalAnalytics
             };
             oRequest.AddParam("Operation", "GetDevice");
             // One request asks for every camera at once by repeating the camera number parameter,
@@ -206,7 +206,7 @@ namespace VIGILClient.ExternalAnalytics
             error = "";
             CRequest oRequest = new CRequest
             {
-                ServerCommand = eCommand.eCmdExternalAnalytics
+                ServerCommand = eCommand.eExternalAnalytics
             };
             oRequest.AddParam("Operation", "GetDeviceRules");
             oDevice.ToRequest(oRequest);

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Vigil.Localization;
 using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Gui;
-using static Vigil.Gui.VigilDateTimePicker;
 using Vigil.Gui.Ctrl;
 using Vigil.Gui.Forms;
 

@@ -9,7 +9,7 @@ using ATLREQUESTLib;
 using Newtonsoft.Json;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
-using LocalServices = VIGILClient.Properties.LocalServices;
+using LocalServices = VIGILClient.LocalServices;
 using Program = VIGILClient.Program;
 
 namespace VIGILClient.Analytics.ANPR
@@ -24,10 +24,10 @@ namespace VIGILClient.Analytics.ANPR
 
             CRequest request = new()
             {
-                ServerCommand = eCommand.eCmdSANPR
+                ServerCommand = eCommand.eANPRCommand
             };
             request.AddParam("Operation", "GetEventParameters");
-            Parser parser = server.SendRequest(request, eShowPromptOnBusy: false);
+            Parser parser = server.SendRequest(request, false);
             if (parser.Field("Result", "") == "OK")
             {
                 parameters = [];
@@ -48,7 +48,7 @@ namespace VIGILClient.Analytics.ANPR
                         Camera = camera,
                         VigilRuleID = vigilRuleId,
                         RuleName = parser.Field("RuleName", ""),
-                        Plates = parser.Field("Plates", "").Split(',', StringSplitOptions.RemoveEmptyEntries).ToList(),
+                        Plates = parser.Field("Plates", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList(),
                         MinConfidence = minConfidence
                     });
                     parser.MoveNext();
@@ -66,7 +66,7 @@ namespace VIGILClient.Analytics.ANPR
 
             CRequest request = new()
             {
-                ServerCommand = eCommand.eCmdSANPR
+                ServerCommand = eCommand.eANPRCommand
             };
             request.AddParam("Operation", "SetEventParameters");
             // Each rule adds a repeated set of Camera, VigilRuleID, Plates and MinConfidence
@@ -80,7 +80,7 @@ namespace VIGILClient.Analytics.ANPR
                 // depends on the locale.
                 request.AddParam("MinConfidence", parm.MinConfidence.ToString());
             }
-            Parser parser = server.SendRequest(request, eShowPromptOnBusy: false);
+            Parser parser = server.SendRequest(request, false);
 
             HideBusy();
             return parser.Field("Result", "") == "OK";
@@ -99,7 +99,7 @@ namespace VIGILClient.Analytics.ANPR
             }
             CRequest request = new()
             {
-                ServerCommand = eCommand.eCmdSANPR
+                ServerCommand = eCommand.eANPRCommand
             };
             request.AddParam("Operation", "Search");
             request.AddParam("Idx", idx.ToString());
@@ -198,10 +198,10 @@ namespace VIGILClient.Analytics.ANPR
             alarmRuleNames = [];
             CRequest request = new()
             {
-                ServerCommand = eCommand.eCmdSANPR
+                ServerCommand = eCommand.eANPRCommand
             };
             request.AddParam("Operation", "GetSearchFilters");
-            Parser parser = server.SendRequest(request, eShowPromptOnBusy: false);
+            Parser parser = server.SendRequest(request, false);
             // Each row can fill several lists at once. Empty fields are skipped, and duplicates
             // are kept as the server sends them.
             if (parser.Field("Result", "") == "OK")

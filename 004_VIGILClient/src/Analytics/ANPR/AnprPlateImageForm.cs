@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using VIGILClient.Properties;
 using Vigil.Gui.Forms;
 using Vigil.Localization;
 

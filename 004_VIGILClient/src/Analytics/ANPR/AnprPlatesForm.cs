@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using VIGILClient.Live;
 using VIGILClient.MainUI;
 using VIGILClient.Playback;
-using VIGILClient.VIGILCom.Operations;
 using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Localization;
 using Vigil.Core;
@@ -31,7 +30,7 @@ namespace VIGILClient.Analytics.ANPR
         }
 
         private readonly CPlayback playback;
-        private readonly LiveFeed live;
+        private readonly Live.LiveFeed live;
         private AnprPlateImageForm plateForm;
 
         /// <summary>
@@ -104,6 +103,17 @@ namespace VIGILClient.Analytics.ANPR
             LocalServices.PlaybackTimeline.RegisterBulletClickHandler(TimelineBulletClickHandler);
         }
 
+        public AnprPlatesForm(Live.LiveFeed live)
+            : this()
+        {
+            this.live = live;
+
+            Text = Languages.GetLanString("IDS_ANPR_LIVE", false) + $" ({live.CameraName} {Languages.GetLanString("IDS_CAM_ON_SERVER", false)} {Server.Description})";
+
+            // Each frame the live feed reports brings the plates read since the last one.
+            live.LiveFeedObject.FrameStatus += LiveFeedObject_FrameStatus;
+        }
+
         protected override void LoadResourceStrings()
         {
             base.LoadResourceStrings();
@@ -171,7 +181,7 @@ namespace VIGILClient.Analytics.ANPR
             {
                 // Playback is paused before cueing so it stays on the chosen read's frame.
                 playback.Paused = true;
-                playback.CueToTime(e.Bullet.BulletTime, 0, EnumFrameCueConstants.FRAME_EVENT_TIME);
+                playback.CueToTime(e.Bullet.BulletTime, 0, EnumFrameCueConstants.eFrameCueUIByTimestamp);
             }
         }
 
@@ -557,10 +567,10 @@ namespace VIGILClient.Analytics.ANPR
                 }
 
                 CRegistry.WriteRegKey(RegistryValueKind.String, RegistryHive.CurrentUser,
-                    "Software\\ZenleBex\\Vigil Client", "ANPRPlatesColumnOrder", string.Join(',', order));
+                    "Software\\ZenleBex\\Vigil Client", "ANPRPlatesColumnOrder", string.Join(",", order));
 
                 CRegistry.WriteRegKey(RegistryValueKind.String, RegistryHive.CurrentUser,
-                    "Software\\ZenleBex\\Vigil Client", "ANPRPlatesColumnWidths", string.Join(',', widths));
+                    "Software\\ZenleBex\\Vigil Client", "ANPRPlatesColumnWidths", string.Join(",", widths));
             }
             catch (Exception)
             { }
@@ -574,11 +584,11 @@ namespace VIGILClient.Analytics.ANPR
             {
                 var order = CRegistry.ReadRegKey(RegistryHive.CurrentUser,
                     "Software\\ZenleBex\\Vigil Client", "ANPRPlatesColumnOrder", "")
-                    .Split(',', StringSplitOptions.RemoveEmptyEntries);
+                    .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
                 var widths = CRegistry.ReadRegKey(RegistryHive.CurrentUser,
                     "Software\\ZenleBex\\Vigil Client", "ANPRPlatesColumnWidths", "")
-                    .Split(',', StringSplitOptions.RemoveEmptyEntries);
+                    .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
                 // Both lists must be present and the same length. Any mismatch or parse error
                 // falls back to default widths, and exceptions are swallowed.
@@ -686,7 +696,7 @@ namespace VIGILClient.Analytics.ANPR
                 if (playback != null)
                 {
                     playback.Paused = true;
-                    playback.CueToTime(SelectedEvent.Timestamp, 0, EnumFrameCueConstants.FRAME_EVENT_TIME);
+                    playback.CueToTime(SelectedEvent.Timestamp, 0, EnumFrameCueConstants.eFrameCueUIByTimestamp);
                 }
 
                 // Ctrl+click filters the list to the clicked plate, as well as cueing playback.
@@ -795,6 +805,8 @@ namespace VIGILClient.Analytics.ANPR
 
                 // Unregistering happens only when components is non-null and disposing is true.
                 LocalServices.PlaybackTimeline.UnregisterBulletClickHandler(TimelineBulletClickHandler);
+                if (live?.LiveFeedObject != null)
+                    live.LiveFeedObject.FrameStatus -= LiveFeedObject_FrameStatus;
             }
 
             base.Dispose(disposing);

@@ -142,7 +142,7 @@ namespace VIGILClient.Analytics.ANPR
         {
             // Playback needs both a selected row and the real-time playback permission.
             playback.Enabled = SelectedEvent != null &&
-                Server.HasPermission(CVMSPermissions.VpoPbViewRealTime);
+                Server.HasPermission(Security.SecurityUserPrivilege.ReviewRecordings);
 
             export.Enabled = lvwResults.Items.Count > 0;
         }
@@ -450,7 +450,7 @@ namespace VIGILClient.Analytics.ANPR
 
         private void Export_Click(object sender, EventArgs e)
         {
-            lvwResults.ExportListViewCSV(this);
+            ListViewHelper.ExportListViewCSV(lvwResults, this);
         }
 
         private void LvwResults_MouseClick(object sender, MouseEventArgs e)

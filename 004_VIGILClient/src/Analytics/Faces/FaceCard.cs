@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using VIGILClient.ClientSettings;
 using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Localization;
-using Vigil.PInvoke.Imports;
 
 namespace VIGILClient.Analytics.Faces
 {

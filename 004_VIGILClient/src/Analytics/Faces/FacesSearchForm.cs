@@ -3,19 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Localization;
 using VIGILClient.Analytics.ObjectAnalytics;
 using VIGILClient.ClientSettings;
 using VIGILClient.Playback;
-using VIGILClient.PreviewClient;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VPOS;
-using Vigil.Gui.Common;
 using Vigil.Gui.Ctrl;
 using Vigil.Gui.Forms;
-using Vigil.Gui.Input;
 
 namespace VIGILClient.Analytics.Faces
 {
@@ -159,7 +155,7 @@ namespace VIGILClient.Analytics.Faces
             LocalServices.BusyAnimation.UpdateString(Vigil.General.LanguagesHelper.AppendEllipses(Vigil.Localization.Languages.GetLanString("IDS_PLEASE_WAIT")));
 
             CRequest request = new CRequest();
-            request.ServerCommand = ATLREQUESTLib.eCommand.eCMD_TrayAnalytics;
+            request.ServerCommand = ATLREQUESTLib.eCommand.eGetFaceInfo;
             request.AddParam("Operation", "GetFaceProfiles");
 
             ATLPARSERLib.Parser? output = Server.SendRequest(request);
@@ -309,7 +305,7 @@ namespace VIGILClient.Analytics.Faces
             DateTime to = dtpToDate.Value.Date + dtpToTime.Value.TimeOfDay;
 
             CRequest request = new CRequest();
-            request.ServerCommand = ATLREQUESTLib.eCommand.eCMD_TrayAnalytics;
+            request.ServerCommand = ATLREQUESTLib.eCommand.eGetFaceInfo;
             request.AddParam("Operation", "GetFaces");
             request.AddParam("StartTime", CGlobals.FormatDateTime(from, true));
             request.AddParam("EndTime", CGlobals.FormatDateTime(to, true));

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using VIGIL;
-using VIGIL.ATLObjectAnalytics;
 using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Gui.Forms;
 using Vigil.Localization;

@@ -12,8 +12,6 @@ using VIGILClient.MainUI;
 using VIGILClient.Playback;
 using Vigil.Utils;
 using VIGILClient.VIGILCom.VigilCommon;
-using TelreRex.Busy;
-using VIGILClient.Settings;
 
 #nullable disable
 namespace VIGILClient.Analytics.ObjectAnalytics {
@@ -67,7 +65,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics {
       this.playback = playback;
 
       InitializeComponent();
-      InitializeVigilForm(false, new int[] { 120 });
+      InitializeVigilForm(false, 120);
 
       playback.FrameStatusChanged += Playback_FrameStatusChanged;
     }
@@ -299,7 +297,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics {
       base.WndProc(ref m);
 
       if (DisableDocking == false) {
-        _ = DockController.ProcessProc(m, this, DockedTabCaption);
+        DockController.ProcessProc(m, this, DockedTabCaption);
       }
     }
 
@@ -320,7 +318,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics {
       // A close by the user only undocks and hides the form, keeping the instance and its playback
       // subscription. Closes for any other reason go ahead.
       if (e.CloseReason == CloseReason.UserClosing) {
-        _ = DockController.Undock(this);
+        DockController.Undock(this);
 
         e.Cancel = true;
         Hide();
@@ -335,7 +333,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics {
       if (lvwObjects.SelectedItems.Count > 0) {
         var obj = lvwObjects.SelectedItems[0].Tag as ObjectAnalyticsInfo;
         if (obj != null) {
-          playback.CueToTime(obj.StartTime, 0, ATLCANNEDFEEDCLIENTLib.EnumFrameCueConstants.ATCNCFRAME_CUE_NOW);
+          playback.CueToTime(obj.StartTime, 0, ATLCANNEDFEEDCLIENTLib.EnumFrameCueConstants.eFrameCueUIByTimestamp);
           // Pausing keeps the cued frame on screen. Through FrameStatusChanged it also triggers
           // the deferred scroll to this row.
           playback.Paused = true;

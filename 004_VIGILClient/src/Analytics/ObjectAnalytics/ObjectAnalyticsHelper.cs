@@ -277,7 +277,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
         {
             overflow = false;
 
-            CRequest req = new CRequest() { ServerCommand = eCommand.CMD_VCA_EXTENSIONS };
+            CRequest req = new CRequest() { ServerCommand = eCommand.eObjectAnalyticsCommand };
             req.AddParam("Operation", "Search");
             req.AddParam("StartTime", CGlobals.FormatDateTime(startTime, true));
             req.AddParam("EndTime", CGlobals.FormatDateTime(endTime, true));
@@ -380,7 +380,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
             colorTypes = new List<string>();
             genders = new List<string>();
 
-            CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.CMD_VCA_EXTENSIONS };
+            CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eObjectAnalyticsCommand };
             req.AddParam("Operation", operation);
             Parser pars = server.SendRequest(req, false, 0, true);
             if (pars.Field("Result", "") == "OK")
@@ -424,7 +424,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
 
         internal static List<ExceptionSettings> GetExceptions(CServer server)
         {
-            CRequest req = new CRequest() { ServerCommand = eCommand.CMD_VCA_EXTENSIONS };
+            CRequest req = new CRequest() { ServerCommand = eCommand.eObjectAnalyticsCommand };
             req.AddParam("Operation", "GetExceptions");
             Parser pars = server.SendRequest(req, false, 0, true);
             List<ExceptionSettings> exceptions = null;
@@ -456,7 +456,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
         /// </summary>
         internal static bool SetException(CServer server, ExceptionSettings exception)
         {
-            CRequest req = new CRequest() { ServerCommand = eCommand.CMD_VCA_EXTENSIONS };
+            CRequest req = new CRequest() { ServerCommand = eCommand.eObjectAnalyticsCommand };
             req.AddParam("Operation", "SetException");
             exception.ToRequest(req);
             Parser pars = server.SendRequest(req, false, 0, true);
@@ -465,7 +465,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
 
         internal static bool DeleteExceptions(CServer server, List<string> guids)
         {
-            CRequest req = new CRequest() { ServerCommand = eCommand.CMD_VCA_EXTENSIONS };
+            CRequest req = new CRequest() { ServerCommand = eCommand.eObjectAnalyticsCommand };
             req.AddParam("Operation", "DeleteExceptions");
             // Each Guid is added as a repeated parameter of the same name. An empty list still
             // sends the request.
@@ -483,7 +483,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
         /// </summary>
         internal static int GetEventCount(CServer server)
         {
-            CRequest req = new CRequest() { ServerCommand = eCommand.CMD_VCA_EXTENSIONS };
+            CRequest req = new CRequest() { ServerCommand = eCommand.eObjectAnalyticsCommand };
             req.AddParam("Operation", "GetEventCount");
             Parser pars = server.SendRequest(req, false, 0, true);
             int.TryParse(pars.Field("Count", ""), out int count);
@@ -498,7 +498,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
         {
             List<ObjectEvent> results = null;
 
-            CRequest req = new CRequest() { ServerCommand = eCommand.CMD_VCA_EXTENSIONS };
+            CRequest req = new CRequest() { ServerCommand = eCommand.eObjectAnalyticsCommand };
             req.AddParam("Operation", "GetEvents");
             req.AddParam("Limit", limit.ToString());
             req.AddParam("Offset", offset.ToString());
@@ -524,7 +524,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
 
         internal static bool AcknowlegeEvents(CServer server, List<long> indexes)
         {
-            CRequest req = new CRequest() { ServerCommand = eCommand.CMD_VCA_EXTENSIONS };
+            CRequest req = new CRequest() { ServerCommand = eCommand.eObjectAnalyticsCommand };
             req.AddParam("Operation", "AcknowlegeEvents");
             // Each index is sent as a repeated Idx parameter. The result only reflects the overall
             // Result field, not each event.
@@ -538,7 +538,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
 
         internal static bool DeleteEvents(CServer server, List<long> indexes)
         {
-            CRequest req = new CRequest() { ServerCommand = eCommand.CMD_VCA_EXTENSIONS };
+            CRequest req = new CRequest() { ServerCommand = eCommand.eObjectAnalyticsCommand };
             req.AddParam("Operation", "DeleteEvents");
             foreach (long idx in indexes)
             {
@@ -554,7 +554,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
         /// </summary>
         internal static List<DemographicInfo> GetDemographics(CServer server, DateTime startTime, DateTime endTime, int channel = -1, string gender = "")
         {
-            CRequest req = new CRequest() { ServerCommand = eCommand.CMD_VCA_EXTENSIONS };
+            CRequest req = new CRequest() { ServerCommand = eCommand.eObjectAnalyticsCommand };
             req.AddParam("Operation", "GetDemographics");
             req.AddParam("StartTime", CGlobals.FormatDateTime(startTime, true));
             req.AddParam("EndTime", CGlobals.FormatDateTime(endTime, true));

@@ -9,7 +9,7 @@ using Vigil.Gui;
 using App.Resources;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.Utils;
-using VIGILClient.LocalServices;
+using static VIGILClient.LocalServices;
 using VIGILClient.Playback;
 using VIGILClient.MainUI;
 
@@ -271,8 +271,8 @@ namespace VIGILClient.Analytics.ObjectAnalytics
           // created.
           if (openParams >= 0 || RunningPlaybacksManager.CreatePlaybackWindow(
             searchParams, -1, false, ref parser, null, out bool success, out _,
-            CGlobals.FormatDateTime(e.StartTime, true), null, restoring: true,
-            playStreamSynchronized: true, bringPlaybackInForeground: false, inMultiPlayback: false, -1, true, false, true))
+            CGlobals.FormatDateTime(e.StartTime, true), null, true,
+            true, false, false, -1, true, false, true))
           {
             var playback = RunningPlaybacksManager.AllPlaybacks[searchParams.ScreenIndex].UI as frmSnapLayoutPlayback;
             if (playback != null)

@@ -80,30 +80,30 @@ namespace VIGILClient.Analytics.ObjectAnalytics
         {
             base.LoadResourceStrings();
 
-            Text = Languages.GetLanString(Res.StrIDs.IDS_OBJECT_SEARCH) + $" [{Server.Description}]";
-            gbSearch.Text = Languages.GetLanString(Res.StrIDs.IDS_SEARCH);
-            lblFrom.Text = Languages.GetLanString(Res.StrIDs.IDS_FROM) + ":";
-            lblTo.Text = Languages.GetLanString(Res.StrIDs.IDS_TO) + ":";
-            lblCamera.Text = Languages.GetLanString(Res.StrIDs.IDS_CAMERA) + ":";
-            lblClass.Text = Languages.GetLanString(Res.StrIDs.IDS_OBJECT_CLASS) + ":";
-            lblColor.Text = Languages.GetLanString(Res.StrIDs.IDS_OBJECT_COLOR) + ":";
-            lblColorType.Text = Languages.GetLanString(Res.StrIDs.IDS_COLOR_TYPE) + ":";
-            lblMinConfidencedence.Text = Languages.GetLanString(Res.StrIDs.IDS_MIN_CONFIDENCE) + ":";
-            lblMinDwell.Text = Languages.GetLanString(Res.StrIDs.IDS_MIN_DWELL) + ":";
-            lblS.Text = Languages.GetLanString(Res.StrIDs.IDS_SECONDS_ABBREV);
-            btnSearch.Text = Languages.GetLanString(Res.StrIDs.IDS_SEARCH);
-            btnReset.Text = Languages.GetLanString(Res.StrIDs.IDS_RESET);
-            gbResults.Text = Languages.GetLanString(Res.StrIDs.IDS_RESULTS);
-            displayButton.Text = Languages.GetLanString(Res.StrIDs.IDS_DISPLAY);
-            exportButton.Text = Languages.GetLanString(Res.StrIDs.IDS_EXPORT);
-            cameraColumn.Text = Languages.GetLanString(Res.StrIDs.IDS_CAMERA);
-            classColumn.Text = Languages.GetLanString(Res.StrIDs.IDS_OBJECT_CLASS);
-            colorsColumn.Text = Languages.GetLanString(Res.StrIDs.IDS_COLORS);
-            startTimeColumn.Text = Languages.GetLanString(Res.StrIDs.IDS_START_TIME);
-            endTimeColumn.Text = Languages.GetLanString(Res.StrIDs.IDS_END_TIME);
-            dwellColumn.Text = Languages.GetLanString(Res.StrIDs.IDS_DWELL);
-            confidenceColumn.Text = Languages.GetLanString(Res.StrIDs.IDS_CONFIDENCE);
-            btnClose.Text = Languages.GetLanString(Res.StrIDs.IDS_CLOSE);
+            Text = Languages.GetLanString("IDS_OBJECT_SEARCH") + $" [{Server.Description}]";
+            gbSearch.Text = Languages.GetLanString("IDS_SEARCH");
+            lblFrom.Text = Languages.GetLanString("IDS_FROM") + ":";
+            lblTo.Text = Languages.GetLanString("IDS_TO") + ":";
+            lblCamera.Text = Languages.GetLanString("IDS_CAMERA") + ":";
+            lblClass.Text = Languages.GetLanString("IDS_OBJECT_CLASS") + ":";
+            lblColor.Text = Languages.GetLanString("IDS_OBJECT_COLOR") + ":";
+            lblColorType.Text = Languages.GetLanString("IDS_COLOR_TYPE") + ":";
+            lblMinConfidencedence.Text = Languages.GetLanString("IDS_MIN_CONFIDENCE") + ":";
+            lblMinDwell.Text = Languages.GetLanString("IDS_MIN_DWELL") + ":";
+            lblS.Text = Languages.GetLanString("IDS_SECONDS_ABBREV");
+            btnSearch.Text = Languages.GetLanString("IDS_SEARCH");
+            btnReset.Text = Languages.GetLanString("IDS_RESET");
+            gbResults.Text = Languages.GetLanString("IDS_RESULTS");
+            displayButton.Text = Languages.GetLanString("IDS_DISPLAY");
+            exportButton.Text = Languages.GetLanString("IDS_EXPORT");
+            cameraColumn.Text = Languages.GetLanString("IDS_CAMERA");
+            classColumn.Text = Languages.GetLanString("IDS_OBJECT_CLASS");
+            colorsColumn.Text = Languages.GetLanString("IDS_COLORS");
+            startTimeColumn.Text = Languages.GetLanString("IDS_START_TIME");
+            endTimeColumn.Text = Languages.GetLanString("IDS_END_TIME");
+            dwellColumn.Text = Languages.GetLanString("IDS_DWELL");
+            confidenceColumn.Text = Languages.GetLanString("IDS_CONFIDENCE");
+            btnClose.Text = Languages.GetLanString("IDS_CLOSE");
 
             AutoSizeResultsColumns();
         }
@@ -124,7 +124,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
         void LoadCameras()
         {
             cboCameras.Items.Clear();
-            cboCameras.Items.Add("<" + Languages.GetLanString(Res.StrIDs.IDS_ANY) + ">");
+            cboCameras.Items.Add("<" + Languages.GetLanString("IDS_ANY") + ">");
             foreach (var channel in Server.ChannelsByDisplayOrder)
             {
                 var name = Server.GetCameraName(channel);
@@ -147,13 +147,13 @@ namespace VIGILClient.Analytics.ObjectAnalytics
             // rejected, and nothing is searched or cleared in that case.
             if (requestedEnd < requestedStart)
             {
-                VigilMessageBox.Show(Languages.GetLanString(Res.StrIDs.IDS_MSG_DURATION_TIMER_ERROR), Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                VigilMessageBox.Show(Languages.GetLanString("IDS_MSG_DURATION_TIMER_ERROR"), Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
             LocalServices.BusyAnimation.Show(this);
 
-            lblStatus.Text = Languages.GetLanString(Res.StrIDs.IDS_SEARCHING).AppendEllipses();
+            lblStatus.Text = Languages.GetLanString("IDS_SEARCHING").AppendEllipses();
             lblStatus.Visible = true;
 
             var vcaId = txtVCAID.Text.Trim();
@@ -195,8 +195,8 @@ namespace VIGILClient.Analytics.ObjectAnalytics
                     // Colours arrive comma-separated; a space is added after each comma for
                     // readability, e.g. "red,blue" becomes "red, blue".
                     item.SubItems.Add(info.Colors.Replace(",", ", "));
-                    item.SubItems.Add(info.StartTime.FormatDateTime(true));
-                    item.SubItems.Add(info.EndTime.FormatDateTime(true));
+                    item.SubItems.Add(CGlobals.FormatDateTime(info.StartTime, true));
+                    item.SubItems.Add(CGlobals.FormatDateTime(info.EndTime, true));
                     // Dwell is shown as the raw TimeSpan between end and start, e.g. 00:01:30 for
                     // a 90 second detection.
                     item.SubItems.Add((info.EndTime - info.StartTime).ToString());
@@ -220,17 +220,17 @@ namespace VIGILClient.Analytics.ObjectAnalytics
 
             if (results == null)
             {
-                lblStatus.Text = Languages.GetLanString(Res.StrIDs.IDS_UNKNOWN_ERROR_OCCURRED);
-                VigilMessageBox.Show(Languages.GetLanString(Res.StrIDs.IDS_UNKNOWN_ERROR_OCCURRED), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                lblStatus.Text = Languages.GetLanString("IDS_UNKNOWN_ERROR_OCCURRED");
+                VigilMessageBox.Show(Languages.GetLanString("IDS_UNKNOWN_ERROR_OCCURRED"), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
-                lblStatus.Text = Languages.GetLanString(Res.StrIDs.IDS_RESULTS) + $": {lvwResults.Items.Count}";
+                lblStatus.Text = Languages.GetLanString("IDS_RESULTS") + $": {lvwResults.Items.Count}";
                 if (truncated)
                 {
                     // The placeholder in the localized warning is filled with the fixed row limit
                     // of 10000.
-                    VigilMessageBox.Show(Languages.GetLanString(Res.StrIDs.IDS_EVENTS_LIST_TRUNCATED_WARNING).Replace("[XXX]", "10000"), Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    VigilMessageBox.Show(Languages.GetLanString("IDS_EVENTS_LIST_TRUNCATED_WARNING").Replace("[XXX]", "10000"), Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }
@@ -267,9 +267,9 @@ namespace VIGILClient.Analytics.ObjectAnalytics
             cboColors.Items.Clear();
             cboColorTypes.Items.Clear();
 
-            cboClasses.Items.Add("<" + Languages.GetLanString(Res.StrIDs.IDS_ANY) + ">");
-            cboColors.Items.Add("<" + Languages.GetLanString(Res.StrIDs.IDS_ANY) + ">");
-            cboColorTypes.Items.Add("<" + Languages.GetLanString(Res.StrIDs.IDS_ANY) + ">");
+            cboClasses.Items.Add("<" + Languages.GetLanString("IDS_ANY") + ">");
+            cboColors.Items.Add("<" + Languages.GetLanString("IDS_ANY") + ">");
+            cboColorTypes.Items.Add("<" + Languages.GetLanString("IDS_ANY") + ">");
 
             // The fourth output is discarded; any list that comes back null leaves only the
             // "<Any>" entry in its box.
@@ -305,15 +305,15 @@ namespace VIGILClient.Analytics.ObjectAnalytics
                     Server = Server,
                     CameraNumber = SelectedItem.Channel,
                     CameraName = SelectedItem.ChannelName,
-                    RequestedStartTime = SelectedItem.StartTime.AddMinutes(-1).FormatDateTime(true),
-                    RequestedEndTime = SelectedItem.EndTime.AddMinutes(1).FormatDateTime(true)
+                    RequestedStartTime = CGlobals.FormatDateTime(SelectedItem.StartTime.AddMinutes(-1), true),
+                    RequestedEndTime = CGlobals.FormatDateTime(SelectedItem.EndTime.AddMinutes(1), true)
                 };
 
                 Parser parser = null;
 
                 // An already open playback with the same parameters is reused; otherwise a new
                 // window is created positioned at the detection's start time.
-                if (RunningPlaybacksManager.CheckForExistingParameters(parameters, out _) >= 0 || RunningPlaybacksManager.CreatePlaybackWindow(parameters, -1, false, ref parser, null, out _, out _, SelectedItem.StartTime.FormatDateTime(true)))
+                if (RunningPlaybacksManager.CheckForExistingParameters(parameters, out _) >= 0 || RunningPlaybacksManager.CreatePlaybackWindow(parameters, -1, false, ref parser, null, out _, out _, CGlobals.FormatDateTime(SelectedItem.StartTime, true)))
                 {
                     // Only a snap-layout playback window can highlight an object; other window
                     // types open without highlighting.
@@ -355,7 +355,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
 
         private void ExportButton_Click(object sender, EventArgs e)
         {
-            lvwResults.ExportListViewCSV(this);
+            ListViewHelper.ExportListViewCSV(lvwResults, this);
         }
 
         private void LvwResults_SelectedIndexChanged(object sender, EventArgs e)

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Vigil.Gui.Forms;
-using VIGILClient.LocalServices;
+using static VIGILClient.LocalServices;
 using VIGILClient.Utils;
 using Vigil.Localization;
 using VIGILClient.MainUI;
