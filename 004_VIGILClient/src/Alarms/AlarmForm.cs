@@ -461,7 +461,7 @@ namespace VIGILClient.Alarms
                 addedMetaData.Add(alarm.MetaData);
                 ATLALARMSLib.Alarm suppressionData = alarm.Clone();
                 DateTime now = DateTime.UtcNow;
-                suppressionData.EndTime = now.Millisecond + 900000;// Suppress 15 minutes                 
+                suppressionData.EndTime = now.ToFileTime() / 10000 + 900000;// Suppress 15 minutes                 
                 success = AddEditSuppression(suppressionData);
                 if (!success)
                 {
@@ -1154,7 +1154,7 @@ namespace VIGILClient.Alarms
                 // The interval is clamped between 10 ms and 60000 ms, so the next check is never
                 // sooner than 10 ms and never more than a minute away.
                 tmrCleanupSuppressions.Interval = (int)Math.Max(10,
-                    Math.Min(60000, nextExpiringSuppression - DateTime.UtcNow.ToFileTime()));
+                    Math.Min(60000, nextExpiringSuppression - DateTime.UtcNow.ToFileTime() / 10000));
                 tmrCleanupSuppressions.Enabled = true;
             }
 
