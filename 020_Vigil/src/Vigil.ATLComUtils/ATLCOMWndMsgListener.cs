@@ -46,4 +46,14 @@ namespace Vigil.ATLComUtils
 
         public Message Msg { get; }
     }
+
+    /// <summary>
+    /// Ids of the notifications the native player posts to its status window: a rendered frame
+    /// (the id the status listener is created with) and a playback position (an OLE date at LParam).
+    /// </summary>
+    public enum WinMsgStock
+    {
+        WM_VIGIL_SDK_RENDER_FRAME = 5,
+        WM_VIGIL_SDK_PLAYBACK = 0x8000 + 5
+    }
 }
