@@ -17,7 +17,6 @@ using Vigil.Localization;
 using Vigil.Log;
 using Vigil.Patterns.Setting;
 using Vigil.Utils;
-using VIGILClient.App.Resources;
 using VIGILClient.BusinessRules;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.VigilCommon;
@@ -268,7 +267,7 @@ namespace VIGILClient.ClientSettings.UI
         {
             lvwDestinations.Items.Clear();
             // dynamically generate the list items
-            var destinationDatas = _mySettings.DestinationManger.GetDestinations(DestinationType.Exporting);
+            var destinationDatas = _mySettings.DestinationManger.GetDestinations(DestinationType.eExportDrive);
             foreach (var destination in destinationDatas)
             {
                 var pathString = destination.Path;
@@ -278,12 +277,11 @@ namespace VIGILClient.ClientSettings.UI
                 item.SubItems.Add(destination.Name);
                 item.SubItems.Add(destination.Path);
 
-                if (destination.DriveType == DestinationDriveType.NetworkDrive ||
-                    destination.DriveType == DestinationDriveType.MappedNetworkDrive)
+                if (destination.DriveType == DestinationDriveType.eNetwork)
                 {
                     item.ImageKey = "NetDrive";
                 }
-                else if (destination.DriveType == DestinationDriveType.CompactDisk)
+                else if (destination.DriveType == DestinationDriveType.eCDR_DVDR)
                 {
                     item.ImageKey = "CDDrive";
                 }
@@ -306,7 +304,7 @@ namespace VIGILClient.ClientSettings.UI
             do
             {
                 lastDestinationManagerPathValidated = true;
-                ret = _mySettings.DestinationManger.AddDestination(DestinationType.Exporting, true);
+                ret = _mySettings.DestinationManger.AddDestination(DestinationType.eExportDrive, true);
             } while (!ret && !lastDestinationManagerPathValidated);
 
             if (ret)
@@ -709,7 +707,7 @@ namespace VIGILClient.ClientSettings.UI
             // 
             // Add
             // 
-            this.Add.Image = global::VIGILClient.App.Resources.Resources.add_16;
+            this.Add.Image = global::App.Resources.Resources.add_16;
             this.Add.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.Add.Name = "Add";
             this.Add.Size = new System.Drawing.Size(33, 35);
@@ -721,7 +719,7 @@ namespace VIGILClient.ClientSettings.UI
             // Edit
             // 
             this.Edit.Enabled = false;
-            this.Edit.Image = global::VIGILClient.App.Resources.Resources.edit_16;
+            this.Edit.Image = global::App.Resources.Resources.edit_16;
             this.Edit.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.Edit.Name = "Edit";
             this.Edit.Size = new System.Drawing.Size(31, 35);
@@ -733,7 +731,7 @@ namespace VIGILClient.ClientSettings.UI
             // Delete
             // 
             this.Delete.Enabled = false;
-            this.Delete.Image = global::VIGILClient.App.Resources.Resources.delete;
+            this.Delete.Image = global::App.Resources.Resources.delete;
             this.Delete.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.Delete.Name = "Delete";
             this.Delete.Size = new System.Drawing.Size(44, 35);
@@ -1355,7 +1353,7 @@ namespace VIGILClient.ClientSettings.UI
                 destinationChooser.Initialize(Registry.CurrentUser, esRegistryLocation);
                 destinationChooser.OtherDestinationAvailable = (bool) _mySettings.EnableOtherDestination;
                 destinationChooser.SingleDestinationSelect = true;
-                var exportType = eExportType.VigilClient;
+                var exportType = ATLCANNEDFEEDCLIENTLib.eExportType.eChooseFolder;
                 if (destinationChooser.ChooseDestinations(exportType))
                 {
                     var selectedDestinations = new List<CDestination>();
@@ -1363,8 +1361,9 @@ namespace VIGILClient.ClientSettings.UI
 
                     foreach (var destination in selectedDestinations)
                     {
-                        // Only the first selected destination that is not "Other" is used.
-                        if (destination.DestType != DestinationType.Other)
+                        // Only the first selected destination that is not a silent-send drive (the
+                        // chooser adds those itself) is used.
+                        if (destination.DestType != DestinationType.eExportSilentSendDrive)
                         {
                             selectedExportDestination = destination.Path.TrimEnd(Path.DirectorySeparatorChar);
                             break;
@@ -1531,9 +1530,9 @@ namespace VIGILClient.ClientSettings.UI
 
         protected override void LoadResourceIcons()
         {
-            Add.Image = Vigil.Theme.VigilThemeManager.LoadResourceIcon(Add.Image, "Add", Vigil.Theme.IconSizeType.Size24x24);
-            Edit.Image = Vigil.Theme.VigilThemeManager.LoadResourceIcon(Edit.Image, "Edit", Vigil.Theme.IconSizeType.Size24x24);
-            Delete.Image = Vigil.Theme.VigilThemeManager.LoadResourceIcon(Delete.Image, "Delete", Vigil.Theme.IconSizeType.Size24x24);
+            Add.Image = Vigil.Theme.VigilThemeManager.LoadResourceIcon(Add.Image, "Add", Vigil.Theme.IconSizeType.Medium);
+            Edit.Image = Vigil.Theme.VigilThemeManager.LoadResourceIcon(Edit.Image, "Edit", Vigil.Theme.IconSizeType.Medium);
+            Delete.Image = Vigil.Theme.VigilThemeManager.LoadResourceIcon(Delete.Image, "Delete", Vigil.Theme.IconSizeType.Medium);
 
             Vigil.Theme.VigilThemeManager.LoadResourceIconsForImageList(ref ilsDriveIcons);
         }
