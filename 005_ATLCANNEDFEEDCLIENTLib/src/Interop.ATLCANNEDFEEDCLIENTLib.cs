@@ -179,7 +179,8 @@ namespace ATLCANNEDFEEDCLIENTLib
     public enum eMediaFileType
     {
         eFileMJPG = 1,
-        eFileMPEG = 2
+        eFileMPEG = 2,
+        eMediaFileAvi = 3
     }
 
     [Guid("114761F8-0637-49B6-AEF7-8A7BEA57CD89")]

@@ -25,7 +25,7 @@ namespace VIGILClient.Export
             if (server.Version.CompareTo(new CVersion("9.40.309")) >= 0)
             {
                 var request = new CRequest();
-                request.ServerCommand = eCommand.eCommand_GetExportAudit;
+                request.ServerCommand = eCommand.eRemoteExportAudit;
                 request.AddParam("Operation", "IsAuditReady");
                 // A reply without an IsAuditReady field reads as false, so the operator sees the
                 // unknown-reason message.

@@ -53,7 +53,7 @@ namespace VIGILClient.Export
                         {
                             continue;
                         }
-                        destination.DriveType = DestinationDriveType.eDriveLocal;
+                        destination.DriveType = DestinationDriveType.ddtHardDrive;
                     }
                     catch { }
                     if (string.IsNullOrEmpty(destination.TempFilename) &&

@@ -32,7 +32,7 @@ namespace VIGILClient.QuickExport
                 {
                     if (!dvdBurner.IsDriveARecorder(d.Name)) continue;
 
-                    defaultDestination = new ExportDestination(d.Name, DestinationDriveType.DVRW);
+                    defaultDestination = new ExportDestination(d.Name, DestinationDriveType.eCDR_DVDR);
                     break;
                 }
             }
@@ -47,7 +47,7 @@ namespace VIGILClient.QuickExport
                     // CreateDirectory does nothing if the folder already exists. A failure here
                     // leaves the result null.
                     Directory.CreateDirectory(qePath);
-                    defaultDestination = new ExportDestination(qePath, DestinationDriveType.Local);
+                    defaultDestination = new ExportDestination(qePath, DestinationDriveType.ddtHardDrive);
                 }
                 catch (Exception e) { }
             }

@@ -25,7 +25,7 @@ namespace VIGILClient.QuickExport
         {
             get
             {
-                return Utils.GetDVPlayerPath();
+                return TelreRex.Utils.GetDVPlayerPath();
             }
         }
 
@@ -43,7 +43,7 @@ namespace VIGILClient.QuickExport
                     // Only files that exist are counted. For example, files of 2 MB plus the fixed
                     // 10 MB margin come to 12 MB.
                     var files = new List<string>() { DvPlayerPath };
-                    files.AddRange(Utils.GetAutoRunFiles());
+                    files.AddRange(TelreRex.Utils.GetAutoRunFiles());
 
                     // We won't throw an exception here in case it fails...just return 0
                     // THis is due to the fact this is sometimes called on the UI thread
@@ -97,7 +97,7 @@ namespace VIGILClient.QuickExport
 
                     if (includeAutorunFile)
                     {
-                        foreach (var autoRunFile in Utils.GetAutoRunFiles())
+                        foreach (var autoRunFile in TelreRex.Utils.GetAutoRunFiles())
                         {
                             filesToCopy[Path.GetFileName(autoRunFile)] = autoRunFile;
                         }

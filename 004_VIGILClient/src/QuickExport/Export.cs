@@ -7,16 +7,9 @@ using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Log;
 using Vigil.Utils;
 using Vigil.Localization;
-using VIGILClient.VIGILCom.VigilCareApi;
-using VIGILClient.VIGILCom.VigilLiveFeedEx;
-using VIGILClient.CommonClientLib.PlayerControl;
-using VIGILClient.VIGILCom.VigilDevXAlarm;
 using VIGILClient.QuickExport.Internal;
 using VIGILClient.Export;
-using VIGILClient.Print;
 using Vigil.Gui;
-using VIGILClient.VIGILCom.VigilClient;
-using VIGILClient.CSIComWrap;
 
 namespace VIGILClient.QuickExport
 {

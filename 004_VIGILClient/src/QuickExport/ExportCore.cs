@@ -7,12 +7,9 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using VIGILClient.Export;
-using VIGILClient.Print;
 using VIGILClient.QuickExport.Internal;
 using VIGILClient.QuickExport.Limitation;
-using VIGILClient.VIGILCom.VigilCareApi;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VIGILCom.VigilLiveFeedEx;
 using Vigil.Log;
 using Vigil.Utils;
 using Vigil.Gui;
@@ -142,7 +139,7 @@ namespace VIGILClient.QuickExport
             // The second test adds nothing once the third passes. Together they mean only a
             // non-disc destination in FillTheMediaFromEndTime mode gets the up-front free-space
             // check.
-            if (exportDestination.DriveType != DestinationDriveType.CDRom &&
+            if (exportDestination.DriveType != DestinationDriveType.eCDR_DVDR &&
                 exportMode != ExportMode.OneAfterAnotherWithDifferentSize && 
                 exportMode == ExportMode.FillTheMediaFromEndTime)
             {
@@ -255,7 +252,7 @@ namespace VIGILClient.QuickExport
                     }
 
                     currentMediaData = nextMediaData;
-                    _currentMediaExport = new SingleMediaExport(currentMediaData, exportDestination, eExportType.eExportVigilX, _is2EmbedPosData, isFillOneMediaWithFreeSpace, startTime, endTime, exportAudit);
+                    _currentMediaExport = new SingleMediaExport(currentMediaData, exportDestination, eExportType.eEXPORT_MJP, _is2EmbedPosData, isFillOneMediaWithFreeSpace, startTime, endTime, exportAudit);
                     _currentMediaExport.Started += CurrentMediaExport_Started; 
                     _currentMediaExport.Ended += CurrentMediaExport_Ended;
                     _currentMediaExport.ProgressChanged += CurrentMediaExport_ProgressChanged;
@@ -433,7 +430,7 @@ namespace VIGILClient.QuickExport
 
             switch (destination.DriveType)
             {
-                case DestinationDriveType.CDRom:
+                case DestinationDriveType.eCDR_DVDR:
                     if (zeroBasedMediaNumber != 0)
                     {
                         // no need to warn first media is to be prepared.
@@ -444,7 +441,7 @@ namespace VIGILClient.QuickExport
                     // checked against the minimum or calibrated here.
                     ret = checker.IsMediaReady(out availableFreeBytes);
                     break;
-                case DestinationDriveType.USBDrives:
+                case DestinationDriveType.ddtRemovableDrive:
                     if (zeroBasedMediaNumber != 0)
                     {
                         string msg = Languages.GetLanString("IDS_QUICK_EXPORT_REMOVEABLE_DISK_IS_FULL", false);
@@ -453,9 +450,8 @@ namespace VIGILClient.QuickExport
                     }
                     ret = checker.IsMediaReady(out availableFreeBytes);
                     break;
-                case DestinationDriveType.MappedNetworkDrive:
-                case DestinationDriveType.UNCServerPath:
-                case DestinationDriveType.LocalDrive:
+                case DestinationDriveType.eNetwork:
+                case DestinationDriveType.ddtHardDrive:
                     ret = CheckUsbOrHddMedia(destination, msgBoxParentWnd, out availableFreeBytes, checker);
                     break;
                 default:

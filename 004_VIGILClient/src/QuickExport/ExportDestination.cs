@@ -59,17 +59,17 @@ namespace VIGILClient.QuickExport
         /// Paths starting with \\ are UNC paths. Otherwise only the first character is matched,
         /// case-insensitively, against the letters of present drives. Drive types Unknown and
         /// NoRootDirectory return false, and so does a path whose letter matches no drive.
-        /// driveType then stays LocalDrive.
+        /// driveType then stays ddtHardDrive.
         /// </summary>
         public static bool TryParseDriveType(string path, out DestinationDriveType driveType)
         {
-            driveType = DestinationDriveType.LocalDrive;
+            driveType = DestinationDriveType.ddtHardDrive;
             if (string.IsNullOrEmpty(path))
                 return false;
 
             if (path.StartsWith(@"\\"))
             {
-                driveType = DestinationDriveType.UNCServerPath;
+                driveType = DestinationDriveType.eNetwork;
                 return true;
             }
 
@@ -86,22 +86,21 @@ namespace VIGILClient.QuickExport
                         switch (drive.DriveType)
                         {
                             case DriveType.CDRom:
-                                driveType = DestinationDriveType.CDRom;
+                                driveType = DestinationDriveType.eCDR_DVDR;
                                 found = true;
                                 break;
                             case DriveType.Fixed:
                             case DriveType.Ram:
-                                driveType = DestinationDriveType.LocalDrive;
+                                driveType = DestinationDriveType.ddtHardDrive;
                                 found = true;
                                 break;
-                            // Mapped network drives are reported as UNC paths, not
-                            // MappedNetworkDrive.
+                            // Mapped network drives are network folders, as UNC paths are.
                             case DriveType.Network:
-                                driveType = DestinationDriveType.UNCServerPath;
+                                driveType = DestinationDriveType.eNetwork;
                                 found = true;
                                 break;
                             case DriveType.Removable:
-                                driveType = DestinationDriveType.USBDrives;
+                                driveType = DestinationDriveType.ddtRemovableDrive;
                                 found = true;
                                 break;
                             case DriveType.Unknown:

@@ -84,7 +84,7 @@ namespace VIGILClient.QuickExport
         {
             var request = new CRequest
             {
-                ServerCommand = eCommand.Cmd_RemoteDestinations
+                ServerCommand = eCommand.eExportCommand
             };
             request.AddParam("Operation", "GetExportDestinations");
 
@@ -220,7 +220,7 @@ namespace VIGILClient.QuickExport
 
             var request = new CRequest
             {
-                ServerCommand = eCommand.Cmd_RemoteDestinations
+                ServerCommand = eCommand.eExportCommand
             };
             request.AddParam("Operation", "GetSubfolders");
             request.AddParam("Path", (string)node.Tag);

@@ -589,7 +589,7 @@ namespace VIGILClient.Export.Remote
 
             foreach (CDestination dest in clientDestinations)
             {
-                if (dest.DriveType == DestinationDriveType.CDRom)
+                if (dest.DriveType == DestinationDriveType.eCDR_DVDR)
                 {
                     bool bCancel = false;
                     nFree = GetOpticalDiskFreeSpace(dest.Path, ref bCancel);
@@ -643,7 +643,7 @@ namespace VIGILClient.Export.Remote
             {
                 // This is decided now, so BurnCdDestinations knows later whether any disc still
                 // needs to be written.
-                _isWithCdDvdDestinations = fileNamesPerDestination.Keys.Any(dest => dest.DriveType == DestinationDriveType.CDRom);
+                _isWithCdDvdDestinations = fileNamesPerDestination.Keys.Any(dest => dest.DriveType == DestinationDriveType.eCDR_DVDR);
             }
 
             IsSuccessfully = false;
@@ -1004,7 +1004,7 @@ namespace VIGILClient.Export.Remote
             OnExportStatusMessageEvent("Copy to local destinations...");
             foreach (CDestination dest in filesPerDestination.Keys)
             {
-                if (dest.DriveType == DestinationDriveType.CDRom)
+                if (dest.DriveType == DestinationDriveType.eCDR_DVDR)
                 {
                     // This is a disc drive - skip it
                     idx += filesPerDestination[dest].Count;
@@ -1178,7 +1178,7 @@ namespace VIGILClient.Export.Remote
                 // The destination index counts every destination, including ones that are not
                 // discs. It is used to decide whether the tray stays open.
                 destIdx++;
-                if (dest.DriveType != DestinationDriveType.CDRom)
+                if (dest.DriveType != DestinationDriveType.eCDR_DVDR)
                 {
                     continue;
                 }
@@ -1409,7 +1409,7 @@ namespace VIGILClient.Export.Remote
             if (remoteDests.Count > 0)
             {
                 // Disc destinations on the server take no part in the free-space check.
-                List<CDestination> destinations = remoteDests.Where(dest => dest.DriveType != DestinationDriveType.CDRom).ToList();
+                List<CDestination> destinations = remoteDests.Where(dest => dest.DriveType != DestinationDriveType.eCDR_DVDR).ToList();
                 CRequest reqExport;
                 if (destinations.Count > 0)
                 {
@@ -1493,7 +1493,7 @@ namespace VIGILClient.Export.Remote
                 reqExport.AddParam("Operation", "ServerLocalExport");
                 // The copy is queued as a server-side export. The server-local export window is
                 // then opened to follow its progress.
-                reqExport.AddParam("ExportType", ((int)eExportType.CopyOnServer).ToString());
+                reqExport.AddParam("ExportType", ((int)ATLCANNEDFEEDCLIENTLib.eExportType.eCopyFile).ToString());
                 foreach (CDestination dest in remoteDests)
                 {
                     reqExport.AddParam("Destination", dest.Name);
@@ -1878,7 +1878,7 @@ namespace VIGILClient.Export.Remote
                     {
                         var cdDestination = new CDestination
                         {
-                            DriveType = DestinationDriveType.CDRom,
+                            DriveType = DestinationDriveType.eCDR_DVDR,
                             Path = Folder,
                             RootPath = Folder.Substring(0, 3)
                         };
@@ -1893,7 +1893,7 @@ namespace VIGILClient.Export.Remote
                         _isWithCdDvdDestinations = false;
                         if (fileNamesPerDestination.Keys.Any())
                         {
-                            _isWithCdDvdDestinations = fileNamesPerDestination.Keys.Any(dest => dest.DriveType == DestinationDriveType.CDRom);
+                            _isWithCdDvdDestinations = fileNamesPerDestination.Keys.Any(dest => dest.DriveType == DestinationDriveType.eCDR_DVDR);
                         }
 
                         // No local copy happens for a disc, so the copy is marked as successful to
@@ -1978,7 +1978,7 @@ namespace VIGILClient.Export.Remote
             chooser.m_bPreserveFilename = true;
             chooser.OtherDestinationAvailable = (bool)VIGILClient.ClientSettings.SettingsManager.GetSettingInstance<DestinationsSettings>().EnableOtherDestination;
 
-            eExportType exportType = eExportType.eExportRemote;
+            ATLCANNEDFEEDCLIENTLib.eExportType exportType = ATLCANNEDFEEDCLIENTLib.eExportType.eCopyFile;
             DialogResult answer = DialogResult.None;
             List<CDestination> clientDestinations = new List<CDestination>();
             bool showExportSummary = false;

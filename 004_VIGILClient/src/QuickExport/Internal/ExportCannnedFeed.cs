@@ -6,7 +6,7 @@ using ATLCANNEDFEEDCLIENTLib;
 using ATLPARSERLib;
 using ATLREQUESTLib;
 using ATLSOCKETLib;
-using ChannelSettings.NET.Channels;
+using static ChannelSettings.NET.Channels;
 using Vigil.General;
 using Vigil.Theme;
 using VIGILClient.POS;
@@ -127,15 +127,15 @@ namespace VIGILClient.QuickExport.Internal
             var sock = new IPSocketClass();
             int iPort = SearchParameter.Server.GetIPPort(CClientServer.EnumIPPortIndex.eSmartSearchPort);
 
-            request.ServerCommand = eCommand.eCMD_QUERY;
+            request.ServerCommand = eCommand.eGetPlaybackIndexList;
             request.AddParam("CameraNumber", SearchParameter.CameraNumber.ToString());
-            request.AddParam("StartTime", SearchParameter.RequestedStartTime.FormatDateTime(true));
-            request.AddParam("EndTime", SearchParameter.RequestedEndTime.FormatDateTime(true));
+            request.AddParam("StartTime", CGlobals.FormatDateTime(SearchParameter.RequestedStartTime, true));
+            request.AddParam("EndTime", CGlobals.FormatDateTime(SearchParameter.RequestedEndTime, true));
             request.AddParam("Mode", SearchParameter.Mode.ToString());
             request.AddParam("ConnectionTimeoutMins", Program.SearchConnectionTimeout.ToString());
             sock.Timeout = Program.SearchConnectionTimeout;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Silent;
+            sock.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
             // A non-zero socket error code releases the parser's COM object right away and returns
             // null.
@@ -153,14 +153,14 @@ namespace VIGILClient.QuickExport.Internal
 
         private void ProcessIndexList(string sIndexList)
         {
-            // Simulation servers serve AVI media; all other boards use the ATL format.
+            // Simulation servers serve AVI media; all other boards serve their MJPG footage files.
             if (SearchParameter.Server.DVRBoard == EnumLanlanexBoards.SimulationBoard)
             {
                 CannedFeed.MediaFileType = eMediaFileType.eMediaFileAvi;
             }
             else
             {
-                CannedFeed.MediaFileType = eMediaFileType.eMediaFileAtl;
+                CannedFeed.MediaFileType = eMediaFileType.eFileMJPG;
             }
             CannedFeed.Port = SearchParameter.Server.GetIPPort(CClientServer.EnumIPPortIndex.ePlaybackPort);
             // Clear the old index first. ChunkIndexList appends, so a reused feed would otherwise
@@ -198,9 +198,9 @@ namespace VIGILClient.QuickExport.Internal
                 IPSocketClass sock = new IPSocketClass();
                 Parser resultPars = new Parser();
 
-                request.ServerCommand = eCommand.eCMD_POS_QUERY;
-                request.AddParam("StartTime", SearchParameter.RequestedStartTime.FormatDateTime(true));
-                request.AddParam("EndTime", SearchParameter.RequestedEndTime.FormatDateTime(true));
+                request.ServerCommand = eCommand.eSearchPOS;
+                request.AddParam("StartTime", CGlobals.FormatDateTime(SearchParameter.RequestedStartTime, true));
+                request.AddParam("EndTime", CGlobals.FormatDateTime(SearchParameter.RequestedEndTime, true));
                 // With no register given, the search is limited to the camera only when
                 // ifHasPosData is false. With a register, results are restricted by register
                 // number instead of camera.
@@ -220,7 +220,7 @@ namespace VIGILClient.QuickExport.Internal
                 request.AddParam("Order", "ASC");//设置搜索的时间排序
                 sock.Timeout = Program.ServerConnectionTimeoutSeconds;
                 sock.ShowProgressWnd = true;
-                sock.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Silent;
+                sock.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
                 // The result code is ignored here. A failed query leaves the parser without
                 // server_time, so HasPosData becomes false.
@@ -285,11 +285,11 @@ namespace VIGILClient.QuickExport.Internal
                     if (resultPars.Field("server_time", "").Length > 0)
                     {
                         // Parse the server date/time
-                        var serverTime = resultPars.Field("server_time", "").CDateRTL();
+                        var serverTime = LanguagesHelper.CDateRTL(resultPars.Field("server_time", ""));
                         List<string> fields = new List<string>
                         {
                             resultPars.Field("idx", ""), // Record Number
-                            serverTime.FormatDateTime(false), // Convert the server time
+                            CGlobals.FormatDateTime(serverTime, false), // Convert the server time
                             resultPars.Field("receipt_num", ""), // Receipt Number
                             resultPars.Field("Register_Num", ""), // Register Number
                             resultPars.Field("cashier", ""), // Cashier (user)

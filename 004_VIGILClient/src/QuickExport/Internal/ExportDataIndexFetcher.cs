@@ -1,4 +1,6 @@
 namespace VIGILClient.QuickExport.Internal;
+using System;
+using System.Linq;
 using ATLPARSERLib;
 using ATLREQUESTLib;
 using System.Collections.Generic;
@@ -142,13 +144,13 @@ internal class ExportDataIndexFetcher
     private CRequest CreateRequest()
     {
         var request = new CRequest();
-        request.ServerCommand = eCommand.cMDGETDATAINDEX;
+        request.ServerCommand = eCommand.eGetExportDataSizeIndex;
         // With no export items the request goes out with only the command and no range or filters.
         if (_exportItems.Any())
         {
             var dateRange = CreateDatetimeRangeValue();
-            request.AddParam(REQUEST_PARAM_STARTTIME, dateRange.Item1.FormatDateTime(true));
-            request.AddParam(REQUEST_PARAM_ENDTIME, dateRange.Item2.FormatDateTime(true));
+            request.AddParam(REQUEST_PARAM_STARTTIME, CGlobals.FormatDateTime(dateRange.Item1, true));
+            request.AddParam(REQUEST_PARAM_ENDTIME, CGlobals.FormatDateTime(dateRange.Item2, true));
 
             var camerasParamValue = CreateCamerasParamValue();
             if (!string.IsNullOrEmpty(camerasParamValue))
@@ -225,7 +227,7 @@ internal class ExportDataIndexFetcher
         var socket = new ATLSOCKETLib.IPSocketClass();
         socket.Timeout = Program.SearchConnectionTimeout;
         socket.ShowProgressWnd = true;
-        socket.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.ST;
+        socket.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
 
         parser = new ATLPARSERLib.ParserClass();
         NetworkHelper.ConnectSocket(socket, parser, Program.CurrentSelectedDVR, request,
@@ -233,7 +235,7 @@ internal class ExportDataIndexFetcher
                                     true, showError, true, null, true,
                                     false, true, "", false);
         // Any socket error is raised as a SocketException without the recorder's error code.
-        if (socket.ErrorCode != (int)EnumServerSocket.sNoError)
+        if (socket.ErrorCode != (int)ATLSOCKETLib.eSocketErrors.IP_SUCCESS)
         {
             throw new System.Net.Sockets.SocketException();
         }
@@ -241,7 +243,7 @@ internal class ExportDataIndexFetcher
         // The reply must echo the data index command; any other reply means the recorder service
         // does not answer this command.
         var command = parser.Field("Command", "");
-        if (command != request.CommandString(eCommand.cMDGETDATAINDEX))
+        if (command != request.CommandString(eCommand.eGetExportDataSizeIndex))
         {
             throw new DvrNotSupportMediaSpanException("Dvr service SVCSmartSearch is not upgraded to support Media Span.");
         }

@@ -1,4 +1,6 @@
 namespace VIGILClient.QuickExport.Internal;
+using System;
+using System.IO;
 using Vigil.Utils.Extensions.String;
 
 

@@ -1,14 +1,7 @@
 namespace VIGILClient.QuickExport.Internal;
 using Vigil.Core;
 using Vigil.Log;
-using Vigil.Utils.Extensions.File;
 using VIGILClient.COMWrapper;
-using VIGILClient.MediaRenderer.Video;
-using VIGILClient.MediaRenderer.Video.DirectDrawBased;
-using VIGILClient.MediaRenderer.Video.DirectDrawBased.Utils;
-using VIGILClient.ProcAmp;
-using VIGILClient.QuickExport.Internal.Media.DecodedFrame;
-using VIGILClient.QuickExport.Model;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.VIGILCom.VigilCommon;

@@ -1,4 +1,5 @@
 namespace VIGILClient.QuickExport.Internal;
+using System;
 using Vigil.Core;
 using System.Runtime.Serialization;
 

@@ -1,4 +1,5 @@
 namespace VIGILClient.QuickExport.Internal;
+using System;
 
 internal struct PosDataIndexRecord
 {

@@ -1,4 +1,5 @@
 namespace VIGILClient.QuickExport.Internal;
+using System;
 using System.Collections.Generic;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VIGILCom.Common;
@@ -20,13 +21,13 @@ internal class RemoteExport
         remotePath = Path.Combine(remotePath, subDirName);
 
         CRequest request = new CRequest();
-        request.ServerCommand = eCommand.cMDSERVERLOCALEXPORT;
+        request.ServerCommand = eCommand.eExportCommand;
         request.AddParam("Operation", "ServerLocalExport");
         request.AddParam("Username", server.LoggedOnUser.UserName);
         request.AddParam("LoginSessionID", server.LoginSessionID);
         request.AddParam("Device", "CLIENT");
         // The request always asks for MJP, whatever format the client otherwise uses.
-        request.AddParam("ExportType", ((int)ExportFormat.eExportMJP).ToString()); // send type always MJP 
+        request.AddParam("ExportType", ((int)ATLCANNEDFEEDCLIENTLib.eExportType.eEXPORT_MJP).ToString()); // send type always MJP 
         request.AddParam("Destination", remoteDestinationName);
 
         //Audit params
@@ -56,8 +57,8 @@ internal class RemoteExport
             // audio 2 gives "1:2\t".
             cameraEncoded = cameraEncoded + (item.CameraNumber + 1) + "\t";
             audioEncoded = audioEncoded + (item.CameraNumber + 1) + ":" + item.AudioChannelNumber + "\t";
-            startTimeEncoded = startTimeEncoded + (item.CameraNumber + 1) + ":" + item.StartTime.FormatDateTime(true) + "\t";
-            endTimeEncoded = endTimeEncoded + (item.CameraNumber + 1) + ":" + item.EndTime.FormatDateTime(true) + "\t";
+            startTimeEncoded = startTimeEncoded + (item.CameraNumber + 1) + ":" + CGlobals.FormatDateTime(item.StartTime, true) + "\t";
+            endTimeEncoded = endTimeEncoded + (item.CameraNumber + 1) + ":" + CGlobals.FormatDateTime(item.EndTime, true) + "\t";
             fileNameEncoded = fileNameEncoded + (item.CameraNumber + 1) + ":" + Path.Combine(remotePath, item.CameraName + ".mjp") + "\t";
 
             if (item.IncludePosData)
@@ -114,8 +115,8 @@ internal class RemoteExport
             Server = exportItem.Dvr,
             CameraNumber = exportItem.CameraNumber,
             CameraName = exportItem.Dvr.GetCameraName(exportItem.CameraNumber),
-            RequestedStartTime = exportItem.StartTime.FormatDateTime(true),
-            RequestedEndTime = exportItem.EndTime.FormatDateTime(true),
+            RequestedStartTime = CGlobals.FormatDateTime(exportItem.StartTime, true),
+            RequestedEndTime = CGlobals.FormatDateTime(exportItem.EndTime, true),
         }, exportItem.IncludePosData, exportItem.POSRegister);
     }
 

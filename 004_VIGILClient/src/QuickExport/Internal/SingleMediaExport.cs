@@ -10,14 +10,10 @@ using VIGILClient.ClientSettings;
 using VIGILClient.QuickExport.TempDir;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.Common;
-using VIGILClient.VIGILCom.Connection;
-using VIGILClient.VIGILCom.PlayBack;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.Export;
 using Vigil.Gui;
 using Vigil.Log;
-using Vigil.Net;
-using Vigil.PInvoke.Kernel32;
 using Vigil.Utils.Extensions.String;
 
 
@@ -52,7 +48,7 @@ namespace VIGILClient.QuickExport.Internal
         static string _mutlipleSubFolderRoot = null;
 
         public SingleMediaExport(OneMediaData exportMediaDataCritera, ExportDestination exportDestination,
-            ATLCANNEDFEEDCLIENTLib.eExportType eType = ATLCANNEDFEEDCLIENTLib.eExportType.eExportVideoOnly,
+            ATLCANNEDFEEDCLIENTLib.eExportType eType = ATLCANNEDFEEDCLIENTLib.eExportType.eEXPORT_MJP,
             bool is2EmbedPosData = true, bool useMultipleSubFolderStructure = false, DateTime? quickExportStartTime = null, DateTime? quickExportEndTime = null, ExportAudit exportAudit = null)
         {
             IsBurning = false;
@@ -72,7 +68,7 @@ namespace VIGILClient.QuickExport.Internal
 
             // Disc exports stage files in a temp directory and burn them later, so no export
             // folder is created on the destination.
-            if (_exportDestination.DriveType == DestinationDriveType.DISK && _discBurner == null)
+            if (_exportDestination.DriveType == DestinationDriveType.eCDR_DVDR && _discBurner == null)
             {
                 _discBurner = new CCD_DVDBurner();
                 _isDiscExport = true;
@@ -108,7 +104,7 @@ namespace VIGILClient.QuickExport.Internal
             string subDirName = ExportDirectoryStructure.GetFinalSubDirectoryName(fisrtExportItem.Dvr.ServerName, fisrtExportItem.StartTime, fisrtExportItem.EndTime);
             string exportingDirName = Path.Combine(_exportDestination.ExportRootDirectory, subDirName);
             exportingDirName = GetUniqueDirectoryName(exportingDirName);
-            if (_exportDestination.DriveType != DestinationDriveType.DISK)
+            if (_exportDestination.DriveType != DestinationDriveType.eCDR_DVDR)
             {
                 Directory.CreateDirectory(exportingDirName);
             }
@@ -132,7 +128,7 @@ namespace VIGILClient.QuickExport.Internal
                 subDirName = ExportDirectoryStructure.GetFinalSubDirectoryName(fisrtExportItem.Dvr.ServerName, _quickExportStartTime.Value, _quickExportEndTime.Value);
                 string exportRootDirectory = Path.Combine(_exportDestination.ExportRootDirectory, subDirName);
                 exportRootDirectory = GetUniqueDirectoryName(exportRootDirectory);
-                if (_exportDestination.DriveType != DestinationDriveType.DISK)
+                if (_exportDestination.DriveType != DestinationDriveType.eCDR_DVDR)
                 {
                     Directory.CreateDirectory(exportRootDirectory);
                 }
@@ -142,7 +138,7 @@ namespace VIGILClient.QuickExport.Internal
             subDirName = ExportDirectoryStructure.GetStartEndTimeRangeDirectoryName(fisrtExportItem.StartTime, fisrtExportItem.EndTime);
             subFolderName = Path.Combine(_mutlipleSubFolderRoot, subDirName);
             subFolderName = GetUniqueDirectoryName(subFolderName);
-            if (_exportDestination.DriveType != DestinationDriveType.DISK)
+            if (_exportDestination.DriveType != DestinationDriveType.eCDR_DVDR)
             {
                 Directory.CreateDirectory(subFolderName);
             }
@@ -328,7 +324,7 @@ namespace VIGILClient.QuickExport.Internal
             if (!DvPlayerInstallationInfo.IsDvPlayerInstalled) return;
 
             //only include infected player if it is a disk
-            bool shouldInfectedPlayerCopyFirst = _exportDestination.DriveType == DestinationDriveType.DISK;
+            bool shouldInfectedPlayerCopyFirst = _exportDestination.DriveType == DestinationDriveType.eCDR_DVDR;
 
             if (_isDiscExport)
             {
@@ -340,7 +336,7 @@ namespace VIGILClient.QuickExport.Internal
                 {
                     var fileToBurn = new CDestination
                     {
-                        DriveType = DestinationDriveType.DISK,
+                        DriveType = DestinationDriveType.eCDR_DVDR,
                         FileName = Path.Combine(_exportFullPath, kvp.Key),
                         TempFilename = kvp.Value
                     };
@@ -353,7 +349,7 @@ namespace VIGILClient.QuickExport.Internal
 
                 var dvplayerBat = new TelreRex.CDestination
                 {
-                    DriveType = DestinationDriveType.DISK,
+                    DriveType = DestinationDriveType.eCDR_DVDR,
                     FileName = Path.Combine(root, AutorunInfFileMaker.DiscAutoRunInfFileName),
                     TempFilename = tempFilename
                 };
@@ -692,8 +688,7 @@ namespace VIGILClient.QuickExport.Internal
 
         void ExportMainFile(ExportCannnedFeed playbackComWrapper, ExportItem exportItem, ATLCANNEDFEEDCLIENTLib.eExportType exportType, ExportFile exportFile, string embeddedPosFile)
         {
-            if (exportType == ATLCANNEDFEEDCLIENTLib.eExportType.eExportWithPositions ||
-                exportType == ATLCANNEDFEEDCLIENTLib.eExportType.eExportVideoOnly)
+            if (exportType == ATLCANNEDFEEDCLIENTLib.eExportType.eEXPORT_MJP)
             {
                 string strExportStartTime = playbackComWrapper.SearchParameter.ActualStartTime;
                 string strExportEndTime = playbackComWrapper.SearchParameter.ActualEndTime;
@@ -710,7 +705,7 @@ namespace VIGILClient.QuickExport.Internal
                     embeddedPosFile,
                     exportItem.UseRapidStream,
                     string.Empty,
-                    ATLCANNEDFEEDCLIENTLib.EnumDataExportType.edftVIGIL3PlusCFGEncryptUsingRegKey, 0, 0, -1, -1);
+                    ATLCANNEDFEEDCLIENTLib.EnumDataExportType.eDataExportPOS, 0, 0, -1, -1);
 
             }
 

@@ -1,14 +1,8 @@
 using System;
 using VIGILClient.ClientSettings;
 using VIGILClient.QuickExport.Internal;
-using VIGILClient.Registration;
-using VIGILClient.UI;
-using VIGILClient.VIGILCom.Alarm;
 using VIGILClient.VIGILCom.Common;
-using VIGILClient.VIGILCom.PlayBack;
 using VIGILClient.VIGILCom.VigilCommon;
-using Vigil.CrossCutting.InternetConnectivity;
-using VIGILClient.Utilities;
 
 namespace VIGILClient.QuickExport.Internal
 {
