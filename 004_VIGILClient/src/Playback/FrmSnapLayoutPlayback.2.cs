@@ -1,13 +1,12 @@
 using ATLCANNEDFEEDCLIENTLib;
-using ATLINPUTDEVICELib;
 using ATLLIVEFEEDCLIENTLib;
+using ePanoDisplayType = ATLCANNEDFEEDCLIENTLib.ePanoDisplayType;
 using BriraZo.NET;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Text.Json;
 using System.Threading;
 using System.Windows.Forms;
 using Vigil.Gui;
@@ -83,6 +82,7 @@ public partial class frmSnapLayoutPlayback : FormVigilBase, IPlaybackUI, IPlayba
     public int PlaybackIndex
     {
         get { return m_nPlaybackIndex; }
+        set { m_nPlaybackIndex = value; }
     }
 
     #region SnapLayoutBoxController
@@ -812,6 +812,14 @@ public partial class frmSnapLayoutPlayback : FormVigilBase, IPlaybackUI, IPlayba
         PlaybackContainer.PlaybackObject.PanoDisplay = default(ePanoDisplayType);
         // InitializeUI runs only after every control reference is attached to the playback object.
         playbackContainer.InitializeUI();
+        m_isPlaybackObjectLoaded = true;
+
+        // The player reports its disk cache through these events; a maximized box counts as
+        // single-screen playback for the disk cache policy.
+        PlaybackContainer.PlaybackObject.Player.AllFramesCached2Disk += PlayerCacheEvent_AllFramesCached2Disk;
+        PlaybackContainer.PlaybackObject.Player.DiskCacheCaching += PlayerCacheEvent_DiskCacheCaching;
+        PlaybackContainer.PlaybackObject.Player.DiskCacheFull += PlayerCacheEvent_DiskCacheFull;
+        snapController.WindowStatusChanged += SnapController_WindowStatusChanged;
 
 
         // Starts with this form's own controls; unified timeline controls are attached later when
@@ -1025,7 +1033,7 @@ public partial class frmSnapLayoutPlayback : FormVigilBase, IPlaybackUI, IPlayba
         SuspendLayout();
         // The server version is compared with ordinal string comparison.
         SmartSearch.Visible = !Server.IsSimulatedDvr
-                              || (Server.IsSimulatedDvr && String.Compare(Server.Version, "8.80.0018") >= 0)
+                              || (Server.IsSimulatedDvr && String.Compare(Server.Version.VersionString, "8.80.0018") >= 0)
                               || Server.IsHikSimulatedDvr;
         // This overwrites the server-version result above, so only the digital preset check
         // decides visibility.
