@@ -85,27 +85,27 @@ namespace VIGILClient.QuickExport
                     {
                         switch (drive.DriveType)
                         {
-                            case DriveType.CDRom:
+                            case System.IO.DriveType.CDRom:
                                 driveType = DestinationDriveType.eCDR_DVDR;
                                 found = true;
                                 break;
-                            case DriveType.Fixed:
-                            case DriveType.Ram:
+                            case System.IO.DriveType.Fixed:
+                            case System.IO.DriveType.Ram:
                                 driveType = DestinationDriveType.ddtHardDrive;
                                 found = true;
                                 break;
                             // Mapped network drives are network folders, as UNC paths are.
-                            case DriveType.Network:
+                            case System.IO.DriveType.Network:
                                 driveType = DestinationDriveType.eNetwork;
                                 found = true;
                                 break;
-                            case DriveType.Removable:
+                            case System.IO.DriveType.Removable:
                                 driveType = DestinationDriveType.ddtRemovableDrive;
                                 found = true;
                                 break;
-                            case DriveType.Unknown:
+                            case System.IO.DriveType.Unknown:
                                 break;
-                            case DriveType.NoRootDirectory:
+                            case System.IO.DriveType.NoRootDirectory:
                                 break;
                             default:
                                 break;
