@@ -83,7 +83,7 @@ namespace VIGILClient.ServerSettings
                 ParserClass oMsgParser = new();
                 CRequest oRequest = new();
                 CVersion oServerVersion = new();
-                oRequest.ServerCommand = eCommand.eUpdateBRITEVAN;
+                oRequest.ServerCommand = eCommand.eBRITEVANUpdateCheck;
                 oServerVersion = oServer.Version;
                 // Assigned here, ahead of every early Close, so that Dispose releases the COM
                 // object and the Activated guard sees a non-null updater even when the update is
@@ -143,7 +143,7 @@ namespace VIGILClient.ServerSettings
                 CClientServer.EnumIPPortIndex eIPPortIndex = CClientServer.EnumIPPortIndex.eDataPort;
                 peerSocket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 peerSocket.ShowProgressWnd = true;
-                peerSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Gartevik;
+                peerSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
                 NetworkHelper.ConnectSocket(peerSocket, oMsgParser, oServer, oRequest,
                     eIPPortIndex, true, true);
                 // When the server does not answer "OK", the update still proceeds without a
