@@ -221,10 +221,12 @@ namespace VIGILClient.QuickExport
 
         /// <summary>
         /// Footage larger than what the destination's media can take is exported on several media:
-        /// the user is told how many and may go on or not.
+        /// the user is told how many and may go on or not. A disc filled back from the end time
+        /// is one disc, whatever the footage's size.
         /// </summary>
         private bool IsMediaCountAccepted(ExportSizeChecker sizeChecker)
         {
+            bool isOneDisc = !chkSplit.Checked && _destination.DriveType == TelreRex.DestinationDriveType.eCDR_DVDR;
             var checker = new DestinationMediaChecker(_destination, this);
             long freeBytes = 0, totalFree = 0, total = 0;
             bool ready = _destination.IsNetworkDirectory()
@@ -245,7 +247,7 @@ namespace VIGILClient.QuickExport
             }
 
             long totalBytes = sizeChecker.GetTotalExportByteSize();
-            if (totalBytes <= mediaBytes)
+            if (totalBytes <= mediaBytes || isOneDisc)
             {
                 return true;
             }
