@@ -17,7 +17,9 @@ namespace Vigil.Core
         public const int PERM_SCHEDULES_56 = 56;
         public const int PERM_ALARM_MONITOR_57 = 57;
         public const int PERM_OPERATOR_WORKSTATION_58 = 58;
+        public const int PERM_LIVE_VIEW_61 = 61;
         public const int PERM_LICENSE_MANAGEMENT_62 = 62;
+        public const int PERM_DATA_EXPORT_74 = 74;
         public const int PERM_POS_REPORTING_12100 = 12100;
         public const int PERM_MODIFY_USER_PERMISSIONS_2025700 = 2025700;
         public const int PERM_MODIFY_ADD_USER_2025800 = 2025800;
