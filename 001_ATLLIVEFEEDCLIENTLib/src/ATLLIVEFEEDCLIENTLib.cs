@@ -226,8 +226,7 @@ namespace ATLLIVEFEEDCLIENTLib
     }
 
     /// <summary>
-    /// POS server registration. Like ILiveFeed, slot order fixes the vtable layout, and the ids
-    /// jump from 2 to 5, so the DispIds are not contiguous.
+    /// POS server registration. Like ILiveFeed, slot order fixes the vtable layout.
     /// </summary>
     [ComImport, TypeLibType((short) 0x1040), Guid("0E45D9A9-5150-4C02-BA87-BAF2D0A0A446")]
     public interface ILivePOS
@@ -240,6 +239,12 @@ namespace ATLLIVEFEEDCLIENTLib
         void AddServer([MarshalAs(UnmanagedType.BStr)] string bstrGUID, [MarshalAs(UnmanagedType.BStr)] string bstrIP, int nPort, bool bOldVersionServer, [In, Optional, DefaultParameterValue(1)] int checkIntervalSec, [In, Optional, DefaultParameterValue(false)] bool bEncryptData);
         [DispId(2)]
         void RemoveServer([MarshalAs(UnmanagedType.BStr)] string bstrGUID);
+        /// <summary>The window the fetcher posts to when POS records arrive; 0 for none.</summary>
+        [DispId(3)]
+        int StatusWindow { get; set; }
+        /// <summary>The next queued POS record; its GUID is empty when none is left.</summary>
+        [DispId(4)]
+        tagPOSData POSData { get; }
         /// <summary>
         /// Unlike AddServer, every argument here is required.
         /// </summary>

@@ -40,6 +40,10 @@ namespace ATLLIVEFEEDCLIENTLib
 		public virtual extern void RemoveServer(
 			[MarshalAs(UnmanagedType.BStr)] string bstrGUID);
 
+		public virtual extern int StatusWindow { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] set; }
+
+		public virtual extern tagPOSData POSData { [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] get; }
+
 		/// <summary>
 		/// Unlike AddServer, every argument here is required, including checkIntervalSec.
 		/// </summary>
