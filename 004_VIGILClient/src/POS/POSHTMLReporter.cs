@@ -7,7 +7,7 @@ using Vigil.Gui;
 using Vigil.Localization;
 using Vigil.Utils;
 
-using VIGILClient.App.Resources;
+using App.Resources;
 using VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.POS

@@ -115,7 +115,7 @@ namespace VIGILClient.POS
                     // The playback is paused before the deferred cue, so the video opens showing
                     // the frame at the transaction time and does not start playing.
                     oPB.Paused = true;
-                    oPB.DeferredCueToTime(currentTime, 0, EnumFrameCueConstants.FrameCueFromTime);
+                    oPB.DeferredCueToTime(currentTime, 0, EnumFrameCueConstants.eFrameCueCodeByTimestamp);
                     bSucceeded = true;
                 }
             }
@@ -151,7 +151,7 @@ namespace VIGILClient.POS
                 VIGILClient.Playback.RunningPlaybacksManager.UnloadPlaybackObjects(-1);
             }
 
-            if (VIGILClient.Playback.RunningPlaybacksManager.CreatePlaybackWindow(oSP, -1, false, ref tempSnapshotDB, vPOSContext, out maxPlaybacksReached, out newPlayback, registerNoForPOSTitle: registerForTitle))
+            if (VIGILClient.Playback.RunningPlaybacksManager.CreatePlaybackWindow(oSP, -1, false, ref tempSnapshotDB, vPOSContext, out maxPlaybacksReached, out newPlayback, nOverridePOSRegister: registerForTitle))
             {
                 if (VIGILClient.Playback.RunningPlaybacksManager.IsCurrentAcitvePlaybackIndexValid)
                 {

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using System.Globalization;
 using Microsoft.Win32;
 using Vigil.Core;
@@ -8,6 +11,7 @@ using VIGILClient.ClientSettings;
 using VIGILClient.MainUI;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.VigilCommon;
+using VigilCommon = VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.POS;
 

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using ATLPARSERLib;
 using Microsoft.Win32;
 using Vigil.Gui;
@@ -5,6 +8,7 @@ using Vigil.Localization;
 using Vigil.Utils;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.VigilCommon;
+using VigilCommon = VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.POS;
 
@@ -204,7 +208,7 @@ internal class ServerPOSSearchController : IDisposable
                         "[XXX]",
                         pars.Field("TruncatedRecords", string.Empty)
                     ),
-                    COEM.GetOEMProductName(),
+                    COEM.GetOEMProductName(COEM.EnumOEMProductType.eOEMClient),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning
                 );
@@ -221,7 +225,7 @@ internal class ServerPOSSearchController : IDisposable
         else
         {
             FormfrmDataView.Visible = false;
-            _ = VigilMessageBox.Show(Languages.GetLanString("IDS_NO_POS_RECORDS_FOUND_MSG", false), COEM.GetOEMProductName(), MessageBoxButtons.OK,
+            _ = VigilMessageBox.Show(Languages.GetLanString("IDS_NO_POS_RECORDS_FOUND_MSG", false), COEM.GetOEMProductName(COEM.EnumOEMProductType.eOEMClient), MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
     }

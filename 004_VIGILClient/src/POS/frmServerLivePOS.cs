@@ -1,5 +1,4 @@
 using BriraZo.NET;
-using LocalServices;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -7,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VIGILClient.ClientSettings;
+using static VIGILClient.LocalServices;
 using VIGILClient.MainUI;
 using VIGILClient.Playback;
 using VIGILClient.Search;
@@ -48,7 +48,7 @@ namespace VIGILClient.POS
             InitializeComponent();
             lvwPOSLiveResults_InitializeColumnKeys();
             Owner = Program.MainForm;
-            InitializeVigilForm(false, WindowName.Live_POS);
+            InitializeVigilForm(false, 120);
             if (RightToLeftProvider.IsRightToLeft)
             {
                 posContextMenuStrip.RightToLeft = RightToLeft.Yes;
@@ -780,7 +780,7 @@ namespace VIGILClient.POS
                     posContextMenuStrip.mnuResetColumnOrder.Available = false;
                     posContextMenuStrip.mnuResetColumnWidths.Available = false;
 
-                    posContextMenuStrip.mnuPOSExport.Available = MyServer.HasPermission((int)ServerObjectPermissions.opPOSExport);
+                    posContextMenuStrip.mnuPOSExport.Available = MyServer.HasPermission(Permissions.PERM_DATA_EXPORT_74);
                     // Print requires both print permission and export permission.
                     posContextMenuStrip.mnuPOSPrint.Available = MyServer.HasPrintPermission() && posContextMenuStrip.mnuPOSExport.Available;
 
@@ -792,12 +792,12 @@ namespace VIGILClient.POS
                     // permission, replacing the values just computed for this server.
                     if(RunningPlaybacksManager.CurrentActivePlayback != null)
                     {
-                        posContextMenuStrip.mnuPOSExport.Available = RunningPlaybacksManager.CurrentActivePlayback.Server.HasPermission((int)ServerObjectPermissions.opPOSExport);
+                        posContextMenuStrip.mnuPOSExport.Available = RunningPlaybacksManager.CurrentActivePlayback.Server.HasPermission(Permissions.PERM_DATA_EXPORT_74);
                         posContextMenuStrip.mnuPOSPrint.Available = posContextMenuStrip.mnuPOSExport.Available;
                     }
                     
                     // Quick search needs live-view permission on this server.
-                    posContextMenuStrip.mnuQuickSearch.Visible = MyServer.HasPermission((int)ServerObjectPermissions.opLiveView);
+                    posContextMenuStrip.mnuQuickSearch.Visible = MyServer.HasPermission(Permissions.PERM_LIVE_VIEW_61);
                 }
                 else
                 {

@@ -17,7 +17,6 @@ using VIGILClient.ClientSettings;
 using System.Windows.Forms.Integration;
 using VIGILClient.VPOS;
 using VIGILClient.VPOS.UI;
-using VIGILClient.VPOS.Settings;
 using VIGILClient.Utils;
 using Vigil.Localization;
 
@@ -1031,7 +1030,7 @@ namespace VIGILClient.POS
                         POSDisplay.SetRowColor(rightClickedItem, System.Drawing.Color.Red);
 
                         //refresh the vpos events window
-                        CVPOSClient.RefreshVPOSEventsViews(null, playback.Server);
+                        CVPOSClient.RefreshVPOSEventsViews(null, playback.Server, null, true);
                     }
                     else
                     {

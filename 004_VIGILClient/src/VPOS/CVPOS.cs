@@ -779,7 +779,7 @@ namespace VIGILClient.VPOS
 			CRequest oRequest = new CRequest();
 			IPSocket oSocket = new IPSocket();
 
-			oRequest.ServerCommand = eCommand.VPOSCmd;
+			oRequest.ServerCommand = eCommand.eVPOSCommon;
 			oRequest.AddParam("SubCommand", "RunSQL");
 			oRequest.AddParam("SQL", sSQL);
 
@@ -787,7 +787,7 @@ namespace VIGILClient.VPOS
 
 			oSocket.Timeout = Program.SearchConnectionTimeout;
 			oSocket.ShowProgressWnd = true;
-			oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.VigilST;
+			oSocket.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
 
 			// The RunSQL request goes to the server's VPOS port. Results are read from the
 			// column_value alias that every query above uses.

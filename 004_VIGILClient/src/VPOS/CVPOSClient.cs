@@ -3,15 +3,10 @@ using ATLPARSERLib;
 using ATLREQUESTLib;
 using ATLSOCKETLib;
 using Vigil.Localization;
-using EPQDisplayKit;
-using EPQDisplayKit.VideoPlayer;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.Common;
-using VIGILClient.VIGILCom.Events;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VIGILCom.VigilSecure;
-using VIGILClient.VIGIL_CFG;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System;
@@ -22,7 +17,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using VIGILClient.VPOS.Common;
 using Vigil.Log;
 using Vigil.Gui;
 using Vigil.Theme;
@@ -139,14 +133,14 @@ namespace VIGILClient.VPOS
 
             var oReq = new CRequest();
             pars = new Parser();
-            oReq.ServerCommand = eCommand.cADMIN;
+            oReq.ServerCommand = eCommand.eVPOSCommon;
             oReq.AddParam("SubCommand", "GetAlarms");
             oReq.AddParam("SQL", sSQL);
             var sock = new IPSocket()
             {
                 Timeout = Program.SearchConnectionTimeout,
                 ShowProgressWnd = true,
-                STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE),
+                STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark),
             };
             NetworkHelper.ConnectSocket(sock, pars, srv, oReq, srv.VPOSPort);
 
@@ -182,12 +176,12 @@ namespace VIGILClient.VPOS
             var oReq = new CRequest();
             var pars = new Parser();
             var sock = new IPSocketClass();
-            oReq.ServerCommand = eCommand.cADMIN;
+            oReq.ServerCommand = eCommand.eVPOSCommon;
             oReq.AddParam("SubCommand", "RunSQL");
             oReq.AddParam("SQL", sSQL);
             sock.Timeout = Program.SearchConnectionTimeout;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE);
+            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark);
             NetworkHelper.ConnectSocket(sock, pars, srv, oReq, srv.VPOSPort, showStatus);
 
             bool bSuccess = (!sock.Cancelled && IsVPOSParserResultOK(pars));
@@ -206,12 +200,12 @@ namespace VIGILClient.VPOS
             var oReq = new CRequest();
             var pars2 = new Parser();
             var sock = new IPSocketClass();
-            oReq.ServerCommand = eCommand.cADMIN;
+            oReq.ServerCommand = eCommand.eVPOSCommon;
             oReq.AddParam("SubCommand", "RunSQL");
             oReq.AddParam("SQL", sSQL);
             sock.Timeout = Program.SearchConnectionTimeout;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE);
+            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark);
             NetworkHelper.ConnectSocket(sock, pars2, srv, oReq, srv.VPOSPort, bShowStatus);
 
             if (IsVPOSParserResultOK(pars2))
@@ -227,7 +221,7 @@ namespace VIGILClient.VPOS
         {
 			var req = new CRequest()
 			{
-				ServerCommand = eCommand.cADMIN,
+				ServerCommand = eCommand.eVPOSCommon,
 			};
 			req.AddParam("SubCommand", "AddAlarm");
 			req.AddParam("Username", srv.LoggedOnUser.UserName);
@@ -241,7 +235,7 @@ namespace VIGILClient.VPOS
 			{
 				Timeout = Program.SearchConnectionTimeout,
 				ShowProgressWnd = true,
-				STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE)
+				STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark)
 			};
 			var pars = new Parser();
 			NetworkHelper.ConnectSocket(sock, pars, srv, req, srv.VPOSPort);
@@ -256,11 +250,11 @@ namespace VIGILClient.VPOS
             var oReq = new CRequest();
             var pars = new Parser();
             var sock = new IPSocketClass();
-            oReq.ServerCommand = eCommand.cADMIN;
+            oReq.ServerCommand = eCommand.eVPOSCommon;
             oReq.AddParam("SubCommand", "GetAlarmFlag");
             sock.Timeout = Program.SearchConnectionTimeout;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE);
+            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark);
             NetworkHelper.ConnectSocket(sock, pars, oSettings.Server, oReq, oSettings.Server.VPOSPort);
 
             var alarmFlags = new List<VPOSAlarmFlag>();
@@ -290,12 +284,12 @@ namespace VIGILClient.VPOS
         {
             var oReq = new CRequest();
             var sock = new IPSocketClass();
-            oReq.ServerCommand = eCommand.cADMIN;
+            oReq.ServerCommand = eCommand.eVPOSCommon;
             oReq.AddParam("SubCommand", "RunSQL");
             oReq.AddParam("SQL", "SELECT * FROM ExceptionRecipient ORDER BY exception_idx");
             sock.Timeout = Program.SearchConnectionTimeout;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE);
+            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark);
             NetworkHelper.ConnectSocket(sock, pars, srv, oReq, srv.VPOSPort);
 
             if (IsVPOSParserResultOK(pars))
@@ -318,7 +312,7 @@ namespace VIGILClient.VPOS
             CVersion serverVersion = null;
             oSettings.colExceptions = new Dictionary<string, CVPOSException>();
 
-            oReq.ServerCommand = eCommand.cADMIN;
+            oReq.ServerCommand = eCommand.eVPOSCommon;
             oReq.AddParam("SubCommand", "SaveExceptions");
             oReq.AddParam("ClientType", "vigilclient");
             var clientVersionStr = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", "OverrideVersion", VigilClientExeFileVersion.VersionStringRaw);
@@ -356,7 +350,7 @@ namespace VIGILClient.VPOS
 
             sock.Timeout = Program.SearchConnectionTimeout;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE);
+            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark);
             NetworkHelper.ConnectSocket(sock, pars, oSettings.Server, oReq, oSettings.Server.VPOSPort);
 
             return pars.Field("Result", "") == "OK";
@@ -370,7 +364,7 @@ namespace VIGILClient.VPOS
             var sock = new IPSocketClass();
             oSettings.colExceptions = new Dictionary<string, CVPOSException>();
 
-            oReq.ServerCommand = eCommand.cADMIN;
+            oReq.ServerCommand = eCommand.eVPOSCommon;
             oReq.AddParam("SubCommand", "RunSQL");
             if (oSettings.Server.SupportsVPOSExceptionRank)
             {
@@ -382,7 +376,7 @@ namespace VIGILClient.VPOS
             }
             sock.Timeout = Program.SearchConnectionTimeout;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE);
+            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark);
             NetworkHelper.ConnectSocket(sock, pars, oSettings.Server, oReq, oSettings.Server.VPOSPort);
 
             if (IsVPOSParserResultOK(pars))
@@ -400,11 +394,11 @@ namespace VIGILClient.VPOS
             var pars = new Parser();
             var sock = new IPSocketClass();
 
-            oReq.ServerCommand = eCommand.cADMIN;
+            oReq.ServerCommand = eCommand.eVPOSCommon;
             oReq.AddParam("SubCommand", "GetSettings");
             sock.Timeout = Program.SearchConnectionTimeout;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE);
+            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark);
             NetworkHelper.ConnectSocket(sock, pars, srv, oReq, srv.VPOSPort, showLoadStatus);
 
             if (IsVPOSParserResultOK(pars))
@@ -427,7 +421,7 @@ namespace VIGILClient.VPOS
             var sock = new IPSocketClass();
             sock.Timeout = Program.SearchConnectionTimeout;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE);
+            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark);
             NetworkHelper.ConnectSocket(sock, pars, srv, req, srv.VPOSPort);
             IsVPOSParserResultOK(pars);
         }
@@ -467,13 +461,13 @@ namespace VIGILClient.VPOS
         {
             var oReq = new CRequest();
             var sock = new IPSocketClass();
-            oReq.ServerCommand = eCommand.cADMIN;
+            oReq.ServerCommand = eCommand.eVPOSCommon;
             oReq.AddParam("SubCommand", "RunSQL");
             oReq.AddParam("SQL", sSQL);
             oSettings.m_rsReport = new Parser();
             sock.Timeout = Program.SearchConnectionTimeout;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE);
+            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark);
             NetworkHelper.ConnectSocket(sock, oSettings.m_rsReport, oSettings.Server, oReq, oSettings.Server.VPOSPort);
             bCancelled = sock.Cancelled;
 
@@ -501,12 +495,12 @@ namespace VIGILClient.VPOS
             var oReq = new CRequest();
             var sock = new IPSocketClass();
             var pars = new Parser();
-            oReq.ServerCommand = eCommand.cADMIN;
+            oReq.ServerCommand = eCommand.eVPOSCommon;
             oReq.AddParam("SubCommand", "RunSQL");
             oReq.AddParam("SQL", sSQL);
             sock.Timeout = Program.SearchConnectionTimeout;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE);
+            sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark);
             NetworkHelper.ConnectSocket(sock, pars, oSettings.Server, oReq, oSettings.Server.VPOSPort);
 
             if (IsVPOSParserResultOK(pars))
@@ -537,7 +531,7 @@ namespace VIGILClient.VPOS
             }
         }
 
-        public static void RefreshVPOSEventsViews(UI.IVPOSEventsView sourceView, CServer server, List<long> eventIds, bool updateAll)
+        public static void RefreshVPOSEventsViews(UI.IVPOSEventsView sourceView, CServer server, List<long> eventIds = null, bool updateAll = false)
         {
             if (eventIds == null)
                 eventIds = new List<long>();
@@ -566,7 +560,7 @@ namespace VIGILClient.VPOS
             {
                 var req = new CRequest()
                 {
-                    ServerCommand = eCommand.cADMIN
+                    ServerCommand = eCommand.eVPOSCommon
                 };
                 req.AddParam("SubCommand", "SetAlarmFlag");
                 req.AddParam("AlarmIdx", alarmIdx.ToString());
@@ -578,7 +572,7 @@ namespace VIGILClient.VPOS
                 {
                     Timeout = Program.SearchConnectionTimeout,
                     ShowProgressWnd = true,
-                    STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Telerik_STYLE)
+                    STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark)
                 };
                 NetworkHelper.ConnectSocket(sock, pars, server, req, server.VPOSPort, false);
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ATLPARSERLib;
 using VIGILClient.VPOS.UI;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VigilSocket.CTI_VIGIL_SERVER;
 using Vigil.Localization;
 using VIGILClient.Playback;
 using VIGILClient.POS;
@@ -72,7 +71,7 @@ namespace VIGILClient.VPOS
 
             // The permission check comes first, so a user without playback rights never sees the
             // camera dialog.
-            if (!oSettings.Server.HasPermission(ConfigurablePermission.PLAYBACKVIDEO))
+            if (!oSettings.Server.HasPermission(Security.SecurityUserPrivilege.ReviewRecordings))
             {
                 VigilMessageBox.Show(Languages.GetLanString("IDS_NO_PLAYBACK_PERM"), Languages.GetLanString("IDS_WSAEACCES").Replace(".", ""), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
@@ -134,11 +133,11 @@ namespace VIGILClient.VPOS
             // back to the context's initial timestamp.
             if(DateTime.TryParse(time, out dt))
             {
-                return oCreator.LaunchPOSPlayBack(oFlight, nTerminalNo, nRegisterNo, dt, out newPlayback, oVPOSContext, bNotInAlarm: true);
+                return oCreator.LaunchPOSPlayBack(oFlight, nTerminalNo, nRegisterNo, dt, out newPlayback, oVPOSContext, isForceToUseSPCamNo: true);
             }
             else
             {
-                return oCreator.LaunchPOSPlayBack(oFlight, nTerminalNo, nRegisterNo, oVPOSContext.PlaybackInitialTimeStamp, out newPlayback, oVPOSContext, bNotInAlarm: true);
+                return oCreator.LaunchPOSPlayBack(oFlight, nTerminalNo, nRegisterNo, oVPOSContext.PlaybackInitialTimeStamp, out newPlayback, oVPOSContext, isForceToUseSPCamNo: true);
             }
         }
     }

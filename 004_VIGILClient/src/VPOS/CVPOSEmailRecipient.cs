@@ -1,5 +1,3 @@
-using VIGILClient.VigilSocket;
-using VIGILClient.VigilSocket.CTI_VIGIL_SERVER;
 
 namespace VIGILClient.VPOS
 {

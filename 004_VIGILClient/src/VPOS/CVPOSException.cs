@@ -6,7 +6,6 @@ using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VIGILCom.Common;
 using System.Xml;
 using Vigil.Utils;
-using Vigil.Serialization;
 using System.Globalization;
 
 namespace VIGILClient.VPOS

@@ -6,10 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using ATLPARSERLib;
-using VIGILClient.Common;
 using VIGILClient.POS;
 using VIGILClient.VIGILCom.Common;
-using VIGILClient.VIGILCom.Settings;
 using Vigil.Crypto;
 using Vigil.Utils;
 using static VIGILClient.VIGILCom.VigilCommon.CGlobals;
@@ -164,7 +162,7 @@ namespace VIGILClient.VPOS
             // All local settings, global settings and alarm flags go into this single request.
             // Each setting adds its own group of field_name, field_value, field_type and reg_type
             // params, so the server has to pair them by position.
-            var req = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.eCommandPOSClientConfig };
+            var req = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon };
             req.AddParam("SubCommand", "SaveSettings");
 
             VPOSSaveLocalSettings(oSettings, req);

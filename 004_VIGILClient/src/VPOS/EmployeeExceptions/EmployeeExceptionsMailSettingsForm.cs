@@ -32,7 +32,7 @@ public class EmployeeExceptionsMailSettingsForm : FormVigilBase
     {
         this.server = server;
         InitializeComponent();
-        InitializeVigilForm(false, width: 120);
+        InitializeVigilForm(false, 120);
 
         // This is a string comparison, so it is only meaningful while both versions share this
         // zero-padded width. A server reporting exactly 12.00.0000 does not get the interval and
@@ -89,7 +89,7 @@ public class EmployeeExceptionsMailSettingsForm : FormVigilBase
     {
         CRequest request = new CRequest
         {
-            ServerCommand = eCommand.eCmd_ADVANCED_OPERATION
+            ServerCommand = eCommand.eGetOtherData
         };
         request.AddParam("Operator", "AdvancedReporting");
         request.AddParam("Operation", "GetEmployeeExceptionsSettings");
@@ -143,7 +143,7 @@ public class EmployeeExceptionsMailSettingsForm : FormVigilBase
     {
         CRequest request = new CRequest
         {
-            ServerCommand = eCommand.eCmd_ADVANCED_OPERATION
+            ServerCommand = eCommand.eGetOtherData
         };
         request.AddParam("Operator", "AdvancedReporting");
         request.AddParam("Operation", "SetEmployeeExceptionsSettings");

@@ -7,13 +7,11 @@ using System.Linq;
 using System.Windows.Forms;
 using Vigil.Localization;
 using Microsoft.Win32;
-using ZENLELIX.ST.ChannelSettings;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.Utils;
 using Vigil.Utils;
 using Vigil.General;
 using Vigil.Gui;
-using VIGILClient.VPOS.VPOSReporting;
 using VIGILClient.VIGILCom.Common;
 using Vigil.Gui.Controls;
 using System.Drawing.Text;
@@ -35,7 +33,7 @@ namespace VIGILClient.VPOS.EmployeeExceptions
             {
                 // Link cells take this as their base color so the text stays readable on both the
                 // classic and the dark theme.
-                return (VigilThemeManager.CurrentTheme == VigilTheme.Classic) ? Color.Black : Color.FromArgb(230, 230, 230);
+                return (VigilThemeManager.CurrentTheme == VigilTheme.Light) ? Color.Black : Color.FromArgb(230, 230, 230);
             }
         }
         private const string REG_ROOT_EMPLOYEE_EXCEPTIONS = "SOFTWARE\\ZENLELIX Tech\\VIGIL Client\\Reporting\\EmployeeExceptions\\";
@@ -138,7 +136,7 @@ namespace VIGILClient.VPOS.EmployeeExceptions
             this.loadingForm = true;
 
             this.InitializeComponent();
-            this.InitializeVigilForm(showStatusBar: false, infoBarHeight: 120);
+            this.InitializeVigilForm(false, 120);
             this.InitializeDates();
             this.LoadServerSettings();
             this.SelectColumnOrderMethod(GetColumnOrderMethod());
@@ -282,7 +280,7 @@ namespace VIGILClient.VPOS.EmployeeExceptions
 
             VIGILCom.Common.CRequest request = new VIGILCom.Common.CRequest();
 
-            request.ServerCommand = ATLREQUESTLib.eCommand.CMD_VPOS_HELPER;
+            request.ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon;
             request.AddParam("SubCommand", "RunSQL");
             request.AddParam("SQL", sql);
 
@@ -1093,7 +1091,7 @@ namespace VIGILClient.VPOS.EmployeeExceptions
         private void LoadServerSettings()
         {
             VIGILCom.Common.CRequest request = new VIGILCom.Common.CRequest();
-            request.ServerCommand = ATLREQUESTLib.eCommand.CMD_VPOS_HELPER;
+            request.ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon;
             request.AddParam("SubCommand", "GetEmployeeExceptionsSettings");
 
             ATLPARSERLib.Parser parser = new ATLPARSERLib.ParserClass();

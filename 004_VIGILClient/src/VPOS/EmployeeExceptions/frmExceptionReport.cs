@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Vigil.Gui;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
-using Vigil.Rules;
 using Vigil.Utils;
 using VIGILClient.Alarms;
 using static Vigil.Localization.Languages;
@@ -18,7 +17,6 @@ using Vigil.Theme;
 using VIGILClient.Playback;
 using Vigil.Gui.Forms;
 using System.Text.Json;
-using VIGILClient.Resources;
 
 namespace VIGILClient.VPOS.EmployeeExceptions
 {
@@ -211,7 +209,7 @@ namespace VIGILClient.VPOS.EmployeeExceptions
 
             var request = new CRequest
             {
-                ServerCommand = ATLREQUESTLib.eCommand.COMMAND_VPOS
+                ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon
             };
 
             request.AddParam("SubCommand", "RunSQL");
@@ -250,7 +248,7 @@ namespace VIGILClient.VPOS.EmployeeExceptions
 
             var request = new CRequest
             {
-                ServerCommand = ATLREQUESTLib.eCommand.COMMAND_VPOS
+                ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon
             };
 
             request.AddParam("SubCommand", "RunSQL");
@@ -394,7 +392,7 @@ namespace VIGILClient.VPOS.EmployeeExceptions
                     {
                         var request = new CRequest
                         {
-                            ServerCommand = ATLREQUESTLib.eCommand.COMMAND_VPOS
+                            ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon
                         };
 
                         request.AddParam("SubCommand", "RunSQL");

@@ -221,7 +221,7 @@ namespace VIGILClient.VPOS.UI
                 // from this client.
                 if (m_oSettings.Server.VPOSUserServerMailer)
                 {
-                    var oReq = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.REQ_DO_OPERATION };
+                    var oReq = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eEmailCommand };
                     oReq.AddParam("Operation", "SendMail");
 
                     // When the SMTP fields are hidden, the server settings are left out of the

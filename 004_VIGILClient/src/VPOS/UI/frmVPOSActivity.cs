@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using Vigil.Theme;
 using Vigil.Utils;
 using Vigil.Gui.Controls;
-using Vigil.Gui.Controls.UC;
 using Vigil.Gui.Forms;
 using ATLPARSERLib;
 using VIGILClient.VIGILCom;
 using Vigil.Localization;
+using VigilCommon = VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.VPOS.UI
 {

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -301,7 +302,7 @@ internal class frmVPOSAlarmSearch : FormVigilBase
 	{
 		if (server.IsReviewStation)
 		{
-			Parser parser = server.SendSimpleRequest(eCommand.SET_POSMONITOR, httpHeader: false, bReceiveResponse: true);
+			Parser parser = server.SendSimpleRequest(eCommand.eGetPOSInfo, false, true);
 			string text = parser.Field("VPOSDataStartTime", "");
 			string text2 = parser.Field("VPOSDataEndTime", "");
 			// Both times must parse. If either fails, the pickers keep whatever values they

@@ -234,7 +234,7 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 		InitializeComponent();
 		InitializeVigilForm(false, 120);
 		base.Owner = Program.MainForm;
-		alarmDataGrid.BindingData(AutoSize: true);
+		alarmDataGrid.BindingData(true);
 		BindingPages = new BindingSource();
 		lblDisplaying.Text = "";
 		tmrDisplayAlarms.Enabled = true;
@@ -284,7 +284,7 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 			return;
 		}
 		base.Cursor = Cursors.WaitCursor;
-		LocalServices.BusyAnimation.Show(this, DrawBackground: false);
+		LocalServices.BusyAnimation.Show(this, false);
 		if (m_oSettings.AllowAcknowledgeAll || alarmDataGrid.SelectedAlarmCollection.Count == 1)
 		{
 			List<long> list = new List<long>();
@@ -335,7 +335,7 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 			return;
 		}
 		base.Cursor = Cursors.WaitCursor;
-		LocalServices.BusyAnimation.Show(this, DrawBackground: false);
+		LocalServices.BusyAnimation.Show(this, false);
 		if (m_oSettings.AllowAcknowledgeAll)
 		{
 			m_bRecordsAcknowledged = true;
@@ -399,7 +399,7 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 				oAlarm.Quantity = NoneExceptionConvert.ToInt32WithDefault(m_rsAlarms.Field("quantity", ""), 0);
 				oAlarm.Item = m_rsAlarms.Field("item", "");
 				oAlarm.Price = m_rsAlarms.Field("value_num", "");
-				oAlarm.Acknowledged = NoneExceptionConvert.ToBooleanVerboseWithDefault(m_rsAlarms.Field("acknowledged", "").Trim(), defaultValue: false);
+				oAlarm.Acknowledged = NoneExceptionConvert.ToBooleanVerboseWithDefault(m_rsAlarms.Field("acknowledged", "").Trim(), false);
 				oAlarm.AlarmFlag = m_rsAlarms.Field("alarmflag", "").Trim();
 				oAlarm.AlarmNotes = m_rsAlarms.Field("alarmnotes", "").Trim();
 				AddAlarmToGrid(oAlarm);
@@ -501,7 +501,7 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 		}
 		if (m_oSettings.Server.VPOSAlarmPaginationSupported)
 		{
-			Parser countParser = CVPOSClient.VPOSRunSQLEx(m_oSettings.Server, countSql, "IDS_POSDATATRUNCATEDWARNING", warnIfDataTruncated: true);
+			Parser countParser = CVPOSClient.VPOSRunSQLEx(m_oSettings.Server, countSql, "IDS_POSDATATRUNCATEDWARNING", true);
 			if (!failed && countParser != null)
 			{
 				int alarmCount = NoneExceptionConvert.ToInt32WithDefault(countParser.Field("alarmcount", ""), 0);
@@ -520,7 +520,7 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 				m_bHasVisibleAckedAlarms = false;
 				if (!failed && !showAll)
 				{
-					Parser ackedParser = CVPOSClient.VPOSRunSQLEx(m_oSettings.Server, ackedCountSql, "IDS_POSDATATRUNCATEDWARNING", warnIfDataTruncated: true);
+					Parser ackedParser = CVPOSClient.VPOSRunSQLEx(m_oSettings.Server, ackedCountSql, "IDS_POSDATATRUNCATEDWARNING", true);
 					if (!failed && ackedParser != null)
 					{
 						m_bHasVisibleAckedAlarms = NoneExceptionConvert.ToInt32WithDefault(ackedParser.Field("alarmcount", ""), 0) > 0;
@@ -714,14 +714,14 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 			return;
 		}
 		long alarmIDX = CurrentAlarm.AlarmIDX;
-		using frmVPOSEditAlarmNotes dlg = new frmVPOSEditAlarmNotes(CurrentAlarm.AlarmNotes.Trim());
+		using ShiftAnalysis.V2.frmShiftAnalysisEditNotes dlg = new ShiftAnalysis.V2.frmShiftAnalysisEditNotes(CurrentAlarm.AlarmNotes.Trim());
 		if (DialogResult.OK == dlg.ShowDialog(this))
 		{
 			base.Cursor = Cursors.WaitCursor;
 			if (m_rsAlarms.FindRecord("alarm_idx", alarmIDX.ToString(), ignorecase: true))
 			{
 				m_rsAlarms.SetField("alarmnotes", dlg.Notes);
-				CVPOS.RunSQL(m_oSettings.Server, "EXEC sp_set_alarm_notes " + alarmIDX + ", '" + dlg.Notes?.Replace("'", "''") + "'", warnIfDataTruncated: true);
+				CVPOS.RunSQL(m_oSettings.Server, "EXEC sp_set_alarm_notes " + alarmIDX + ", '" + dlg.Notes?.Replace("'", "''") + "'", true);
 				CUserAudit.SendUserAuditVPOSEditNotesEvent(m_oSettings.Server, CurrentAlarm.AlarmIDX, CurrentAlarm.ExceptionDescription, dlg.Notes);
 			}
 			UpdateGrid();
@@ -849,7 +849,7 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 			return;
 		}
 		base.Cursor = Cursors.WaitCursor;
-		LocalServices.BusyAnimation.Show(this, DrawBackground: false);
+		LocalServices.BusyAnimation.Show(this, false);
 		List<long> list = new List<long>();
 		foreach (CVPOSAlarm selectedAlarm in alarmDataGrid.SelectedAlarmCollection)
 		{
@@ -874,14 +874,14 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 			return;
 		}
 		base.Cursor = Cursors.WaitCursor;
-		LocalServices.BusyAnimation.Show(this, DrawBackground: false);
+		LocalServices.BusyAnimation.Show(this, false);
 		List<long> list = new List<long>();
 		foreach (CVPOSAlarm item in (IEnumerable)alarmDataGrid.AlarmCollection)
 		{
 			if (m_rsAlarms.FindRecord("alarm_idx", item.AlarmIDX.ToString(), ignorecase: true))
 			{
 				list.Add(item.AlarmIDX);
-				if (NoneExceptionConvert.ToBooleanVerboseWithDefault(m_rsAlarms.Field("acknowledged", ""), defaultValue: false))
+				if (NoneExceptionConvert.ToBooleanVerboseWithDefault(m_rsAlarms.Field("acknowledged", ""), false))
 				{
 					CVPOS.RunSQL(m_oSettings.Server, "EXEC sp_set_alarm_visibility " + item.AlarmIDX + ", 0", warnIfDataTruncated: false);
 					m_rsAlarms.SetField("visible", "0");
@@ -902,13 +902,13 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 			return;
 		}
 		base.Cursor = Cursors.WaitCursor;
-		CVPOS.RunSQL(m_oSettings.Server, "EXEC sp_set_alarm_visibility 0, 0", warnIfDataTruncated: true);
+		CVPOS.RunSQL(m_oSettings.Server, "EXEC sp_set_alarm_visibility 0, 0", true);
 		m_rsAlarms.MoveFirst();
 		int length = m_rsAlarms.Length;
 		List<long> list = new List<long>();
 		for (int i = 0; i <= length; i++)
 		{
-			if (NoneExceptionConvert.ToBooleanVerboseWithDefault(m_rsAlarms.Field("acknowledged", ""), defaultValue: false))
+			if (NoneExceptionConvert.ToBooleanVerboseWithDefault(m_rsAlarms.Field("acknowledged", ""), false))
 			{
 				m_rsAlarms.SetField("visible", "0");
 				list.Add(NoneExceptionConvert.ToLongWithDefault(m_rsAlarms.Field("alarm_idx", ""), 0L));
@@ -940,7 +940,7 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 		if (m_oSettings.DBAcknowledgeAlertDaysFlag)
 		{
 			base.Cursor = Cursors.WaitCursor;
-			CVPOS.RunSQL(m_oSettings.Server, "EXEC vigil_set_acknowledged_expired_alarms " + m_oSettings.DBAcknowledgeAlertDays, warnIfDataTruncated: true);
+			CVPOS.RunSQL(m_oSettings.Server, "EXEC vigil_set_acknowledged_expired_alarms " + m_oSettings.DBAcknowledgeAlertDays, true);
 			base.Cursor = Cursors.Default;
 		}
 		DisplayAlarms(m_oSettings, true, string.Empty);
@@ -1213,7 +1213,7 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 		if (CVPOSClient.VPOSGetAlarms(m_oSettings.Server, sql, ref rsAlarms))
 		{
 			base.Cursor = Cursors.WaitCursor;
-			LocalServices.BusyAnimation.Show(this, DrawBackground: false);
+			LocalServices.BusyAnimation.Show(this, false);
 			using (StreamWriter streamWriter = new StreamWriter(exportFileName))
 			{
 				string[] headers = new string[exportDataFields.Length];
@@ -1407,19 +1407,19 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 	protected override void LoadResourceIcons()
 	{
 		base.Icon = VigilThemeManager.LoadResourceIcon(base.Icon, "events_ico");
-		acknowledgeButton.Image = VigilThemeManager.LoadResourceIcon(acknowledgeButton.Image, "acknowledge_16", IconSizeType.sixteenPixels);
-		acknowledgeSelectedToolMenu.Image = VigilThemeManager.LoadResourceIcon(acknowledgeSelectedToolMenu.Image, "acknowledge_16", IconSizeType.sixteenPixels);
-		acknowledgeCurrentPageToolMenu.Image = VigilThemeManager.LoadResourceIcon(acknowledgeCurrentPageToolMenu.Image, "acknowledgepage", IconSizeType.sixteenPixels);
-		acknowledgeAllToolMenu.Image = VigilThemeManager.LoadResourceIcon(acknowledgeAllToolMenu.Image, "acknowledge_all_16", IconSizeType.sixteenPixels);
-		clearButton.Image = VigilThemeManager.LoadResourceIcon(clearButton.Image, "clearselectedacknowledged1_16", IconSizeType.sixteenPixels);
-		clearSelectedToolMenu.Image = VigilThemeManager.LoadResourceIcon(clearSelectedToolMenu.Image, "clearselectedacknowledged1_16", IconSizeType.sixteenPixels);
-		clearCurrentPageToolMenu.Image = VigilThemeManager.LoadResourceIcon(clearCurrentPageToolMenu.Image, "ClearPageAcknowledged1_16", IconSizeType.sixteenPixels);
-		clearAllToolMenu.Image = VigilThemeManager.LoadResourceIcon(clearAllToolMenu.Image, "ClearAllAcknowledged_16", IconSizeType.sixteenPixels);
-		showAllButton.Image = VigilThemeManager.LoadResourceIcon(showAllButton.Image, "select_all_16", IconSizeType.sixteenPixels);
-		refreshButton.Image = VigilThemeManager.LoadResourceIcon(refreshButton.Image, "refresh", IconSizeType.sixteenPixels);
-		searchButton.Image = VigilThemeManager.LoadResourceIcon(searchButton.Image, "search2", IconSizeType.sixteenPixels);
-		resetButton.Image = VigilThemeManager.LoadResourceIcon(resetButton.Image, "reset", IconSizeType.sixteenPixels);
-		exportButton.Image = VigilThemeManager.LoadResourceIcon(exportButton.Image, "export", IconSizeType.sixteenPixels);
+		acknowledgeButton.Image = VigilThemeManager.LoadResourceIcon(acknowledgeButton.Image, "acknowledge_16", IconSizeType.Small);
+		acknowledgeSelectedToolMenu.Image = VigilThemeManager.LoadResourceIcon(acknowledgeSelectedToolMenu.Image, "acknowledge_16", IconSizeType.Small);
+		acknowledgeCurrentPageToolMenu.Image = VigilThemeManager.LoadResourceIcon(acknowledgeCurrentPageToolMenu.Image, "acknowledgepage", IconSizeType.Small);
+		acknowledgeAllToolMenu.Image = VigilThemeManager.LoadResourceIcon(acknowledgeAllToolMenu.Image, "acknowledge_all_16", IconSizeType.Small);
+		clearButton.Image = VigilThemeManager.LoadResourceIcon(clearButton.Image, "clearselectedacknowledged1_16", IconSizeType.Small);
+		clearSelectedToolMenu.Image = VigilThemeManager.LoadResourceIcon(clearSelectedToolMenu.Image, "clearselectedacknowledged1_16", IconSizeType.Small);
+		clearCurrentPageToolMenu.Image = VigilThemeManager.LoadResourceIcon(clearCurrentPageToolMenu.Image, "ClearPageAcknowledged1_16", IconSizeType.Small);
+		clearAllToolMenu.Image = VigilThemeManager.LoadResourceIcon(clearAllToolMenu.Image, "ClearAllAcknowledged_16", IconSizeType.Small);
+		showAllButton.Image = VigilThemeManager.LoadResourceIcon(showAllButton.Image, "select_all_16", IconSizeType.Small);
+		refreshButton.Image = VigilThemeManager.LoadResourceIcon(refreshButton.Image, "refresh", IconSizeType.Small);
+		searchButton.Image = VigilThemeManager.LoadResourceIcon(searchButton.Image, "search2", IconSizeType.Small);
+		resetButton.Image = VigilThemeManager.LoadResourceIcon(resetButton.Image, "reset", IconSizeType.Small);
+		exportButton.Image = VigilThemeManager.LoadResourceIcon(exportButton.Image, "export", IconSizeType.Small);
 	}
 
 	private void InitializeComponent()

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using App.SettingsMgt;
 using Vigil.Localization;
 using Vigil.Gui.Forms;
 using VIGILClient.VIGILCom.Common;
@@ -229,7 +228,7 @@ namespace VIGILClient.VPOS.UI
                         // since we will use the smtp settings from server
                         var updateUSPlusRequest = new CRequest
                         {
-                            ServerCommand = ATLREQUESTLib.eCommand.eVERB
+                            ServerCommand = ATLREQUESTLib.eCommand.eEmailCommand
                         };
                         updateUSPlusRequest.AddParam("Operation", "SendMail");
                         // Only servers older than 8.80 receive the client's SMTP host, port, SSL,

@@ -7,8 +7,6 @@ using Vigil.Localization;
 using Vigil.Gui.Forms;
 using System;
 using System.ComponentModel;
-using Vigil.Gui.VVaArea;
-using VIGILClient.VVA.UI;
 using System.Linq;
 
 namespace VIGILClient.VPOS.UI

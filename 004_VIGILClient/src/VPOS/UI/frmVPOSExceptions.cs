@@ -12,6 +12,7 @@ using Vigil.Localization;
 using Vigil.Theme;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.VIGILCom.VigilCommon;
+using VigilCommon = VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VPOS.ShiftAnalysis.V1;
 using System.Xml;
 using VIGILClient.ClientSettings;
@@ -21,7 +22,6 @@ using System.Globalization;
 using Vigil.Utils;
 using Vigil.General;
 using App.Resources;
-using VIGILClient.Controls;
 using Vigil.Log;
 
 namespace VIGILClient.VPOS.UI
@@ -1019,15 +1019,15 @@ namespace VIGILClient.VPOS.UI
         protected override void LoadResourceIcons()
         {
             this.Icon = VigilThemeManager.LoadResourceIcon(this.Icon, "exceptions_ico");
-            tbrPOSExceptions_Add.Image = VigilThemeManager.LoadResourceIcon(tbrPOSExceptions_Add.Image, "Add", IconSizeType.Size16);
-            tbrPOSExceptions_Edit.Image = VigilThemeManager.LoadResourceIcon(tbrPOSExceptions_Edit.Image, "Edit", IconSizeType.Size16);
-            tbrPOSExceptions_Delete.Image = VigilThemeManager.LoadResourceIcon(tbrPOSExceptions_Delete.Image, "Delete", IconSizeType.Size16);
-            moveUp.Image = VigilThemeManager.LoadResourceIcon(moveUp.Image, "up", IconSizeType.Size16);
-            moveDown.Image = VigilThemeManager.LoadResourceIcon(moveDown.Image, "down", IconSizeType.Size16);
-            tbrPOSExceptions_Run.Image = VigilThemeManager.LoadResourceIcon(tbrPOSExceptions_Run.Image, "run", IconSizeType.Size16);
-            tbrPOSExceptions_Import.Image = VigilThemeManager.LoadResourceIcon(tbrPOSExceptions_Import.Image, "import", IconSizeType.Size16);
-            tbrPOSExceptions_Export.Image = VigilThemeManager.LoadResourceIcon(tbrPOSExceptions_Export.Image, "export", IconSizeType.Size16);
-            tsbActivity.Image = VigilThemeManager.LoadResourceIcon(tsbActivity.Image, "auditlog", IconSizeType.Size16);
+            tbrPOSExceptions_Add.Image = VigilThemeManager.LoadResourceIcon(tbrPOSExceptions_Add.Image, "Add", IconSizeType.Small);
+            tbrPOSExceptions_Edit.Image = VigilThemeManager.LoadResourceIcon(tbrPOSExceptions_Edit.Image, "Edit", IconSizeType.Small);
+            tbrPOSExceptions_Delete.Image = VigilThemeManager.LoadResourceIcon(tbrPOSExceptions_Delete.Image, "Delete", IconSizeType.Small);
+            moveUp.Image = VigilThemeManager.LoadResourceIcon(moveUp.Image, "up", IconSizeType.Small);
+            moveDown.Image = VigilThemeManager.LoadResourceIcon(moveDown.Image, "down", IconSizeType.Small);
+            tbrPOSExceptions_Run.Image = VigilThemeManager.LoadResourceIcon(tbrPOSExceptions_Run.Image, "run", IconSizeType.Small);
+            tbrPOSExceptions_Import.Image = VigilThemeManager.LoadResourceIcon(tbrPOSExceptions_Import.Image, "import", IconSizeType.Small);
+            tbrPOSExceptions_Export.Image = VigilThemeManager.LoadResourceIcon(tbrPOSExceptions_Export.Image, "export", IconSizeType.Small);
+            tsbActivity.Image = VigilThemeManager.LoadResourceIcon(tsbActivity.Image, "auditlog", IconSizeType.Small);
         }
 
         /// <summary>

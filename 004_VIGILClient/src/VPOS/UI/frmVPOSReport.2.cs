@@ -16,19 +16,13 @@ using Vigil.Core;
 using Vigil.General;
 using Vigil.Gui;
 using Vigil.Gui.Forms;
-using Vigil.Log.Net8;
 using Vigil.Utils;
-using VIGILClient.Mail;
 using VIGILClient.Playback;
 using VIGILClient.POS;
-using VIGILClient.Properties;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
-using VPOSData;
-using static VIGILClient.CClientCaseManager;
 using static VIGILClient.VIGILCom.Common.CClientServer;
-using static VIGILClient.VIGILCom.Common.CMultiPagerParameters;
 using static VIGILClient.VIGILCom.VigilCommon.CGlobals;
 
 namespace VIGILClient.VPOS.UI
@@ -505,7 +499,7 @@ namespace VIGILClient.VPOS.UI
         private bool CheckDateRange(ref DateTime dtFrom, ref DateTime dtTo)
         {
             // Get the POS data range
-            var request = new CRequest() { ServerCommand = eCommand.eVPOSCommand };
+            var request = new CRequest() { ServerCommand = eCommand.eGetPOSInfo };
             var parser = new ParserClass();
 
             if (!m_oSettings.Server.SendRequest(m_oSettings.Server.GetIPPort(EnumIPPortIndex.eDataPort), request, parser, true, 0, true))

@@ -5,10 +5,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using VIGILClient.Env;
-using VIGILClient.Metadata;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VAF;
 using Vigil.Gui.Controls;
 using VIGILClient;
 

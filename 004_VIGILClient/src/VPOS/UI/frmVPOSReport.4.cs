@@ -463,7 +463,7 @@ namespace VIGILClient.VPOS.UI
 
             // Only review stations ask the server for their data time range. Other servers return
             // early above.
-            Parser rsVirtualMachineSter = server.SendSimpleRequest(ATLREQUESTLib.eCommand.CMD_GETVMSETTINGS, false, true);
+            Parser rsVirtualMachineSter = server.SendSimpleRequest(ATLREQUESTLib.eCommand.eGetPOSInfo, false, true);
             string strReviewStartTime = rsVirtualMachineSter.Field("VPOSDataStartTime");
             string strReviewEndTime = rsVirtualMachineSter.Field("VPOSDataEndTime");
 

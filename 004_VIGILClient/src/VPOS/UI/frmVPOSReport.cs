@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Runtime.Versioning;
 using Vigil.Core;
-using Vigil.Exceptions;
 using Vigil.Gui;
 using Vigil.Gui.Ctrl;
 using Vigil.Gui.Forms;
@@ -13,12 +12,8 @@ using Vigil.Log;
 using Vigil.Localization;
 using Vigil.Utils;
 using VIGILClient.POS;
-using VIGILClient.Settings;
-using VIGILClient.VIGILCom.ATLRecordLibrary;
 using VIGILClient.VIGILCom.VigilCommon;
-using IMainForm = VIGILClient.Forms.IMainForm;
 using Globals = VIGILClient.VIGILCom.VigilCommon.CGlobals;
-using static Vigil.Log.Loggers;
 
 namespace VIGILClient.VPOS.UI
 {

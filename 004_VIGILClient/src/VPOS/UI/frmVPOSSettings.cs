@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.VigilCommon;
-using Vigil.Gui.UI;
 using Vigil.Gui.Forms;
 using Vigil.PInvoke;
 using Vigil.Gui;

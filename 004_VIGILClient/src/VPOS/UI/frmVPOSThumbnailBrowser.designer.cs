@@ -17,8 +17,6 @@ using Vigil.Gui;
 using Vigil.Theme.Drawing;
 using VIGILClient.VIGILCom.VASettings;
 using System.Windows.Interop;
-using VIGILClient.UI.Vigil.Helpers;
-using Vigil.Gui.Composition;
 using Vigil.Gui.Forms;
 using Vigil.General;
 
@@ -803,7 +801,7 @@ namespace VIGILClient.VPOS.UI
             //change mouse pointer
             System.Windows.Forms.Application.UseWaitCursor = true;
 
-            if (m_oSettings.Server.HasPermission(SlibCommon.ePermissions.ePermThumbnailSearch))
+            if (m_oSettings.Server.HasPermission(Security.SecurityUserPrivilege.ReviewRecordings))
             {
                 if (null == m_fetcher)
                 {

@@ -26,7 +26,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 
 			CRequest request = new CRequest
 			{
-				ServerCommand = ATLREQUESTLib.eCommand.eSTCommand
+				ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon
 			};
 
 			request.AddParam("SubCommand", "GetShiftAnalysisReportRules");
@@ -72,7 +72,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 		{
 			CRequest request = new CRequest
 			{
-				ServerCommand = ATLREQUESTLib.eCommand.eSTCommand
+				ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon
 			};
 
 			request.AddParam("SubCommand", "SetShiftAnalysisReportRules");
@@ -112,7 +112,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 
 			CRequest request = new CRequest
 			{
-				ServerCommand = ATLREQUESTLib.eCommand.eSTCommand
+				ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon
 			};
 
 			request.AddParam("SubCommand", "GetShiftAnalysisReportSettings");
@@ -130,7 +130,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 		{
 			CRequest request = new CRequest
 			{
-				ServerCommand = ATLREQUESTLib.eCommand.eSTCommand
+				ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon
 			};
 
 			request.AddParam("SubCommand", "SetShiftAnalysisReportSettings");

@@ -7,7 +7,6 @@ using ATLPARSERLib;
 using Vigil.Gui.Controls;
 using Vigil.Theme.Drawing;
 using Vigil.Utils;
-using VIGILClient.Controls;
 using VIGILClient.Utils;
 using VIGILClient.VIGILCom.VigilCommon;
 

@@ -260,10 +260,10 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 				var fromStr = CGlobals.FormatDateTime(posTime.AddHours(-1), true);
 				var toStr = CGlobals.FormatDateTime(posTime.AddHours(1), true);
 				var sql = $"SELECT * FROM vw_posdata WHERE receipt_no = '{receiptNum.Replace("'", "''")}' AND server_time BETWEEN '{fromStr}' AND '{toStr}' ORDER BY idx";
-				CRequest r = new() { ServerCommand = ATLREQUESTLib.eCommand.RUN_REPORT };
+				CRequest r = new() { ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon };
 				r.AddParam("SubCommand", "RunSQL");
 				r.AddParam("SQL", sql);
-				var parser = Server.SendRequest(Server.VPOSPort, r, showProgress: true, showErrorMessage: true);
+				var parser = Server.SendRequest(Server.VPOSPort, r, bShowStatus: true, bShowError: true);
 				receiptParser = parser;
 			}
 
@@ -362,10 +362,10 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 
 			string filter = $"AND e.alert_enabled = 1 AND pd.cashier = ''{this.cashier?.Replace("'", "''''")}'' AND e.exception_guid = ''{dataSource}'' AND server_time BETWEEN ''{dateFrom}'' AND ''{dateTo}''";
 			string sql = $"EXEC sp_get_alarms @showall = 1, @row_count = {this.totalRawRecords}, @filter = N'{filter}'";
-			CRequest r = new() { ServerCommand = ATLREQUESTLib.eCommand.RUN_REPORT };
+			CRequest r = new() { ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon };
 			r.AddParam("SubCommand", "RunSQL");
 			r.AddParam("SQL", sql);
-			var pars = Server.SendRequest(Server.VPOSPort, r, showProgress: true, showErrorMessage: true);
+			var pars = Server.SendRequest(Server.VPOSPort, r, bShowStatus: true, bShowError: true);
 			while (pars is not null && !pars.IsEOF())
 			{
 				var posIdx = NoneExceptionConvert.ToLongWithDefault(pars.Field("idx", ""), 0);
@@ -472,7 +472,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 			var alarm = this.GetSelectedVPOSAlarm();
 			if (alarm is not null)
 			{
-				using frmVPOSEditAlarmNotes dlg = new(alarm.AlarmNotes);
+				using V2.frmShiftAnalysisEditNotes dlg = new(alarm.AlarmNotes);
 				if (dlg.ShowDialog(this) == DialogResult.OK)
 				{
 					string sql = $"EXEC sp_set_alarm_notes {alarm.AlarmIDX}, '{dlg.Notes.Replace("'", "''")}'";

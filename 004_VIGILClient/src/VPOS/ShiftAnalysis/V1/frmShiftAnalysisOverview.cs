@@ -16,6 +16,7 @@ using VIGILClient.Utils;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VPOS.ShiftAnalysis.V1;
+using Vigil.Core;
 
 namespace VIGILClient.VPOS.ShiftAnalysis.V1
 {
@@ -54,7 +55,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
             InitializeVigilForm(true, 120);
 
             //visibility for setup is based on permission.
-            btnSetup.Visible = Server.HasPermission((int)CUserGroup.Permissions.ShiftAnalysisReport);
+            btnSetup.Visible = Server.HasPermission(Permissions.PERM_POS_REPORTING_12100);
             lblStatus.Text = "";
 
             dgReport.CellPainting += DgReport_CellPainting;
@@ -184,7 +185,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 
         void UpdateDailyCashierTransactions(DateTime day)
         {
-            var request = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.ControlWnd };
+            var request = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon };
             request.AddParam("SubCommand", "GetDailyCashierTransactions");
             // The day runs from 00:00:00 to 23:59:59. Rows with zero transactions are skipped, so
             // a cashier's day count covers only days with sales, and a later row for the same date
@@ -263,7 +264,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
                 var parsersByDataSource = new Dictionary<string, Parser>();
                 foreach (var dataSource in vposExceptionDataSources.Keys)
                 {
-                    var request = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.ControlWnd };
+                    var request = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon };
                     request.AddParam("SubCommand", "GetVPOSPOSData");
                     request.AddParam("ExceptionGUID", dataSource);
                     request.AddParam("StartTime", start);
@@ -282,7 +283,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
                     // by the quoted day bounds, for example '2024-03-05 00:00:00' and '2024-03-05
                     // 23:59:59', so the server sees one day per query.
                     var sql = dataSource.Replace("@start_time", $"'{start}'").Replace("@end_time", $"'{end}'");
-                    var request = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.ControlWnd };
+                    var request = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon };
                     request.AddParam("SubCommand", "RunSQL");
                     request.AddParam("SQL", sql);
 
@@ -685,7 +686,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 
         void DisplaySetup()
         {
-            if (!Server.HasPermission((int)CUserGroup.Permissions.ShiftAnalysisReport))
+            if (!Server.HasPermission(Permissions.PERM_POS_REPORTING_12100))
             {
                 return;
             }

@@ -30,7 +30,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 		public static List<ShiftAnalysisRule> GetReportRules(CServer server)
 		{
 			List<ShiftAnalysisRule> rules = new List<ShiftAnalysisRule>();
-			CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eCmd_SPECIFIC };
+			CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon };
 			req.AddParam("SubCommand", "GetShiftAnalysisReportRules");
 			Parser parser = SendRequest(server, req);
 			if (parser != null)
@@ -62,7 +62,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 
 		public static bool SetReportRules(CServer server, List<ShiftAnalysisRule> rules)
 		{
-			CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eCmd_SPECIFIC };
+			CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon };
 			req.AddParam("SubCommand", "SetShiftAnalysisReportRules");
 			int rank = 0;
 			foreach (ShiftAnalysisRule rule in rules)
@@ -89,7 +89,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 		public static ShiftAnalysisReportSettings GetReportSettings(CServer server)
 		{
 			ShiftAnalysisReportSettings settings = new ShiftAnalysisReportSettings();
-			CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eCmd_SPECIFIC };
+			CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon };
 			req.AddParam("SubCommand", "GetShiftAnalysisReportSettings");
 			Parser parser = SendRequest(server, req);
 			if (parser != null && parser.Field("Result", "") == "OK")
@@ -118,7 +118,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 
 		public static bool SetReportSettings(CServer server, ShiftAnalysisReportSettings settings)
 		{
-			CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eCmd_SPECIFIC };
+			CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon };
 			req.AddParam("SubCommand", "SetShiftAnalysisReportSettings");
 			req.AddParam("DefaultSearchDays", settings.DefaultSearchDays.ToString());
 			int flagIndex = 0;
@@ -216,7 +216,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 
 		public static bool SetShiftAnalysisTagInfo(CServer server, List<ShiftAnalysisTagInfo> infos)
 		{
-			CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eCmd_SPECIFIC };
+			CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon };
 			req.AddParam("SubCommand", "SetShiftAnalysisTagInfo");
 			foreach (ShiftAnalysisTagInfo info in infos)
 			{
@@ -243,7 +243,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 		public static List<ShiftAnalysisTagInfo> GetShiftAnalysisTagInfo(CServer server, string ruleId, string cashier, DateTime? tagDateStart, DateTime? tagDateEnd)
 		{
 			List<ShiftAnalysisTagInfo> infos = new List<ShiftAnalysisTagInfo>();
-			CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eCmd_SPECIFIC };
+			CRequest req = new CRequest() { ServerCommand = ATLREQUESTLib.eCommand.eVPOSCommon };
 			req.AddParam("SubCommand", "GetShiftAnalysisTagInfo");
 			req.AddParam("RuleId", !string.IsNullOrEmpty(ruleId) ? ruleId : "");
 			req.AddParam("Cashier", !string.IsNullOrEmpty(cashier) ? cashier : "");

@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Vigil.Common.RequestResponses.ShiftAnalysis;
-using Vigil.Common.RequestResponses;
 using VIGILClient.VIGILCom.VigilCommon;
 using System.ComponentModel.Design;
 

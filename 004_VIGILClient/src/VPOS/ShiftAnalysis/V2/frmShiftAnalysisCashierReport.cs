@@ -3,15 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using VIGILClient.Reports.GraphUI;
 using VIGILClient.Utils;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VPOS.GenericHandlers.Logic.ShiftAnalysisV2;
 using Vigil.Gui;
 using Vigil.Gui.Controls;
 using Vigil.Localization;
 using Vigil.Theme.Drawing;
 using Vigil.Utils;
+using frmDailyChart = VIGILClient.VPOS.ShiftAnalysis.V1.frmDailyChart;
 
 namespace VIGILClient.VPOS.ShiftAnalysis.V2 {
 

@@ -12,9 +12,6 @@ using VIGILClient.Playback;
 using VIGILClient.Utils;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VIGILCom.VigilCommon.IO;
-using VIGILClient.VIGILCom.VigilComponents;
-using Vigil.Gui.Reporting;
 using Vigil.Localization;
 using Vigil.Theme.Drawing;
 using Vigil.Utils;
@@ -585,7 +582,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 
                 CRequest req = new CRequest()
                 {
-                    ServerCommand = eCommand.VPOS_CMD_GENERIC,
+                    ServerCommand = eCommand.eVPOSCommon,
                 };
 
                 req.AddParam("SubCommand", "RunSQL");

@@ -1,11 +1,8 @@
 using ATLPARSERLib;
 using ATLREQUESTLib;
 
-using CSI.VPOS.VLE;
 
 using BriraZo.NET;
-using BriraZo.NET.Interface;
-using BriraZo.NET.Presentation;
 
 using Microsoft.Win32;
 
@@ -31,8 +28,8 @@ using Vigil.Gui.Ctrl;
 using Vigil.Localization;
 using Vigil.Theme;
 using Vigil.Theme.Drawing;
-using Vigil.Logging;
 using Vigil.Utils;
+using Vigil.Core;
 
 namespace VIGILClient.VPOS.ShiftAnalysis.V2
 {
@@ -69,7 +66,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 
             InitializeVigilForm(false, 120);
 
-            btnSetup.Visible = Server.HasPermission(EUserPermissions.ePG_AUDIT_SHIFT_ANALYSIS_SETUP);
+            btnSetup.Visible = Server.HasPermission(Permissions.PERM_POS_REPORTING_12100);
             lblStatus.Text = "";
 
             dgReport.CellPainting += DgReport_CellPainting;
@@ -184,7 +181,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
         {
             var req = new CRequest
             {
-                ServerCommand = eCommand.COMMAND_RUNSUBPROGRAM
+                ServerCommand = eCommand.eVPOSCommon
             };
 
             req.AddParam("SubCommand", "GetDailyCashierTransactions");
@@ -275,7 +272,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
                     String sql = String.Format(BASE_STANDARD_QUERY, startTime, endTime, criteria.GetSqlFilter());
                     CRequest req = new CRequest
                     {
-                        ServerCommand = eCommand.COMMAND_RUNSUBPROGRAM
+                        ServerCommand = eCommand.eVPOSCommon
                     };
                     req.AddParam("SubCommand", "RunSQL");
                     req.AddParam("SQL", sql);
@@ -298,7 +295,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
                     String sql = dataSource.Replace("@start_time", $"'{startTime}'").Replace("@end_time", $"'{endTime}'");
                     CRequest req = new CRequest
                     {
-                        ServerCommand = eCommand.COMMAND_RUNSUBPROGRAM
+                        ServerCommand = eCommand.eVPOSCommon
                     };
                     req.AddParam("SubCommand", "RunSQL");
                     req.AddParam("SQL", sql);
@@ -758,7 +755,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 
         private void DisplaySetup()
         {
-            if (!Server.HasPermission(EUserPermissions.ePG_AUDIT_SHIFT_ANALYSIS_SETUP)) return;
+            if (!Server.HasPermission(Permissions.PERM_POS_REPORTING_12100)) return;
 
             using var form = new frmSetupShiftAnalysis(Server, reportSettings, reportRules);
             var dlgResult = form.ShowDialog();
