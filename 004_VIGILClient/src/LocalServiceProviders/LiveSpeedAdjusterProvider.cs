@@ -1,8 +1,9 @@
+using System.Collections.Generic;
 using ATLLIVEFEEDCLIENTLib;
 using Vigil.Patterns.Setting;
 using VIGILClient.ClientSettings;
 using VIGILClient.Live;
-using VIGILClient.LocalServices;
+using LiveFeed = VIGILClient.Live.LiveFeed;
 using VIGILClient.VIGILCom.VigilCommon;
 
 using WF = System.Windows.Forms;
