@@ -292,6 +292,13 @@ namespace VIGILClient.VPOS
 		public string EmailPassword = string.Empty;
 		public Parser m_rsReport;
 		public int m_hReportQuery;
+
+		/// <summary>Kinds of report query m_hReportQuery is compared with; 0 means none runs.</summary>
+		public static class REPORTQUERY_OS
+		{
+			public const int VPOSREPORTQUERY_MSACCESS = 1;
+		}
+
 		public System.Collections.Generic.Dictionary<string, CVPOSException> colExceptions;
 		public System.Collections.Generic.List<VPOSAlarmFlag> AlarmFlags;
 		public CServer Server;

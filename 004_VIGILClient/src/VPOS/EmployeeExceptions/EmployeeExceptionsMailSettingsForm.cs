@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using ATLPARSERLib;
 using ATLREQUESTLib;
+using Vigil.Gui;
 using Vigil.Gui.Forms;
 using Vigil.Localization;
 using Vigil.Theme;

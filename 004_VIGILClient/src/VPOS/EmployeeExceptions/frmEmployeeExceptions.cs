@@ -1109,7 +1109,7 @@ namespace VIGILClient.VPOS.EmployeeExceptions
 
         protected override void LoadResourceIcons()
         {
-            this.Icon = VigilThemeManager.LoadResourceIcon(this.Icon, nameof(Properties.Resources.events_ico));
+            this.Icon = VigilThemeManager.LoadResourceIcon(this.Icon, "events_ico");
 
             // The alternate row color is replaced by the theme's color once icons and resources
             // load.

@@ -483,8 +483,8 @@ namespace VIGILClient.VPOS.EmployeeExceptions
             {
                 return string.Format(
                     "EXEC sp_get_cashier_alarm_report '{0}', '{1}', {2}, {3}, {4}, {5}, {6}",
-                    currentFromDate.FormatDateTime(true),
-                    currentToDate.FormatDateTime(true),
+                    CGlobals.FormatDateTime(currentFromDate, true),
+                    CGlobals.FormatDateTime(currentToDate, true),
                     cashiersList.Count == 0 ? "NULL" : "'" + cashiersList[0] + "'",
                     exceptionsList.Count == 0 ? "NULL" : "'" + exceptionsList[0] + "'",
                     offset,
@@ -495,8 +495,8 @@ namespace VIGILClient.VPOS.EmployeeExceptions
             var delimiter = "\u0003";
             return string.Format(
                 "EXEC sp_get_cashier_alarm_report '{0}', '{1}', {2}, {3}, {4}, {5}, {6}, '{7}'",
-                currentFromDate.FormatDateTime(true),
-                currentToDate.FormatDateTime(true),
+                CGlobals.FormatDateTime(currentFromDate, true),
+                CGlobals.FormatDateTime(currentToDate, true),
                 cashiersList.Count == 0
                     ? "NULL"
                     : "'" + string.Join(delimiter, cashiersList.Select(a => a)) + "'",

@@ -218,7 +218,7 @@ public class VAFilter : UserControl
         bool bFilteredStatus = false;
 
         // Without playback permission the camera list is left unchanged and a warning is shown.
-        if (this.Server.HasPermission(CGlobals.EnumServerPipe.PIPE_PLAYBACK))
+        if (this.Server.HasPermission(Security.SecurityUserPrivilege.ReviewRecordings))
         {
             ((ComboBox)this.cboCamera).Items.Clear();
 

@@ -14,6 +14,7 @@ using ATLPARSERLib;
 using ATLPOSREPORTINGLib;
 using App.Resources;
 using Microsoft.Win32;
+using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 using Vigil.Core;
 using Vigil.Gui;
 using Vigil.Gui.Ctrl;
@@ -811,7 +812,7 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 			int showAllFlag = (showAllButton.Checked ? 1 : 0);
 			string countSql = $"EXEC [Vigil-POS].[dbo].[sp_get_alarm_count] {showAllFlag}";
 			countSql = ((filter.Length <= 0) ? (countSql + ", 'AND a.acknowledged = 0'") : (countSql + ", 'AND a.acknowledged = 0 AND (" + filter + ")'"));
-			Parser parser = CVPOSClient.VPOSRunSQLEx(m_oSettings.Server, countSql, "IDS_POSDATATRUNCATEDWARNING", warnIfDataTruncated: false);
+			Parser parser = CVPOSClient.VPOSRunSQLEx(m_oSettings.Server, countSql, "IDS_POSDATATRUNCATEDWARNING", false);
 			if (parser != null)
 			{
 				unacknowledgedCount = NoneExceptionConvert.ToInt32WithDefault(parser.Field("alarmcount", ""), 0);
@@ -856,7 +857,7 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 			if (m_rsAlarms.FindRecord("alarm_idx", selectedAlarm.AlarmIDX.ToString(), ignorecase: true))
 			{
 				list.Add(selectedAlarm.AlarmIDX);
-				CVPOS.RunSQL(m_oSettings.Server, "EXEC sp_set_alarm_visibility " + selectedAlarm.AlarmIDX + ", 0", warnIfDataTruncated: false);
+				CVPOS.RunSQL(m_oSettings.Server, "EXEC sp_set_alarm_visibility " + selectedAlarm.AlarmIDX + ", 0", false);
 				m_rsAlarms.SetField("visible", "0");
 				CUserAudit.SendUserAuditVPOSClearEvent(m_oSettings.Server, selectedAlarm);
 			}
@@ -883,7 +884,7 @@ internal class frmVPOSAlarms : FormVigilBase, IVPOSEventsView
 				list.Add(item.AlarmIDX);
 				if (NoneExceptionConvert.ToBooleanVerboseWithDefault(m_rsAlarms.Field("acknowledged", ""), false))
 				{
-					CVPOS.RunSQL(m_oSettings.Server, "EXEC sp_set_alarm_visibility " + item.AlarmIDX + ", 0", warnIfDataTruncated: false);
+					CVPOS.RunSQL(m_oSettings.Server, "EXEC sp_set_alarm_visibility " + item.AlarmIDX + ", 0", false);
 					m_rsAlarms.SetField("visible", "0");
 					CUserAudit.SendUserAuditVPOSClearEvent(m_oSettings.Server, item);
 				}

@@ -6,6 +6,7 @@ using Vigil.Gui;
 using Vigil.Localization;
 using Vigil.Utils;
 using VIGILClient.VPOS.UI;
+using VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.VPOS.UI
 {
@@ -15,13 +16,13 @@ namespace VIGILClient.VPOS.UI
         {
             this.txtValue.Text = this._settings.Server.DecimalToPOSCurrencyString(0);
             this.txtValueMax.Text = this._settings.Server.DecimalToPOSCurrencyString(0);
-            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_ANY_PRICE"), (int)CVPOSException.COMPARE_TYPE.CT_NOTSET));
-            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_GREATER_THAN"), (int)CVPOSException.COMPARE_TYPE.CT_GREATERTHAN));
-            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_GREATER_EQUAL"), (int)CVPOSException.COMPARE_TYPE.CT_GREATEREQUAL));
-            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_EQUAL"), (int)CVPOSException.COMPARE_TYPE.CT_EQUAL));
-            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_LESS_EQUAL"), (int)CVPOSException.COMPARE_TYPE.CT_LESSEQUAL));
-            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_LESS_THAN"), (int)CVPOSException.COMPARE_TYPE.CT_LESSTHAN));
-            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_BETWEEN"), (int)CVPOSException.COMPARE_TYPE.CT_BETWEEN));
+            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_ANY_PRICE"), (int)CGlobals.EnumPriceCompareType.eCompareNone));
+            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_GREATER_THAN"), (int)CGlobals.EnumPriceCompareType.eStrictlyGreater));
+            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_GREATER_EQUAL"), (int)CGlobals.EnumPriceCompareType.eGreaterOrEqual));
+            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_EQUAL"), (int)CGlobals.EnumPriceCompareType.eEqualTo));
+            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_LESS_EQUAL"), (int)CGlobals.EnumPriceCompareType.eLessOrEqual));
+            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_LESS_THAN"), (int)CGlobals.EnumPriceCompareType.eStrictlyLess));
+            this.cboValueCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_BETWEEN"), (int)CGlobals.EnumPriceCompareType.eBetween));
             this.cboValueCompare.SelectedIndex = 0;
             // The data codes are not in display order; the code is what gets stored, and the list
             // index is only display position. IsExceptionEmpty relies on index 0 being "any
@@ -155,7 +156,7 @@ namespace VIGILClient.VPOS.UI
                 //Do we have any email address?
                 foreach (CVPOSEmailRecipient recp in this._exception.EmailRecipients)
                 {
-                    if (recp.RecipientType == CVPOSEmailRecipient.EMailRecipientType.eTO)
+                    if (recp.RecipientType == CVPOSEmailRecipient.EMailRecipientType.eTo)
                     {
                         this.lvwTo.Items.Add(recp.Address, recp.Address, "").Checked = recp.Enabled;
                     }
@@ -305,7 +306,7 @@ namespace VIGILClient.VPOS.UI
         {
             bool returnValue = false;
 
-            if (ListComboBoxItemData<string, int>.GetCurrentSelectedData(this.cboValueCompare, 0) == (int)CVPOSException.COMPARE_TYPE.CT_BETWEEN)
+            if (ListComboBoxItemData<string, int>.GetCurrentSelectedData(this.cboValueCompare, 0) == (int)CGlobals.EnumPriceCompareType.eBetween)
             {
                 // For a BETWEEN comparison the bounds are swapped so the minimum never exceeds the
                 // maximum; for example 10.00 and 5.00 become 5.00 and 10.00. This happens before

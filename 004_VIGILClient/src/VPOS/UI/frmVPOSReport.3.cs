@@ -706,7 +706,7 @@ namespace VIGILClient.VPOS.UI
                                                 // the fetcher is stopped and reset.
                                                 oThumbFetcher.SetVisibleRange(0, 1);
                                                 oThumbFetcher.Fetching = true;
-                                                using (frmVPOSThumbnail oThumb = new frmVPOSThumbnail(oThumbFetcher, 0, CGlobals.FormatDateTime(sPlaybackTime, true)))
+                                                using (frmVPOSThumbnail oThumb = new frmVPOSThumbnail(oThumbFetcher, 0, CGlobals.FormatDateTime(sPlaybackTime, true), 704, 480))
                                                 {
                                                     oThumb.ShowDialog();
                                                 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 using System.Runtime.Versioning;
 using Vigil.Core;
 using Vigil.Gui;
@@ -177,7 +178,7 @@ namespace VIGILClient.VPOS.UI
 
             cboCompare.Items.Clear();
             cboCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_ANY_PRICE"),
-                (int)Globals.EnumPriceCompareType.eAny));
+                (int)Globals.EnumPriceCompareType.eCompareNone));
             cboCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_GREATER_THAN"),
                 (int)Globals.EnumPriceCompareType.eStrictlyGreater));
             cboCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_GREATER_EQUAL"),
@@ -189,11 +190,11 @@ namespace VIGILClient.VPOS.UI
             cboCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_LESS_THAN"),
                 (int)Globals.EnumPriceCompareType.eStrictlyLess));
             cboCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_BETWEEN"),
-                (int)Globals.EnumPriceCompareType.eRange));
+                (int)Globals.EnumPriceCompareType.eBetween));
 
             cboQuantityCompare.Items.Clear();
             cboQuantityCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_ANY_QUANTITY"),
-                (int)Globals.EnumPriceCompareType.eAny));
+                (int)Globals.EnumPriceCompareType.eCompareNone));
             cboQuantityCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_GREATER_THAN"),
                 (int)Globals.EnumPriceCompareType.eStrictlyGreater));
             cboQuantityCompare.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_GREATER_EQUAL"),
@@ -329,7 +330,7 @@ namespace VIGILClient.VPOS.UI
                 // An Idx of -1 or below marks "no exception", so the report is not run and the
                 // form just shows the tab.
                 if (m_nExceptionIndex > -1 ) {
-                    reportGenerateSucceeded = GenerateReport((int) ReportSource.Exception);
+                    reportGenerateSucceeded = GenerateReport();
                 }
             }
 

@@ -16,7 +16,6 @@ using Vigil.Theme;
 using Vigil.Gui;
 using Vigil.Theme.Drawing;
 using VIGILClient.VIGILCom.VASettings;
-using System.Windows.Interop;
 using Vigil.Gui.Forms;
 using Vigil.General;
 

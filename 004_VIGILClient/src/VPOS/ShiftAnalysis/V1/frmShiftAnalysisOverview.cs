@@ -899,7 +899,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 
         void BtnExport_Click(object sender, EventArgs e)
         {
-            dgReport.ExportCSV(this);
+            DataGridHelper.ExportCSV(dgReport, this);
         }
 
         void BtnEmail_Click(object sender, EventArgs e)

@@ -45,7 +45,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 				
 				myFilterToken.Add(string.Format("({0})", sql));
 			}
-			if (ValueCompareType != CGlobals.EnumPriceCompareType.eAll)
+			if (ValueCompareType != CGlobals.EnumPriceCompareType.eCompareNone)
 			{
 				if (ValueCompareType == CGlobals.EnumPriceCompareType.eBetween)
 				{
@@ -60,7 +60,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 			{
 				myFilterToken.Add(string.Format("value_num = FLOOR(value_num)"));
 			}
-			if (QuantityCompareType != CGlobals.EnumPriceCompareType.eAll)
+			if (QuantityCompareType != CGlobals.EnumPriceCompareType.eCompareNone)
 			{
 				myFilterToken.Add(string.Format(CultureInfo.InvariantCulture, "quantity {0} {1}", GetComparisionOperator(QuantityCompareType), Quantity));
 			}

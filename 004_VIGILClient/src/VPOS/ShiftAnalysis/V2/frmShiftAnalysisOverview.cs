@@ -878,7 +878,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
             if (linkColumn != null)
             {
                 DataGridViewLinkCell linkCell = (DataGridViewLinkCell)dgReport[e.ColumnIndex, e.RowIndex];
-                linkCell.LinkColor = (linkCell.Selected ? dgReport.DefaultCellStyle.SelectionForeColor : linkColumn.LinkColor).FindaProperForegroundColor(linkCell.Style.BackColor);
+                linkCell.LinkColor = ThemeUtility.FindaProperForegroundColor(linkCell.Selected ? dgReport.DefaultCellStyle.SelectionForeColor : linkColumn.LinkColor, linkCell.Style.BackColor);
                 linkCell.VisitedLinkColor = linkCell.LinkColor;
             }
 
@@ -938,7 +938,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 
         private void BtnExport_Click(object sender, EventArgs e)
         {
-            dgReport.ExportCSV(this);
+            DataGridHelper.ExportCSV(dgReport, this);
         }
 
         private void BtnEmail_Click(object sender, EventArgs e)
