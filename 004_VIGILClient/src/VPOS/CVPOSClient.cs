@@ -30,7 +30,7 @@ namespace VIGILClient.VPOS
         private static readonly ILogger _logger = LogService.GetLogger();
 		
 
-        internal static void VPOSLoadAlarms(CServer srv, VPOSEventSearchFilter filter=null)
+        internal static void VPOSLoadAlarms(this CServer srv, VPOSEventSearchFilter filter=null)
         {
             if (srv != null)
             {

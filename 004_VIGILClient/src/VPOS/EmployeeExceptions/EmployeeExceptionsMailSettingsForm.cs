@@ -211,7 +211,7 @@ public class EmployeeExceptionsMailSettingsForm : FormVigilBase
 
     private void AddButton_Click(object sender, EventArgs e)
     {
-        using EmailAddressForm form = new EmailAddressForm();
+        using UI.frmEmailAddress form = new UI.frmEmailAddress();
         // Adding an address that is already present, in any case, is silently ignored.
         if (form.ShowDialog() == DialogResult.OK &&
             !recipients.ContainsKey(form.Address.ToLower()))
@@ -229,7 +229,7 @@ public class EmployeeExceptionsMailSettingsForm : FormVigilBase
             return;
         }
 
-        using EmailAddressForm form = new EmailAddressForm();
+        using UI.frmEmailAddress form = new UI.frmEmailAddress();
         string origAddress = lvwRecipients.SelectedItems[0].Text;
         form.Address = origAddress;
         if (form.ShowDialog() != DialogResult.OK)
