@@ -32,6 +32,47 @@ namespace VIGILClient.Search
         /// </summary>
         private static int curIndex = 0;
 
+        /// <summary>
+        /// The search form's quick retrieve choices, in minutes back from now: the current day
+        /// (0) first, then the intervals under an hour when the search settings ask for short
+        /// intervals, then the hours.
+        /// </summary>
+        internal static List<int> GetQuickRetrieveIntervals(bool shortIntervals)
+        {
+            var intervals = new List<int> { 0 };
+            if (shortIntervals)
+            {
+                intervals.AddRange(new[] { 5, 10, 15, 30 });
+            }
+            intervals.AddRange(new[] { 60, 2 * 60, 4 * 60, 8 * 60, 12 * 60, 24 * 60, 48 * 60 });
+            return intervals;
+        }
+
+        /// <summary>
+        /// The range a quick retrieve choice searches: the current day (0) from midnight up to
+        /// now, any other choice that many minutes up to now.
+        /// </summary>
+        internal static void GetQuickRetrieveRange(int minutes, DateTime now, out DateTime from, out DateTime to)
+        {
+            to = now;
+            from = minutes > 0 ? now.AddMinutes(-minutes) : now.Date;
+        }
+
+        /// <summary>The text of a quick retrieve choice, e.g. "30 minutes" or "4 hours".</summary>
+        internal static string GetQuickRetrieveText(int minutes)
+        {
+            if (minutes <= 0)
+            {
+                return Languages.GetLanString("IDS_CURRENT_DAY");
+            }
+            if (minutes < 60)
+            {
+                return minutes + " " + Languages.GetLanString(minutes == 1 ? "IDS_MINUTE_LCASE" : "IDS_MINUTES_LCASE");
+            }
+            int hours = minutes / 60;
+            return hours + " " + Languages.GetLanString(hours == 1 ? "IDS_HOUR_LCASE" : "IDS_HOURS_LCASE");
+        }
+
 
         /// <summary>
         /// Sends a recording search and returns the parser for the reply, or null when the server
@@ -55,7 +96,7 @@ namespace VIGILClient.Search
                 return null;
             }
 
-            searchRequest.ServerCommand = eCommand.cmdSearch;
+            searchRequest.ServerCommand = eCommand.eSearchFootage;
             if (isCloseChannelFile) searchRequest.AddParam("CloseChannelFile", "True");
 
             if (isAbsoluteTime)
@@ -92,7 +133,7 @@ namespace VIGILClient.Search
             Socket.ShowProgressWnd = true; // Show Busy window with status  Bug #12117: Smart Search performance issues
 
             Socket.STStyleProgress = VigilThemeManager.CurrentTheme ==
-                                     VigilTheme.SmartThief;
+                                     VigilTheme.Dark;
             NetworkHelper.ConnectSocket(Socket, Pars, server, searchRequest, CClientServer.EnumIPPortIndex.eDataPort,
                 showStatus, true, false, parentForm, false, true, true, "", false);
 
@@ -268,7 +309,7 @@ namespace VIGILClient.Search
             // With 10 minutes and an end time of 12:30:00, the window is 12:20:00 to 12:30:00.
             var quickStartTime = CGlobals.FormatDateTime(toTime.AddMinutes(-1 * nNumSearchMinutes));
             var quickEndTime = CGlobals.FormatDateTime(toTime);
-            if (srv.Type == EnumServerType.eDVR)
+            if (srv.Type == ServerType.VIGILServer)
             {
                 var oThisCamera = new Dictionary<string, CameraSelection>
                 {
@@ -356,7 +397,7 @@ namespace VIGILClient.Search
             {
                 var engine = LocalServices.PosModule.POSSearchEngine;
                 engine.StartToSearchPOS(srv);
-                searchRequest.ServerCommand = eCommand.cmdPOSSearch;
+                searchRequest.ServerCommand = eCommand.eSearchPOS;
                 // A receipt number or index selects a direct lookup, and all the other filters are
                 // then ignored.
                 if (!string.IsNullOrEmpty(sReceiptNum) || !string.IsNullOrEmpty(sIDX)) // regular or using receipt#
@@ -384,7 +425,7 @@ namespace VIGILClient.Search
                 socket.Timeout = Program.ServerConnectionTimeoutSeconds;
                 socket.ShowProgressWnd = true; // Show Busy window with status //Bug #12117: Smart Search performance issues
                 socket.STStyleProgress = VigilThemeManager.CurrentTheme ==
-                                         VigilTheme.SmartThief;
+                                         VigilTheme.Dark;
                 NetworkHelper.ConnectSocket(socket, pars, srv, searchRequest, CClientServer.EnumIPPortIndex.eDataPort,
                     true, true, false, null, true, false, true, "", false);
                 engine.ProcessSearchPOS(srv, pars, sIDX);

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Vigil.Localization;
 using Vigil.PInvoke;
-using static VIGILClient.VIGILCom.VigilCommon;
+using VIGILClient.VIGILCom.VigilCommon;
 
 namespace VIGILClient.UserUsage
 {
@@ -20,6 +20,12 @@ namespace VIGILClient.UserUsage
         private IContainer components;
         private ToolStripButton tsbSave;
         #endregion
+
+        public frmReportViewer()
+        {
+            InitializeComponent();
+            InitializeVigilForm();
+        }
 
         #region Events
         public delegate void SaveFileHandler();
