@@ -1,5 +1,6 @@
 // Stand-in for the client's image resources (a resx the first commit doesn't hold): every image
-// a 004 file reads, each a blank placeholder of its size; no art ships with this build.
+// a 004 file reads, each a blank placeholder of its size; no art ships with this build. The POS
+// HTML report's default template and style sheet are here too, in their plainest form.
 using System.Drawing;
 
 namespace App.Resources
@@ -132,5 +133,45 @@ namespace App.Resources
         internal static Bitmap views_16 => Blank(16);
         internal static Bitmap visual_16 => Blank(16);
         internal static Bitmap zoom_16 => Blank(16);
+
+        /// <summary>
+        /// The POS HTML report's page when no custom template is set: each line holding a field
+        /// comment (POSHTMLReporter's @ names) is replaced by that field.
+        /// </summary>
+        internal static string DefaultTemplate => string.Join("\r\n",
+            "<html>",
+            "<head>",
+            "<!-- @ContentType -->",
+            "<!-- @StyleSheet -->",
+            "</head>",
+            "<!-- @DocumentBodyBegin -->",
+            "<h2>",
+            "<!-- @ReportTitle -->",
+            "</h2>",
+            "<p>",
+            "<!-- @LabelSiteName -->",
+            "<!-- @LabelSiteLocation -->",
+            "<!-- @LabelSiteContact -->",
+            "<!-- @LabelPhone -->",
+            "<!-- @LabelServerAddress -->",
+            "<!-- @LabelServerIP -->",
+            "<!-- @LabelCamera -->",
+            "<!-- @LabelTimeStamp -->",
+            "<!-- @LabelAlarmIdx -->",
+            "<!-- @LabelExceptionName -->",
+            "<!-- @LabelAlarmFlag -->",
+            "<!-- @LabelAlarmNotes -->",
+            "<!-- @LabelTotalRecords -->",
+            "</p>",
+            "<!-- @DataTable -->",
+            "<p>",
+            "<!-- @LabelReportGeneratedOn -->",
+            "<!-- @DateTimeStamp -->",
+            "</p>",
+            "</body>",
+            "</html>");
+
+        /// <summary>The style sheet the default template takes.</summary>
+        internal static string DefaultStyle => "body { font-family: Arial, Helvetica, sans-serif; font-size: 8pt; }\r\nh2 { font-size: 12pt; }\r\ntd { padding: 2px 4px; }\r\n";
     }
 }

@@ -466,7 +466,7 @@ namespace VIGILClient.VPOS.UI
                 {
                     // The filter writes the matching records into rsOutput, which then replaces
                     // the current report. Records that do not match are dropped from view.
-                    m_oThumbailFetcher.ApplyVAFilter(oStatusFeedback.Handle.ToInt32(), m_oSettings.m_rsReport.Parser, rsOutput.Parser, nCamera, sRuleName, nCompare, nValue, m_oSettings.MaxThumbnails);
+                    m_oThumbailFetcher.ApplyVAFilter(oStatusFeedback.Handle.ToInt32(), m_oSettings.m_rsReport, rsOutput, nCamera, sRuleName, nCompare, nValue, m_oSettings.MaxThumbnails);
                     oStatusFeedback.Display(m_oThumbailFetcher, m_oSettings.m_rsReport.RecordCount);
                 }
                 // Load rsOutput into our current report.

@@ -366,7 +366,7 @@ namespace VIGILClient.VPOS.UI
 					if (this.m_oOriginalSettingsReport != null)
 					{
 					 // Find the corresponding record in the Original POS report... the Thumbnail Browser has a different one
-						this.m_oOriginalSettingsReport.FindRecord("idx", this.m_rsPOSData.Field("idx", ""), true, false);
+						this.m_oOriginalSettingsReport.FindRecord("idx", this.m_rsPOSData.Field("idx", ""), true);
 					}
 				}
 
