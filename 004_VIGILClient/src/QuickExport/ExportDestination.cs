@@ -59,17 +59,17 @@ namespace VIGILClient.QuickExport
         /// Paths starting with \\ are UNC paths. Otherwise only the first character is matched,
         /// case-insensitively, against the letters of present drives. Drive types Unknown and
         /// NoRootDirectory return false, and so does a path whose letter matches no drive.
-        /// driveType then stays LocalDrive.
+        /// driveType then stays ddtHardDrive.
         /// </summary>
         public static bool TryParseDriveType(string path, out DestinationDriveType driveType)
         {
-            driveType = DestinationDriveType.LocalDrive;
+            driveType = DestinationDriveType.ddtHardDrive;
             if (string.IsNullOrEmpty(path))
                 return false;
 
             if (path.StartsWith(@"\\"))
             {
-                driveType = DestinationDriveType.UNCServerPath;
+                driveType = DestinationDriveType.eNetwork;
                 return true;
             }
 
@@ -85,28 +85,27 @@ namespace VIGILClient.QuickExport
                     {
                         switch (drive.DriveType)
                         {
-                            case DriveType.CDRom:
-                                driveType = DestinationDriveType.CDRom;
+                            case System.IO.DriveType.CDRom:
+                                driveType = DestinationDriveType.eCDR_DVDR;
                                 found = true;
                                 break;
-                            case DriveType.Fixed:
-                            case DriveType.Ram:
-                                driveType = DestinationDriveType.LocalDrive;
+                            case System.IO.DriveType.Fixed:
+                            case System.IO.DriveType.Ram:
+                                driveType = DestinationDriveType.ddtHardDrive;
                                 found = true;
                                 break;
-                            // Mapped network drives are reported as UNC paths, not
-                            // MappedNetworkDrive.
-                            case DriveType.Network:
-                                driveType = DestinationDriveType.UNCServerPath;
+                            // Mapped network drives are network folders, as UNC paths are.
+                            case System.IO.DriveType.Network:
+                                driveType = DestinationDriveType.eNetwork;
                                 found = true;
                                 break;
-                            case DriveType.Removable:
-                                driveType = DestinationDriveType.USBDrives;
+                            case System.IO.DriveType.Removable:
+                                driveType = DestinationDriveType.ddtRemovableDrive;
                                 found = true;
                                 break;
-                            case DriveType.Unknown:
+                            case System.IO.DriveType.Unknown:
                                 break;
-                            case DriveType.NoRootDirectory:
+                            case System.IO.DriveType.NoRootDirectory:
                                 break;
                             default:
                                 break;
