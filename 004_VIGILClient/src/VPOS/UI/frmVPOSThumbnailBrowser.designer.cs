@@ -16,9 +16,6 @@ using Vigil.Theme;
 using Vigil.Gui;
 using Vigil.Theme.Drawing;
 using VIGILClient.VIGILCom.VASettings;
-using System.Windows.Interop;
-using VIGILClient.UI.Vigil.Helpers;
-using Vigil.Gui.Composition;
 using Vigil.Gui.Forms;
 using Vigil.General;
 
@@ -369,7 +366,7 @@ namespace VIGILClient.VPOS.UI
 					if (this.m_oOriginalSettingsReport != null)
 					{
 					 // Find the corresponding record in the Original POS report... the Thumbnail Browser has a different one
-						this.m_oOriginalSettingsReport.FindRecord("idx", this.m_rsPOSData.Field("idx", ""), true, false);
+						this.m_oOriginalSettingsReport.FindRecord("idx", this.m_rsPOSData.Field("idx", ""), true);
 					}
 				}
 
@@ -803,7 +800,7 @@ namespace VIGILClient.VPOS.UI
             //change mouse pointer
             System.Windows.Forms.Application.UseWaitCursor = true;
 
-            if (m_oSettings.Server.HasPermission(SlibCommon.ePermissions.ePermThumbnailSearch))
+            if (m_oSettings.Server.HasPermission(Security.SecurityUserPrivilege.ReviewRecordings))
             {
                 if (null == m_fetcher)
                 {
