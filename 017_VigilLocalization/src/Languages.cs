@@ -12,6 +12,26 @@ namespace Vigil.Localization
     {
         const int MAXSTRINGLENGTH = 1000;
 
+        // String ids that callers name with nameof(Languages.IDS_...).
+        public const string IDS_BMP_WITH_POS_DATA = nameof(IDS_BMP_WITH_POS_DATA);
+        public const string IDS_COPY_LINE = nameof(IDS_COPY_LINE);
+        public const string IDS_EMAIL = nameof(IDS_EMAIL);
+        public const string IDS_EXPORT = nameof(IDS_EXPORT);
+        public const string IDS_FIVEMINUTES = nameof(IDS_FIVEMINUTES);
+        public const string IDS_INSTANT_REPLAY = nameof(IDS_INSTANT_REPLAY);
+        public const string IDS_JPG_WITH_POS_DATA = nameof(IDS_JPG_WITH_POS_DATA);
+        public const string IDS_MARK_VIDEO_REGION = nameof(IDS_MARK_VIDEO_REGION);
+        public const string IDS_ONEMINUTE = nameof(IDS_ONEMINUTE);
+        public const string IDS_POS_REPORT_ONLY = nameof(IDS_POS_REPORT_ONLY);
+        public const string IDS_PRINT = nameof(IDS_PRINT);
+        public const string IDS_QUICKSEARCH = nameof(IDS_QUICKSEARCH);
+        public const string IDS_RESET_COLUMN_ORDER = nameof(IDS_RESET_COLUMN_ORDER);
+        public const string IDS_RESET_COLUMN_WIDTHS = nameof(IDS_RESET_COLUMN_WIDTHS);
+        public const string IDS_SEARCH_FOR_IDX = nameof(IDS_SEARCH_FOR_IDX);
+        public const string IDS_SEARCH_FOR_RECEIPT = nameof(IDS_SEARCH_FOR_RECEIPT);
+        public const string IDS_SECONDS = nameof(IDS_SECONDS);
+        public const string IDS_TENMINUTES = nameof(IDS_TENMINUTES);
+
         readonly static Lazy<Languages> g_instance = new(() => new Languages()); 
         private readonly System.Text.Encoding m_hebrewEncoding;
         private Languages()
