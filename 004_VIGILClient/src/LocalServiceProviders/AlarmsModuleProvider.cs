@@ -8,6 +8,7 @@ using Vigil.Log;
 using Vigil.Settings;
 using Vigil.Utils.Extensions.String;
 using VIGILClient.Alarms;
+using Vigil.Core;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.VIGILCom.VigilCommon;

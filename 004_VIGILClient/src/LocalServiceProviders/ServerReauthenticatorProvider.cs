@@ -244,8 +244,8 @@ namespace VIGILClient.LocalServiceProviders
                     //Note: The response parser object is only checked for the result, so we can immediately release it from memory.
                     var parser = new ParserClass();
                     if(NetworkHelper.ConnectSocket(sock, parser, "", server.RemoteHost, req.DataEx(), server.DataPort,
-                        false, false, false, unblockForm: null, showProgress: false, promptUser: false, playsound: true,
-                        userId: server.Username, usingVigilConnect: server.UseVigilConnect) == 0)
+                        false, false, false, null, false, false, true,
+                        server.Username, server.UseVigilConnect) == 0)
                     {
                         // A connection that succeeds but returns any Result other than OK counts
                         // as an auth failure, not a connection failure.

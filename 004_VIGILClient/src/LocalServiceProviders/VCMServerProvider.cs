@@ -181,7 +181,7 @@ namespace VIGILClient.LocalServiceProviders
                 req.AddParam("Operation", "GetVCMUserInfo");
                 req.AddParam("Username", Username);
                 req.AddParam("Password", Password);
-                IParser pars = new Parser();
+                Parser pars = new Parser();
                 NetworkHelper.ConnectSocket(sock, pars, "", VCMServerIP, req.DataEx(), VCMServerPort.ToInt32WithDefault(0), false, false, false, null, true);
                 VCMDVRUserName = pars.Field("DVRUserName", "");
                 VCMDVRPassword = pars.Field("DVRPassword", "");
@@ -226,7 +226,7 @@ namespace VIGILClient.LocalServiceProviders
                 // executable version sent to the server.
                 string clientVersion = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "OverrideVersion", VigilClientExeFileVersion.VersionStringRaw);
                 req.AddParam("ClientVersion", clientVersion);
-                IParser pars = new Parser();
+                Parser pars = new Parser();
                 NetworkHelper.ConnectSocket(sock, pars, "", VCMServerIP, req.DataEx(), VCMServerPort.ToInt32WithDefault(0), false, false, false, null, true);
                 if (sock.Cancelled) return false;
                 if (pars.Field("ACK", "") == "OK")

@@ -78,7 +78,7 @@ namespace VIGILClient.MainUI
             // rectangle from the message is used instead.
             if (!IsFormMoving)
             {
-                Win32.GetWindowRect(form.Handle.ToInt32(), out formCoord);
+                Win32.GetWindowRect(form.Handle.ToInt32(), ref formCoord);
             }
             else
             {

@@ -45,6 +45,7 @@ using Vigil.Log;
 using Vigil.Theme;
 using Vigil.Utils;
 using static System.ComponentModel.Design.ObjectSelectorEditor;
+using CPerms = VIGILClient.Security.SecurityUserPrivilege;
 using static System.Windows.Forms.LinkLabel;
 using static VIGILClient.MainUI.MDIForm1;
 using static VIGILClient.VIGILCom.VigilCommon.CGlobals;

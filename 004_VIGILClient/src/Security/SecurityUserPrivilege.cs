@@ -28,5 +28,27 @@ namespace VIGILClient.Security
 
         /// <summary>POS transaction search (the POS search node and the search's data button check it).</summary>
         public const int ViewPosTransactions = 11300;
+
+        /// <summary>
+        /// Rights the main window checks whose numbers appear nowhere in the client or in its
+        /// servers' replies: no number is given to them, so only administrators, who hold every
+        /// right, pass these checks.
+        /// </summary>
+        private const int NumberNotKnown = 0;
+
+        public const int ReviewAuditTrail = NumberNotKnown;
+        public const int ViewUserAuditLog = NumberNotKnown;
+        public const int ViewExceptionReport = NumberNotKnown;
+        public const int AccessPeopleCounting = NumberNotKnown;
+        public const int ViewDwellTimeReport = NumberNotKnown;
+        public const int AccessHeatmaps = NumberNotKnown;
+        public const int ViewShiftAnalysisReport = NumberNotKnown;
+        public const int AcknowledgeAlarms = NumberNotKnown;
+        public const int ViewAuditLog = NumberNotKnown;
+        public const int ViewITVInfo = NumberNotKnown;
+        public const int ViewPosExceptionsLog = NumberNotKnown;
+        public const int ViewAnnotationReport = NumberNotKnown;
+        public const int ViewPosReceipts = NumberNotKnown;
+        public const int eUserAuditUsagePerformance = NumberNotKnown;
     }
 }

@@ -268,7 +268,7 @@ namespace VIGILClient.VPOS
 
 		private Parser AdaptVPOSData2Playback()
 		{
-			var parseData = new ParserClass();
+			Parser parseData = new ParserClass();
 			var request = new CRequest();
 			Application.UseWaitCursor = true;
 			// Seeks to the end time first, then the start time, so the cursor is left on the start

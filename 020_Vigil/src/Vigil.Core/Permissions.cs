@@ -26,6 +26,13 @@ namespace Vigil.Core
         public const int PERM_MODIFY_UM_SETTINGS_2025900 = 2025900;
         public const int PERM_MODIFY_OPERATOR_ASSIGNMENTS_2026600 = 2026600;
 
+        /// <summary>Rights checked by name.</summary>
+        public static class EnumPermission
+        {
+            /// <summary>The server's alarms in the alarm list: the right the alarm search checks (10900).</summary>
+            public const int ReceiveDVRAlarm = 10900;
+        }
+
         private const int FirstCameraRangeStart = 100;
         private const int SecondCameraRangeStart = 1003300;
         private const int SecondCameraRangeEnd = 2000000;
@@ -47,6 +54,16 @@ namespace Vigil.Core
                 nInstanceId = CamerasInFirstRange + (nPermID - SecondCameraRangeStart) / 100;
                 return true;
             }
+            return false;
+        }
+
+        /// <summary>
+        /// Whether the number is an audio channel's permission. No numbering of per-channel audio
+        /// permissions is known (the recorder's audio rights the client checks are 3500 to 3670, not
+        /// per channel), so no number is taken for one.
+        /// </summary>
+        public static bool IsAudioChannelPermission(int nPermID, ref int nInstanceId)
+        {
             return false;
         }
     }
