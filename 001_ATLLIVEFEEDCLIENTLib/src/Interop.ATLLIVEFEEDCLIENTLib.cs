@@ -148,6 +148,11 @@ namespace ATLLIVEFEEDCLIENTLib
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x23)]
         [return: ComAliasName("ATLLIVEFEEDCLIENTLib.EnumCCResult")]
         EnumCCResult RelativeMove([In] int nCameraNumber, [In] float nX = 0f, [In] float nY = 0f, [In] float nZoom = 0f);
+        /// <summary>
+        /// Whether the control requests to the server are encrypted.
+        /// </summary>
+        [DispId(0x24)]
+        bool EncryptData { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x24)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x24)] set; }
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FOleAutomation | TypeLibTypeFlags.FDual), Guid("13D12824-C271-4570-BDA7-E26C7A143E14")]
@@ -161,6 +166,16 @@ namespace ATLLIVEFEEDCLIENTLib
         void AddServer([MarshalAs(UnmanagedType.BStr)] string bstrGUID, [MarshalAs(UnmanagedType.BStr)] string bstrIP, int nPort, bool bPullMode, [In] int checkIntervalSec=1, [In] bool bEncryptData = false);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]
         void RemoveServer([MarshalAs(UnmanagedType.BStr)] string bstrGUID);
+        /// <summary>
+        /// The window that is sent a message when relay data has come in, as LivePOS's.
+        /// </summary>
+        [DispId(3)]
+        int StatusWindow { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] set; }
+        /// <summary>
+        /// The next server's relay data that has come in; an empty GUID when none is left.
+        /// </summary>
+        [DispId(4)]
+        tagDIOData Data { [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] get; }
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FOleAutomation | TypeLibTypeFlags.FDual), Guid("07198440-372B-4152-88E3-0884BC644BB6")]

@@ -226,6 +226,9 @@ namespace ATLLIVEFEEDCLIENTLib
         [return: ComAliasName("ATLLIVEFEEDCLIENTLib.EnumCCResult")]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public extern virtual EnumCCResult RelativeMove([In] int nCameraNumber, [In] float nX = 0f, [In] float nY = 0f, [In] float nZoom = 0f);
+
+        [DispId(0x24)]
+        public extern virtual bool EncryptData { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
     /// <summary>
@@ -522,6 +525,17 @@ namespace ATLLIVEFEEDCLIENTLib
         [DispId(2)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void AudioLiveStop();
+
+        /// <summary>The level of the sound being played, for the volume meter.</summary>
+        [DispId(3)]
+        int OutputVolume { get; }
+
+        /// <summary>The level above which live sound counts as detected.</summary>
+        [DispId(4)]
+        int DetectionVolume { get; set; }
+
+        [DispId(5)]
+        int PrebufferInMillis { get; set; }
     }
 
     [ComImport]
@@ -545,5 +559,41 @@ namespace ATLLIVEFEEDCLIENTLib
         [DispId(15)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void StartAudioTalkEx(int nCamera, int hWnd, nint fromCameraFunc, nint toCameraFunc);
+
+        [DispId(3)]
+        string Server { get; set; }
+
+        [DispId(4)]
+        int Port { get; set; }
+
+        [DispId(5)]
+        int ErrorCode { get; }
+
+        [DispId(6)]
+        string ErrorDescription { get; }
+
+        [DispId(7)]
+        int VolumeMic { get; set; }
+
+        [DispId(8)]
+        int VolumeSpeaker { get; set; }
+
+        [DispId(9)]
+        bool Mute { get; set; }
+
+        [DispId(10)]
+        bool Talk { get; set; }
+
+        [DispId(11)]
+        bool MuteOnTalk { get; set; }
+
+        [DispId(12)]
+        int BufferInMillis { get; set; }
+
+        [DispId(13)]
+        int StatInput { get; }
+
+        [DispId(14)]
+        int StatOutput { get; }
     }
 }

@@ -421,6 +421,12 @@ namespace ATLSOCKETLib
 		[DispId(8)]
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		public extern virtual void RaiseNotification();
+
+		/// <summary>
+		/// Seconds Connect waits for the host.
+		/// </summary>
+		[DispId(9)]
+		public extern virtual int Timeout { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
 	}
 
 	[ComImport]
@@ -452,6 +458,9 @@ namespace ATLSOCKETLib
 
 		[DispId(8)]
 		void RaiseNotification();
+
+		[DispId(9)]
+		int Timeout { get; set; }
 	}
 
 	[Guid("5A01B78D-1528-4382-B460-5A7839BFDA5B")]
@@ -549,5 +558,38 @@ namespace ATLSOCKETLib
 
 		[DispId(14)]
 		void EnableWaitPing([In] bool bEnabled, [In] int nPingIntervalMillis, [In] int nMaxPingFailures);
+
+		[DispId(2)]
+		int Timeout { get; set; }
+
+		[DispId(3)]
+		bool ShowProgressWnd { get; set; }
+
+		[DispId(4)]
+		bool STStyleProgress { get; set; }
+
+		[DispId(5)]
+		bool SilentProgress { get; set; }
+
+		[DispId(6)]
+		int ErrorCode { get; }
+
+		[DispId(7)]
+		string ServerDescription { get; set; }
+
+		[DispId(10)]
+		bool Cancelled { get; }
+
+		/// <summary>Whether the socket keeps the caller's window messages flowing while it waits.</summary>
+		[DispId(15)]
+		bool PumpMessages { get; set; }
+	}
+
+	/// <summary>
+	/// Result codes that IIPSocket.ErrorCode reports; zero is success.
+	/// </summary>
+	public enum eSocketErrors
+	{
+		IP_SUCCESS = 0
 	}
 }

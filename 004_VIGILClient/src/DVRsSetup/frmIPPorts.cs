@@ -336,10 +336,10 @@ public class frmIPPorts : FormVigilBase
         // form, not a stored one, is used to connect to the server.
         int nDataPort = Convert.ToInt32(double.Parse(m_dicPortIndex2IPPortTextCtrl[CClientServer.EnumIPPortIndex.eDataPort].Text));
         requestMessage.EncryptData = useEncryption;
-        requestMessage.ServerCommand = eCommand.COMMAND_GETSETTINGSIPPORTSPERVIDEOCHANNEL;
+        requestMessage.ServerCommand = eCommand.eGetPortSettings;
         objSckIP.Timeout = Program.ServerConnectionTimeoutSeconds;
         objSckIP.ShowProgressWnd = true;
-        objSckIP.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.VPNext;
+        objSckIP.STStyleProgress = VigilThemeManager.CurrentTheme == VigilTheme.Dark;
         // A return value of 0 means the request succeeded and objParser holds the reply fields.
         retVal = NetworkHelper.ConnectSocket(objSckIP, objParser, "", m_sRemoteServer, requestMessage.DataEx(), nDataPort, false);
         if (retVal == 0)

@@ -4,17 +4,12 @@ using System.Windows.Forms;
 using System.Timers;
 using ATLALARMSLib;
 using VIGILClient.ClientSettings;
-using Vigil.General.Common;
 using Vigil.Log;
 using Vigil.Settings;
-using Vigil.Settings.DvrServers;
 using Vigil.Utils.Extensions.String;
 using VIGILClient.Alarms;
-using VIGILClient.Database;
-using VIGILClient.Features;
-using VIGILClient.SiteMap;
+using Vigil.Core;
 using VIGILClient.VIGILCom.Common;
-using VIGILClient.VIGILCom.Constant;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.VIGILCom.VigilCommon;
 using AlarmForm = VIGILClient.Alarms.AlarmForm;
@@ -75,7 +70,7 @@ internal class AlarmsModuleProvider : ILocalServiceProvider
             AlarmManager = new AlarmManager();
         }
         // Disk persistence is the default; AddAlarmPullModeServer can switch it to memory later.
-        AlarmManager.SetPersistenceType(EnumAlarmPersistenceType.ALARM_PERSISTENCE_TYPE_DISK, 
+        AlarmManager.SetPersistenceType(EnumAlarmPersistenceType.eAlarmPersistFile, 
             VigilClientDataPath.VigilClientCommonAppDataPath.AppendDirectorySeparator());
         AlarmManager.Listening = true;
     }
@@ -128,7 +123,7 @@ internal class AlarmsModuleProvider : ILocalServiceProvider
                 // count. Adding more servers never switches it back.
                 if (server.Support2SearchAlarms == false && !server.IsSimulatedDvr)
                 {
-                    AlarmManager.SetPersistenceType(EnumAlarmPersistenceType.ALARM_PERSISTENCE_TYPE_MEMORY,
+                    AlarmManager.SetPersistenceType(EnumAlarmPersistenceType.eAlarmPersistNone,
                         VigilClientDataPath.VigilClientCommonAppDataPath.AppendDirectorySeparator());
                     AlarmManager.LogLength = (int)SettingsManager.GetSettingInstance<AlarmsSettings>().MaxSearchAlarmsCount;
                 }
@@ -307,21 +302,21 @@ internal class AlarmsModuleProvider : ILocalServiceProvider
                         LocalServices.SiteMap.UpdateCameraAlarmStatus(
                             server,
                             camera,
-                            bContact: true,
-                            bAuto: false,
-                            bAlarmSearch: false,
+                            true,
+                            false,
+                            false,
                             bNew);
                     }
                 }
 
-                if (oAlarm.AlarmType == EnumAlarmType.HW_INPUT)
+                if (oAlarm.AlarmType == EnumAlarmType.atDigitalInputAlarm)
                 {
                     LocalServices.SiteMap.UpdateInputAlarmStatus(
                         server,
                         oAlarm.AlarmInput,
-                        bContact: true,
-                        bAuto: false,
-                        bAlarmSearch: false,
+                        true,
+                        false,
+                        false,
                         bNew);
                 }
             }

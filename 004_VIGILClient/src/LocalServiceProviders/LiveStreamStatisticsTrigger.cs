@@ -1,5 +1,5 @@
+using System;
 using System.Threading;
-using VIGILClient.LocalServices;
 
 namespace VIGILClient.LocalServiceProviders;
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using BriraZo.NET;
-using BriraZo.NET.Timeline;
 using Vigil.Gui.Ctrl;
-using VIGILClient.LocalServices;
 using VIGILClient.Playback;
 using VIGILClient.Snaplayout;
 
@@ -225,12 +223,12 @@ internal class PlaybackTimelineProvider : ILocalServiceProvider
         _frmPlaybackTimeline?.SetTimelineBullets(playbackIndex, bullets);
     }
 
-    public void RegisterBulletClickHandler(TimelineHandler handler)
+    public void RegisterBulletClickHandler(Timeline.TimelineHandler handler)
     {
         _frmPlaybackTimeline?.RegisterBulletClickHandler(handler);
     }
 
-    public void UnregisterBulletClickHandler(TimelineHandler handler)
+    public void UnregisterBulletClickHandler(Timeline.TimelineHandler handler)
     {
         _frmPlaybackTimeline?.UnregisterBulletClickHandler(handler);
     }

@@ -4,38 +4,17 @@ using System.Net;
 using System.Windows.Forms;
 using Vigil.Core;
 using Vigil.Gui;
-using Vigil.StateManager;
-using VIGILClient.VCMSettings2;
-using VIGILClient.Control;
-using VIGILClient.Connection;
-using VIGILClient.DvrGrid;
-using VIGILClient.InputHandler;
 using VIGILClient.MainUI;
-using VIGILClient.PanelTours;
-using VIGILClient.PTZControl;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.Common;
-using VIGILClient.VIGILCom.Forms;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VirtualSwitch;
-using ATLAUTHENTICATIONLib;
-using ATLCONFIGUPDATERLib;
-using ATLDIGITALTOURLib;
-using ATLDISPLAYLib;
-using ATLDISPLAYTOURMANAGERLib;
-using ATLIMAGEUTILITIESLib;
 using ATLMACLib;
 using ATLPARSERLib;
 using ATLREQUESTLib;
-using ATLSEARCHPROCLib;
 using ATLSECURELib;
-using ATLSERVERLib;
 using ATLSOCKETLib;
-using ATLSQUENCERLib;
-using ATLUTILITIESLib;
-using ATLZONECTRLLib;
-using CSITV;
 using Microsoft.Win32;
 using Vigil.General;
 using VIGILClient.ClientSettings;
@@ -43,9 +22,6 @@ using VIGILClient.ClientSettings.UI;
 using Vigil.Localization;
 using Vigil.Settings;
 using Vigil.PInvoke;
-using Vigil.Utils.VigilClientModular;
-using VIGILClient.ClientSettings.StateManager;
-using VIGILClient.ClientSettings.Security;
 using Vigil.Utils;
 
 namespace VIGILClient.LocalServiceProviders
@@ -156,7 +132,7 @@ namespace VIGILClient.LocalServiceProviders
             {
                 CRequest req = new CRequest();
                 req.EncryptData = true;
-                req.ServerCommand = ATLREQUESTLib.eCommand.DisplayConfigDataRequest;
+                req.ServerCommand = ATLREQUESTLib.eCommand.eVCMCommand;
                 if (UseDVRAuth)
                 {
                     req.AddParam("DVRUserAuth", "1");
@@ -173,7 +149,7 @@ namespace VIGILClient.LocalServiceProviders
                 }
                 sock.Timeout = Program.ServerConnectionTimeoutSeconds;
                 sock.ShowProgressWnd = true;
-                sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.SmartThemeV2;
+                sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
                 // An unparsable port becomes 0 rather than throwing.
                 NetworkHelper.ConnectSocket(sock, pars, "", VCMServerIP, req.DataEx(), VCMServerPort.ToInt32WithDefault(0), false, false, false, null, true);
             }
@@ -200,12 +176,12 @@ namespace VIGILClient.LocalServiceProviders
             try
             {
                 CRequest req = new CRequest();
-                req.ServerCommand = eCommand.VCMServiceRequest;
+                req.ServerCommand = eCommand.eVCMCommand;
                 req.EncryptData = true;
                 req.AddParam("Operation", "GetVCMUserInfo");
                 req.AddParam("Username", Username);
                 req.AddParam("Password", Password);
-                IParser pars = new Parser();
+                Parser pars = new Parser();
                 NetworkHelper.ConnectSocket(sock, pars, "", VCMServerIP, req.DataEx(), VCMServerPort.ToInt32WithDefault(0), false, false, false, null, true);
                 VCMDVRUserName = pars.Field("DVRUserName", "");
                 VCMDVRPassword = pars.Field("DVRPassword", "");
@@ -242,7 +218,7 @@ namespace VIGILClient.LocalServiceProviders
             {
                 if (sock.Cancelled) return false;
                 CRequest req = new CRequest();
-                req.ServerCommand = eCommand.VCMServiceRequest;
+                req.ServerCommand = eCommand.eVCMCommand;
                 req.EncryptData = true;
                 req.AddParam("Operation", "VersionCheck");
                 req.AddParam("ClientType", "vigilclient");
@@ -250,7 +226,7 @@ namespace VIGILClient.LocalServiceProviders
                 // executable version sent to the server.
                 string clientVersion = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "OverrideVersion", VigilClientExeFileVersion.VersionStringRaw);
                 req.AddParam("ClientVersion", clientVersion);
-                IParser pars = new Parser();
+                Parser pars = new Parser();
                 NetworkHelper.ConnectSocket(sock, pars, "", VCMServerIP, req.DataEx(), VCMServerPort.ToInt32WithDefault(0), false, false, false, null, true);
                 if (sock.Cancelled) return false;
                 if (pars.Field("ACK", "") == "OK")
@@ -370,7 +346,7 @@ namespace VIGILClient.LocalServiceProviders
                     IPSocket sock = new IPSocketClass();
                     sock.Timeout = Program.ServerConnectionTimeoutSeconds;
                     sock.ShowProgressWnd = true;
-                    sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.SmartThemeV2;
+                    sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
                     sock.PumpMessages = true;
                     sock.SilentProgress = true;
                     LocalServices.BusyAnimation.Socket = sock;
@@ -405,7 +381,7 @@ namespace VIGILClient.LocalServiceProviders
                         }
                         // !success is true for every server after the first, because success is
                         // cleared after the first loop pass.
-                        LocalServices.DvrServers.LoadVCMDVRSettings(pars, VCMDVRUserName, VCMDVRPassword, !success);
+                        LocalServices.DvrServers.LoadVCMDVRSettings(pars, VCMDVRUserName, VCMDVRPassword, !success, false, "");
                         usingVCM = true;
                         keepTrying = false;
                         successCount++;
@@ -461,7 +437,7 @@ namespace VIGILClient.LocalServiceProviders
             IPSocket sock = new IPSocketClass();
             sock.Timeout = Program.ServerConnectionTimeoutSeconds;
             sock.ShowProgressWnd = true;
-            sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.SmartThemeV2;
+            sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
             sock.PumpMessages = true;
             sock.SilentProgress = true;
             LocalServices.BusyAnimation.Socket = sock;

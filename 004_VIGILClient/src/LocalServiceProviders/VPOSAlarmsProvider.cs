@@ -4,7 +4,6 @@ using Vigil.Localization;
 using Vigil.Resources;
 using Vigil.Utils;
 using VIGILClient.ClientSettings;
-using VIGILClient.License;
 using VIGILClient.Playback;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VPOS;

@@ -3,8 +3,6 @@ using ATLINPUTDEVICELib;
 using ATLLIVEFEEDCLIENTLib;
 using ATLREMOTEUPDATELib;
 using BriraZo.NET;
-using BriraZo.NET.Forms;
-using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -17,36 +15,14 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using VIGILClient.CommandLineArgsParser;
-using VIGILClient.JLog;
-using VIGILClient.KeyHook;
 using VIGILClient.Live;
-using VIGILClient.MainUI.EPTZ;
-using VIGILClient.MainUI.Modular;
-using VIGILClient.RightPanel;
-using VIGILClient.Properties;
 using VIGILClient.Snaplayout;
-using VIGILClient.SystemTray;
 using VIGILClient.VIGILCom;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VIGILCom.VigilCommon.DVR;
-using VIGILClient.VIGILCom.VigilCommon.PopupMessage;
-using VigilClientMain.PopUp;
-using VigilClientMain.Perimeter;
-using VigilClientMain.ArAttractor;
-using VigilClientMain.Core;
-using VigilClientMain.Models;
-using VigilClientMain.UI;
-using VigilClientMain.Services;
 using static VIGILClient.VIGILCom.Common.CClientServer;
-using VigilClientMain.Forensic;
-using VigilClientMain.RightPanel;
 using Vigil.PInvoke;
 using Vigil.Log;
-using Vigil.Data;
-using Vigil.Data.Enums;
-using Vigil.Cryptography;
 using Vigil.General;
 using Vigil.Gui;
 using Vigil.Gui.Controls;
@@ -58,7 +34,6 @@ using Vigil.Localization;
 using Vigil.Core;
 using VIGILClient.ClientSettings;
 using static VIGILClient.ClientSettings.SettingsManager;
-using static VIGILClient.ClientSettings.ApplicationSettings;
 
 namespace VIGILClient.MainUI
 {
@@ -174,9 +149,9 @@ namespace VIGILClient.MainUI
                 {
                     foreach (CServer needed in needConnection.Values)
                     {
-                        // Only a DoLogin result of None is taken as a finished login; only then is
+                        // Only a successful DoLogin is taken as a finished login; only then is
                         // the newly connected recorder checked for live permission.
-                        if (DoLogin(needed.GUID, false, false, false, true, false, false) == DialogResult.None)
+                        if (DoLogin(needed.GUID, false, false, false, true, false, false) == LoginResult.eLoginSuccess)
                         {
                             if (!needed.HasPermission(LIVE_VIEWING_PERMISSION) && !noViewPermission.ContainsKey(needed.GUID))
                                 noViewPermission[needed.GUID] = needed;

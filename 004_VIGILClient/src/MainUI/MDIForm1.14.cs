@@ -1,55 +1,18 @@
-using ACCESSLib;
-using ACCESSSERVERLib;
-using ATLCOMSERVERLib;
-using AUDIOTOOLSLib;
-using AXAUDIOCLIENTLib;
-using AXAUDIOSETTINGSLib;
-using AXAXISLIVEVIEWCLIENTLib;
-using AXAXISLPRCLIENTLib;
-using AXBACKGROUNDCLIENTLib;
-using AXDIRECTDRAWCLIENTLib;
-using AXFILTERSETTINGSLib;
-using AXLANGUAGETOOLSLib;
-using AXLPRCLIENTLib;
-using AXMASTERCLIENTLib;
-using AXOPTIONSSETTINGSLib;
-using AXPLAYBACKCLIENTLib;
-using AXSERVERINFOCLIENTLib;
-using AXVARSETTINGSLib;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using TelreRex;
 using BriraZo.NET;
-using BriraZo.NET.ASX;
-using ExportController;
-using loginLib;
-using Newtonsoft.Json;
-using PDFToolsLib;
-using POSReportingLib;
-using RAPIDENCODERLDLib;
-using System.Collections.Immutable;
 using System.Data;
-using System.Runtime.InteropServices.JavaScript;
 using System.Timers;
-using VIGILClient.CameraSettings;
-using VIGILClient.Multicast;
 using VIGILClient.Playback;
-using VIGILClient.ServerConnectionSettings.Forms;
 using VIGILClient.Snaplayout;
-using VIGILClient.VIGILCom.Configuration;
-using VIGILClient.xPressPlayback;
-using VIGILOBJECTLib;
-using VidiNotesLib;
 using Vigil.Gui;
 using Vigil.Gui.Forms;
 using Vigil.Localization;
 using Vigil.PInvoke;
-using WeifenLuo.WinFormsUI.Docking;
-using WinForms.DataVisualization;
-using WinForms.DataVisualization.Charting;
-using VIGILClient.Access;
-using VIGILClient.Access.Import;
-using System.Text.Json.Nodes;
 using System.Windows.Forms.DataVisualization.Charting;
-using Symbol = BriraZo.NET.Symbol;
 using VIGILClient.ClientSettings;
 using VIGILClient.Garbenia.UI;
 
@@ -103,7 +66,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 		{
 			// Door names are matched with Contains, which is case-sensitive, unlike the server
 			// branch above.
-			foreach (var door in sites.GetNodes<GarbeniaDoorNode>().Where(v => v.Name.Contains(sSearch)))
+			foreach (var door in sites.GetNodes<GarbeniaDoorNode>().Where(v => v.Header.Contains(sSearch)))
 			{
 				treeNode.Nodes.Add(door.Id, door.Header, "GarbeniaDoor", "GarbeniaDoor");
 			}
@@ -131,7 +94,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 			}
 			// Results from servers that are not present or not logged on are skipped below, so a
 			// match on a disconnected recorder never shows.
-			List<VIGILClient.VIGILCom.VigilCommon.CServerInfoItem> infoList = ServerInfoCache.FindInfo(serverInfoCacheType, sSearch, bExactMatch: true);
+			List<VIGILClient.VIGILCom.VigilCommon.CServerInfoItem> infoList = ServerInfoCache.FindInfo(serverInfoCacheType, sSearch, true);
 			VIGILClient.VIGILCom.VigilCommon.CServer server2 = null;
 			// Disable sorting while we modify the contents of the tree
 			tvwSearchResults.TreeViewNodeSorter = null;
@@ -604,7 +567,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 	private void ResetExportPermissions()
 	{
 		bool bAnyExportPermission = false;
-		int iPlaybackCount = RunningPlaybacksManager.GetPlaybackCount(bSkipFullSize: false, oServer: null, bSkipXpress: true);
+		int iPlaybackCount = RunningPlaybacksManager.GetPlaybackCount(false, null, true);
 		// The indexer expects the index captured in MnuCopy_Opened to be present in AllPlaybacks.
 		CPlayback currentPlayback = RunningPlaybacksManager.AllPlaybacks[ExportHelper.PlaybackIndex];
 

@@ -7,19 +7,13 @@ using System.Linq;
 using System.Windows.Forms;
 using BriraZo.NET;
 using Vigil.Localization;
-using VIGIL.Telemetry;
-using VIGIL.VPosMessageView;
 using Vigil.Gui.Ctrl;
 using Vigil.Log;
-using Vigil.Log.Entities;
 using VIGILClient.AutoView;
 using VIGILClient.ClientSettings;
 using VIGILClient.ClientSettings.UI;
 using VIGILClient.Garbenia.UI;
-using VIGILClient.LiveControl;
-using VIGILClient.MainUI.Services;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGIL.Telemetry.Trace;
 using VIGILClient.VPOS;
 using Vigil.Gui;
 using VIGILClient.QuickExport;
@@ -223,7 +217,7 @@ namespace VIGILClient.MainUI
                     return;
                 }
 
-                foreach (var (server, attributes) in logoffServers)
+                foreach (var (server, attributes) in logoffServers.Select(p => (p.Key, p.Value)))
                 {
                     string message = attributes.msg;
 
@@ -413,7 +407,7 @@ namespace VIGILClient.MainUI
 
                 LocalServices.BusyAnimation.Show(this);
                 // Existing live feeds are closed first, so the view shows only its own cameras.
-                LocalServices.LiveProvider.KillAllFeeds();
+                LocalServices.LiveProvider.KillAllFeeds(null);
 
                 for (int i = 0; i < nodes.Count; i++)
                 {
@@ -432,9 +426,9 @@ namespace VIGILClient.MainUI
             }
             else if (view.Type == AutoViewType.VPOSEvents)
             {
-                // Requires a Gen4 server with exactly one visible events node. SingleOrDefault
+                // Requires a VIGIL server with exactly one visible events node. SingleOrDefault
                 // throws if more than one such node matches.
-                if (selectedServer.Type != ServerType.Gen4 || Sites.GetNodes<Events>().SingleOrDefault(n => n.Dvr.Guid == selectedServer.GUID && n.IsVisible) == null)
+                if (selectedServer.Type != ServerType.VIGILServer || Sites.GetNodes<Events>().SingleOrDefault(n => n.Dvr.Guid == selectedServer.GUID && n.IsVisible) == null)
                 {
                     VigilMessageBox.Show(
                         Languages.GetLanString("IDS_AUTOVIEW_NO_VPOS_EVENTS"),
@@ -456,7 +450,7 @@ namespace VIGILClient.MainUI
                 };
 
                 LocalServices.VPOSAlarms.CloseForm();
-                selectedServer.VPOSLoadAlarms(settings);
+                CVPOSClient.VPOSLoadAlarms(selectedServer, settings);
             }
             else if (view.Type == AutoViewType.Playback)
             {
@@ -485,7 +479,7 @@ namespace VIGILClient.MainUI
                         if (!serverCams.ContainsKey(server))
                             serverCams[server] = [];
 
-                        serverCams[server].Add(node.Data.GetTVCCameraNo());
+                        serverCams[server].Add(CTreeViewClient.GetTVCCameraNo(node.Data));
                     }
                 }
 
@@ -584,7 +578,7 @@ namespace VIGILClient.MainUI
             {
                 // View camera numbers are one-based, while GetTVCCameraNo is zero-based. View
                 // number 1 matches camera 0.
-                matches.AddRange(sites.GetNodes<CameraNode>().Where(n => ((server == null) || (n.Dvr.Guid == server.GUID)) && n.Data.GetTVCCameraNo() == camNum - 1 && n.IsVisible));
+                matches.AddRange(sites.GetNodes<CameraNode>().Where(n => ((server == null) || (n.Dvr.Guid == server.GUID)) && CTreeViewClient.GetTVCCameraNo(n.Data) == camNum - 1 && n.IsVisible));
             }
 
             // A camera matched by both a name and a number appears only once. It keeps the
@@ -687,7 +681,7 @@ namespace VIGILClient.MainUI
             {
                 // Uses the original camera name for the node's server, so matching does not depend
                 // on display names.
-                return LocalServices.DvrServers[node.Dvr.Guid].GetOriginalCameraName(node.Data.GetTVCCameraNo());
+                return LocalServices.DvrServers[node.Dvr.Guid].GetOriginalCameraName(CTreeViewClient.GetTVCCameraNo(node.Data));
             }
             return "";
         }
@@ -746,15 +740,5 @@ namespace VIGILClient.MainUI
         }
 
         #endregion
-
-        /// <summary>
-        /// A queued server logoff notice: the message text, and whether the logoff happens before
-        /// the message is shown.
-        /// </summary>
-        readonly struct LogoffAttributes
-        {
-            public string msg { init; get; }
-            public bool autoLogout { init; get; }
-        }
     }
 }

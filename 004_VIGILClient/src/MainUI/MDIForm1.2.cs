@@ -14,38 +14,21 @@ using Microsoft.Win32;
 using ATLCANNEDFEEDCLIENTLib;
 using ATLDIRECTDRAWRENDERERLib;
 using ATLLIVEFEEDCLIENTLib;
-using ATLPOSREPORTINGLib;
 using BriraZo.NET;
-using VigilDataModels;
-using VIGILClient.Archive;
-using VIGILClient.Camera;
 using VIGILClient.ClientSettings;
-using VIGILClient.GAmap;
-using VIGILClient.GAmap.ViewModel;
-using VIGILClient.Gui;
-using VIGILClient.GUI.Video;
-using VIGILClient.IPEVideo;
-using VIGILClient.Layout;
 using VIGILClient.Search;
-using VIGILClient.ServerQueries;
 using VIGILClient.Snaplayout;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VigilControl;
 using VIGILClient.WndStatusSerializer;
 using Vigil.Core;
-using Vigil.Diagnostics;
 using Vigil.Gui;
 using Vigil.Gui.Ctrl;
-using Vigil.Gui.Drawing;
 using Vigil.Gui.Extension;
 using Vigil.Gui.Forms;
-using Vigil.Gui.Render;
-using Vigil.Gui.Helpers;
 using Vigil.Log;
 using Vigil.Theme;
 using Vigil.Utils;
 using Vigil.Gui.Controls;
-using LocalServices;
 using VIGILClient.Playback;
 using static VIGILClient.MainUI.MDIForm1;
 using Gui = Vigil.Gui;
@@ -191,7 +174,7 @@ namespace VIGILClient.MainUI
 						mdiClient.Height - 2
 					);
 
-				if (VigilThemeManager.CurrentTheme == VigilTheme.HighContrast)
+				if (VigilThemeManager.CurrentTheme == VigilTheme.Dark)
 				{
 					panelBottomLine.BackColor = Color.FromArgb(160, 160, 160);
 					panelBottomLineIn.BackColor = Color.FromArgb(20, 21, 27);
@@ -231,7 +214,7 @@ namespace VIGILClient.MainUI
 
 				// In high contrast the tab images are removed from the main tab strip; this runs
 				// on every client resize, not only once.
-				if (VigilThemeManager.CurrentTheme == VigilTheme.HighContrast)
+				if (VigilThemeManager.CurrentTheme == VigilTheme.Dark)
 				{
 					sstMain.ImageList = null;
 				}
@@ -242,33 +225,33 @@ namespace VIGILClient.MainUI
 		{
 			mnuExportBMP.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.BMP, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_BMP, false, false, false, null, "");
 			};
 
 			mnuExportJPG.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.JPEG, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_JPEG, false, false, false, null, "");
 			};
 
 			// The "Full" and plain snapshot items pass identical arguments to the export call.
 			mnuExportFullBMP.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.BMP, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_BMP, false, false, false, null, "");
 			};
 
 			mnuExportFullJPG.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.JPEG, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_JPEG, false, false, false, null, "");
 			};
 
 			mnuExportCurrentBMP.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.BMP, false, false, true, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_BMP, false, false, true, null, "");
 			};
 
 			mnuExportCurrentJPG.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.JPEG, false, false, true, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_JPEG, false, false, true, null, "");
 			};
 
 			mnuExportMP4.Click += (s, a) =>
@@ -278,18 +261,18 @@ namespace VIGILClient.MainUI
 				if (!mnuExportMP4Single.Visible &&
 				    !mnuExportMP4Multiple.Visible)
 				{
-					ExportHelper.Export(eExportType.MP4, false, false, false, null, "");
+					ExportHelper.Export(eExportType.eEXPORT_MP4, false, false, false, null, "");
 				}
 			};
 
 			mnuExportMP4Single.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.MP4, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_MP4, false, false, false, null, "");
 			};
 
 			mnuExportMP4Multiple.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.MP4, true, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_MP4, true, false, false, null, "");
 			};
 
 			mnuExportMJP.Click += (s, a) =>
@@ -299,63 +282,63 @@ namespace VIGILClient.MainUI
 				if (!mnuExportMJPSingle.Visible &&
 				    !mnuExportMJPMultiple.Visible)
 				{
-					ExportHelper.Export(eExportType.MJPEG, false, false, false, null, "");
+					ExportHelper.Export(eExportType.eEXPORT_MJP, false, false, false, null, "");
 				}
 			};
 
 			mnuExportMJPSingle.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.MJPEG, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_MJP, false, false, false, null, "");
 			};
 			mnuExportMJPMultiple.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.MJPEG, true, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_MJP, true, false, false, null, "");
 			};
 
 			mnuExportAudio.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.AUDIO, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_AUDIO, false, false, false, null, "");
 			};
 
 			mnuExportData.Click += (s, a) =>
 			{
-				ExportHelper.Export(eExportType.XML, false, false, false, null, "");
+				ExportHelper.Export(eExportType.eEXPORT_TXT, false, false, false, null, "");
 			};
 
 			this.mnuExportMP4_R.Click += (sender, e) =>
 			{
 				ExportHelper.Export(
-					eExportType.MP4, false, true, false, null, "");
+					eExportType.eEXPORT_MP4, false, true, false, null, "");
 			};
 
 			this.mnuExportMJP_R.Click += (sender, e) =>
 			{
 				ExportHelper.Export(
-					eExportType.MJPEG, false, true, false, null, "");
+					eExportType.eEXPORT_MJP, false, true, false, null, "");
 			};
 
 			this.mnuExportMP4_RSingle.Click += (sender, e) =>
 			{
 				ExportHelper.Export(
-					eExportType.MP4, false, true, false, null, "");
+					eExportType.eEXPORT_MP4, false, true, false, null, "");
 			};
 
 			this.mnuExportMP4_RMultiple.Click += (sender, e) =>
 			{
 				ExportHelper.Export(
-					eExportType.MP4, true, true, false, null, "");
+					eExportType.eEXPORT_MP4, true, true, false, null, "");
 			};
 
 			this.mnuExportMJP_RSingle.Click += (sender, e) =>
 			{
 				ExportHelper.Export(
-					eExportType.MJPEG, false, true, false, null, "");
+					eExportType.eEXPORT_MJP, false, true, false, null, "");
 			};
 
 			this.mnuExportMJP_RMultiple.Click += (sender, e) =>
 			{
 				ExportHelper.Export(
-					eExportType.MJPEG, true, true, false, null, "");
+					eExportType.eEXPORT_MJP, true, true, false, null, "");
 			};
 		}
 
@@ -400,7 +383,7 @@ namespace VIGILClient.MainUI
 
 			// High contrast adds one pixel so the panel is one pixel taller than the server combo
 			// box.
-			this.csUsagePerformance.Height = this.cboUsagePerformanceServer.Height + (VigilThemeManager.CurrentTheme == VigilTheme.HighContrast ? 1 : 0);
+			this.csUsagePerformance.Height = this.cboUsagePerformanceServer.Height + (VigilThemeManager.CurrentTheme == VigilTheme.Dark ? 1 : 0);
 
 			foreach (var veries in new[] { this.tvwGroups, this.tvwSearchResults })
 			{
@@ -506,12 +489,12 @@ namespace VIGILClient.MainUI
 
             // These finishing steps run whether loading succeeded or failed; the loading flag is
             // cleared before the camera panel settings are loaded.
-            BusyAnimation.Show(this, false);
+            LocalServices.BusyAnimation.Show(this, false);
 			this._isMainFormLoading = false;
 			this.LoadCamerasPanelSettings();
 			this.tbrMain.Visible = true;
 			this._isMainFormLoaded = true;
-			BusyAnimation.Hide();
+			LocalServices.BusyAnimation.Hide();
         }
 
 		private void UpdateKioskModeTitleBar()

@@ -4,16 +4,13 @@ using ATLINPUTDEVICELib;
 using ATLLIVEFEEDCLIENTLib;
 using ATLMACLib;
 using ATLPARSERLib;
-using ATLPOSREPORTINGLib;
 using ATLREMOTEUPDATELib;
 using ATLREQUESTLib;
 using ATLSECURELib;
 using ATLSOCKETLib;
-using Azure.Core;
 using TelreRex;
 using BriraZo.NET;
 using Microsoft.Win32;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -26,7 +23,6 @@ using System.ServiceProcess;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.JavaScript;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
@@ -36,12 +32,7 @@ using VIGILClient.ClientSettings;
 using VIGILClient.Garbenia;
 using VIGILClient.Garbenia.UI;
 using VIGILClient.Playback;
-using VIGILClient.Recipients;
-using VIGILClient.Roaming;
-using VIGILClient.Settings;
 using VIGILClient.Snaplayout;
-using VIGILClient.Thumbnail;
-using VIGILClient.Timelines;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VPOS;
 using Vigil.General;
@@ -49,44 +40,23 @@ using Vigil.Gui;
 using Vigil.Gui.Controls;
 using Vigil.Gui.Ctrl;
 using Vigil.Gui.Forms;
-using Vigil.Gui.UserGridComponents;
 using Vigil.Localization;
 using Vigil.Log;
-using Vigil.Log.Net8;
 using Vigil.Theme;
-using Vigil.Theme.Entities;
 using Vigil.Utils;
-using static ATLMACLib.RemoteXMLDiagnosticDataCore;
 using static System.ComponentModel.Design.ObjectSelectorEditor;
+using CPerms = VIGILClient.Security.SecurityUserPrivilege;
 using static System.Windows.Forms.LinkLabel;
 using static VIGILClient.MainUI.MDIForm1;
-using static VIGILClient.Settings.StatusIndicatorHelper;
 using static VIGILClient.VIGILCom.VigilCommon.CGlobals;
-using static VIGILClient.VIGILCom.VigilCommon.CPluginAPI;
 using static VIGILClient.VIGILCom.VigilCommon.CServer;
-using static VIGILClient.VIGILCom.VigilCommon.CSSCodes;
-using static VIGILClient.VIGILCom.VigilCommon.CServer.CUserSettings;
-using static VIGILClient.VIGILCom.VigilCommon.CTreeViewClient;
 using static VIGILClient.VIGILCom.VigilCommon.CUserAudit;
-using static VIGILClient.VIGILCom.VigilCommon.CTagEvent;
 using static Vigil.General.Utilities;
-using static VIGILClient.VIGILCom.VigilCommon.ProgressBarHelper;
-using static VIGILClient.VIGILCom.VigilCommon.OperationHelper;
-using static VIGILClient.VIGILCom.VigilCommon.CEmergencyList.CEmergencyAlert;
 using System.Reflection;
-using VIGILClient.SearchModule;
-using VIGILClient.Recorder;
-using VIGILClient.SearchModule.Utils;
 using System.Net.Http;
 using System.Security.Authentication;
 using static VIGILClient.Alarms.AlarmForm;
-using System.Text.Encodings.Web;
 using VIGILClient.MainUI;
-using VIGILClient.Roaming.Storage;
-using VIGILClient.Roaming.Entities;
-using VIGILClient.Socket;
-using VIGILClient.Garbenia.UI.Enum;
-using System.Text.Json;
 using BriraZo;
 
 namespace VIGILClient.MainUI
@@ -473,7 +443,7 @@ namespace VIGILClient.MainUI
                 // When no server is passed in, the current selection is kept so it can be
                 // reselected after the list is rebuilt.
                 sGUID = this.cboUsagePerformanceServer != null && this.cboUsagePerformanceServer.Items.Count != 0
-                        ? ListComboBoxItemData<string, string>.GetCurrentSelectedData<string>(this.cboUsagePerformanceServer, null)
+                        ? ListComboBoxItemData<string, string>.GetCurrentSelectedData(this.cboUsagePerformanceServer, null)
                         : string.Empty;
             }
 

@@ -461,8 +461,6 @@ namespace VIGILClient.MainUI
             }
         }
 
-        private bool InTbrMain_ButtonMenuClick;
-
         private void TbrMain_ButtonMenuClick(object eventSender, System.EventArgs eventArgs)
         {
             // Re-entry guard: the PerformClick calls below can raise this same event again, and
@@ -647,8 +645,6 @@ namespace VIGILClient.MainUI
 
         #region Group Tool Bar button handler
 
-        private bool m_inTbrGroupsButtonClick;
-        private DateTime m_lastTbrGroupsButtonClickFinish;
 
         private void TbrGroups_ButtonClick(object eventSender, System.EventArgs eventArgs)
         {
@@ -754,7 +750,7 @@ namespace VIGILClient.MainUI
                     {
                         ShowAuditLog(srv);
                     }
-                    else if (cvtSelectedNode is TaggedFootage)
+                    else if (cvtSelectedNode is BriraZo.NET.TaggedFootage)
                     {
                         ShowTaggedFootage(srv);
                     }
@@ -782,7 +778,7 @@ namespace VIGILClient.MainUI
                     {
                         ShowServerExportStatus(srv);
                     }
-                    else if (cvtSelectedNode is QuickExport)
+                    else if (cvtSelectedNode is BriraZo.NET.QuickExport)
                     {
                         ShowQuickExport(srv);
                     }

@@ -1,12 +1,8 @@
 using ATLLIVEFEEDCLIENTLib;
 using ATLPARSERLib;
-using ATLPOSREPORTINGLib;
 using ChannelSettings.NET;
-using ChannelSettingsControl;
 using BriraZo.NET;
 using TelreRex;
-using TelreRex.EnvRenderer;
-using PrivacyMaskControl;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +10,7 @@ using Vigil.Core;
 using Vigil.Gui.Forms;
 using VIGILClient.Garbenia.UI;
 using VIGILClient.VIGILCom.VigilCommon;
+using CUserPermissions = VIGILClient.Security.SecurityUserPrivilege;
 
 namespace VIGILClient.MainUI
 {
@@ -31,7 +28,7 @@ namespace VIGILClient.MainUI
             if (otherNode == null)
                 return;
 
-            var p2p = otherNode.Children.SingleOrDefault(s => s is TaggedFootage);
+            var p2p = otherNode.Children.SingleOrDefault(s => s is BriraZo.NET.TaggedFootage);
 
             if (p2p == null)
                 return;

@@ -9,50 +9,21 @@ using ATLREQUESTLib;
 using BriraZo.NET;
 using Vigil.Core;
 using Vigil.Gui;
-using Vigil.Gui.Driver;
-using Vigil.Gui.OSD;
-using Vigil.Gui.OSD.Components;
-using Vigil.Gui.OSD.Driver;
-using Vigil.Gui.OSD.ToggleZoom;
 using Vigil.Localization;
 using Vigil.Log;
-using Vigil.Log.Configuration;
-using Vigil.Log.Driver;
 using Vigil.Utils;
 using VIGILClient.ClientSettings;
-using VIGILClient.ClientSettings.Driver;
-using VIGILClient.Custom2;
-using VIGILClient.Driver;
 using VIGILClient.Export;
-using VIGILClient.Export.Driver;
-using VIGILClient.ExternalWindow;
-using VIGILClient.ExternalWindow.Driver;
-using VIGILClient.Get2Dvr;
-using VIGILClient.Globals;
-using VIGILClient.General;
 using VIGILClient.Garbenia;
 using VIGILClient.Garbenia.UI;
-using VIGILClient.Importance.LaneMonitoring;
 using VIGILClient.Requests2Dvr;
+using ATLSOCKETLib;
 using VIGILClient.ServerSettings;
-using VIGILClient.SmartCAD;
 using VIGILClient.VIGILCom.Common;
-using VIGILClient.VIGILCom.Event;
 using VIGILClient.VIGILCom.Helpers;
 using VIGILClient.VIGILCom.VigilCommon;
 using VIGILClient.VIGILCom.VigilConnect;
-using VIGILClient.VIGILCom.VigilNET;
-using VIGILClient.VIGILCom.VigilNET.Event;
-using VIGILClient.VIGILCom.VigilNET.VigilNET12;
-using VIGILClient.VIGILCom.VigilNET.VigilNET14;
-using VIGILClient.VIGILCom.VigilNET.VigilNET16;
-using VIGILClient.VIGILCom.VigilNET.VigilNET9;
-using VIGILClient.VCM;
-using PostalCodeCollectionForm;
-using Vigil.Log.Net8;
-using VIGILClient.VIGILCom.VigilCommon.EAlarmManager;
 using Vigil.Gui.Forms;
-using StatusInformation = VIGILClient.VIGILCom.VigilCommon.StatusInformation;
 using Vigil.Theme;
 
 namespace VIGILClient.MainUI
@@ -116,7 +87,7 @@ namespace VIGILClient.MainUI
             }
             CRequest cRequest = new CRequest
             {
-                ServerCommand = eCommand.eCmdReqAcessControlData
+                ServerCommand = eCommand.eAccessControl
             };
             // Each sub-request adds its value pairs as repeated Value1 and Value2 parameters. One
             // Assign entry is made per group and permission pair, so a group with 3 permissions
@@ -169,12 +140,12 @@ namespace VIGILClient.MainUI
             {
                 Timeout = Program.ServerConnectionTimeoutSeconds,
                 ShowProgressWnd = true,
-                STStyleProgress = ((VigilThemeManager.CurrentTheme != VigilTheme.VigilDefault) ? true : false)
+                STStyleProgress = ((VigilThemeManager.CurrentTheme != VigilTheme.Light) ? true : false)
             };
             ATLPARSERLib.Parser parser = new ATLPARSERLib.ParserClass();
             // Errors are not shown here. A failed connect or a rejected save only appears as a
             // Result other than "OK", which the caller reports.
-            NetworkHelper.ConnectSocket(sock, parser, Program.CurrentSelectedDVR, cRequest, CClientServer.EnumIPPortIndex.eDataPort, bShowProgress: true, bShowError: false, bShowErrorAnyway: false, null, bNoTimeOut: false, bCheckEncryption: false, true, "");
+            NetworkHelper.ConnectSocket(sock, parser, Program.CurrentSelectedDVR, cRequest, CClientServer.EnumIPPortIndex.eDataPort, true, false, false, null, false, false, true, "");
             return parser.Field("Result") == "OK";
         }
 
@@ -190,7 +161,7 @@ namespace VIGILClient.MainUI
             {
                 CRequest cRequest = new CRequest
                 {
-                    ServerCommand = eCommand.eCmdReqAcessControlData
+                    ServerCommand = eCommand.eAccessControl
                 };
                 cRequest.AddParam("IsMultiRequest", "TRUE");
                 CRequest cRequest2 = CreateAccessControlRequest("Users", "Get");
@@ -205,7 +176,7 @@ namespace VIGILClient.MainUI
                 cRequest.AddParam("RequestData", Convert.ToBase64String(Languages.GetANSIEncoding().GetBytes(cRequest6.Data())));
                 // Errors are shown by SendRequest. The parsing below expects exactly five
                 // ResponseData records.
-                ATLPARSERLib.Parser parser = Program.CurrentSelectedDVR.SendRequest(cRequest, bPushIn: false, Program.ServerConnectionTimeoutSeconds, showError: true);
+                ATLPARSERLib.Parser parser = Program.CurrentSelectedDVR.SendRequest(cRequest, false, Program.ServerConnectionTimeoutSeconds, true);
                 ATLPARSERLib.Parser parser2 = new ATLPARSERLib.ParserClass();
                 parser2.Data = Languages.GetANSIEncoding().GetString(Convert.FromBase64String(parser.Field("ResponseData")));
                 ATLPARSERLib.Parser parser3 = parser2;
@@ -222,7 +193,7 @@ namespace VIGILClient.MainUI
                         // A missing or unparseable IsHashed value falls back to the converter's
                         // default and does not throw.
                         bool isHashed = NoneExceptionConvert.ToBooleanVerboseWithDefault(parser3.Field("IsHashed"));
-                        userManagement.AddUser(text, sPassword, bAdd2Location_P: false, isHashed);
+                        userManagement.AddUser(text, sPassword, false, isHashed);
                     }
                     parser3.MoveNext();
                 }
@@ -303,7 +274,7 @@ namespace VIGILClient.MainUI
         private CRequest CreateAccessControlRequest(string sClass, string sOperation)
         {
             CRequest cRequest = new CRequest();
-            cRequest.ServerCommand = eCommand.eCmdReqAcessControlData;
+            cRequest.ServerCommand = eCommand.eAccessControl;
             cRequest.AddParam("Class", sClass);
             cRequest.AddParam("Operation", sOperation);
             cRequest.AddParam("Source", "Client");
@@ -423,7 +394,7 @@ namespace VIGILClient.MainUI
                     }
                     //login routine down here
                     ATLPARSERLib.Parser parser = new ATLPARSERLib.ParserClass();
-                    if (Program.CurrentSelectedDVR.Type == CServer.EnumType.eVIGILServer)
+                    if (Program.CurrentSelectedDVR.Type == ServerType.VIGILServer)
                     {
                         if (Program.CurrentSelectedDVR.UseVigilConnect && !((bool)SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface))
                         {
@@ -488,7 +459,7 @@ namespace VIGILClient.MainUI
                         // settings are always overwritten here.
                         sock.Timeout = Program.ServerConnectionTimeoutSeconds;
                         sock.ShowProgressWnd = true;
-                        sock.STStyleProgress = VigilThemeManager.CurrentTheme != VigilTheme.VigilDefault;
+                        sock.STStyleProgress = VigilThemeManager.CurrentTheme != VigilTheme.Light;
                         _myLogger.InfoFormat("VIGIL Server Login Connect Socket, Connection Info: - Remote Server:{0}, Port: {1}, Vigil Connect Permission: {2}, Use Vigil Connect: {3}", new object[4]
                         {
                     Program.CurrentSelectedDVR.RemoteServer,
@@ -496,7 +467,7 @@ namespace VIGILClient.MainUI
                     isDVRAnyTime.ToString(),
                     Program.CurrentSelectedDVR.UseVigilConnect.ToString()
                         });
-                        socketErrorCode = NetworkHelper.ConnectSocket(sock, parser, Program.CurrentSelectedDVR, loginRequest, CClientServer.EnumIPPortIndex.eDataPort, !sock.SilentProgress, bShowError, bShowErrorAnyway: false, null, bNoTimeOut: true, bCheckEncryption: false, isDVRAnyTime, Program.CurrentSelectedDVR.UserName, Program.CurrentSelectedDVR.UseVigilConnect);
+                        socketErrorCode = NetworkHelper.ConnectSocket(sock, parser, Program.CurrentSelectedDVR, loginRequest, CClientServer.EnumIPPortIndex.eDataPort, !sock.SilentProgress, bShowError, false, null, true, false, isDVRAnyTime, Program.CurrentSelectedDVR.UserName, Program.CurrentSelectedDVR.UseVigilConnect);
                         // Only the socket result decides success here. The parsed logon reply is
                         // checked later by ProcessLogon.
                         result = ((socketErrorCode == 0) ? LoginResult.eLoginSuccess : LoginResult.eLoginGeneralFail);
@@ -519,7 +490,7 @@ namespace VIGILClient.MainUI
                         bLoginAborted = true;
                         break;
                     }
-                    if (Program.CurrentSelectedDVR.Type == CServer.EnumType.eVIGILServer)
+                    if (Program.CurrentSelectedDVR.Type == ServerType.VIGILServer)
                     {
                         result = ProcessLogon(parser, bEnsureVisible, (bManualLogon || bConnectAs), bShowError);
                     }
@@ -554,7 +525,7 @@ namespace VIGILClient.MainUI
                     loginFailed = true;
                     if (logoffOnFail)
                     {
-                        Program.CurrentSelectedDVR.Logoff(false, bShowProgress: true);
+                        Program.CurrentSelectedDVR.Logoff(false, showBusyStatus: true);
                         break;
                     }
                     // The retry always prompts for credentials and counts as a manual logon, so
@@ -588,7 +559,7 @@ namespace VIGILClient.MainUI
                             // Existing feeds are stopped before the display-all or saved view
                             // replaces them.
                             LocalServices.LiveProvider.KillAllFeeds(null,false);
-                            DisplayAll(Program.CurrentSelectedDVR, -1, playAudio: true);
+                            DisplayAll(Program.CurrentSelectedDVR, -1);
                         }
                         else if (!string.IsNullOrEmpty((string)SettingsManager.GetSettingInstance<MainInterfaceSettings>().SavedViewOnLogon))
                         {

@@ -9,14 +9,11 @@ using System.Text;
 using System.Windows.Forms;
 using ATLLIVEFEEDCLIENTLib;
 using ATLSOCKETLib;
-using Vigil.Dependencies.BriraZo.Components;
-using Vigil.Dependencies.BriraZo.Controls.CSITreeView;
 using Vigil.Gui;
 using Vigil.Gui.Controls;
 using Vigil.Gui.Forms;
 using Vigil.Localization;
 using Vigil.Log;
-using Vigil.Log.Extensions;
 using Vigil.Utils;
 using VIGILClient.ClientSettings;
 using VIGILClient.Snaplayout;
@@ -96,7 +93,7 @@ namespace VIGILClient.MainUI
                         // Request site name whenever the server becomes online
                         if (oServer.Online && oServer.UseSiteNameForDescription)
                         {
-                            var request = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.eCmdRead_Information };
+                            var request = new CRequest { ServerCommand = ATLREQUESTLib.eCommand.eCheckServer };
                             oParser = oServer.SendRequest(request);
                             if (oParser != null && oParser.Field("SiteName", "").Length > 0)
                             {
@@ -781,7 +778,7 @@ namespace VIGILClient.MainUI
             {
                 // Delete acts only on the Views tab with delete enabled, so the root is never
                 // removed.
-                if (tbrGroups_Delete.Enabled && TabMain.GetSelectedPageId() == TabPage.Views && tvwGroups.SelectedNode != null)
+                if (tbrGroups_Delete.Enabled && TabMain.GetSelectedPageId() == TabMainPageId.TabPageGroup && tvwGroups.SelectedNode != null)
                 {
                     DeleteGroupCamera();
                 }

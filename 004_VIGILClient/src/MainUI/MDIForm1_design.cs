@@ -5,30 +5,18 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
 using VIGILClient;
-using VIGILClient.Archive;
 using VIGILClient.ClientSettings;
-using VIGILClient.Garbenia.Data;
 using VIGILClient.Garbenia.UI;
-using VIGILClient.Macro;
-using VIGILClient.MainUI.Properties;
 using VIGILClient.QuickExport;
 using VIGILClient.Snaplayout;
-using VIGILClient.Utility;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VIGILCom.VigilCommon.EmergencyAlarm;
-using VIGILClient.VIGILCom.VigilCommon.Site;
-using VIGILClient.VIGILCom.VigilCommon.VideoWall;
-using VIGILClient.vmgrNotificationsProxy;
-using Vigil.Admin;
 using Vigil.Core;
 using Vigil.General;
 using Vigil.Gui.Controls;
 using Vigil.Gui.Ctrl;
 using Vigil.Gui.Forms;
-using Vigil.Gui.Login;
 using Vigil.Localization;
 using Vigil.Log;
-using Vigil.Vmgr;
 
 namespace VIGILClient.MainUI;
 
@@ -72,7 +60,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 		// loads.
 		sites.AddDvrNodes(CTreeViewClient.GenerateSitesDvrNodes(from s in LocalServices.DvrServers
 			orderby s.Path, s.Description
-			select s));
+			select s, true));
 		// The client ID is created once and kept per Windows user; an empty value means none was
 		// stored yet, so a new GUID is written and reused on later starts.
 		string text = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "ClientGUID", string.Empty);
@@ -154,7 +142,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 		((ToolStripDropDownItem)(object)((ToolStrip)tbrMain).Items["Servers"]).DropDownItems["ConnectLocal"].Enabled = (bool)settingInstance.ManagedByVCM;
 		mnuServersConnectVCM.Enabled = (bool)settingInstance.ManagedByVCM;
 		mnuServersLocalSettings.Enabled = (bool)settingInstance.ManagedByVCM;
-		mnuViewSwitch.Enabled = VIGILClient.ClientSettings.SettingsManager.GetSettingInstance<VirtualSwitchSettings>().MultiplexerType == ModularEnums.MultiplexerType.Virtual;
+		mnuViewSwitch.Enabled = VIGILClient.ClientSettings.SettingsManager.GetSettingInstance<VirtualSwitchSettings>().MultiplexerType == (int)VirtualSwitchSettings.MultiplexerOptions.Digital;
 		Switch.Enabled = mnuViewSwitch.Enabled;
 		// The extra tool is shown only for a single-site management server whose settings are
 		// actually in use.

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using App.Resources;
-using Vigil.Log.Net8;
 using ATLPARSERLib;
 using ATLREQUESTLib;
 using Vigil.Gui;
@@ -184,7 +183,7 @@ namespace VIGILClient.UserUsage
 			// on that span. If either value fails to parse, the default range below is used.
 			if (oServer.IsReviewStation)
 			{
-				CRequest request = new CRequest {ServerCommand = eCommand.CMD_GET_DATA};
+				CRequest request = new CRequest {ServerCommand = eCommand.eUserAuditCommand};
 				request.AddParam("Operation", "GetUserAuditDataDateRange");
 				Parser parseData;
 				parseData = m_oServer.SendRequest(request, false, 0, true);
@@ -360,7 +359,7 @@ namespace VIGILClient.UserUsage
 			foreach (string user in usersToGet)
 			{
 				Parser dailyData = CUserAudit.GetDailyUserPerformance(m_oServer, user,
-					dateStart, dateEnd);
+					dateStart, dateEnd, false);
 				while (dailyData != null && !dailyData.IsEOF())
 				{
 					if (DateTime.TryParse(dailyData.Field("day"), out var date))
@@ -651,7 +650,7 @@ namespace VIGILClient.UserUsage
 		private string GetHelpString()
 		{
 			string cssColor =
-				VigilThemeManager.CurrentTheme == VigilTheme.Classic ? "<style type=\"text/css\">body {background-color: #14151B; font-family: verdana, arial, sans-serif; font-size: 10pt; color: #E6E6E6;} .report_title {font-size: 12pt; font-weight:bold; color:#1E90FF;}</style>" : 
+				VigilThemeManager.CurrentTheme == VigilTheme.Dark ? "<style type=\"text/css\">body {background-color: #14151B; font-family: verdana, arial, sans-serif; font-size: 10pt; color: #E6E6E6;} .report_title {font-size: 12pt; font-weight:bold; color:#1E90FF;}</style>" : 
 					"<style type=\"text/css\">body {font-family: verdana, arial, sans-serif; font-size: 10pt;} .report_title {font-size: 12pt; font-weight:bold; color:#000080;}</style>";
 			
 			return "<html><head><meta charset='utf-8'>" + cssColor + "</head><body" + (Languages.IsRightToLeft() ? " dir='rtl'" : "") + ">" +
@@ -802,7 +801,7 @@ namespace VIGILClient.UserUsage
 				{
 					logoffTime = DateTime.Parse(lvwDetails.FocusedItem.SubItems[2].Text);
 				}
-				LocalServices.UserSummary.Show(m_frmParent, m_oServer, user, loginTime, logoffTime);
+				LocalServices.UserSummary.Show(m_frmParent, m_oServer, user, loginTime, logoffTime, false, false, true, true);
 			}
 		}
 

@@ -17,12 +17,21 @@ namespace Vigil.Core
         public const int PERM_SCHEDULES_56 = 56;
         public const int PERM_ALARM_MONITOR_57 = 57;
         public const int PERM_OPERATOR_WORKSTATION_58 = 58;
+        public const int PERM_LIVE_VIEW_61 = 61;
         public const int PERM_LICENSE_MANAGEMENT_62 = 62;
+        public const int PERM_DATA_EXPORT_74 = 74;
         public const int PERM_POS_REPORTING_12100 = 12100;
         public const int PERM_MODIFY_USER_PERMISSIONS_2025700 = 2025700;
         public const int PERM_MODIFY_ADD_USER_2025800 = 2025800;
         public const int PERM_MODIFY_UM_SETTINGS_2025900 = 2025900;
         public const int PERM_MODIFY_OPERATOR_ASSIGNMENTS_2026600 = 2026600;
+
+        /// <summary>Rights checked by name.</summary>
+        public static class EnumPermission
+        {
+            /// <summary>The server's alarms in the alarm list: the right the alarm search checks (10900).</summary>
+            public const int ReceiveDVRAlarm = 10900;
+        }
 
         private const int FirstCameraRangeStart = 100;
         private const int SecondCameraRangeStart = 1003300;
@@ -45,6 +54,16 @@ namespace Vigil.Core
                 nInstanceId = CamerasInFirstRange + (nPermID - SecondCameraRangeStart) / 100;
                 return true;
             }
+            return false;
+        }
+
+        /// <summary>
+        /// Whether the number is an audio channel's permission. No numbering of per-channel audio
+        /// permissions is known (the recorder's audio rights the client checks are 3500 to 3670, not
+        /// per channel), so no number is taken for one.
+        /// </summary>
+        public static bool IsAudioChannelPermission(int nPermID, ref int nInstanceId)
+        {
             return false;
         }
     }

@@ -7,14 +7,14 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using BribeBex.ClientSettings;
-using BribeBex.Live;
-using BribeBex.VIGILCom.VigilCommon;
+using VIGILClient.ClientSettings;
+using VIGILClient.Live;
+using VIGILClient.VIGILCom.VigilCommon;
 using Vigil.Gui;
 using Vigil.Localization;
 using Vigil.Utils;
 
-namespace BribeBex.VirtualSwitch
+namespace VIGILClient.VirtualSwitch
 {
     /// <summary>
     /// Both arrays below are sized 8 + 1 so they can be indexed directly by the one-based VGA
@@ -303,7 +303,7 @@ namespace BribeBex.VirtualSwitch
                                            _lastUSBJoystickUIAction.Action != e.UIAction.Action ||
                                            _lastUSBJoystickUIAction.Param != e.UIAction.Param;
 
-            if (e.UIAction.Action == CUIAction.EnumUIActionType.NoJSSelectMonitor)
+            if (e.UIAction.Action == CUIAction.EnumUIActionType.eChangeMonitor)
             {
                 // The default handling of monitor selection is always cancelled, even for repeats
                 // that trigger nothing.
@@ -524,7 +524,7 @@ namespace BribeBex.VirtualSwitch
 
             // The camera is added only for PTZ feeds whose panorama mode is supported; others
             // still become the last feed, so the old camera stays removed.
-            if (liveFeed.PTZEnabled && liveFeed.LiveFeedObject.get_PanoDisplayCtrl(liveFeed.CameraNumber) != ePanoDisplayType.PANO_NOT_SUPPORT)
+            if (liveFeed.PTZEnabled && liveFeed.LiveFeedObject.get_PanoDisplayCtrl(liveFeed.CameraNumber) != ePanoDisplayType.eSourceVideoOnly)
             {
                 _cameraControlForm.AddCamera(liveFeed.CameraName, liveFeed.CameraNumber, liveFeed.Server, true);
                 _cameraControlForm.EnsureCameraSelected();

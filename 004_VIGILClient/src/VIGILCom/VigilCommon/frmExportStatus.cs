@@ -16,7 +16,6 @@ using ATLCANNEDFEEDCLIENTLib;
 using Vigil.Log;
 using VIGILClient.Export;
 using System.IO;
-using Vigil.Gui.API;
 
 namespace VIGILClient.VIGILCom.VigilCommon
 {
@@ -162,11 +161,11 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		public frmExportStatus()
 		{
 			InitializeComponent();
-			InitializeVigilForm(shouldApplyPositionFromSettings: false);
+			InitializeVigilForm(false);
 
 			Visibility = false;
 			Owner = Program.MainForm;
-			ExportType = eExportType.efPlayber;
+			ExportType = eExportType.eEXPORT_MJP;
 		}
 		bool HasSelentSendFile { get; set; }
 
@@ -222,7 +221,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             {
                 foreach (var exportingDestination in ExportingDestinations)
                 {
-                    if (exportingDestination.DestType == DestinationType.SendFile)
+                    if (exportingDestination.DestType == DestinationType.eExportSilentSendDrive)
                     {
 						HasSelentSendFile = true;
 						break;
@@ -303,10 +302,10 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		private int GetMinFreeSpace()
 		{
 			int freeSpace = 0;
-			var hddSelected = ExportingDestinations.Any(dest => dest.DriveType != DestinationDriveType.DriveCD);
+			var hddSelected = ExportingDestinations.Any(dest => dest.DriveType != DestinationDriveType.eCDR_DVDR);
 			if (Burner == null || hddSelected)
 			{
-				if (ExportingDestinations.FirstOrDefault(d => d.DriveType != DestinationDriveType.DriveCD) == null)
+				if (ExportingDestinations.FirstOrDefault(d => d.DriveType != DestinationDriveType.eCDR_DVDR) == null)
 				{
 					return 0;
 				}
@@ -319,7 +318,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 					if (drive != null)
 					{
 						long currentFreeSpace = 0;
-						if (exportingDestination.DriveType == DestinationDriveType.DriveCD)
+						if (exportingDestination.DriveType == DestinationDriveType.eCDR_DVDR)
 						{
 							currentFreeSpace = _cdFreeSpaceInMb;
 						}
@@ -576,8 +575,8 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		private void DisplayCaption(eExportMediaType eMediaType)
 		{
 			string caption;
-			if (ExportType == eExportType.efAVI
-				&& eMediaType == eExportMediaType.efAudioOnly)
+			if (ExportType == eExportType.eEXPORT_MP4
+				&& eMediaType == eExportMediaType.eExportAudio)
 			{
 				caption = Languages.GetLanString("IDS_FRMEXPORTSTATUS")
 						  + "-" + Languages.GetLanString("IDS_MDIAUDIO") + " (" + SiteName + ")";
@@ -600,7 +599,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 			CameraName = sCameraName;
 			SiteName = sSiteName;
 			ExportType = eType;
-			DisplayCaption(eExportMediaType.efBlankExport);
+			DisplayCaption(eExportMediaType.eExportVideo);
             if (IsMultipleFootages)
 			{
                 _footageNamesForMultipleExport.Add(CameraName + " (" + SiteName + ")");

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using ATLPARSERLib;
 using ATLREQUESTLib;
+using Vigil.Gui;
 using Vigil.Gui.Forms;
 using Vigil.Localization;
 using Vigil.Theme;
@@ -32,7 +33,7 @@ public class EmployeeExceptionsMailSettingsForm : FormVigilBase
     {
         this.server = server;
         InitializeComponent();
-        InitializeVigilForm(false, width: 120);
+        InitializeVigilForm(false, 120);
 
         // This is a string comparison, so it is only meaningful while both versions share this
         // zero-padded width. A server reporting exactly 12.00.0000 does not get the interval and
@@ -89,7 +90,7 @@ public class EmployeeExceptionsMailSettingsForm : FormVigilBase
     {
         CRequest request = new CRequest
         {
-            ServerCommand = eCommand.eCmd_ADVANCED_OPERATION
+            ServerCommand = eCommand.eGetOtherData
         };
         request.AddParam("Operator", "AdvancedReporting");
         request.AddParam("Operation", "GetEmployeeExceptionsSettings");
@@ -143,7 +144,7 @@ public class EmployeeExceptionsMailSettingsForm : FormVigilBase
     {
         CRequest request = new CRequest
         {
-            ServerCommand = eCommand.eCmd_ADVANCED_OPERATION
+            ServerCommand = eCommand.eGetOtherData
         };
         request.AddParam("Operator", "AdvancedReporting");
         request.AddParam("Operation", "SetEmployeeExceptionsSettings");
@@ -210,7 +211,7 @@ public class EmployeeExceptionsMailSettingsForm : FormVigilBase
 
     private void AddButton_Click(object sender, EventArgs e)
     {
-        using EmailAddressForm form = new EmailAddressForm();
+        using UI.frmEmailAddress form = new UI.frmEmailAddress();
         // Adding an address that is already present, in any case, is silently ignored.
         if (form.ShowDialog() == DialogResult.OK &&
             !recipients.ContainsKey(form.Address.ToLower()))
@@ -228,7 +229,7 @@ public class EmployeeExceptionsMailSettingsForm : FormVigilBase
             return;
         }
 
-        using EmailAddressForm form = new EmailAddressForm();
+        using UI.frmEmailAddress form = new UI.frmEmailAddress();
         string origAddress = lvwRecipients.SelectedItems[0].Text;
         form.Address = origAddress;
         if (form.ShowDialog() != DialogResult.OK)

@@ -5,10 +5,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using VIGILClient.Env;
-using VIGILClient.Metadata;
 using VIGILClient.VIGILCom.VigilCommon;
-using VIGILClient.VAF;
 using Vigil.Gui.Controls;
 using VIGILClient;
 
@@ -469,7 +466,7 @@ namespace VIGILClient.VPOS.UI
                 {
                     // The filter writes the matching records into rsOutput, which then replaces
                     // the current report. Records that do not match are dropped from view.
-                    m_oThumbailFetcher.ApplyVAFilter(oStatusFeedback.Handle.ToInt32(), m_oSettings.m_rsReport.Parser, rsOutput.Parser, nCamera, sRuleName, nCompare, nValue, m_oSettings.MaxThumbnails);
+                    m_oThumbailFetcher.ApplyVAFilter(oStatusFeedback.Handle.ToInt32(), m_oSettings.m_rsReport, rsOutput, nCamera, sRuleName, nCompare, nValue, m_oSettings.MaxThumbnails);
                     oStatusFeedback.Display(m_oThumbailFetcher, m_oSettings.m_rsReport.RecordCount);
                 }
                 // Load rsOutput into our current report.
@@ -709,7 +706,7 @@ namespace VIGILClient.VPOS.UI
                                                 // the fetcher is stopped and reset.
                                                 oThumbFetcher.SetVisibleRange(0, 1);
                                                 oThumbFetcher.Fetching = true;
-                                                using (frmVPOSThumbnail oThumb = new frmVPOSThumbnail(oThumbFetcher, 0, CGlobals.FormatDateTime(sPlaybackTime, true)))
+                                                using (frmVPOSThumbnail oThumb = new frmVPOSThumbnail(oThumbFetcher, 0, CGlobals.FormatDateTime(sPlaybackTime, true), 704, 480))
                                                 {
                                                     oThumb.ShowDialog();
                                                 }
