@@ -10,6 +10,16 @@ using Xunit;
 
 namespace Program.Tests.TelreRex
 {
+    /// <summary>
+    /// Mono's WinForms does not bear dialogs on two threads at once, so these run on their own,
+    /// after the tests that run in parallel.
+    /// </summary>
+    [CollectionDefinition("WinForms dialogs", DisableParallelization = true)]
+    public class WinFormsDialogsCollection
+    {
+    }
+
+    [Collection("WinForms dialogs")]
     public class ExportDialogsTests : IDisposable
     {
         private readonly string m_sKey = @"Software\TelreRexTests\" + Guid.NewGuid().ToString("N");
