@@ -64,10 +64,15 @@ namespace TelreRex
 
         /// <summary>
         /// Asks for a folder and adds it as a destination of the given type. Returns false when the
-        /// user cancels, the path is refused or it is already a destination.
+        /// user cancels, the path is refused or it is already a destination. A destination that
+        /// needs a registered module is never added: the registration is the client's to check.
         /// </summary>
         public bool AddDestination(DestinationType eType, bool bNoNeedModuleRegistered = false)
         {
+            if (!bNoNeedModuleRegistered)
+            {
+                return false;
+            }
             string sPath = BrowseForFolder("");
             if (sPath == null || !IsPathValid(sPath) || FindDestination(sPath) != null)
             {
