@@ -9,6 +9,14 @@ namespace TelreRex
     {
         private readonly VigilBurner burner;
 
+        public delegate void BurnStatusHandler(string sStatus, int nProgress);
+
+        /// <summary>
+        /// The burner's status of a request just sent, as it answers it; its reply holds no
+        /// progress figure.
+        /// </summary>
+        public event BurnStatusHandler BurnStatus;
+
         public CCD_DVDBurner()
         {
             // Constructing this may start the burner process. This class never disposes the
@@ -37,6 +45,15 @@ namespace TelreRex
                 burnRequest.BurnItems.Add(new BurnItem() { SourceFile = dest.TempFilename, DestinationFile = dest.FileName });
             }
             burner.ExecuteBurnRequest(burnRequest);
+            ReportStatus(burnRequest);
+        }
+
+        private void ReportStatus(BurnRequest burnRequest)
+        {
+            if (burner.UpdateStatus(burnRequest))
+            {
+                BurnStatus?.Invoke(burnRequest.CurrentStatus, 0);
+            }
         }
 
         /// <summary>

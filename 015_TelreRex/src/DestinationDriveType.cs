@@ -7,8 +7,12 @@ namespace TelreRex
     public enum DestinationDriveType
     {
         ePathInvalid = 1,
+        ddtRemovableDrive = 2,
+        ddtHardDrive = 3,
         eNetwork = 4,
         eREMOTE_EXPORT = 4,
         eCDR_DVDR = 5,
+        /// <summary>A cloud storage destination, which no drive type of Windows names.</summary>
+        eDriveCloud = 7,
     }
 }

@@ -13,5 +13,6 @@ namespace TelreRex
         eExportSnapshotDrive = 4,
         eDataRecorder = 5,
         eDeactivatedDrive = 6,
+        dtCloud = 7,
     }
 }

@@ -41,7 +41,9 @@ namespace ATLSECURELib
         }
 
         /// <summary>
-        /// Throws when the text was not written by EncryptUsingPassword with the same password.
+        /// A password other than the one the text was encrypted with gives no plain text: the
+        /// result is empty, as callers that look for their own content in it expect. Text that is
+        /// not Base64 throws.
         /// </summary>
         public string DecryptUsingPassword(string sPassword, string sEncrypted)
         {
@@ -52,11 +54,18 @@ namespace ATLSECURELib
                 Array.Copy(data, iv, iv.Length);
                 aes.Key = DeriveKey(sPassword);
                 aes.IV = iv;
-                using (var input = new MemoryStream(data, iv.Length, data.Length - iv.Length))
-                using (var crypto = new CryptoStream(input, aes.CreateDecryptor(), CryptoStreamMode.Read))
-                using (var reader = new StreamReader(crypto, Encoding.UTF8))
+                try
                 {
-                    return reader.ReadToEnd();
+                    using (var input = new MemoryStream(data, iv.Length, data.Length - iv.Length))
+                    using (var crypto = new CryptoStream(input, aes.CreateDecryptor(), CryptoStreamMode.Read))
+                    using (var reader = new StreamReader(crypto, Encoding.UTF8))
+                    {
+                        return reader.ReadToEnd();
+                    }
+                }
+                catch (CryptographicException)
+                {
+                    return string.Empty;
                 }
             }
         }
