@@ -1,7 +1,3 @@
-// The client (004) does not build yet: its first layer needs the rest of the client (see
-// 004_VIGILClient/VIGILClient.csproj). Define VIGILCLIENT in the test project together with its
-// ProjectReference to 004 to build these tests.
-#if VIGILCLIENT
 using System.Linq;
 using ATLPARSERLib;
 using ATLREQUESTLib;
@@ -109,4 +105,3 @@ namespace Program.Tests.Client
         }
     }
 }
-#endif

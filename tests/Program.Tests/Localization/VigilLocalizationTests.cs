@@ -29,7 +29,14 @@ namespace Program.Tests.Localization
             Assert.Equal("Nom\nx", Languages.GetLanString("IDS_NAME", true));
 
             VigilLocalization.LoadLanguage("check");
-            Assert.Equal("[Localized]", VigilLocalization.GetString("IDS_NAME", "Name"));
+            try
+            {
+                Assert.Equal("[Localized]", VigilLocalization.GetString("IDS_NAME", "Name"));
+            }
+            finally
+            {
+                VigilLocalization.LoadLanguage("en");
+            }
         }
     }
 }

@@ -1,6 +1,3 @@
-// The client (004) does not build yet (see 004_VIGILClient/VIGILClient.csproj). Define VIGILCLIENT
-// in the test project together with its ProjectReference to 004 to build these tests.
-#if VIGILCLIENT
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -177,4 +174,3 @@ namespace Program.Tests.Client.Export
         }
     }
 }
-#endif

@@ -1,6 +1,3 @@
-// The client (004) does not build yet (see 004_VIGILClient/VIGILClient.csproj). Define VIGILCLIENT
-// in the test project together with its ProjectReference to 004 to build these tests.
-#if VIGILCLIENT
 using System;
 using VIGILClient.ClientSettings;
 using VIGILClient.VIGILCom.Helpers;
@@ -50,4 +47,3 @@ namespace Program.Tests.Client.Live
         }
     }
 }
-#endif

@@ -1,6 +1,3 @@
-// The client (004) does not build yet (see 004_VIGILClient/VIGILClient.csproj). Define VIGILCLIENT
-// in the test project together with its ProjectReference to 004 to build these tests.
-#if VIGILCLIENT
 using BriraZo.NET;
 using VIGILClient.ServerDiagnostics;
 using Xunit;
@@ -56,4 +53,3 @@ namespace Program.Tests.Client.Settings
         }
     }
 }
-#endif

@@ -1,6 +1,3 @@
-// The client (004) does not build yet (see 004_VIGILClient/VIGILClient.csproj). Define VIGILCLIENT
-// in the test project together with its ProjectReference to 004 to build these tests.
-#if VIGILCLIENT
 using System.Text;
 using ATLPARSERLib;
 using Vigil.Crypto;
@@ -168,4 +165,3 @@ namespace Program.Tests.Client.VPOS
         }
     }
 }
-#endif
