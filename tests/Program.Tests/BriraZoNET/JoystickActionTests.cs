@@ -90,7 +90,7 @@ namespace Program.Tests.BriraZoNET
         }
 
         [Fact]
-        public void CustomizationDialogSavesTheChosenActions()
+        public void CustomizationDialogSavesTheChosenActions() => UiThread.Run(() =>
         {
             var actions = new Dictionary<string, CUIAction>();
             foreach (string key in Keys.Take(2))
@@ -120,7 +120,7 @@ namespace Program.Tests.BriraZoNET
             Assert.Equal("50%", down.Param);
             Assert.Equal(CUIAction.EnumUIActionType.eGotoPreset, up.Action);
             Assert.Equal("5", up.Param);
-        }
+        });
 
         private static IEnumerable<Control> AllControls(Control parent)
         {

@@ -74,26 +74,8 @@ namespace Program.Tests.TelreRex
             timer.Start();
         }
 
-        /// <summary>
-        /// Runs a test body that shows dialogs on its own STA thread, as the client's UI thread is:
-        /// under the test runner's synchronization context the dialogs' timers do not run.
-        /// </summary>
-        private static void OnUiThread(Action body)
-        {
-            Exception failure = null;
-            var thread = new Thread(() =>
-            {
-                try { body(); }
-                catch (Exception e) { failure = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null) throw new Exception(failure.Message, failure);
-        }
-
         [Fact]
-        public void ChosenDestinationGetsTheExportFileName() => OnUiThread(() =>
+        public void ChosenDestinationGetsTheExportFileName() => UiThread.Run(() =>
         {
             string exports = AddDestination("exports", DestinationType.eExportDefaultDrive);
             AddDestination("silent", DestinationType.eExportSilentSendDrive);
@@ -115,7 +97,7 @@ namespace Program.Tests.TelreRex
         });
 
         [Fact]
-        public void AuditDialogCollectsWhatTheOperatorEnters() => OnUiThread(() =>
+        public void AuditDialogCollectsWhatTheOperatorEnters() => UiThread.Run(() =>
         {
             var auditor = new CExportAuditor();
             var audit = new CExportAudit { CaseNumber = "C-7", OperatorName = "Old" };
@@ -143,7 +125,7 @@ namespace Program.Tests.TelreRex
         });
 
         [Fact]
-        public void BrowserShowsTheExportDrives() => OnUiThread(() =>
+        public void BrowserShowsTheExportDrives() => UiThread.Run(() =>
         {
             string drive = AddDestination("drive", DestinationType.eExportDrive);
             string defaultDrive = AddDestination("default", DestinationType.eExportDefaultDrive);
