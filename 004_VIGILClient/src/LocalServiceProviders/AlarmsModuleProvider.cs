@@ -252,7 +252,21 @@ internal class AlarmsModuleProvider : ILocalServiceProvider
     public AlarmManager AlarmManager
     {
         get => _alarmManager;
-        private set => _alarmManager = value;
+        private set
+        {
+            // The manager's alarms reach the alarm list through these handlers.
+            if (_alarmManager != null)
+            {
+                _alarmManager.AlarmReceived -= AlarmManager_AlarmReceived;
+                _alarmManager.AlarmGenerated -= AlarmManager_AlarmGenerated;
+            }
+            _alarmManager = value;
+            if (_alarmManager != null)
+            {
+                _alarmManager.AlarmReceived += AlarmManager_AlarmReceived;
+                _alarmManager.AlarmGenerated += AlarmManager_AlarmGenerated;
+            }
+        }
     }
 
     private void AlarmManager_AlarmGenerated(IAlarm oAlarm)
