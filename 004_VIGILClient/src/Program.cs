@@ -198,14 +198,14 @@ namespace VIGILClient
                     if(
                         CRegistry.ReadRegKey(
                             Microsoft.Win32.Registry.LocalMachine,
-                            "Software\\ZenleBex\\Vigil Client",
+                            "Software\\ZENLELIX Tech\\Vigil Client",
                             "DisableWPFHWAcceleration",
                             "0")
                         .ToBooleanVerboseWithDefault(false)
                         ||
                         CRegistry.ReadRegKey(
                             Microsoft.Win32.Registry.CurrentUser,
-                            "Software\\ZenleBex\\Vigil Client",
+                            "Software\\ZENLELIX Tech\\Vigil Client",
                             "DisableWPFHWAcceleration",
                             "0")
                             .ToBooleanVerboseWithDefault(false))
@@ -217,7 +217,7 @@ namespace VIGILClient
 
                     Force1Fps = CRegistry.ReadRegKey(
                                 Microsoft.Win32.Registry.CurrentUser,
-                                "Software\\ZenleBex\\Vigil Client",
+                                "Software\\ZENLELIX Tech\\Vigil Client",
                                 "Force1Fps",
                                 "0").ToBooleanVerboseWithDefault(false);
 
@@ -336,7 +336,7 @@ namespace VIGILClient
             // set the owner window of the message boxes
             VigilMessageBox.MainWindow = mainUI;
             // The handle value is stored as a DWORD, so ToInt32 keeps only its low 32 bits.
-            CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "VigilClientHandle", mainUI.Handle.ToInt32().ToString());
+            CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "VigilClientHandle", mainUI.Handle.ToInt32().ToString());
 
 
             //To fix issue received from Win7 OS, which prevent the 74 message to send.

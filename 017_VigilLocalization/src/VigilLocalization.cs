@@ -211,7 +211,7 @@ namespace Vigil.Localization
                 {
                     using (Microsoft.Win32.RegistryKey hklm = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry32))
                     {
-                        using (Microsoft.Win32.RegistryKey? languageKeys = hklm.OpenSubKey("SOFTWARE\\ZenleBex\\Languages\\C:/Program Files (x86)/Vigil", false))
+                        using (Microsoft.Win32.RegistryKey? languageKeys = hklm.OpenSubKey("SOFTWARE\\ZENLELIX Tech\\Languages\\C:/Program Files (x86)/Vigil", false))
                         {
                             string? language = languageKeys?.GetValue("LanguageModule") as string;
                             if (!string.IsNullOrWhiteSpace(language))

@@ -152,7 +152,7 @@ namespace VIGILClient.Alarms
             var strImageFileCacheDir = Path.Combine(VigilClientDataPath.VigilClientLocalAppDataPath, "AlarmImages");
             // The value 1024 is used when the registry value is missing. A value that fails to
             // parse leaves the size at 0.
-            Int32.TryParse(CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.CurrentUser, "Software\\CSI Tech\\Vigil Client", "AlarmImageFileCacheSize", "1024"), out int imageFileCacheOneGb);
+            Int32.TryParse(CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "AlarmImageFileCacheSize", "1024"), out int imageFileCacheOneGb);
             this.dataGridAlarms.InitThumbnailFileCache(strImageFileCacheDir, imageFileCacheOneGb);
         }
 

@@ -701,22 +701,22 @@ namespace VIGILClient.Analytics
 
 		private void LoadDwellFilter()
 		{
-			chkMinDwell.Checked = NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, @"Software\ZenleBex\Vigil Client", "DwellFilterMinEnabled", ""), false);
-			chkMaxDwell.Checked = NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, @"Software\ZenleBex\Vigil Client", "DwellFilterMaxEnabled", ""), false);
+			chkMinDwell.Checked = NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "DwellFilterMinEnabled", ""), false);
+			chkMaxDwell.Checked = NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "DwellFilterMaxEnabled", ""), false);
 
-			udMinDwell.Value = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, @"Software\ZenleBex\Vigil Client", "DwellFilterMin", ""), 0);
+			udMinDwell.Value = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "DwellFilterMin", ""), 0);
 			// With nothing saved, the maximum defaults to 3600 s, the same as the designer value.
 			// Both checkboxes start unchecked.
-			udMaxDwell.Value = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, @"Software\ZenleBex\Vigil Client", "DwellFilterMax", ""), 3600);
+			udMaxDwell.Value = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "DwellFilterMax", ""), 3600);
 		}
 
 		private void SaveDwellFilter()
 		{
-			CRegistry.WriteRegKey(RegistryValueKind.DWord, RegistryHive.CurrentUser, @"Software\ZenleBex\Vigil Client", "DwellFilterMinEnabled", chkMinDwell.Checked ? "1" : "0");
-			CRegistry.WriteRegKey(RegistryValueKind.DWord, RegistryHive.CurrentUser, @"Software\ZenleBex\Vigil Client", "DwellFilterMaxEnabled", chkMaxDwell.Checked ? "1" : "0");
+			CRegistry.WriteRegKey(RegistryValueKind.DWord, RegistryHive.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "DwellFilterMinEnabled", chkMinDwell.Checked ? "1" : "0");
+			CRegistry.WriteRegKey(RegistryValueKind.DWord, RegistryHive.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "DwellFilterMaxEnabled", chkMaxDwell.Checked ? "1" : "0");
 
-			CRegistry.WriteRegKey(RegistryValueKind.DWord, RegistryHive.CurrentUser, @"Software\ZenleBex\Vigil Client", "DwellFilterMin", ((int)udMinDwell.Value).ToString());
-			CRegistry.WriteRegKey(RegistryValueKind.DWord, RegistryHive.CurrentUser, @"Software\ZenleBex\Vigil Client", "DwellFilterMax", ((int)udMaxDwell.Value).ToString());
+			CRegistry.WriteRegKey(RegistryValueKind.DWord, RegistryHive.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "DwellFilterMin", ((int)udMinDwell.Value).ToString());
+			CRegistry.WriteRegKey(RegistryValueKind.DWord, RegistryHive.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "DwellFilterMax", ((int)udMaxDwell.Value).ToString());
 		}
 	}
 }

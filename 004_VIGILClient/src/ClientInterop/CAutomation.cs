@@ -116,7 +116,7 @@ internal static class CAutomation
         }
 
         bool RetVal = false;
-        string dvrSerailNumber = CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR", "DVRGUID");
+        string dvrSerailNumber = CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR", "DVRGUID");
 
         if (dvrSerailNumber.Length > 0)
         {
@@ -160,7 +160,7 @@ internal static class CAutomation
     {
         int readRegHelper(string portType, VIGILCom.Common.CClientServer.EnumIPPortIndex portIndex)
         {
-            return Vigil.Utils.NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR\IPPorts", portType), 22801 + VIGILCom.Common.CClientServer.IPPortOffset(portIndex));
+            return Vigil.Utils.NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR\IPPorts", portType), 22801 + VIGILCom.Common.CClientServer.IPPortOffset(portIndex));
         }
 
         CheckAutoLogon(out string sUser, out string sPassword);
@@ -174,7 +174,7 @@ internal static class CAutomation
             srv.LoggedOn = false;
             srv.POSRunning = false;
             srv.AdjustableClientFeed = false;
-            string sLimitSearchToOneDay = CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR", "LimitSearchToOneDay", "1");
+            string sLimitSearchToOneDay = CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR", "LimitSearchToOneDay", "1");
             srv.LimitSearchToOneDay = Vigil.Utils.NoneExceptionConvert.ToBooleanVerboseWithDefault(sLimitSearchToOneDay);
             srv.GUID = Guid.NewGuid().ToString();
 
@@ -193,8 +193,8 @@ internal static class CAutomation
             srv.SetIpport(VIGILCom.Common.CClientServer.EnumIPPortIndex.eHTTPPort, readRegHelper("HTTP", VIGILCom.Common.CClientServer.EnumIPPortIndex.eHTTPPort));
             srv.SerialNumber = dvrSerailNumber;
 
-            srv.UseVigilConnect = Vigil.Utils.NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR\EasyLink", "EasyLinkEnabled", "False"));
-            srv.VigilConnectAlias = CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR\EasyLink", "EasyLinkAlias");
+            srv.UseVigilConnect = Vigil.Utils.NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR\EasyLink", "EasyLinkEnabled", "False"));
+            srv.VigilConnectAlias = CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR\EasyLink", "EasyLinkAlias");
 
             //Remote extract enhancements
             srv.AlarmPullMode = false;

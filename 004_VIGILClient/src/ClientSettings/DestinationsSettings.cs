@@ -108,7 +108,7 @@ internal class DestinationsSettings : SettingGroupBase
             string sValue = CRegistry.ReadRegKey(Registry.CurrentUser,
                                                  ClientConstant.VIGIL_CLIENT_REGKEY_LOCATION,
                                                  "UseDVRDestinations",
-                                                 CRegistry.RegKeyExists(RegistryHive.LocalMachine, "Software\\ZenleBex\\Vigil DVR\\Destinations") ? "1" : "0");
+                                                 CRegistry.RegKeyExists(RegistryHive.LocalMachine, "Software\\ZENLELIX Tech\\Vigil DVR\\Destinations") ? "1" : "0");
             useDvrExportDestination = sValue.ToInt32WithDefault() == 1;
         }
 

@@ -134,7 +134,7 @@ internal class HardwareSettings : SettingGroupBase
 
     #region Com ports Access
     //setting.
-    private string COMSettingRootPath => "Software\\ZenleBex\\Vigil Client".MakePathWithCombine("COMSettings");
+    private string COMSettingRootPath => "Software\\ZENLELIX Tech\\Vigil Client".MakePathWithCombine("COMSettings");
 
     //actual storage.
     private RegistryKey WinCOMSettingWinRegKeyRoot => Registry.CurrentUser;

@@ -18,7 +18,7 @@ namespace VIGILClient.ClientSettings
         private const string ClientSettingFile = "ClientSettings.dat";
         private const string AdminSection = "Admin";
         private const string LiveSection = "Live";
-        private const string RegKey = "Software\\ZenleBex\\Vigil Client";
+        private const string RegKey = "Software\\ZENLELIX Tech\\Vigil Client";
 
         public LiveVideoSettings()
         {

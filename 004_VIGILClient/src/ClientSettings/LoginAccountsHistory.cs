@@ -20,9 +20,9 @@ namespace VIGILClient.ClientSettings
     /// </summary>
     internal class LoginAccountsHistory : SettingGroupBase
     {
-        private const string RegKey = "Software\\ZenleBex\\Vigil Client";
+        private const string RegKey = "Software\\ZENLELIX Tech\\Vigil Client";
         private const string LoginsSubKey = "Logins";
-        private const string RegKeyHistory = "Software\\ZenleBex\\Vigil Client\\Logins";
+        private const string RegKeyHistory = "Software\\ZENLELIX Tech\\Vigil Client\\Logins";
 
         public LoginAccountsHistory()
         {

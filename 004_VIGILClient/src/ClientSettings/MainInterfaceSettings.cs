@@ -16,7 +16,7 @@ namespace VIGILClient.ClientSettings
     /// </summary>
     internal class MainInterfaceSettings : SettingGroupBase
     {
-        private const string RegKey = "Software\\ZenleBex\\Vigil Client";
+        private const string RegKey = "Software\\ZENLELIX Tech\\Vigil Client";
 
         public MainInterfaceSettings()
         {

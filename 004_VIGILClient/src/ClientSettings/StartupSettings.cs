@@ -102,18 +102,18 @@ namespace VIGILClient.ClientSettings
             // The DVR machine key decides whether this client is the main interface; only the
             // exact text "1" turns it on, and every other value, including a missing one, leaves
             // it off.
-            string localVigilDvrPath = CRegistry.ReadRegKey(RegistryHive.LocalMachine, "Software\\ZenleBex\\Vigil DVR", "UseClientAsMainInterface", "0");
+            string localVigilDvrPath = CRegistry.ReadRegKey(RegistryHive.LocalMachine, "Software\\ZENLELIX Tech\\Vigil DVR", "UseClientAsMainInterface", "0");
             bool bUseClientAsMainInterface = localVigilDvrPath == "1";
             UseClientAsMainInterface.Initialize(bUseClientAsMainInterface, false);
             // LoginAppFirst
-            string sClientLogin = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "ClientLogin", "");
+            string sClientLogin = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "ClientLogin", "");
             // While the client is the main interface, login-first is always forced off, whatever
             // the stored value says.
             bool bOption = NoneExceptionConvert.ToBooleanVerboseWithDefault(sClientLogin, false) && !bUseClientAsMainInterface;
             LoginAppFirst.Initialize(bOption, false);
 
             // AutoLogonEnabled
-            string sAutoLogonEnabled = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "AutoLogonEnabled", "0");
+            string sAutoLogonEnabled = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "AutoLogonEnabled", "0");
             // Auto logon uses -1 for true, so only the exact text "-1" enables it; "1" leaves it
             // disabled.
             AutoLogonEnabled.Initialize(sAutoLogonEnabled == "-1", false);
@@ -137,10 +137,10 @@ namespace VIGILClient.ClientSettings
             // Allow multi instances
             //multi-instance nees to be changed liek this to bypass installer changes to policy
             bool bMultiPolicyRegKey = 
-                CRegistry.ReadRegKey(Registry.LocalMachine, "Software\\ZenleBex\\Vigil Client",
+                CRegistry.ReadRegKey(Registry.LocalMachine, "Software\\ZENLELIX Tech\\Vigil Client",
                     "ClientAllowMultipleInstances", "notexists") != "notexists";
             
-            bool bMultiUserRegKey = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", 
+            bool bMultiUserRegKey = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", 
                                       "ClientAllowMultipleInstances", "notexists") != "notexists";
 
             //if becuase installer changed our policy, bring the registry key value to user
@@ -148,16 +148,16 @@ namespace VIGILClient.ClientSettings
             {
                 // The value is read again without the sentinel so the actual machine value, not
                 // the marker, is what gets written to the current-user key.
-                string myval =CRegistry.ReadRegKey(Registry.LocalMachine, "Software\\ZenleBex\\Vigil Client", 
+                string myval =CRegistry.ReadRegKey(Registry.LocalMachine, "Software\\ZENLELIX Tech\\Vigil Client", 
                     "ClientAllowMultipleInstances", "");
                 CRegistry.WriteRegKey(RegistryValueKind.DWord, RegistryHive.CurrentUser, 
-                    "Software\\ZenleBex\\Vigil Client", 
+                    "Software\\ZENLELIX Tech\\Vigil Client", 
                     "ClientAllowMultipleInstances", myval);
             }
             // From here on only the current-user value decides the setting; a missing value reads
             // as "0", so multiple instances are off by default.
             var allowMultiInstancesValue = CRegistry.ReadRegKey(Registry.CurrentUser, 
-                "Software\\ZenleBex\\Vigil Client", 
+                "Software\\ZENLELIX Tech\\Vigil Client", 
                 "ClientAllowMultipleInstances", "0");
             // Any non-zero integer enables multiple instances; text that does not parse as an
             // integer falls back to 0 and disables it.
@@ -181,11 +181,11 @@ namespace VIGILClient.ClientSettings
             // Central management is forced off while the client is the main interface.
             ManagedByVCM.Initialize(NoneExceptionConvert.ToBooleanVerboseWithDefault(sManagedByVCM, false) && !bUseClientAsMainInterface, false);
             
-            string sPreserveVCMServerListHierarchy = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "PreserveVCMServerListHierarchy", "1");
+            string sPreserveVCMServerListHierarchy = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "PreserveVCMServerListHierarchy", "1");
             PreserveVCMServerListHierarchy.Initialize(NoneExceptionConvert.ToBooleanVerboseWithDefault(sPreserveVCMServerListHierarchy, true), true);
             
             // Is useing VCM's server list via multisite mode.
-            string multisite = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "VCMMultiSite", "0");
+            string multisite = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "VCMMultiSite", "0");
             VCMMultiSite.Initialize(NoneExceptionConvert.ToBooleanVerboseWithDefault(multisite, false), false);
             
             // Prompt AutoLoginServer Failure
@@ -197,11 +197,11 @@ namespace VIGILClient.ClientSettings
                 "ServerConnectionTimeoutSeconds", "30");
             ServerConnectionTimeoutSeconds.Initialize(NoneExceptionConvert.ToInt32WithDefault(sServerConnectionTimeoutSeconds, 30), 30);
             
-            string sAdvanceReportingTimeout = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", 
+            string sAdvanceReportingTimeout = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", 
                                                   "AdvancedReportingTimeout", "180");
             AdvanceReportingTimeout.Initialize(NoneExceptionConvert.ToInt32WithDefault(sAdvanceReportingTimeout, 180), 180);
             
-            string sDigitalPTZOnStart = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client",
+            string sDigitalPTZOnStart = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client",
                                             "DigitalPTZOnStart", "1");
             // Anything other than the exact text "0", including a missing value, turns digital PTZ
             // on at start.
@@ -214,7 +214,7 @@ namespace VIGILClient.ClientSettings
             // Commas are replaced with dots so a value written under a culture using a decimal
             // comma, such as "1,5", still parses as 1.5 with the invariant culture below.
             var sSnapLayoutDesiredVideoAspectRatio = CRegistry
-                .ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", 
+                .ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", 
                     "SnapLayoutDesiredVideoAspectRatio", defaultSnapLayoutDesiredVideoAspectRatio.ToString(CultureInfo.InvariantCulture))
                 .Replace(',', '.');
             SnapLayoutDesiredVideoAspectRatio.Initialize(
@@ -225,51 +225,51 @@ namespace VIGILClient.ClientSettings
             // Multipage mode is on only for the exact text "-1"; a missing value defaults to "-1",
             // so it starts out enabled.
             SnapLayoutMultipageModeEnabled.Initialize(
-                CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client",
+                CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client",
                     "SnapLayoutMultiPageModeEnabled", "-1") == "-1",
                 true);
             
             // Only "-1" enables fullscreen at startup; a stored "1" leaves it off.
             StartupFullscreen.Initialize(
-                CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", 
+                CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", 
                     "StartupFullscreen", "0") == "-1",
                 false);
             
             AutoHideFullScreenToolbar.Initialize(
-                CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client",
+                CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client",
                     "AutoHideFullScreenToolbar", "0") == "-1",
                 false);
 
-            var fullscreenAccessTaskbar = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client",
+            var fullscreenAccessTaskbar = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client",
                 "TaskbarMouseAccessFullscreen", "1");
             TaskbarMouseAccessFullscreen.Initialize(NoneExceptionConvert.ToBooleanVerboseWithDefault(fullscreenAccessTaskbar, true), true);
 
             // Unlike the -1 flags nearby, this one is on only for the exact text "1", and a
             // missing value defaults to "1".
             UsagePerformanceEnabled.Initialize(
-                CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client",
+                CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client",
                     "UsagePerformanceEnabled", "1") == "1",
                 false);
             
             // Kiosk mode is read from the DVR machine key, not the client key, and SaveImpl never
             // writes it back.
             var kioskModeEnabled =   CRegistry.ReadRegKey(RegistryHive.LocalMachine, 
-                                         "Software\\ZenleBex\\Vigil DVR", "KioskModeEnabled", "");
+                                         "Software\\ZENLELIX Tech\\Vigil DVR", "KioskModeEnabled", "");
             KioskModeEnabled.Initialize(NoneExceptionConvert.ToBooleanVerboseWithDefault(kioskModeEnabled, false), false);
 
-            var rememberVCMSiteLoginRegValue = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", 
+            var rememberVCMSiteLoginRegValue = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", 
                                                    "RememberDVRUsernameAndPasswordWhenUsingVCM", "-1");
             // When the value is missing, "-1" is read and then parsed; whether that gives true
             // depends on how the converter treats "-1", and false is used only when parsing fails.
             RememberVCMSiteLogin.Initialize(NoneExceptionConvert.ToBooleanVerboseWithDefault(rememberVCMSiteLoginRegValue, false), true);
             
-            var sEnableRemoteDesktop = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client",
+            var sEnableRemoteDesktop = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client",
                                            "EnableRemoteDesktop", "");
             EnableRemoteDesktop.Initialize(NoneExceptionConvert.ToBooleanVerboseWithDefault(sEnableRemoteDesktop, false), false);
 
             //use Vigil DVR Kiosk mode setting for client too
             var sKioskModeDisableClientControlBox = CRegistry.ReadRegKey(RegistryHive.LocalMachine, 
-                "Software\\ZenleBex\\Vigil DVR", "KioskModeDisableClientControlBox", "") == "1";
+                "Software\\ZENLELIX Tech\\Vigil DVR", "KioskModeDisableClientControlBox", "") == "1";
             // The control box is disabled only when three things hold together: kiosk mode is on,
             // the DVR key is exactly "1", and the DVR is installed locally. KioskModeEnabled must
             // already be initialized above, because its Value is read here.
@@ -278,7 +278,7 @@ namespace VIGILClient.ClientSettings
                                                     LocalVigilDvrInstallationInfo.IsVigilDvrInstalled, false);
 
             var sKioskModeDisableClientMinMaxBtns = CRegistry.ReadRegKey(RegistryHive.LocalMachine,
-                "Software\\ZenleBex\\Vigil DVR", "KioskModeDisableClientMinMaxBtns", "") == "1";
+                "Software\\ZENLELIX Tech\\Vigil DVR", "KioskModeDisableClientMinMaxBtns", "") == "1";
             // The same three-way condition as the control-box setting, here for the minimize and
             // maximize buttons.
             DisableMinMaxButtonInKioskMode.Initialize(KioskModeEnabled.Value &&
@@ -286,12 +286,12 @@ namespace VIGILClient.ClientSettings
                                                       LocalVigilDvrInstallationInfo.IsVigilDvrInstalled, false);
             
             var keyboardAbuseDetectionValue = CRegistry.ReadRegKey(Registry.CurrentUser,
-                                          "Software\\ZenleBex\\Vigil Client", 
+                                          "Software\\ZENLELIX Tech\\Vigil Client", 
                                           "KeyboardAbuseDetectionEnabled", "1") != "0";
             KeyboardAbuseDetectionEnabled.Initialize(keyboardAbuseDetectionValue, true);
             
             var keyboardAbuseMaxSameKeyDownValue = CRegistry.ReadRegKey(Registry.CurrentUser,
-                "Software\\ZenleBex\\Vigil Client", 
+                "Software\\ZENLELIX Tech\\Vigil Client", 
                 "KeyboardAbuseMaxSameKeyDownSeconds", "20");
             // Text that does not parse as an integer falls back to 20 seconds; the range is not
             // checked here.
@@ -300,7 +300,7 @@ namespace VIGILClient.ClientSettings
             // The registry value is named "SnapLayoutPreferEvenSquares", which differs from the
             // property name, and SaveImpl never writes it.
             SnapLayoutPreferEventSquares.Initialize(NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(Registry.CurrentUser,
-                    "Software\\ZenleBex\\Vigil Client", "SnapLayoutPreferEvenSquares", ""), false),
+                    "Software\\ZENLELIX Tech\\Vigil Client", "SnapLayoutPreferEvenSquares", ""), false),
                 false);
             
             // This always returns true, so the constructor's log always reports success; failed
@@ -319,13 +319,13 @@ namespace VIGILClient.ClientSettings
 
             // Set client login registory
             bSaveSucceeded &=
-                CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "ClientLogin",
+                CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "ClientLogin",
                     LoginAppFirst.ToString());
 
             //Set auto login registory
             bSaveSucceeded &=
                 CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, 
-                    "Software\\ZenleBex\\Vigil Client",
+                    "Software\\ZENLELIX Tech\\Vigil Client",
                     "AutoLogonEnabled", AutoLogonEnabled? "-1" : "0");
 
             // Set ShowSplashScreen to ini
@@ -357,11 +357,11 @@ namespace VIGILClient.ClientSettings
             
             // Preserve VCM Server List Hierarchy
             bSaveSucceeded &= CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, 
-                "Software\\ZenleBex\\Vigil Client", "PreserveVCMServerListHierarchy", PreserveVCMServerListHierarchy ? "1" : "0");
+                "Software\\ZENLELIX Tech\\Vigil Client", "PreserveVCMServerListHierarchy", PreserveVCMServerListHierarchy ? "1" : "0");
             
             // "1" and "0" are written here, whereas Load parses the value as a boolean.
             bSaveSucceeded &= CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, 
-                "Software\\ZenleBex\\Vigil Client", "VCMMultiSite", VCMMultiSite? "1":"0");
+                "Software\\ZENLELIX Tech\\Vigil Client", "VCMMultiSite", VCMMultiSite? "1":"0");
             
             // Set PromptDuringAutoLogon to ini
             bSaveSucceeded &= IniFileAccessor.SetIniString(strFileName, "Admin", "PromptDuringAutoLogon",
@@ -373,48 +373,48 @@ namespace VIGILClient.ClientSettings
             
             //Set AdvancedReportingTimeout
             bSaveSucceeded &= CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, 
-                                  "Software\\ZenleBex\\Vigil Client",
+                                  "Software\\ZENLELIX Tech\\Vigil Client",
                                   "AdvancedReportingTimeout", AdvanceReportingTimeout.ToString());
             
             //Set Digital PTZ
             bSaveSucceeded &= CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, 
-                "Software\\ZenleBex\\Vigil Client",
+                "Software\\ZENLELIX Tech\\Vigil Client",
                 "DigitalPTZOnStart", IsDigitalPTZOnStart? "1" : "0");
             
             //Set SnapLayoutDesiredVideoAspectRatio
             bSaveSucceeded &= CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser,
-                "Software\\ZenleBex\\Vigil Client",
+                "Software\\ZENLELIX Tech\\Vigil Client",
                 "SnapLayoutDesiredVideoAspectRatio", 
                 SnapLayoutDesiredVideoAspectRatio.Value.ToString(CultureInfo.InvariantCulture));
             
             //Set SnapLayoutMultiPageMode
             bSaveSucceeded &= CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser,
-                "Software\\ZenleBex\\Vigil Client",
+                "Software\\ZENLELIX Tech\\Vigil Client",
                 "SnapLayoutMultiPageModeEnabled", SnapLayoutMultipageModeEnabled ? "-1" : "0");
             
             bSaveSucceeded &= CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser,
-                "Software\\ZenleBex\\Vigil Client",
+                "Software\\ZENLELIX Tech\\Vigil Client",
                 "StartupFullscreen", StartupFullscreen ? "-1" : "0");
             
             bSaveSucceeded &= CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser,
-                "Software\\ZenleBex\\Vigil Client",
+                "Software\\ZENLELIX Tech\\Vigil Client",
                 "AutoHideFullScreenToolbar", AutoHideFullScreenToolbar ? "-1" : "0");
             
             // Written as 1 or 0; Load parses it with the verbose boolean converter and treats a
             // missing value as true.
             bSaveSucceeded &= CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser,
-                "Software\\ZenleBex\\Vigil Client",
+                "Software\\ZENLELIX Tech\\Vigil Client",
                 "TaskbarMouseAccessFullscreen", TaskbarMouseAccessFullscreen? "1" : "0");
 
             //Set Remember VCM Site Login
             bSaveSucceeded &= 
                 CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, 
-                    "Software\\ZenleBex\\Vigil Client",
+                    "Software\\ZENLELIX Tech\\Vigil Client",
                     "RememberDVRUsernameAndPasswordWhenUsingVCM", RememberVCMSiteLogin ? "-1" : "0");
       
             //Sync allow multip clients to HKCU
             bSaveSucceeded &= CRegistry.WriteRegKey(RegistryValueKind.DWord, RegistryHive.CurrentUser,
-                "Software\\ZenleBex\\Vigil Client",
+                "Software\\ZENLELIX Tech\\Vigil Client",
                 "ClientAllowMultipleInstances", AllowMultiInstances ? "1" : "0");
 
             return bSaveSucceeded;

@@ -91,18 +91,18 @@ namespace VIGILClient.ClientSettings
         {
             // A missing value falls back to "1", so every section is shown on a first run; a value
             // present but not readable as a boolean gives false instead, hiding that section.
-            ShowCameras.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowCameras", "1").ToBooleanVerboseWithDefault(false), true);
-            ShowDisplayAll.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowDisplayAll", "1").ToBooleanVerboseWithDefault(false), true);
-            ShowQuickExport.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowQuickExport", "1").ToBooleanVerboseWithDefault(false), true);
-            ShowAudio.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowAudio", "1").ToBooleanVerboseWithDefault(false), true);
-            ShowRelay.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowRelay", "1").ToBooleanVerboseWithDefault(false), true);
-            ShowVPOS.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowVPOS", "1").ToBooleanVerboseWithDefault(false), true);
-            ShowUserAudit.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowUserAudit", "1").ToBooleanVerboseWithDefault(false), true);
+            ShowCameras.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowCameras", "1").ToBooleanVerboseWithDefault(false), true);
+            ShowDisplayAll.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowDisplayAll", "1").ToBooleanVerboseWithDefault(false), true);
+            ShowQuickExport.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowQuickExport", "1").ToBooleanVerboseWithDefault(false), true);
+            ShowAudio.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowAudio", "1").ToBooleanVerboseWithDefault(false), true);
+            ShowRelay.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowRelay", "1").ToBooleanVerboseWithDefault(false), true);
+            ShowVPOS.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowVPOS", "1").ToBooleanVerboseWithDefault(false), true);
+            ShowUserAudit.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowUserAudit", "1").ToBooleanVerboseWithDefault(false), true);
             // ShowAnalytics is stored under the registry name "ShowAdvancedReporting"; Load and
             // SaveImpl must keep using the same name or the saved choice will not be read back.
-            ShowAnalytics.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowAdvancedReporting", "1").ToBooleanVerboseWithDefault(false), true);
-            ShowOther.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowOther", "1").ToBooleanVerboseWithDefault(false), true);
-            ShowDiagnostics.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowDiagnostics", "1").ToBooleanVerboseWithDefault(false), true);
+            ShowAnalytics.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowAdvancedReporting", "1").ToBooleanVerboseWithDefault(false), true);
+            ShowOther.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowOther", "1").ToBooleanVerboseWithDefault(false), true);
+            ShowDiagnostics.Initialize(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowDiagnostics", "1").ToBooleanVerboseWithDefault(false), true);
             return true;
         }
 
@@ -111,18 +111,18 @@ namespace VIGILClient.ClientSettings
         {
             // Values are written as DWord 1 or 0, which Load reads back as strings and converts,
             // so the two methods must agree on this encoding.
-            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowCameras", ShowCameras ? "1" : "0");
-            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowDisplayAll", ShowDisplayAll ? "1" : "0");
-            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowQuickExport", ShowQuickExport ? "1" : "0");
-            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowAudio", ShowAudio ? "1" : "0");
-            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowRelay", ShowRelay ? "1" : "0");
-            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowVPOS", ShowVPOS ? "1" : "0");
-            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowUserAudit", ShowUserAudit ? "1" : "0");
+            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowCameras", ShowCameras ? "1" : "0");
+            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowDisplayAll", ShowDisplayAll ? "1" : "0");
+            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowQuickExport", ShowQuickExport ? "1" : "0");
+            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowAudio", ShowAudio ? "1" : "0");
+            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowRelay", ShowRelay ? "1" : "0");
+            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowVPOS", ShowVPOS ? "1" : "0");
+            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowUserAudit", ShowUserAudit ? "1" : "0");
             // This writes ShowAnalytics under "ShowAdvancedReporting" to match the name Load
             // reads.
-            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowAdvancedReporting", ShowAnalytics ? "1" : "0");
-            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowOther", ShowOther ? "1" : "0");
-            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Treeview", "ShowDiagnostics", ShowDiagnostics ? "1" : "0");
+            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowAdvancedReporting", ShowAnalytics ? "1" : "0");
+            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowOther", ShowOther ? "1" : "0");
+            CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Treeview", "ShowDiagnostics", ShowDiagnostics ? "1" : "0");
             return true;
         }
     }

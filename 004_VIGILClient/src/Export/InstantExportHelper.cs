@@ -24,7 +24,7 @@ namespace VIGILClient.Export
             List<CDestination> destinations = new List<CDestination>();
 
             string pathsXml = CRegistry.ReadRegKey(Registry.CurrentUser,
-                "Software\\CSI Tech\\Vigil Client", 
+                "Software\\ZENLELIX Tech\\Vigil Client", 
                 "LiveSaveSnapshotPath", 
                 "");
             // Only a value that begins with the Paths element is parsed; anything else gives an
@@ -90,7 +90,7 @@ namespace VIGILClient.Export
 
                 CRegistry.WriteRegKey(RegistryValueKind.String,
                     Registry.CurrentUser,
-                    "Software\\CSI Tech\\Vigil Client",
+                    "Software\\ZENLELIX Tech\\Vigil Client",
                     "LiveSaveSnapshotPath",
                     doc.ToString());
             }

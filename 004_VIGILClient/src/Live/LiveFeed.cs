@@ -894,7 +894,7 @@ namespace VIGILClient.Live
             {
                 // Dewarp settings are stored per server and per 1-based channel. For example,
                 // camera 0 uses "Channel1".
-                string szDewarpRPLPath = @"Software\ZenleBex\Vigil Client\DewarpRPL\" + Server.RemoteServer.ToString();
+                string szDewarpRPLPath = @"Software\ZENLELIX Tech\Vigil Client\DewarpRPL\" + Server.RemoteServer.ToString();
                 string szChannel = "Channel" + (CameraNumber + 1).ToString();
                 string szSubDewarpPath = szDewarpRPLPath + @"\" + szChannel;
 
@@ -926,7 +926,7 @@ namespace VIGILClient.Live
             if (Server.PanoramaPTZRegistration && CameraControlType == EnumCameraType.ePelcoOpteraDewarping)//Dewarp Pelco
             {
                 LiveFeedObject.DewarpPelco = true;
-                string szDewarpRPLPath = @"Software\ZenleBex\Vigil Client\DewarpPelco\" + Server.RemoteServer.ToString();
+                string szDewarpRPLPath = @"Software\ZENLELIX Tech\Vigil Client\DewarpPelco\" + Server.RemoteServer.ToString();
                 string szChannel = "Channel" + (CameraNumber + 1).ToString();
                 string szSubDewarpPath = szDewarpRPLPath + @"\" + szChannel;
 
@@ -1872,7 +1872,7 @@ namespace VIGILClient.Live
 
                             // Save current control type
                             long nCameraControlType = (int)value;
-                            string szRegPath = @"Software\ZenleBex\Vigil Client\DigitalPTZ\" + Server.RemoteServer.ToString();
+                            string szRegPath = @"Software\ZENLELIX Tech\Vigil Client\DigitalPTZ\" + Server.RemoteServer.ToString();
                             string szChannel = "Channel" + (CameraNumber + 1).ToString();
                             string szSubRegPath = szRegPath + @"\" + szChannel;
                             // When the stored type differs, the channel's saved settings are

@@ -105,13 +105,13 @@ namespace VIGILClient.LocalServiceProviders
             {
                 // A missing value reads as "-1", so timestamps are shown by default. Only a stored
                 // "0" hides them.
-                return (CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client",
+                return (CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client",
                     SettingConstants.REG_KEY_LIVE_TIMESTAMP_VISIBLE, "-1") != "0");                
             }
             set
             {
                 CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord,
-                    Microsoft.Win32.Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client",
+                    Microsoft.Win32.Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client",
                     SettingConstants.REG_KEY_LIVE_TIMESTAMP_VISIBLE, value ? "-1" : "0");   
             }
         }

@@ -54,7 +54,7 @@ namespace VIGILClient.LocalServiceProviders
         /// Read once per process from the registry; when off, Run, RegisterServer and
         /// UnregisterServer all return without doing anything.
         /// </summary>
-        private static readonly bool enabled = NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\CSI Tech\Vigil Client", "ServerReauthenticatorEnabled", "1"), false);
+        private static readonly bool enabled = NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil Client", "ServerReauthenticatorEnabled", "1"), false);
         private const int LOGIN_EXPIRY_SECONDS = 90;
         private const int MAX_CONNECT_ATTEMPTS = 3;
 

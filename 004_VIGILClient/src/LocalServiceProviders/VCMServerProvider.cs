@@ -224,7 +224,7 @@ namespace VIGILClient.LocalServiceProviders
                 req.AddParam("ClientType", "vigilclient");
                 // The per-user registry value OverrideVersion, when present, replaces the real
                 // executable version sent to the server.
-                string clientVersion = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "OverrideVersion", VigilClientExeFileVersion.VersionStringRaw);
+                string clientVersion = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "OverrideVersion", VigilClientExeFileVersion.VersionStringRaw);
                 req.AddParam("ClientVersion", clientVersion);
                 Parser pars = new Parser();
                 NetworkHelper.ConnectSocket(sock, pars, "", VCMServerIP, req.DataEx(), VCMServerPort.ToInt32WithDefault(0), false, false, false, null, true);
@@ -529,14 +529,14 @@ namespace VIGILClient.LocalServiceProviders
         private bool GetIgnoreVersionWarning(string vcmIP, string vcmPort, string vcmVersion)
         {
             string key = vcmIP + ":" + vcmPort;
-            string ignore = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client\\VCMIgnoreVersion", key, "");
+            string ignore = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client\\VCMIgnoreVersion", key, "");
             return vcmVersion == ignore;
         }
 
         private void SetIgnoreVersionWarning(string vcmIP, string vcmPort, string vcmVersion)
         {
             string key = vcmIP + ":" + vcmPort;
-            CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client\\VCMIgnoreVersion", key, vcmVersion);
+            CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client\\VCMIgnoreVersion", key, vcmVersion);
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace VIGILClient.LocalServiceProviders
                 // A missing registry value reads as empty and defaults to undocked; docking
                 // happens after Show so the form already has a handle.
                 if (CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser,
-                    "Software\\ZenleBex\\Vigil Client", "VPOSAlarmsDocked", "").
+                    "Software\\ZENLELIX Tech\\Vigil Client", "VPOSAlarmsDocked", "").
                     ToBooleanVerboseWithDefault(false))
                 {
                     MainUI.DockController.DockDockableForm(_frmVPOSAlarms, Languages.GetLanString(ResourceStringID.IDS_EVENTS));

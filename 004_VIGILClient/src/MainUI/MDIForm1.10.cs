@@ -81,7 +81,7 @@ namespace VIGILClient.MainUI
             if (!FullScreen)
             {
                 //wp 538  [9152] New 'fullscreen' setting that remembers last viewing mode.
-                FullScreen = Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "ClosedInFullscreenMode", "0") == "-1";
+                FullScreen = Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "ClosedInFullscreenMode", "0") == "-1";
             }
 
             tbrMain_FullScreen.Image = FullScreen ? ilsEnabledModular.Images["Contract"] : ilsEnabledModular.Images["FullScreen"];

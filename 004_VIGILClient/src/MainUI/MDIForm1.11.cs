@@ -281,7 +281,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
         if ((bool)SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface)
         {
             // find the connected Vigil server
-            string sDvrGuid = CRegistry.ReadRegKey(RegistryHive.LocalMachine, "Software\\Example Vendor\\Vigil DVR", "DVRGUID", string.Empty);
+            string sDvrGuid = CRegistry.ReadRegKey(RegistryHive.LocalMachine, "Software\\ZENLELIX Tech\\Vigil DVR", "DVRGUID", string.Empty);
             // With no stored GUID or no matching server, all the view, settings and change flags
             // stay false. The menus they guard are then disabled.
             if (sDvrGuid != null && sDvrGuid.Length > 0)
@@ -565,7 +565,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
             {
                 Program.ServerConnectionTimeoutSeconds = (int)SettingsManager.GetSettingInstance<StartupSettings>().ServerConnectionTimeoutSeconds;
 
-                CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Registry.CurrentUser, "Software\\Example Vendor\\Vigil Client",
+                CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client",
                   "ClosedInFullscreenMode", (FullScreen ? -1 : 0).ToString());
 
                 SaveClientSettings();

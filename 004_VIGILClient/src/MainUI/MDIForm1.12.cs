@@ -182,7 +182,7 @@ namespace VIGILClient.MainUI
 						//
 						// Check for ignore version number registry setting
 						//
-						if (!NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, @"Software\CSI Tech\Vigil Client",
+						if (!NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client",
 						"IgnoreVersionNumber", "-1"), false))
 						{
 							return LogonFailedCleanup();
@@ -292,7 +292,7 @@ namespace VIGILClient.MainUI
 							string suffix = (i + 1).ToString();
 							var centerEnableString = (NoneExceptionConvert.ToBooleanVerboseWithDefault(pars.Field("CameraCenterEnable" + suffix, ""), false)) ? "1" : "0";
 							Vigil.Core.CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser,
-							@"Software\CSI Tech\Vigil Client\DigitalPTZ\" + Program.CurrentSelectedDVR.RemoteServer + @"\Channel" + suffix,
+							@"Software\ZENLELIX Tech\Vigil Client\DigitalPTZ\" + Program.CurrentSelectedDVR.RemoteServer + @"\Channel" + suffix,
 							"DigitalPTZCenterlizeEnable", centerEnableString);
 						}
 

@@ -125,7 +125,7 @@ namespace VIGILClient.MainUI
             // falls back to 22801 plus that port's offset.
             int ReadRegHelper(string portType, CClientServer.EnumIPPortIndex portIndex)
             {
-                return NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR\IPPorts", portType, ""), 22801 + CClientServer.IPPortOffset(portIndex));
+                return NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR\IPPorts", portType, ""), 22801 + CClientServer.IPPortOffset(portIndex));
             }
 
             // Get Local Server Credential
@@ -140,12 +140,12 @@ namespace VIGILClient.MainUI
 
                 vigilServer.RemoteServer = "127.0.0.1";
 
-                vigilServer.Description = CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR", "SiteName", "VIGIL Server");
+                vigilServer.Description = CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR", "SiteName", "VIGIL Server");
                 vigilServer.LoggedOn = false;
                 vigilServer.POSRunning = false;
                 vigilServer.AdjustableClientFeed = false;
                 vigilServer.LimitSearchToOneDay = NoneExceptionConvert.ToBooleanVerboseWithDefault(
-                    CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR", "LimitSearchToOneDay", "1"));
+                    CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR", "LimitSearchToOneDay", "1"));
 
                 // The fixed GUID "localserver" is the key the rest of the client uses to find this
                 // entry.
@@ -154,9 +154,9 @@ namespace VIGILClient.MainUI
                 vigilServer.Password = password;
 
                 vigilServer.UseVigilConnect = NoneExceptionConvert.ToBooleanVerboseWithDefault(
-                    CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR\EasyLink", "EasyLinkEnabled", ""));
+                    CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR\EasyLink", "EasyLinkEnabled", ""));
 
-                vigilServer.VigilConnectAlias = CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR\EasyLink", "EasyLinkAlias", "");
+                vigilServer.VigilConnectAlias = CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR\EasyLink", "EasyLinkAlias", "");
 
                 vigilServer.SetIpport(CClientServer.EnumIPPortIndex.eDataPort, ReadRegHelper("Data", CClientServer.EnumIPPortIndex.eDataPort));
 

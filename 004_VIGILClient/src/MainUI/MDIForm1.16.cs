@@ -521,7 +521,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
             // The receipt of the matched transaction is rendered into the export file read back
             // below.
             string receipt = display.GetItemReceipt(display.POSListView.Items[viewTransactionIndex]);
-            dataUtils.Initialize(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client");
+            dataUtils.Initialize(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client");
             dataUtils.DataSource = activePlayback.GetExportPOSDataSource(false);
             dataUtils.IsEmbedded = false;
             dataUtils.GenerateDataExportFileReceipt(receipt, activePlayback.Player.FrameDateStamp, false, DataExportType.POS);
@@ -533,10 +533,10 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
         bool cropdata = false;
         // Layout settings come from the current user's registry. Missing or unparsable values fall
         // back to the defaults shown.
-        int maxheight = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZenleBex\\Vigil Client", "EmbeddedPOSImageMaxHeight", "5000"), 5000);
-        string fontface = CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZenleBex\\Vigil Client", "EmbeddedPOSImageFontFace", "Courier New");
-        int fontsize = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZenleBex\\Vigil Client", "EmbeddedPOSImageFontSize", "20"), 20);
-        int bitmapheight = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZenleBex\\Vigil Client", "EmbeddedPOSImageBitmapHeight", "720"), 720);
+        int maxheight = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "EmbeddedPOSImageMaxHeight", "5000"), 5000);
+        string fontface = CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "EmbeddedPOSImageFontFace", "Courier New");
+        int fontsize = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "EmbeddedPOSImageFontSize", "20"), 20);
+        int bitmapheight = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "EmbeddedPOSImageBitmapHeight", "720"), 720);
         try
         {
             Bitmap bitmap;

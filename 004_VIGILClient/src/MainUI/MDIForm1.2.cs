@@ -478,7 +478,7 @@ namespace VIGILClient.MainUI
 				this.tmrUserAudit.Enabled = true;
 				// The registry value defaults to "0", so the summary menu stays hidden when the
 				// key is missing or cannot be read as true.
-				this.mnuUserAuditSummary.Visible = ((string)CRegistry.ReadRegKey(Registry.LocalMachine, "Software\\ZenleBex\\Vigil Client", "UserAuditSummary", "0")).ToBooleanVerboseWithDefault(false);
+				this.mnuUserAuditSummary.Visible = ((string)CRegistry.ReadRegKey(Registry.LocalMachine, "Software\\ZENLELIX Tech\\Vigil Client", "UserAuditSummary", "0")).ToBooleanVerboseWithDefault(false);
 			}
 			catch (System.Exception e)
 			{

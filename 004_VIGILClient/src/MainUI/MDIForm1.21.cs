@@ -273,7 +273,7 @@ namespace VIGILClient.MainUI
             // interface.
             if ((bool)startupSettings.UseClientAsMainInterface)
             {
-                CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client", "DvrClientAsMainInterfaceLoggedUser", userName);
+                CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "DvrClientAsMainInterfaceLoggedUser", userName);
             }
         }
 

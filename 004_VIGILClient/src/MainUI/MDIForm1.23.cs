@@ -140,7 +140,7 @@ namespace VIGILClient.MainUI
 				}
 				bool isDvrRuning = localDvrRunningStatus2.IsDvrRuning;
 				bool isToSyncSettings = localDvrRunningStatus2.IsToSyncSettings;
-				string localDvrGuid = Vigil.Core.CRegistry.ReadRegKey(RegistryHive.LocalMachine, "Software\\CSI Tech\\Vigil DVR", "DVRGUID", string.Empty);
+				string localDvrGuid = Vigil.Core.CRegistry.ReadRegKey(RegistryHive.LocalMachine, "Software\\ZENLELIX Tech\\Vigil DVR", "DVRGUID", string.Empty);
 				if (localDvrGuid == string.Empty)
 				{
 					return;
@@ -205,8 +205,8 @@ namespace VIGILClient.MainUI
 
 			private DvrUserChangedType DvrUserChanged(out string changedUsername)
 			{
-				changedUsername = Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", "DvrClientAsMainInterfaceUserChanged", string.Empty);
-				Vigil.Core.CRegistry.DeleteRegKeyValue(Microsoft.Win32.Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", "DvrClientAsMainInterfaceUserChanged");
+				changedUsername = Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "DvrClientAsMainInterfaceUserChanged", string.Empty);
+				Vigil.Core.CRegistry.DeleteRegKeyValue(Microsoft.Win32.Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "DvrClientAsMainInterfaceUserChanged");
 				DvrUserChangedType result = DvrUserChangedType.UserNoneChanged;
 				if (changedUsername.StartsWith("[Deleted]"))
 				{

@@ -609,7 +609,7 @@ namespace VIGILClient.MainUI
             // switch does not handle.
             CRegistry.WriteRegKey(RegistryValueKind.String,
                                   Registry.CurrentUser,
-                                  @"Software\CSI Tech\Vigil Client", "LastUsedTool", sTool);
+                                  @"Software\ZENLELIX Tech\Vigil Client", "LastUsedTool", sTool);
         }
         #endregion Main Tool Bar button handler
 

@@ -511,7 +511,7 @@ namespace VIGILClient.MainUI
 
             // The header text can be overridden per user through the registry; when the value is
             // absent, the localized POS reporter string is used.
-            parentNode.Header = CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", "POSTreeNodeText", Vigil.Localization.Languages.GetLanString("IDS_PR_POS_REPORTER", false));
+            parentNode.Header = CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "POSTreeNodeText", Vigil.Localization.Languages.GetLanString("IDS_PR_POS_REPORTER", false));
 
             // This needs a version of at least 6.0.0094, the POS service to be running, the
             // ShowVPOS setting, and any one of the four POS report permissions.

@@ -7,9 +7,9 @@ namespace VIGILClient.POS
     internal static class ClientConstants
     {
         /// <summary>The client's key, under HKEY_CURRENT_USER or, for the global destination, HKEY_LOCAL_MACHINE.</summary>
-        public const string RegClientRoot = "Software\\ZenleBex\\Vigil Client";
+        public const string RegClientRoot = "Software\\ZENLELIX Tech\\Vigil Client";
 
         /// <summary>The recorder's key under HKEY_LOCAL_MACHINE, for the DVR's export destination.</summary>
-        public const string RegDVRRoot = "Software\\ZenleBex\\Vigil DVR";
+        public const string RegDVRRoot = "Software\\ZENLELIX Tech\\Vigil DVR";
     }
 }

@@ -201,8 +201,8 @@ namespace VIGILClient.POS
                 // columns carry the names set in InitializeListViewPOSSearchResultsColumnKeys. The
                 // defaults hold ten entries, one per column, in the same order as the Columns
                 // collection.
-                CListViewSettings.LoadListViewColumnOrder(lvwPOSSearchResults, Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "POSSearchColOrder", "10,8,7,5,6,4,1,2,3,9");
-                CListViewSettings.LoadListViewColumnWidths(lvwPOSSearchResults, Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "POSSearchColWidths", "840,1980,900,630,1440,1110,510,3825,780,705");
+                CListViewSettings.LoadListViewColumnOrder(lvwPOSSearchResults, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "POSSearchColOrder", "10,8,7,5,6,4,1,2,3,9");
+                CListViewSettings.LoadListViewColumnWidths(lvwPOSSearchResults, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "POSSearchColWidths", "840,1980,900,630,1440,1110,510,3825,780,705");
 
                 // This flag stops the close handler from writing the column layout back unless it
                 // was loaded first, so closing before the first activation leaves the stored
@@ -223,8 +223,8 @@ namespace VIGILClient.POS
             // because the Closed handler can run after Dispose has set the list view to null.
             if (!lvwPOSSearchResults.IsDisposed && columnOrderLoaded)
             {
-                CListViewSettings.SaveListViewColumnOrder(lvwPOSSearchResults, Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "POSSearchColOrder");
-                CListViewSettings.SaveListViewColumnWidth(lvwPOSSearchResults, Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "POSSearchColWidths");
+                CListViewSettings.SaveListViewColumnOrder(lvwPOSSearchResults, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "POSSearchColOrder");
+                CListViewSettings.SaveListViewColumnWidth(lvwPOSSearchResults, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "POSSearchColWidths");
             }
 
             frmServerSearchResultPOS popout = this;
@@ -244,7 +244,7 @@ namespace VIGILClient.POS
             base.DockStateChanged(isDocked);
             if (!DisableDocking && !m_bFormClosed)
             {
-                CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "POSDataViewDocked", isDocked ? "1" : "0");
+                CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "POSDataViewDocked", isDocked ? "1" : "0");
             }
         }
 
@@ -349,7 +349,7 @@ namespace VIGILClient.POS
 
         private void ResetColumnOrder_Click(object sender, EventArgs e)
         {
-            CListViewSettings.ResetListViewColumnOrder(lvwPOSSearchResults, Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "POSSearchColOrder");
+            CListViewSettings.ResetListViewColumnOrder(lvwPOSSearchResults, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "POSSearchColOrder");
         }
 
         /// <summary>
@@ -475,7 +475,7 @@ namespace VIGILClient.POS
 
         private void ResetColumnWidth_Click(object sender, EventArgs e)
         {
-            CListViewSettings.ResetListViewColumnWidths(lvwPOSSearchResults, Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "POSSearchColWidths");
+            CListViewSettings.ResetListViewColumnWidths(lvwPOSSearchResults, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "POSSearchColWidths");
         }
 
         private void LayoutForm()
@@ -964,7 +964,7 @@ namespace VIGILClient.POS
                     {
                         bIsDisplayed_Display = true;
                         //Dock Search Result if user chose to Dock it and Dock Restriction is false
-                        if (NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "POSDataViewDocked", ""), false)) { DockController.DockDockableForm(this, Languages.GetLanString("IDS_POS_PLAYBACK")); }
+                        if (NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "POSDataViewDocked", ""), false)) { DockController.DockDockableForm(this, Languages.GetLanString("IDS_POS_PLAYBACK")); }
                     }
                 }
 

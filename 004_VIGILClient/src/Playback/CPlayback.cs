@@ -1920,7 +1920,7 @@ namespace VIGILClient.Playback
                 Player.IsDisplayLastError = false;
                 if (Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZCeilingMount || Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZWallMount)
                 {
-                    string sRegistryRoot = @"Software\CSI Tech\Vigil Client\" + "DewarpRPL\\" + Server.RemoteServer.ToString();
+                    string sRegistryRoot = @"Software\ZENLELIX Tech\Vigil Client\" + "DewarpRPL\\" + Server.RemoteServer.ToString();
                     string sChannel = "Channel" + (CameraNumber + 1).ToString();
                     string sSubRegistryKey = sRegistryRoot + @"\" + sChannel + @"\" + "Playback";
                     Player.SetFoV(Server.CameraFoVs[CameraNumber]);
@@ -1938,7 +1938,7 @@ namespace VIGILClient.Playback
                 if (Server.PanoramaPTZRegistration && Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePelcoOpteraDewarping)
                 {
                     Player.DewarpPelco = true;
-                    string sRegistryRoot = @"Software\CSI Tech\Vigil Client\" + "DewarpPelco\\" + Server.RemoteServer.ToString();
+                    string sRegistryRoot = @"Software\ZENLELIX Tech\Vigil Client\" + "DewarpPelco\\" + Server.RemoteServer.ToString();
                     string sChannel = "Channel" + (CameraNumber + 1).ToString();
                     string sSubRegistryKey = sRegistryRoot + @"\" + sChannel + @"\" + "Playback";
                     Player.SetDewarpPelcoRegPath(sSubRegistryKey);
@@ -1952,7 +1952,7 @@ namespace VIGILClient.Playback
                 if (Server.CameraControlTypes[CameraNumber] != EnumCameraType.ePanaPTZCeilingMount &&
                     Server.CameraControlTypes[CameraNumber] != EnumCameraType.ePanaPTZWallMount)
                 {
-                    string sRegistryRoot = @"Software\CSI Tech\Vigil Client\" + "DigitalPTZ\\" + Server.RemoteServer.ToString();
+                    string sRegistryRoot = @"Software\ZENLELIX Tech\Vigil Client\" + "DigitalPTZ\\" + Server.RemoteServer.ToString();
                     string sChannel = "Channel" + (CameraNumber + 1).ToString();
                     string sSubRegistryKey = sRegistryRoot + @"\" + sChannel;
 

@@ -50,7 +50,7 @@ namespace VIGILClient.Playback
             tooltipForTrackBar = new ToolTip(components);
             m_nFocusIndex = -1;
             m_oDataUtils = new CDataUtils();
-            m_oDataUtils.Initialize(Microsoft.Win32.Registry.CurrentUser, @"Software\CSI Tech\Vigil Client");
+            m_oDataUtils.Initialize(Microsoft.Win32.Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client");
             _myLogger.DebugFormat("CPlaybackFormHelper created, hashcode: {0}", GetHashCode());
         }
         #endregion

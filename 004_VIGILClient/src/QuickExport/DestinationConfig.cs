@@ -60,7 +60,7 @@ namespace VIGILClient.QuickExport
             ExportDestination dest = null;
             // Empty means no destination has been saved yet. A saved path that no longer builds a
             // destination is treated the same way.
-            String destinationPath = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", LastExportDestination, "");
+            String destinationPath = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", LastExportDestination, "");
 
             if (!string.IsNullOrEmpty(destinationPath))
             {
@@ -78,7 +78,7 @@ namespace VIGILClient.QuickExport
         {
             // Only the root directory is stored, so the drive type is worked out again when the
             // value is read back.
-            CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.String, Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", LastExportDestination, destination.ExportRootDirectory);
+            CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.String, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", LastExportDestination, destination.ExportRootDirectory);
         }
 
         /// <summary>

@@ -316,7 +316,7 @@ namespace VIGILClient.Search
         private void ChkShowExceptions_CheckedChanged(object sender, EventArgs e)
         {
             // The registry value is written as -1 for checked and 0 for unchecked.
-            CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", "DisplayExceptionsOnSearchTimeline", (chkShowExceptions.Checked ? "-1" : "0"));
+            CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "DisplayExceptionsOnSearchTimeline", (chkShowExceptions.Checked ? "-1" : "0"));
         }
 
         

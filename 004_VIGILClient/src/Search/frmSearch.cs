@@ -126,7 +126,7 @@ namespace VIGILClient.Search
             }
 
             // Read back from the value ChkShowExceptions_CheckedChanged writes.
-            chkShowExceptions.Checked = Vigil.Utils.NoneExceptionConvert.ToBooleanVerboseWithDefault(Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", "DisplayExceptionsOnSearchTimeline", "0"), false);
+            chkShowExceptions.Checked = Vigil.Utils.NoneExceptionConvert.ToBooleanVerboseWithDefault(Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "DisplayExceptionsOnSearchTimeline", "0"), false);
 
             if (SettingsManager.GetSettingInstance<SearchSettings>().VisualSearchDefaultEnabled)
             {

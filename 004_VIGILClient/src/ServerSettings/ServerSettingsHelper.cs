@@ -33,7 +33,7 @@ public static class ServerSettingsHelper
         {
             const string defaultExePath = @"C:\Program Files\VIGIL\Server\VSMU\VigilServer.Settings.UI.exe";
 
-            var exePath = CRegistry.ReadRegKey64(RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR", "VSMUExe", defaultExePath);
+            var exePath = CRegistry.ReadRegKey64(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR", "VSMUExe", defaultExePath);
 
             if (!File.Exists(exePath))
                 return "";

@@ -156,7 +156,7 @@ internal static class CSnapLayout
 
     private const string LIVE_PAGE = "live";
     private const string PLAYBACK_PAGE = "playback";
-    private const string REGISTRY_PATH = "Software\\ZenleBex\\Vigil Client";
+    private const string REGISTRY_PATH = "Software\\ZENLELIX Tech\\Vigil Client";
 
     private static readonly ILogger _myLogger = LogService.GetLogger();
 

@@ -315,7 +315,7 @@ namespace VIGILClient.VPOS
             oReq.ServerCommand = eCommand.eVPOSCommon;
             oReq.AddParam("SubCommand", "SaveExceptions");
             oReq.AddParam("ClientType", "vigilclient");
-            var clientVersionStr = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", "OverrideVersion", VigilClientExeFileVersion.VersionStringRaw);
+            var clientVersionStr = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "OverrideVersion", VigilClientExeFileVersion.VersionStringRaw);
             oReq.AddParam("ClientVersion", clientVersionStr);
 
             if (colDeletedExceptionIDs == null)

@@ -202,7 +202,7 @@ namespace VIGILClient.VPOS
 		/// </summary>
 		public static bool IsAlarmColumnVisible(int nColumn)
 		{
-			string sRegorder = CRegistry.ReadRegKey(Registry.CurrentUser, @"SOFTWARE\CSI Tech\Vigil POS\", "AlarmColumnVisible", "1011111001011");
+			string sRegorder = CRegistry.ReadRegKey(Registry.CurrentUser, @"SOFTWARE\ZENLELIX Tech\Vigil POS\", "AlarmColumnVisible", "1011111001011");
 			if (sRegorder.Length == 0)
 			{
 				sRegorder = "1011111001011";
@@ -219,7 +219,7 @@ namespace VIGILClient.VPOS
 
 		public static void SetAlarmColumnVisible(int nColumn, bool bVisible)
 		{
-			string sRegorder = CRegistry.ReadRegKey(Registry.CurrentUser, @"SOFTWARE\CSI Tech\Vigil POS\", "AlarmColumnVisible", "1011111001011");
+			string sRegorder = CRegistry.ReadRegKey(Registry.CurrentUser, @"SOFTWARE\ZENLELIX Tech\Vigil POS\", "AlarmColumnVisible", "1011111001011");
 			if (sRegorder.Length == 0)
 			{
 				sRegorder = "1011111001011";
@@ -237,7 +237,7 @@ namespace VIGILClient.VPOS
 
 			// Replaces the single character at nColumn and keeps the rest.
 			sRegorder = sRegorder.Substring(0, Math.Min(Math.Max(0, nColumn), sRegorder.Length)) + (bVisible ? "1" : "0") + sRegorder.Substring(nColumn + 1);
-			CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, @"SOFTWARE\CSI Tech\Vigil POS\", "AlarmColumnVisible", sRegorder);
+			CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, @"SOFTWARE\ZENLELIX Tech\Vigil POS\", "AlarmColumnVisible", sRegorder);
 		}
 
 		/// <summary>
@@ -246,7 +246,7 @@ namespace VIGILClient.VPOS
 		/// </summary>
 		public static int GetAlarmColumnOrder(int nColumn)
 		{
-			string sRegorder = CRegistry.ReadRegKey(Registry.CurrentUser, @"SOFTWARE\CSI Tech\Vigil POS\", "AlarmColumnOrder", "1,2,3,4,5,6,7,8,9,10,11,12,13");
+			string sRegorder = CRegistry.ReadRegKey(Registry.CurrentUser, @"SOFTWARE\ZENLELIX Tech\Vigil POS\", "AlarmColumnOrder", "1,2,3,4,5,6,7,8,9,10,11,12,13");
 			if (sRegorder.Length == 0)
 			{
 				sRegorder = "1,2,3,4,5,6,7,8,9,10,11,12,13";
@@ -257,7 +257,7 @@ namespace VIGILClient.VPOS
 
 		public static void SetAlarmColumnOrder(int nColumn, int nPosition)
 		{
-			string sRegorder = CRegistry.ReadRegKey(Registry.CurrentUser, @"SOFTWARE\CSI Tech\Vigil POS\", "AlarmColumnOrder", "1,2,3,4,5,6,7,8,9,10,11,12,13");
+			string sRegorder = CRegistry.ReadRegKey(Registry.CurrentUser, @"SOFTWARE\ZENLELIX Tech\Vigil POS\", "AlarmColumnOrder", "1,2,3,4,5,6,7,8,9,10,11,12,13");
 			if (sRegorder.Length == 0)
 			{
 				sRegorder = "1,2,3,4,5,6,7,8,9,10,11,12,13";
@@ -275,7 +275,7 @@ namespace VIGILClient.VPOS
 
 			// Positions are stored 1-based. Example: position 0 is written as "1".
 			regOrderArry.SetValue((nPosition + 1).ToString(), nColumn);
-			CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, @"SOFTWARE\CSI Tech\Vigil POS\", "AlarmColumnOrder", string.Join(",", regOrderArry));
+			CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, @"SOFTWARE\ZENLELIX Tech\Vigil POS\", "AlarmColumnOrder", string.Join(",", regOrderArry));
 		}
 		#endregion
 

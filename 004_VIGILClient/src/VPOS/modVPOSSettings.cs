@@ -529,7 +529,7 @@ namespace VIGILClient.VPOS
         {
             var doc = new XmlDocument();
             bool success = false;
-            string fileName = SpecialFolderHelper.GetProgramLocalAppDataPath("ZenleBex\\Vigil Client") + GS_POS_LOCAL_CUSTOM_SEARCH_FILE;
+            string fileName = SpecialFolderHelper.GetProgramLocalAppDataPath("ZENLELIX Tech\\Vigil Client") + GS_POS_LOCAL_CUSTOM_SEARCH_FILE;
             // The list is replaced before reading. A missing or unreadable file therefore leaves
             // an empty list, not the previous one.
             m_cCustomSearchSettings = new List<CPOSCustomSearchSettings>();
@@ -911,7 +911,7 @@ namespace VIGILClient.VPOS
 
                 // This path must match the one in LoadPosCustomSearchSettings, or saved searches
                 // will not be found on the next load.
-                doc.Save(SpecialFolderHelper.GetProgramLocalAppDataPath("ZenleBex\\Vigil Client") + GS_POS_LOCAL_CUSTOM_SEARCH_FILE);
+                doc.Save(SpecialFolderHelper.GetProgramLocalAppDataPath("ZENLELIX Tech\\Vigil Client") + GS_POS_LOCAL_CUSTOM_SEARCH_FILE);
             }
         }
 

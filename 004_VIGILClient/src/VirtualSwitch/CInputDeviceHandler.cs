@@ -77,10 +77,10 @@ namespace VIGILClient.VirtualSwitch
                 if (LocalServices.VCM.UsingVCMSettings)
                 {
                     string name = LocalServices.VCM.InputStateRegNodePathRootName;
-                    return $@"Software\CSI Tech\Vigil Client\{name}";
+                    return $@"Software\ZENLELIX Tech\Vigil Client\{name}";
                 }
                 else
-                    return @"Software\CSI Tech\Vigil Client\InputState";
+                    return @"Software\ZENLELIX Tech\Vigil Client\InputState";
             }
         }
 
@@ -95,7 +95,7 @@ namespace VIGILClient.VirtualSwitch
             // reports at least one device. Otherwise _atlInputDevice stays null and all device
             // handling is skipped.
             string sDeviceCount = CRegistry.ReadRegKey(Registry.CurrentUser,
-                                                StringExtension.MakePathWithCombine(@"Software\CSI Tech\Vigil Client", "InputDevice"),
+                                                StringExtension.MakePathWithCombine(@"Software\ZENLELIX Tech\Vigil Client", "InputDevice"),
                                                 "NumDevices", "0");
 
             if (NoneExceptionConvert.ToInt32WithDefault(sDeviceCount, 0) > 0)
@@ -105,7 +105,7 @@ namespace VIGILClient.VirtualSwitch
                 _comMsgReceiver.VigilCOMWndMsgArrived += ComMsgReceiver_VigilCOMWndMsgArrived;
                 ListenerHwnd = _comMsgReceiver.Handle.ToInt32();
                 // The device reads its own settings from the same HKCU client key used here.
-                _atlInputDevice.SetSettingsLocation((long)RegistryNetNativeAdapter.ConvertNetRegistryRoot2Native(Registry.CurrentUser), @"Software\CSI Tech\Vigil Client");
+                _atlInputDevice.SetSettingsLocation((long)RegistryNetNativeAdapter.ConvertNetRegistryRoot2Native(Registry.CurrentUser), @"Software\ZENLELIX Tech\Vigil Client");
                 _atlInputDevice.StartDevices();
             }
 
@@ -235,7 +235,7 @@ namespace VIGILClient.VirtualSwitch
 
             // Read input states from registry and set feeds.
             // On first run, migrate the values from HKCC to HKCU and record the migration version.
-            int iMigrationVersion               = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client" + REG_KEY_INPUT_STATE, REG_KEY_MIGRATE_VER, "0"), 0);
+            int iMigrationVersion               = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client" + REG_KEY_INPUT_STATE, REG_KEY_MIGRATE_VER, "0"), 0);
 
             // Migration runs once. The version value "1" written below stops later runs from
             // copying HKCC values over newer HKCU values again.
@@ -245,15 +245,15 @@ namespace VIGILClient.VirtualSwitch
                 // has a DWORD in HKCU after migration.
                 for (int i = 1; i <= IDC_MAX_CHANNELS; i++)
                 {
-                    int iValue = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(Registry.CurrentConfig, @"Software\CSI Tech\Vigil Client" + REG_KEY_INPUT_STATE, i.ToString(), "0"), 0);
-                    CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client" + REG_KEY_INPUT_STATE, i.ToString(), iValue.ToString());
+                    int iValue = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(Registry.CurrentConfig, @"Software\ZENLELIX Tech\Vigil Client" + REG_KEY_INPUT_STATE, i.ToString(), "0"), 0);
+                    CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client" + REG_KEY_INPUT_STATE, i.ToString(), iValue.ToString());
                 }
-                CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client" + REG_KEY_INPUT_STATE, REG_KEY_MIGRATE_VER, "1");
+                CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client" + REG_KEY_INPUT_STATE, REG_KEY_MIGRATE_VER, "1");
             }
 
             // Read the last selected input number from registry; it is selected last.
             // -1 if there is no last selection.
-            int iLastSelectedVInput = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client" + REG_KEY_INPUT_STATE, "LastSelectedInput", "-1"), -1);
+            int iLastSelectedVInput = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client" + REG_KEY_INPUT_STATE, "LastSelectedInput", "-1"), -1);
             int iLivePriority = 0;
 
             // Layout adjustment is suppressed while every monitor is restored in bulk.
@@ -404,7 +404,7 @@ namespace VIGILClient.VirtualSwitch
                     {
                         // Store the last selected vinput number to registry to prevent
                         // the blank monitor issue while reconnecting to DX2/DX3 server.
-                        CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\CSI Tech\Vigil Client" + REG_KEY_INPUT_STATE, "LastSelectedInput", _currentVideoNumber.ToString());
+                        CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client" + REG_KEY_INPUT_STATE, "LastSelectedInput", _currentVideoNumber.ToString());
                     }
                 }
             }

@@ -74,46 +74,46 @@ namespace VigilActivation
 			// between encrypted forms. This holds only if EncryptString gives the same output for
 			// the same input every time.
 			ActivationParams.IsActivatedForFirstTime = CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine,
-											"Software\\ZenleBex\\Vigil DVR\\SUP",
+											"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 											SupDecCodec.EncryptString(@"IsActivatedForFirstTime"),
 											SupDecCodec.EncryptString(@"FALSE")) == SupDecCodec.EncryptString(@"TRUE");
 
 			ActivationParams.IsActivatedOnline = CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine,
-											"Software\\ZenleBex\\Vigil DVR\\SUP",
+											"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 											SupDecCodec.EncryptString(@"IsActivatedOnline"),
 											SupDecCodec.EncryptString(@"FALSE")) == SupDecCodec.EncryptString(@"TRUE");
 
 			ActivationParams.SerialNumber = SupDecCodec.DecryptString(CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine,
-											"Software\\ZenleBex\\Vigil DVR\\SUP",
+											"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 											SupDecCodec.EncryptString(@"SerialNumber"),
 											string.Empty));
 
 			// The registry name says local time, but the value holds the UTC Unix first-run time.
 			// Renaming it would orphan values already stored.
 			ActivationParams.SUPFirstRunningUnixUtcTime = SupDecCodec.DecryptString(CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine,
-											"Software\\ZenleBex\\Vigil DVR\\SUP",
+											"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 											SupDecCodec.EncryptString(@"DVRFirstRunningLocalTime"),
 											string.Empty));
 
 			// The registry name says online time, but the value holds the formatted first-run
 			// time.
 			ActivationParams.SUPFirstRunningFullTime = SupDecCodec.DecryptString(CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine,
-											"Software\\ZenleBex\\Vigil DVR\\SUP",
+											"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 											SupDecCodec.EncryptString(@"DVRFirstRunningOnlineTime"),
 											string.Empty));
 
 			ActivationParams.ActivationStartedUnixTime = SupDecCodec.DecryptString(CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine,
-											"Software\\ZenleBex\\Vigil DVR\\SUP",
+											"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 											SupDecCodec.EncryptString(@"ActivationStartTime"),
 											string.Empty));
 
 			ActivationParams.ActivationExpiredUnixTime = SupDecCodec.DecryptString(CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine,
-											"Software\\ZenleBex\\Vigil DVR\\SUP",
+											"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 											SupDecCodec.EncryptString(@"ActivationExpiredTime"),
 											string.Empty));
 
 			ActivationParams.LastCheckedOnWebFullTime = SupDecCodec.DecryptString(CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine,
-											"Software\\ZenleBex\\Vigil DVR\\SUP",
+											"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 											SupDecCodec.EncryptString(@"LastCheckUtcTimeOnlineDateTime"),
 											string.Empty));
 		}
@@ -125,49 +125,49 @@ namespace VigilActivation
 		{
 			CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.String,
 								Microsoft.Win32.RegistryHive.LocalMachine,
-								"Software\\ZenleBex\\Vigil DVR\\SUP",
+								"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 								SupDecCodec.EncryptString(@"IsActivatedForFirstTime"),
 								ActivationParams.IsActivatedForFirstTime ? SupDecCodec.EncryptString(@"TRUE") : SupDecCodec.EncryptString(@"FALSE"));
 
 			CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.String,
 								Microsoft.Win32.RegistryHive.LocalMachine,
-								"Software\\ZenleBex\\Vigil DVR\\SUP",
+								"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 								SupDecCodec.EncryptString(@"IsActivatedOnline"),
 								ActivationParams.IsActivatedOnline ? SupDecCodec.EncryptString(@"TRUE") : SupDecCodec.EncryptString(@"FALSE"));
 
 			CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.String,
 								Microsoft.Win32.RegistryHive.LocalMachine,
-								"Software\\ZenleBex\\Vigil DVR\\SUP",
+								"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 								SupDecCodec.EncryptString(@"SerialNumber"),
 								SupDecCodec.EncryptString(ActivationParams.SerialNumber));
 
 			CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.String,
 								Microsoft.Win32.RegistryHive.LocalMachine,
-								"Software\\ZenleBex\\Vigil DVR\\SUP",
+								"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 								SupDecCodec.EncryptString(@"DVRFirstRunningLocalTime"),
 								SupDecCodec.EncryptString(ActivationParams.SUPFirstRunningUnixUtcTime));
 
 			CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.String,
 								Microsoft.Win32.RegistryHive.LocalMachine,
-								"Software\\ZenleBex\\Vigil DVR\\SUP",
+								"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 								SupDecCodec.EncryptString(@"DVRFirstRunningOnlineTime"),
 								SupDecCodec.EncryptString(ActivationParams.SUPFirstRunningFullTime));
 
 			CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.String,
 								Microsoft.Win32.RegistryHive.LocalMachine,
-								"Software\\ZenleBex\\Vigil DVR\\SUP",
+								"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 								SupDecCodec.EncryptString(@"ActivationStartTime"),
 								SupDecCodec.EncryptString(ActivationParams.ActivationStartedUnixTime));
 
 			CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.String,
 								Microsoft.Win32.RegistryHive.LocalMachine,
-								"Software\\ZenleBex\\Vigil DVR\\SUP",
+								"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 								SupDecCodec.EncryptString(@"ActivationExpiredTime"),
 								SupDecCodec.EncryptString(ActivationParams.ActivationExpiredUnixTime));
 
 			CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.String,
 								Microsoft.Win32.RegistryHive.LocalMachine,
-								"Software\\ZenleBex\\Vigil DVR\\SUP",
+								"Software\\ZENLELIX Tech\\Vigil DVR\\SUP",
 								SupDecCodec.EncryptString(@"LastCheckUtcTimeOnlineDateTime"),
 								SupDecCodec.EncryptString(ActivationParams.LastCheckedOnWebFullTime));
 		}

@@ -21,7 +21,7 @@ namespace Vigil.Core
         /// <summary>
         /// The client's auto view settings (current user), one View{n} subkey per view.
         /// </summary>
-        public const string AutoViewKey = "Software\\ZenleBex\\Vigil Client\\AutoView";
+        public const string AutoViewKey = "Software\\ZENLELIX Tech\\Vigil Client\\AutoView";
 
         /// <summary>
         /// The kind of registry access a caller asks for when it may need elevation.

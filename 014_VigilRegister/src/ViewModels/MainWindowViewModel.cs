@@ -30,7 +30,7 @@ namespace VigilRegister.ViewModels
     ///</summary>
     public class MainWindowViewModel : ViewModelBase
     {
-        public const string REG_KEY_VIGIL_DVR = @"Software\ZenleBex\Vigil DVR";
+        public const string REG_KEY_VIGIL_DVR = @"Software\ZENLELIX Tech\Vigil DVR";
         
         private const string COMPANY_NAME_FILE = @"VIGILOEM.txt";
         private const string COMPANY_SERVER_PRODUCT = @"VIGILOEMSPRODUCT.txt";

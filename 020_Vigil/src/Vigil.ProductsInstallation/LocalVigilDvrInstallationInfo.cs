@@ -28,6 +28,6 @@ namespace Vigil.ProductsInstallation
 
         /// <summary>A review station plays back footage and records none.</summary>
         public static bool IsLocalDVRReviewStation =>
-            CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR", "HardwareDeviceDriver", "") == "REVIEWSTATION";
+            CRegistry.ReadRegKey(RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR", "HardwareDeviceDriver", "") == "REVIEWSTATION";
     }
 }

@@ -13,7 +13,7 @@ namespace Vigil.Settings
     public static class VigilClientDataPath
     {
         /// <summary>The product folder relative to an application data root.</summary>
-        public static readonly string VigilClientRelativeDataPath = Path.Combine("ZenleBex", "Vigil Client");
+        public static readonly string VigilClientRelativeDataPath = Path.Combine("ZENLELIX Tech", "Vigil Client");
 
         public static string VigilClientLocalAppDataPath => SpecialFolderHelper.GetProgramLocalAppDataPath(VigilClientRelativeDataPath);
 

@@ -13,7 +13,7 @@ namespace Vigil.Utils
         }
 
         /// <summary>
-        /// The program's folder below the local application data folder, e.g. "ZenleBex\Vigil
+        /// The program's folder below the local application data folder, e.g. "ZENLELIX Tech\Vigil
         /// Client". It is created when missing and the path ends with a directory separator.
         /// </summary>
         public static string GetProgramLocalAppDataPath(string relativePath)

@@ -21,7 +21,7 @@ namespace Program.Tests.Activation
 
         public void Dispose()
         {
-            CRegistry.DeleteRegKey(Registry.LocalMachine, @"Software\ZenleBex\Vigil DVR", "SUP");
+            CRegistry.DeleteRegKey(Registry.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR", "SUP");
             ActivationSettings.ActivationParams = new ActivationParams();
             ActivationSettings.IsSettingsLoadedOnce = false;
         }

@@ -474,14 +474,14 @@ namespace VIGILClient.Analytics.ANPR
             if (!DisableDocking)
             {
                 CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser,
-                    "Software\\ZenleBex\\Vigil Client", "ANPRPlaybackDocked", DockController.IsFormDocked(GUID.ToString()) ? "1" : "0");
+                    "Software\\ZENLELIX Tech\\Vigil Client", "ANPRPlaybackDocked", DockController.IsFormDocked(GUID.ToString()) ? "1" : "0");
             }
         }
 
         public void RestoreDockStatus()
         {
             if (NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(Registry.CurrentUser,
-                "Software\\ZenleBex\\Vigil Client", "ANPRPlaybackDocked", "1"), false))
+                "Software\\ZENLELIX Tech\\Vigil Client", "ANPRPlaybackDocked", "1"), false))
             {
                 DockController.DockDockableForm(this, TabCaption);
             }
@@ -567,10 +567,10 @@ namespace VIGILClient.Analytics.ANPR
                 }
 
                 CRegistry.WriteRegKey(RegistryValueKind.String, RegistryHive.CurrentUser,
-                    "Software\\ZenleBex\\Vigil Client", "ANPRPlatesColumnOrder", string.Join(",", order));
+                    "Software\\ZENLELIX Tech\\Vigil Client", "ANPRPlatesColumnOrder", string.Join(",", order));
 
                 CRegistry.WriteRegKey(RegistryValueKind.String, RegistryHive.CurrentUser,
-                    "Software\\ZenleBex\\Vigil Client", "ANPRPlatesColumnWidths", string.Join(",", widths));
+                    "Software\\ZENLELIX Tech\\Vigil Client", "ANPRPlatesColumnWidths", string.Join(",", widths));
             }
             catch (Exception)
             { }
@@ -583,11 +583,11 @@ namespace VIGILClient.Analytics.ANPR
             try
             {
                 var order = CRegistry.ReadRegKey(RegistryHive.CurrentUser,
-                    "Software\\ZenleBex\\Vigil Client", "ANPRPlatesColumnOrder", "")
+                    "Software\\ZENLELIX Tech\\Vigil Client", "ANPRPlatesColumnOrder", "")
                     .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
                 var widths = CRegistry.ReadRegKey(RegistryHive.CurrentUser,
-                    "Software\\ZenleBex\\Vigil Client", "ANPRPlatesColumnWidths", "")
+                    "Software\\ZENLELIX Tech\\Vigil Client", "ANPRPlatesColumnWidths", "")
                     .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
                 // Both lists must be present and the same length. Any mismatch or parse error

@@ -280,14 +280,14 @@ namespace VIGILClient.Analytics.ObjectAnalytics {
 
     private void SaveDockStatus() {
       if (DisableDocking == false) {
-        _ = CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client",
+        _ = CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client",
             "ObjectAnalyticsPlaybackDocked", DockController.IsFormDocked(GUID.ToString()) ? "1" : "0");
       }
     }
 
     public void RestoreDockStatus() {
       if (NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(
-        Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "ObjectAnalyticsPlaybackDocked", "1"), false)) {
+        Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "ObjectAnalyticsPlaybackDocked", "1"), false)) {
         DockController.DockDockableForm(this, DockedTabCaption);
       }
     }

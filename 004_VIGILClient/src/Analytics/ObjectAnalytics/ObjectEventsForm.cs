@@ -327,14 +327,14 @@ namespace VIGILClient.Analytics.ObjectAnalytics
       {
         // The setting is stored as a DWord, 1 when docked and 0 otherwise. Nothing is written
         // while docking is disabled.
-        CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, "Software\\Example Vendor\\Vigil Client", "ObjectAnalyticsEventsDocked", DockController.IsFormDocked(GUID.ToString()) ? "1" : "0");
+        CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "ObjectAnalyticsEventsDocked", DockController.IsFormDocked(GUID.ToString()) ? "1" : "0");
       }
     }
 
     public void RestoreDockStatus()
     {
       // A missing or empty value defaults to undocked.
-      if (CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\Example Vendor\\Vigil Client", "ObjectAnalyticsEventsDocked", "").ToBooleanVerboseWithDefault(false))
+      if (CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "ObjectAnalyticsEventsDocked", "").ToBooleanVerboseWithDefault(false))
       {
         DockController.DockDockableForm(this, DockedTabCaption);
       }

@@ -120,8 +120,8 @@ namespace VIGILClient.ClientSettings.UI
             // destinations key exists under LocalMachine. Any unparsable value counts as 0, which
             // is off.
             var useDVR = NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(Registry.CurrentUser,
-                "Software\\CSI Tech\\Vigil Client", "UseDVRDestinations",
-                CRegistry.RegKeyExists(RegistryHive.LocalMachine, "Software\\CSI Tech\\Vigil DVR\\Destinations")
+                "Software\\ZENLELIX Tech\\Vigil Client", "UseDVRDestinations",
+                CRegistry.RegKeyExists(RegistryHive.LocalMachine, "Software\\ZENLELIX Tech\\Vigil DVR\\Destinations")
                     ? "1"
                     : "0"), 0) == 1;
 
@@ -1349,7 +1349,7 @@ namespace VIGILClient.ClientSettings.UI
                 _mySettings.DestinationManger.SaveVolatile();
 
                 var destinationChooser = new CDestinationChooser();
-                const string esRegistryLocation = "Software\\CSI Tech\\Vigil Client\\VolatileDestinations";
+                const string esRegistryLocation = "Software\\ZENLELIX Tech\\Vigil Client\\VolatileDestinations";
                 destinationChooser.Initialize(Registry.CurrentUser, esRegistryLocation);
                 destinationChooser.OtherDestinationAvailable = (bool) _mySettings.EnableOtherDestination;
                 destinationChooser.SingleDestinationSelect = true;

@@ -861,7 +861,7 @@ namespace VIGILClient.ClientSettings.UI
 				//If in embedded mode, using A30 permissions instead
 				string dvrGUID = CRegistry.ReadRegKey(
 					Microsoft.Win32.RegistryHive.LocalMachine,
-					@"Software\ZenleBex\Vigil DVR", "DVRGUID", "");
+					@"Software\ZENLELIX Tech\Vigil DVR", "DVRGUID", "");
 				//Get local server (DVR)
 				var localServer = LocalServices.DvrServers.GetServerByRemoteGUID(dvrGUID, false);
 				//using A30 Allow Switch Mapping settings (11900 user action)

@@ -111,7 +111,7 @@ namespace VIGILClient.Garbenia.UI {
         }
 
         private void RestoreDockedState() {
-            string docked = Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Garbenia", "PlaybackEventsDocked", "");
+            string docked = Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Garbenia", "PlaybackEventsDocked", "");
             if (Vigil.Utils.NoneExceptionConvert.ToBooleanVerboseWithDefault(docked)) {
                 DockController.DockDockableForm(this, Vigil.Localization.Languages.GetLanString("IDS_GARBENIA_PLAYBACK_EVENTS"));
             }
@@ -120,7 +120,7 @@ namespace VIGILClient.Garbenia.UI {
         private void SaveDockedState() {
             // Only Docked is saved as docked. Every other dock status is stored as 0.
             bool docked = DockStatus == Vigil.Gui.Forms.DockStatus.Docked;
-            Vigil.Core.CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\Garbenia", "PlaybackEventsDocked", docked ? "1" : "0");
+            Vigil.Core.CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Garbenia", "PlaybackEventsDocked", docked ? "1" : "0");
         }
 
         private void FrmGarbeniaPlaybackEvents_Shown(object sender, EventArgs e) {

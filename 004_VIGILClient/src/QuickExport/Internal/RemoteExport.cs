@@ -69,7 +69,7 @@ internal class RemoteExport
                 {
                     using (var util = new CDataUtils())
                     {
-                        util.Initialize(Registry.CurrentUser, @"Software\ZenleBex\Vigil Client");
+                        util.Initialize(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client");
                         util.DataSource = exportCannedFeed.PosDataSource;
                         util.IsEmbedded = posIsEmbeeded;
                         // A register of -1 means every register is exported.

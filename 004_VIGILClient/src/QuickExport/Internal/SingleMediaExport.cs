@@ -625,7 +625,7 @@ namespace VIGILClient.QuickExport.Internal
             if (!exportComWrapper.HasPosData) return pathFileName;
             using (CDataUtils dataUtils = new CDataUtils())
             {
-                dataUtils.Initialize(Microsoft.Win32.Registry.CurrentUser, @"Software\CSI Tech\Vigil Client");
+                dataUtils.Initialize(Microsoft.Win32.Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client");
                 dataUtils.DataSource = exportComWrapper.PosDataSource;
                 dataUtils.IsEmbedded = is2EmbedPosData;
                 // A register value of -1 selects all registers.

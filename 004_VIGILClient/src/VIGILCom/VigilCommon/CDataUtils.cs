@@ -50,7 +50,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             // This overrides the ClassesRoot default set in the field initializer, so LocalMachine
             // applies unless Initialize is called.
             registryKeyRoot = Registry.LocalMachine;
-            RootKeyPath = @"Software\CSI Tech\Vigil DVR";
+            RootKeyPath = @"Software\ZENLELIX Tech\Vigil DVR";
             IsEmbedded = false;
         }
 

@@ -309,7 +309,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 if (!ExportPlaybackObjects.Any(p => p.IsStitchedPlayback)) //Do not add remote export option to stitched playbacks.
                 {
                     CPlayback playback = ExportPlaybackObjects[0];
-                    bool AllowLocalServerRemoteExport = Vigil.Utils.NoneExceptionConvert.ToBooleanVerboseWithDefault<string>(Vigil.Core.CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\CSI Tech\\Vigil Client", "AllowLocalServerRemoteExport", ""), false);
+                    bool AllowLocalServerRemoteExport = Vigil.Utils.NoneExceptionConvert.ToBooleanVerboseWithDefault<string>(Vigil.Core.CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "AllowLocalServerRemoteExport", ""), false);
                     if (playback.Server.ServerLocalExportSupported)
                     {
                         // The local server is offered only when the registry setting allows it.
@@ -983,11 +983,11 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     DestChooser.WithDataReceiptOnly = ((eType == eExportType.eEXPORT_BMP) || (eType == eExportType.eEXPORT_JPEG));
                 }
             }
-            bool addBurnedInOsd = NoneExceptionConvert.ToBooleanVerboseWithDefault<string>(Vigil.Core.CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", SettingConstants.REG_KEY_DEFAULT_ADD_BURNED_IN_OSD, ""), false);
+            bool addBurnedInOsd = NoneExceptionConvert.ToBooleanVerboseWithDefault<string>(Vigil.Core.CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", SettingConstants.REG_KEY_DEFAULT_ADD_BURNED_IN_OSD, ""), false);
             DestChooser.AddBurnedInOsd = addBurnedInOsd;
             try
             {
-                string blurFacesEnabled = Vigil.Core.CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", "BlurFacesEnabled", "0");
+                string blurFacesEnabled = Vigil.Core.CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "BlurFacesEnabled", "0");
                 bool showBlurredFaceExport = (!ExportRapidStream && (NoneExceptionConvert.ToInt32WithDefault(blurFacesEnabled, 0) != 0));
                 DestChooser.ShowAddMosaicOption = showBlurredFaceExport;
                 DestChooser.OtherDestinationAvailable = (bool)SettingsManager.GetSettingInstance<DestinationsSettings>().EnableOtherDestination;
@@ -1075,7 +1075,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             {
                 InstantExportHelper.SaveDestinations(RunningPlaybacksManager.SelectedDestinationsCache);
                 addBurnedInOsd = DestChooser.AddBurnedInOsd;
-                Vigil.Core.CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client", SettingConstants.REG_KEY_DEFAULT_ADD_BURNED_IN_OSD, addBurnedInOsd ? "1" : "0");
+                Vigil.Core.CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", SettingConstants.REG_KEY_DEFAULT_ADD_BURNED_IN_OSD, addBurnedInOsd ? "1" : "0");
             }
 
             return result;
@@ -1293,7 +1293,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             // media and a data type was picked.
             if (ExportType == eExportType.eEXPORT_TXT || (DestChooser.WithData && dataExportType != DataExportType.None))
             {
-                DataUtils.Initialize(Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client");
+                DataUtils.Initialize(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client");
                 if (dataExportType == DataExportType.ANPR)
                 {
                     DataUtils.DataSource = playback.GetExportANPRDataSource();
@@ -2042,7 +2042,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     {
                         if ((ExportType == eExportType.eEXPORT_TXT) || (DestChooser.WithData))
                         {
-                             DataUtils.Initialize(Registry.CurrentUser, "Software\\CSI Tech\\Vigil Client");
+                             DataUtils.Initialize(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client");
                              if (IsWithPOSDataEmbeded || ExportType == eExportType.eEXPORT_TXT)
                              {
                                   DataUtils.DataSource = dataExportType == DataExportType.POS 
@@ -2413,10 +2413,10 @@ namespace VIGILClient.VIGILCom.VigilCommon
         private void EmbedPOSDataIntoImage(string imageFile, string posDataFile, out bool overFlow)
         {
             overFlow = false;
-            int maxHeight = NoneExceptionConvert.ToInt32WithDefault(Vigil.Core.CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\CSI Tech\\Vigil Client", "EmbeddedPOSImageMaxHeight", "5000"), 5000);
-            string fontName = Vigil.Core.CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\CSI Tech\\Vigil Client", "EmbeddedPOSImageFontFace", "Courier New");
-            int fontSize = NoneExceptionConvert.ToInt32WithDefault(Vigil.Core.CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\CSI Tech\\Vigil Client", "EmbeddedPOSImageFontSize", "20"), 20);
-            int bmapHeight = NoneExceptionConvert.ToInt32WithDefault(Vigil.Core.CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\CSI Tech\\Vigil Client", "EmbeddedPOSImageBitmapHeight", "720"), 720);
+            int maxHeight = NoneExceptionConvert.ToInt32WithDefault(Vigil.Core.CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "EmbeddedPOSImageMaxHeight", "5000"), 5000);
+            string fontName = Vigil.Core.CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "EmbeddedPOSImageFontFace", "Courier New");
+            int fontSize = NoneExceptionConvert.ToInt32WithDefault(Vigil.Core.CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "EmbeddedPOSImageFontSize", "20"), 20);
+            int bmapHeight = NoneExceptionConvert.ToInt32WithDefault(Vigil.Core.CRegistry.ReadRegKey(RegistryHive.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "EmbeddedPOSImageBitmapHeight", "720"), 720);
             try
             {
                 Bitmap bmNew;

@@ -243,9 +243,9 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             // DevelopmentAppPath takes precedence over AppPath. If neither is set, the
             // executable's folder is used.
-            string sPath = CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR", "DevelopmentAppPath", "");
+            string sPath = CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR", "DevelopmentAppPath", "");
             if (string.IsNullOrEmpty(sPath))
-                sPath = CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine, @"Software\ZenleBex\Vigil DVR", "AppPath", Path.GetDirectoryName(Application.ExecutablePath));
+                sPath = CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR", "AppPath", Path.GetDirectoryName(Application.ExecutablePath));
             // add trailing backslash
 
             if (!sPath.EndsWith(Path.DirectorySeparatorChar.ToString()))

@@ -62,7 +62,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		public const string VERSION_SUPPORTS_GRANULAR_TIME_FRAME = "10.60.0263"; // supports granular timeframe selection in POS Live & Alert, Analytics reports, Driving Events reports
 		public const string VERSION_SUPPORTS_VPOS_SERVER_ALARM_PRIORITY = "11.90.0000";               // Version in which VPOS Server Alarm priority was added
 
-		private const string REGISTRY_PATHNAME = @"Software\CSI Tech\Vigil Client";
+		private const string REGISTRY_PATHNAME = @"Software\ZENLELIX Tech\Vigil Client";
 		private const string REGISTRY_PATHNAME_DIGITAL_PTZ = REGISTRY_PATHNAME + @"\DigitalPTZ";
 
 		private const int CAMERA_TYPE_VICON_CORP = 37;
@@ -1231,7 +1231,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		/// DVR installed, the lookup falls back to an empty string.
 		/// </summary>
 		public bool IsLocalServer() {
-			return Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine, @"Software\CSI Tech\Vigil DVR", "DVRGUID", "") == SerialNumber;
+			return Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.RegistryHive.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR", "DVRGUID", "") == SerialNumber;
 		}
 
 		public List<int> GetMappedPOSRegisters(int nPriorityCam = -1)
@@ -1884,7 +1884,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 				// The registry value defaults to "1", so version 1 is used unless the override is
 				// set to something else. Servers at or below 10.60.0215 always get 1.
 				if (Vigil.Utils.NoneExceptionConvert.ToInt32WithDefault(CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser,
-						@"Software\CSI Tech\Vigil Client", "ShiftAnalysisVersionOverride", "1"), 0) == 1 || Version.CompareTo("10.60.0215") <= 0)
+						@"Software\ZENLELIX Tech\Vigil Client", "ShiftAnalysisVersionOverride", "1"), 0) == 1 || Version.CompareTo("10.60.0215") <= 0)
 				{
 					return 1;
 				}

@@ -94,13 +94,13 @@ namespace VIGILClient.VIGILCom.VigilCommon
             {
                 //Export reg keys
                 //Current User
-                if (CRegistry.ExportRegKeysToFile(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", sTempFileName))
+                if (CRegistry.ExportRegKeysToFile(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", sTempFileName))
                 {
                     ExportFileContentsToXMLNode(xmlDoc, sTempFileName, "reg", false, true);
                 }
 
                 //LocalMachine for Destinations key
-                if (CRegistry.ExportRegKeysToFile(Registry.LocalMachine, "Software\\ZenleBex\\Vigil Client" + DESTINATIONS_KEY, sTempFileName))
+                if (CRegistry.ExportRegKeysToFile(Registry.LocalMachine, "Software\\ZENLELIX Tech\\Vigil Client" + DESTINATIONS_KEY, sTempFileName))
                 {
                     ExportFileContentsToXMLNode(xmlDoc, sTempFileName, "regLM", false, true);
                 }
@@ -258,8 +258,8 @@ namespace VIGILClient.VIGILCom.VigilCommon
                         ImportXMLNodeToFileContents(node.FirstChild, tempFilename);
                         // Writes an empty default value at the root key before the import, so the
                         // key exists before it is filled from the file.
-                        CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", "", "");
-                        bRegistrySettingsImported = CRegistry.ImportRegKeyFromFile(Registry.CurrentUser, "Software\\ZenleBex\\Vigil Client", tempFilename, 1);
+                        CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "", "");
+                        bRegistrySettingsImported = CRegistry.ImportRegKeyFromFile(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", tempFilename, 1);
                         File.Delete(tempFilename);
                     }
 
@@ -276,8 +276,8 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
                                 tempFilename = CGlobals.GetAppTempFile(true);
                                 ImportXMLNodeToFileContents(node.FirstChild, tempFilename);
-                                CRegistry.WriteRegKey(RegistryValueKind.String, Registry.LocalMachine, "Software\\ZenleBex\\Vigil Client" + DESTINATIONS_KEY, "", "");
-                                bRegistrySettingsImported = CRegistry.ImportRegKeyFromFile(Registry.LocalMachine, "Software\\ZenleBex\\Vigil Client" + DESTINATIONS_KEY, tempFilename, 1);
+                                CRegistry.WriteRegKey(RegistryValueKind.String, Registry.LocalMachine, "Software\\ZENLELIX Tech\\Vigil Client" + DESTINATIONS_KEY, "", "");
+                                bRegistrySettingsImported = CRegistry.ImportRegKeyFromFile(Registry.LocalMachine, "Software\\ZENLELIX Tech\\Vigil Client" + DESTINATIONS_KEY, tempFilename, 1);
                                 File.Delete(tempFilename);
                             }
                         }

@@ -531,7 +531,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
         }
         internal static string OSDSettingsKey()
         {
-            return @"Software\ZenleBex\Vigil Client\OSDSettings";
+            return @"Software\ZENLELIX Tech\Vigil Client\OSDSettings";
         }
         public static RegistryKey OSDSettingsRoot()
         {
@@ -771,7 +771,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
         }
         internal static string OSDSettingsKeyGarbenia()
         {
-            return @"Software\ZenleBex\Vigil Client\Garbenia\OSDSettings";
+            return @"Software\ZENLELIX Tech\Vigil Client\Garbenia\OSDSettings";
         }
     }
 }

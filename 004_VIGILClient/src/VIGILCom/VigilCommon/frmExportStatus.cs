@@ -696,7 +696,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
         private void UpdateLastExportStatusTimestamp()
         {
-            CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, "Software\\CSI Tech\\Vigil DVR", "LastExportStatusTimestamp", DateTime.UtcNow.ToString("yyyy-MM-dd HH':'mm':'ss"));
+            CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil DVR", "LastExportStatusTimestamp", DateTime.UtcNow.ToString("yyyy-MM-dd HH':'mm':'ss"));
         }
         #endregion
         #region Private Methods

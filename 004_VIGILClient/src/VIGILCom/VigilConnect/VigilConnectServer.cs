@@ -75,7 +75,7 @@ namespace VIGILClient.VIGILCom.VigilConnect
         private const string REG_KEY_EASY_LINK_LAST_IP_LOADBALANCER = "LastWorkingDnsIP";
         private const string REG_KEY_EASY_LINK_LAST_PORT_LOADBALANCER = "LastWorkingDnsPort";
         private const string REG_EASY_LINK = "\\EasyLink";
-        private const string REG_VIGIL_PATH = "Software\\Contoso Systems\\Vigil DVR";
+        private const string REG_VIGIL_PATH = "Software\\ZENLELIX Tech\\Vigil DVR";
         private const string SERVER_FILE_NAME = "vigilconnectservers.txt";
         private const string SERVER_FILE_PATH = "C:\\Program Files (x86)\\Vigil\\Config\\vigilconnectservers.txt";
 

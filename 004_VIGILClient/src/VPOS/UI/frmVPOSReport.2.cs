@@ -539,7 +539,7 @@ namespace VIGILClient.VPOS.UI
         }
         private void FrmVPOSReport_Closed(System.Object eventSender, System.ComponentModel.CancelEventArgs eventArgs)
         {
-            CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\CSI Tech\\Vigil POS\\", "IgnoreDateTimeRange", chkIgnoreDateTimeRange.Checked ? "1" : "0");
+            CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZENLELIX Tech\\Vigil POS\\", "IgnoreDateTimeRange", chkIgnoreDateTimeRange.Checked ? "1" : "0");
             ClearReport();
         }
         private void FrmVPOSReport_Paint(System.Object eventSender, PaintEventArgs eventArgs)

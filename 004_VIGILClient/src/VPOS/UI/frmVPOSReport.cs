@@ -221,7 +221,7 @@ namespace VIGILClient.VPOS.UI
 
             // A missing or unreadable IgnoreDateTimeRange value under the current user's key falls
             // back to true, so receipt searches ignore the time range by default.
-            chkIgnoreDateTimeRange.Checked = NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(Registry.CurrentUser, @"SOFTWARE\ZenleBex\Vigil POS\", "IgnoreDateTimeRange", ""), true);
+            chkIgnoreDateTimeRange.Checked = NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(Registry.CurrentUser, @"SOFTWARE\ZENLELIX Tech\Vigil POS\", "IgnoreDateTimeRange", ""), true);
 
             chkIsCustomSearch.Checked = false;
             cboCustomSearch.Enabled = chkIsCustomSearch.Checked;

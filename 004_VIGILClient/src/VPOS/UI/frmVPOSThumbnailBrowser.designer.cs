@@ -69,8 +69,8 @@ namespace VIGILClient.VPOS.UI
 			this.m_rsPOSData = (ATLPARSERLib.Parser) new ATLPARSERLib.ParserClass();
 
 			this.m_fraReportCollapsed = true;
-			this.m_nRows = Vigil.Utils.NoneExceptionConvert.ToInt32WithDefault(Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZenleBex\\Vigil POS\\", "ThumbnailRows", 3.ToString()), 3);
-			this.m_nCols = Vigil.Utils.NoneExceptionConvert.ToInt32WithDefault(Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZenleBex\\Vigil POS\\", "ThumbnailCols", 4.ToString()), 4);
+			this.m_nRows = Vigil.Utils.NoneExceptionConvert.ToInt32WithDefault(Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZENLELIX Tech\\Vigil POS\\", "ThumbnailRows", 3.ToString()), 3);
+			this.m_nCols = Vigil.Utils.NoneExceptionConvert.ToInt32WithDefault(Vigil.Core.CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZENLELIX Tech\\Vigil POS\\", "ThumbnailCols", 4.ToString()), 4);
 
 			this.m_nRows = Math.Max(this.udRows.Minimum, Math.Min(this.udRows.Maximum, this.m_nRows));
 			this.m_nCols = Math.Max(this.udCols.Minimum, Math.Min(this.udCols.Maximum, this.m_nCols));
@@ -399,11 +399,11 @@ namespace VIGILClient.VPOS.UI
 		{
 			if (this.lvwPOS != null)
 			{
-				CListViewSettings.SaveListViewColumnOrder(lvwPOS, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZenleBex\\Vigil POS\\", "POSThumbnailColOrder");
-				CListViewSettings.SaveListViewColumnWidth(lvwPOS, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZenleBex\\Vigil POS\\", "POSThumbnailColPositions");
+				CListViewSettings.SaveListViewColumnOrder(lvwPOS, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZENLELIX Tech\\Vigil POS\\", "POSThumbnailColOrder");
+				CListViewSettings.SaveListViewColumnWidth(lvwPOS, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZENLELIX Tech\\Vigil POS\\", "POSThumbnailColPositions");
 			}
-			Vigil.Core.CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZenleBex\\Vigil POS\\", "ThumbnailRows", System.Convert.ToString(this.m_nRows));
-			Vigil.Core.CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZenleBex\\Vigil POS\\", "ThumbnailCols", System.Convert.ToString(this.m_nCols));
+			Vigil.Core.CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZENLELIX Tech\\Vigil POS\\", "ThumbnailRows", System.Convert.ToString(this.m_nRows));
+			Vigil.Core.CRegistry.WriteRegKey(Microsoft.Win32.RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZENLELIX Tech\\Vigil POS\\", "ThumbnailCols", System.Convert.ToString(this.m_nCols));
 
 			if (m_oFetcher != null)
 			{
@@ -493,8 +493,8 @@ namespace VIGILClient.VPOS.UI
                                                                                       CPOSDisplay.EnumDisplayColumns.eValueNum };
 			this.m_oPOSDisplay.SetColumns(oColumns);
 
-			CListViewSettings.LoadListViewColumnOrder(this.lvwPOS, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZenleBex\\Vigil POS\\", "POSThumbnailColOrder", "10,8,7,5,6,4,1,2,3,9");
-			CListViewSettings.LoadListViewColumnWidths(this.lvwPOS, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZenleBex\\Vigil POS\\", "POSThumbnailColPositions", "840,1980,900,630,1440,1110,510,3825,780,705");
+			CListViewSettings.LoadListViewColumnOrder(this.lvwPOS, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZENLELIX Tech\\Vigil POS\\", "POSThumbnailColOrder", "10,8,7,5,6,4,1,2,3,9");
+			CListViewSettings.LoadListViewColumnWidths(this.lvwPOS, Microsoft.Win32.Registry.CurrentUser, "SOFTWARE\\ZENLELIX Tech\\Vigil POS\\", "POSThumbnailColPositions", "840,1980,900,630,1440,1110,510,3825,780,705");
 		}
 
 		private void InitPages()

@@ -86,7 +86,7 @@ namespace Vigil.COMWrapper
             // machine-wide recorder key is read and the global flag only gets recorded.
             if (IsUseDVRExportDestinations)
             {
-                _myComDelegate.Load(Registry.LocalMachine, @"Software\CSI Tech\Vigil DVR");
+                _myComDelegate.Load(Registry.LocalMachine, @"Software\ZENLELIX Tech\Vigil DVR");
             }
             else
             {
@@ -94,11 +94,11 @@ namespace Vigil.COMWrapper
                 // the current user hive, at the same subkey path.
                 if (bUseGlobalExportDestinations)
                 {
-                    _myComDelegate.Load(Registry.LocalMachine, @"Software\CSI Tech\Vigil Client");
+                    _myComDelegate.Load(Registry.LocalMachine, @"Software\ZENLELIX Tech\Vigil Client");
                 }
                 else
                 {
-                    _myComDelegate.Load(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client");
+                    _myComDelegate.Load(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client");
                 }
             }
         }
@@ -119,12 +119,12 @@ namespace Vigil.COMWrapper
             // per user can be saved machine-wide.
             if (bUseGlobalExportDestinations)
             {
-                _myComDelegate.Save(Registry.LocalMachine, @"Software\CSI Tech\Vigil Client");
+                _myComDelegate.Save(Registry.LocalMachine, @"Software\ZENLELIX Tech\Vigil Client");
                 IsChanged = false;
             }
             else
             {
-                _myComDelegate.Save(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client");
+                _myComDelegate.Save(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client");
                 IsChanged = false;
             }
         }
@@ -136,7 +136,7 @@ namespace Vigil.COMWrapper
         {
             // Writes to a subkey of the client key in the current user hive only, whatever hive
             // Load used, and does not touch IsChanged.
-            _myComDelegate.Save(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\VolatileDestinations");
+            _myComDelegate.Save(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\VolatileDestinations");
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace Vigil.COMWrapper
         public void DeleteVolatile()
         {
             // Removes the whole subkey written by SaveVolatile.
-            Vigil.Core.CRegistry.DeleteRegKey(Registry.CurrentUser, @"Software\CSI Tech\Vigil Client\VolatileDestinations");
+            Vigil.Core.CRegistry.DeleteRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\VolatileDestinations");
         }
 
         /// <summary>

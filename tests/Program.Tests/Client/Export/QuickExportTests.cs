@@ -150,7 +150,7 @@ namespace Program.Tests.Client.Export
         [Fact]
         public void InstantExportDestinationsAreKeptInTheirOrder()
         {
-            const string key = @"Software\CSI Tech\Vigil Client";
+            const string key = @"Software\ZENLELIX Tech\Vigil Client";
             object saved = Registry.CurrentUser.CreateSubKey(key).GetValue("LiveSaveSnapshotPath");
             try
             {

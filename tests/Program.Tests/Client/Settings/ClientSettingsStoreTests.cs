@@ -68,13 +68,13 @@ namespace Program.Tests.Client.Settings
     {
         public void Dispose()
         {
-            CRegistry.DeleteRegKey(Registry.CurrentUser, @"Software\ZenleBex\Vigil Client", "Logins");
+            CRegistry.DeleteRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "Logins");
         }
 
         [Fact]
         public void LoginsAreStoredEncodedAndNumberedAgainAfterARemoval()
         {
-            CRegistry.DeleteRegKey(Registry.CurrentUser, @"Software\ZenleBex\Vigil Client", "Logins");
+            CRegistry.DeleteRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "Logins");
             var history = new LoginAccountsHistory();
             // With nothing saved, an administrator and a user are offered.
             Assert.Equal(new[] { "administrator", "user" }, new List<string>(history.LoginAccounts.Value.Keys).ToArray());
@@ -86,7 +86,7 @@ namespace Program.Tests.Client.Settings
             };
             history.LoginAccounts.Value = logins;
             history.Save();
-            Assert.NotEqual("Ann", CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZenleBex\Vigil Client\Logins", "ClientUser0"));
+            Assert.NotEqual("Ann", CRegistry.ReadRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\Logins", "ClientUser0"));
 
             logins.Remove("ann");
             history.LoginAccounts.Value = new Dictionary<string, CLogin>(logins);
