@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Xml;
 using Microsoft.Win32;
 using Vigil.Core;
 using VIGILClient.ClientSettings;
@@ -99,6 +102,38 @@ namespace Program.Tests.Client.Settings
             Assert.Equal(CLogin.UserGroupType.eAdministrators, bob.Group);
             Assert.Equal("Lobby", bob.DefaultView);
             Assert.True(loaded.ContainsKey("bob"));
+        }
+    }
+
+    /// <summary>The settings export takes the client's key with the settings the pages keep under it.</summary>
+    public class SettingsTransferTests : IDisposable
+    {
+        public void Dispose()
+        {
+            CRegistry.DeleteRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "Treeview");
+        }
+
+        [Fact]
+        public void ExportHoldsTheTreeViewChoice()
+        {
+            var treeview = new TreeviewSettings();
+            treeview.ShowAudio.Value = false;
+            Assert.True(treeview.Save());
+            string file = Path.GetTempFileName();
+            try
+            {
+                Assert.True(new CSettingsTransfer().Export(file, false));
+
+                var xml = new XmlDocument();
+                xml.Load(file);
+                string reg = Encoding.UTF8.GetString(Convert.FromBase64String(xml.DocumentElement["reg"].InnerText));
+                // Mono keeps key names in lower case.
+                Assert.Contains("\\Vigil Client\\Treeview\tShowAudio\t0", reg, StringComparison.OrdinalIgnoreCase);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }
