@@ -1400,12 +1400,75 @@ namespace VIGILClient.Live
 
         public void ChangePhysicalPTZPreset(int physicalPresetNo)
         {
+            int nLiveCount = LocalServices.LiveProvider.LiveFeedCount();
 
+            try
+            {
+                // The menu offers only existing presets; the key becomes a physical PTZ key (type 36)
+                // with the preset number, as a physical preset node of the tree holds it.
+                string tvcKey = CTreeViewClient.ReplaceTVCFieldOfKey(LiveKey, CTreeViewClient.EnumTVCKeyField.eTVCFieldID,
+                    ((int)CTreeViewClient.EnumTVCType.eTVCPhysicalPTZ).ToString());
+
+                tvcKey = CTreeViewClient.ReplaceTVCFieldOfKey(tvcKey,
+                    CTreeViewClient.EnumTVCKeyField.eTVCFieldPhysicalPTZPresetNO, physicalPresetNo.ToString());
+
+                // If another window already shows this key, that one is used and this view is left
+                // unchanged.
+                if (LocalServices.LiveProvider.FindExistingLive(tvcKey))
+                {
+                    return;
+                }
+
+                LiveKey = tvcKey;
+                CameraPTZPresetName = LiveFeed.Server.GetPhysicalPTZPreset(CameraNumber, physicalPresetNo).Description;
+                Text = string.Empty;
+
+                LiveFeed.View(LiveFeed.Server, CameraNumber, -1, physicalPresetNo, false);
+
+                // View resets the stream mode; it is set again as for a digital preset.
+                bool bUseSubStreamOrReduceResolution = nLiveCount > 1;
+
+                if (bUseSubStreamOrReduceResolution && LiveFeed.StreamTypeManuallySelected)
+                {
+                    bUseSubStreamOrReduceResolution = LiveFeed.SubStreamOrReducedStreamManuallySelected;
+                }
+
+                if (LiveFeed.Server.IsSubStreamEnabled(LiveFeed.CameraNumber))
+                {
+                    LiveFeed.SubStream = bUseSubStreamOrReduceResolution;
+                }
+                else if (LiveFeed.Server.IsAllowRapidStreamOnLive)
+                {
+                    if (SettingsManager.GetSettingInstance<LiveVideoSettings>().ReducedResolution || LiveFeed.StreamTypeManuallySelected)
+                    {
+                        LiveFeed.ReducedResolution = bUseSubStreamOrReduceResolution;
+                    }
+                }
+
+                m_bLastSubStream = SubStream;
+                snapController.Title = GetTitle();
+            }
+            catch (Exception exc)
+            {
+                if (LiveFeed.Server == null)
+                {
+                    VigilMessageBox.Show(Languages.GetLanString("IDS_NOTCONNECTEDTOSERVER") + Languages.GetLanString("IDS_CONNECTANDTRYAGAIN"), Languages.GetLanString("IDS_ERRNOTCONNECTED"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    LocalServices.ServersUi.Show();
+                }
+                else
+                {
+                    VigilMessageBox.Show(exc.Message, Languages.GetLanString("IDS_ERRNOTCONNECTED"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
         }
 
         public void EnableFocus()
         {
-
+            // A live box has no timeline row, so only the activation applies.
+            if (!IsDisposed)
+            {
+                Activate();
+            }
         }
 
         /// <summary>
