@@ -2618,8 +2618,8 @@ namespace VIGILClient.Playback
                     }
                     Program.MainForm.mnuRemoveFeed.Available = true;
                     Program.MainForm.mnuCopyImgZoomed.Available = ((MskScreen.ZoomFactor != 1.0f) || (MskScreen.DigitalZoomFactor != 0));
-                    Program.MainForm.mnuQuadView.Available = Player.IsWideAngleCam && Player.WideAngleCtrl == eViewMode.eQuadViewMode;
-                    Program.MainForm.mnuPanoramaView.Available = Player.IsWideAngleCam && Player.WideAngleCtrl == eViewMode.ePanaViewMode;
+                    Program.MainForm.mnuQuadView.Available = Player.IsWideAngleCam && Player.WideAngleCtrl == eViewMode.ePanaViewMode;
+                    Program.MainForm.mnuPanoramaView.Available = Player.IsWideAngleCam && Player.WideAngleCtrl == eViewMode.eQuadViewMode;
                     if (PanoramaPTZRegisted)
                     {
                         bool ptzControlAvailable = Server.CameraControlTypes[CameraNumber] == EnumCameraType.ePanaPTZ ||
