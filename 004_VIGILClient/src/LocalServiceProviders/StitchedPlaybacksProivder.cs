@@ -140,7 +140,7 @@ namespace VIGILClient.LocalServiceProviders
                     bool bAutomaticRestart;
                     CPlayback oPlayback;
                     
-                    if (RunningPlaybacksManager.CreatePlaybackWindow(parameters, -1, false, ref oParser, null, out bAutomaticRestart, out oPlayback, null, null,true))
+                    if (RunningPlaybacksManager.CreatePlaybackWindow(parameters, -1, false, ref oParser, null, out bAutomaticRestart, out oPlayback, null, null, isStitchedPlayback: true))
                     {
                         bResult = true;
                     }
