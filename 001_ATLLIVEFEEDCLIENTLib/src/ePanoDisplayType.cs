@@ -15,6 +15,8 @@ namespace ATLLIVEFEEDCLIENTLib
 		eSourceVideoOnly = 0,
 		eSourceAnd360 = 1,
 		eGlobal2DAnd3D = 2,
-		eSourceDisabled = 3
+		eSourceDisabled = 3,
+		// Named by the client for a camera without panorama support; a value no other member has.
+		PANO_NOT_SUPPORT = -1
 	}
 }

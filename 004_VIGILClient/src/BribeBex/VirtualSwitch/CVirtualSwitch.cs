@@ -524,7 +524,7 @@ namespace VIGILClient.VirtualSwitch
 
             // The camera is added only for PTZ feeds whose panorama mode is supported; others
             // still become the last feed, so the old camera stays removed.
-            if (liveFeed.PTZEnabled && liveFeed.LiveFeedObject.get_PanoDisplayCtrl(liveFeed.CameraNumber) != ePanoDisplayType.eSourceVideoOnly)
+            if (liveFeed.PTZEnabled && liveFeed.LiveFeedObject.get_PanoDisplayCtrl(liveFeed.CameraNumber) != ePanoDisplayType.PANO_NOT_SUPPORT)
             {
                 _cameraControlForm.AddCamera(liveFeed.CameraName, liveFeed.CameraNumber, liveFeed.Server, true);
                 _cameraControlForm.EnsureCameraSelected();
