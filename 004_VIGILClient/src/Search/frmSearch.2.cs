@@ -105,6 +105,8 @@ namespace VIGILClient.Search
             // width and zoom level 0.
             ResetZoom();
             tlVisualSearch.Rows.Clear();
+            // The restricted footage is collected again below for the servers of these results.
+            restrictededFootageItemsFromSearchedServers.Clear();
 
             // Rows that are close enough together on screen are merged. The threshold is the span
             // in whole minutes plus one, divided by two plus the number of default zoom steps in
@@ -240,7 +242,7 @@ namespace VIGILClient.Search
                         }
 
                         // Restricted footage is collected only for servers that returned alarm
-                        // data. It is appended to a list that this method never clears.
+                        // data.
                         GetRestrictedFootage(server);
                     }
                 }
