@@ -106,19 +106,15 @@ namespace VIGILClient.MainUI
             }
         }
 
-        /// <summary>
-        /// The hot spot's camera (numbered from 1) in a live view, at its physical preset (numbered
-        /// from 1; 0 is none) as a physical preset node of the tree opens it.
-        /// </summary>
+        /// <summary>The hot spot's camera (numbered from 1) in a live view.</summary>
         private void ShowLive(CHotSpot hs)
         {
             CServer server = FindServer(hs);
             if (server == null || hs.CameraNumber < 1) return;
 
-            var type = hs.Preset > 0 ? CTreeViewClient.EnumTVCType.eTVCPhysicalPTZ : CTreeViewClient.EnumTVCType.eTVCCamera;
             var node = new TreeNode(server.GetCameraName(hs.CameraNumber - 1))
             {
-                Name = CTreeViewClient.TVCKey(type, server, hs.CameraNumber - 1, physicalPTZNO: hs.Preset - 1)
+                Name = CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCCamera, server, hs.CameraNumber - 1)
             };
             LocalServices.LiveProvider.ShowLive(node, false);
         }
