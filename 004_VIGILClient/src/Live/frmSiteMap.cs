@@ -106,7 +106,10 @@ namespace VIGILClient.MainUI
             }
         }
 
-        /// <summary>The hot spot's camera (numbered from 1) in a live view.</summary>
+        /// <summary>
+        /// The hot spot's camera (numbered from 1) in a live view; a hot spot with a preset (numbered
+        /// from 1, 0 is none) moves the camera there, as the joystick's preset command does.
+        /// </summary>
         private void ShowLive(CHotSpot hs)
         {
             CServer server = FindServer(hs);
@@ -116,7 +119,12 @@ namespace VIGILClient.MainUI
             {
                 Name = CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCCamera, server, hs.CameraNumber - 1)
             };
-            LocalServices.LiveProvider.ShowLive(node, false);
+            if (!LocalServices.LiveProvider.ShowLive(node, false) || hs.Preset < 1) return;
+
+            var cameraControl = new ATLLIVEFEEDCLIENTLib.CameraControlClientClass();
+            cameraControl.Initialize(server.RemoteServer, server.GetIPPort(CClientServer.EnumIPPortIndex.eCameraControlPort));
+            cameraControl.EncryptData = server.UseEncryption;
+            cameraControl.GotoPreset(hs.CameraNumber - 1, hs.Preset - 1);
         }
 
         /// <summary>Switches the hot spot's relay (numbered from 0) to the other state the server reports.</summary>
