@@ -257,6 +257,7 @@ namespace VIGILClient.ClientSettings
             result &= CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, RegistryKey, "PlaybackDiskCacheLimit", PlaybackDiskCacheLimit.ToString());
 
             result &= CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, RegistryKey, "PlaybackScrubCacheLimitMB", ScrubCacheLimitMB.ToString());
+            result &= CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, RegistryKey, "PlaybackScrubThreads", ScrubThreads.ToString());
 
             // The camera-info flag is written using the item's own ToString and read back with
             // ToBooleanWithDefault. The two must stay compatible.

@@ -177,10 +177,10 @@ namespace VIGILClient.ClientSettings.UI
 
         private void ChkMultiServerSearch_CheckedChanged(object sender, EventArgs e)
         {
-            // Visible reads false while this control or any parent is not shown, as during
-            // construction. A change raised then, or while the group is hidden, writes nothing and
-            // leaves the other frames' enabled state as the designer set it.
-            if (!gbMultiServerSearch.Visible)
+            // While the group is hidden (client as main interface) a change writes nothing and
+            // leaves the other frames' enabled state as the designer set it. Visible itself reads
+            // false while the page is being built, so the stored setting decides.
+            if (SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface)
                 return;
 
             // Preserving selected servers only applies when multi-server search is on. The
