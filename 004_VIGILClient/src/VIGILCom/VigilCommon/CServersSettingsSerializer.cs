@@ -617,7 +617,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 {
                     var iNum = NoneExceptionConvert.ToInt32WithDefault(IniFileAccessor.GetIniString(sFileName, INI_SECTION_MAIN, INI_KEY_NUMBER_SERVER, ""), 0);
 
-                    for (var ii = 0; ii < iNum; ii++)
+                    for (var ii = 1; ii <= iNum; ii++)
                     {
                         var section = INI_SECTION_SERVERS + ii;
                         IniFileAccessor.SetIniString(sFileName, section, INI_KEY_PASSWORD, SecurityHelper.EncryptPassword(IniFileAccessor.GetIniString(sFileName, section, INI_KEY_PASSWORD, "")));

@@ -60,6 +60,21 @@ namespace Program.Tests.Client.Settings
         }
 
         [Fact]
+        public void AnOldListsPlainPasswordsAreEncryptedOnLoadUpToTheLastServer()
+        {
+            // The store's own file: an absolute data path stands for itself.
+            var store = new CServersSettingsSerializer(Path.GetDirectoryName(_file));
+            File.WriteAllText(_file, "[MAIN]\r\nNumberServers=2\r\n" +
+                "[SERVER1]\r\nGUID=A1\r\nUserName=operator\r\nPassword=pw 1\r\n" +
+                "[SERVER2]\r\nGUID=B2\r\nUserName=operator\r\nPassword=pw 2\r\n");
+
+            Assert.True(store.LoadFromLocal(out _, out SortedList<string, CServer> loaded, out _, "", ""));
+
+            Assert.Equal("pw 1", loaded["a1"].Password);
+            Assert.Equal("pw 2", loaded["b2"].Password);
+        }
+
+        [Fact]
         public void AnEncryptedListNeedsItsKeyAndAnExpiredListIsDeleted()
         {
             var sites = new List<ServerGroup>();
