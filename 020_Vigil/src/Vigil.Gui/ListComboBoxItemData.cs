@@ -33,7 +33,7 @@ namespace Vigil.Gui
             comboBox.EndUpdate();
         }
 
-        /// <summary>Index of the first entry whose Data equals the value; -1 when there is none.</summary>
+        /// <summary>Selects the first entry whose Data equals the value and returns its index; -1 when there is none.</summary>
         public static int FindItemDataIndex(ComboBox comboBox, TValue data)
         {
             for (int i = 0; i < comboBox.Items.Count; i++)
@@ -41,6 +41,7 @@ namespace Vigil.Gui
                 if (comboBox.Items[i] is ListComboBoxItemData<TText, TValue> entry
                     && EqualityComparer<TValue>.Default.Equals(entry.Data, data))
                 {
+                    comboBox.SelectedIndex = i;
                     return i;
                 }
             }

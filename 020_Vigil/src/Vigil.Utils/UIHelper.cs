@@ -27,11 +27,11 @@ namespace Vigil.Utils
 
         /// <summary>
         /// Leaves the text when it is a whole number from min to max, otherwise replaces it with
-        /// fallbackText.
+        /// fallbackText. A max below min (a long bound read as an int gives 0) sets no upper bound.
         /// </summary>
         public static void ValidateNumericTextBox(TextBox textBox, int min, int max, string fallbackText = "")
         {
-            if (!int.TryParse(textBox.Text, out int value) || value < min || value > max)
+            if (!long.TryParse(textBox.Text, out long value) || value < min || (max >= min && value > max))
             {
                 textBox.Text = fallbackText;
             }

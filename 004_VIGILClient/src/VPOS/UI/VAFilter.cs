@@ -41,6 +41,7 @@ public class VAFilter : UserControl
 
     private void InitComboBoxes()
     {
+        ((ComboBox)this.cboCompare).Items.Clear();
         ((ComboBox)this.cboCompare).Items.Add(new ListComboBoxItemData<string, CGlobals.EnumPriceCompareType>(Languages.GetLanString("IDS_GREATER_EQUAL"), CGlobals.EnumPriceCompareType.eGreaterOrEqual));
         ((ComboBox)this.cboCompare).Items.Add(new ListComboBoxItemData<string, CGlobals.EnumPriceCompareType>(Languages.GetLanString("IDS_EQUAL"), CGlobals.EnumPriceCompareType.eEqualTo));
         ((ComboBox)this.cboCompare).Items.Add(new ListComboBoxItemData<string, CGlobals.EnumPriceCompareType>(Languages.GetLanString("IDS_LESS_EQUAL"), CGlobals.EnumPriceCompareType.eLessOrEqual));
@@ -97,8 +98,10 @@ public class VAFilter : UserControl
             if (value)
             {
                 // Combos are rebuilt before Checked is set. The CheckStateChanged handler then
-                // runs Connect against lists that are already filled.
+                // runs Connect; a box already ticked raises no event, so Connect runs here.
                 InitComboBoxes();
+                if (this.chkVAEnable.Checked)
+                    Connect();
             }
            this.chkVAEnable.Checked = value; 
         }

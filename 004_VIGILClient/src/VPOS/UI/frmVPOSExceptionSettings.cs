@@ -513,10 +513,9 @@ namespace VIGILClient.VPOS.UI
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     string address = dlg.txtAddress.Text.Trim();
-                    // Editing the only entry to the same address would fail the uniqueness test
-                    // against itself, so a list with one item skips the check. With more items,
-                    // saving an unchanged address is rejected as a duplicate.
-                    if (!IsEmailUnique(lvw, address) && lvw.Items.Count != 1)
+                    // An unchanged address would fail the uniqueness test against itself, so it
+                    // skips the check.
+                    if (address != selItem.Text && !IsEmailUnique(lvw, address))
                     {
                         VigilMessageBox.Show(
                             Languages.GetLanString("IDS_ENTRYNOTUNIQUE"),

@@ -527,7 +527,7 @@ namespace VIGILClient.VPOS.UI
             if (!string.IsNullOrEmpty(txtPOSidx.Text))
             {
                 // The upper bound is parsed from long.MaxValue as an int, so the conversion falls
-                // back to 0.
+                // back to 0, which the helper reads as no upper bound.
                 Vigil.Utils.UIHelper.ValidateNumericTextBox(txtPOSidx, 1, Vigil.Utils.NoneExceptionConvert.ToInt32WithDefault(long.MaxValue.ToString(), 0));
                 // Index and receipt exclude each other. Each TextChanged handler clears the other
                 // field, and setting the field to empty does not clear back again.

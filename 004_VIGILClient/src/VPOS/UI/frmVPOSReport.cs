@@ -755,15 +755,12 @@ namespace VIGILClient.VPOS.UI
 
                     }
 
-                    // Use the report name to set a default subject
-                    _frmVPOSEmailSettings.txtSubject.Text = m_sCurrentReportName;
-
-                    // display the email settings form:
+                    // display the email settings form, the report name as its default subject:
                     _frmVPOSEmailSettings.Display(m_oSettings,
                                                   CreateTextReport(),
                                                   html,
                                                   false,
-                                                  "",
+                                                  m_sCurrentReportName,
                                                   "",
                                                   Languages.GetLanString("IDS_EMAIL_PAGE"));
                 }
