@@ -88,10 +88,9 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 				request.AddParam("DataSource", rule.DataSource);
 				request.AddParam("CountType", ((int)rule.CountType).ToString());
 				request.AddParam("GenerateTags", rule.GenerateTags.ToString());
-				// "N2" uses the current culture, with group separators and two decimals (1234.5
-				// becomes "1,234.50" in en-US). The reader above parses with the invariant
-				// culture.
-				request.AddParam("MaxNormalValue", rule.MaxNormalValue.ToString("N2"));
+				// "N2" gives group separators and two decimals (1234.5 becomes "1,234.50"), in the
+				// invariant culture the reader above parses with.
+				request.AddParam("MaxNormalValue", rule.MaxNormalValue.ToString("N2", System.Globalization.NumberFormatInfo.InvariantInfo));
 				request.AddParam("Rank", rank.ToString());
 				request.AddParam("ShowAverageOnOverview", rule.ShowAverageOnOverview.ToString());
 

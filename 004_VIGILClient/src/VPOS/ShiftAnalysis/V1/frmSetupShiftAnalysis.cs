@@ -116,15 +116,13 @@ public partial class frmSetupShiftAnalysis : Vigil.Gui.Forms.FormVigilBase
         if (this.lvwRules.SelectedIndices.Count > 0)
         {
             int index = this.lvwRules.SelectedIndices[0];
-            ShiftAnalysisRule rule = this.reportRules[index];
+            ShiftAnalysisRule rule = (ShiftAnalysisRule)this.lvwRules.Items[index].Tag;
             using (frmEditShiftAnalysisRule frmEditRule = new frmEditShiftAnalysisRule(this.vposExceptions, rule))
             {
                 if (frmEditRule.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    // Removing and inserting at the same index keeps the edited rule in its place
-                    // in the order.
-                    this.reportRules.Remove(rule);
-                    this.reportRules.Insert(index, frmEditRule.GetRule());
+                    // The edited rule replaces the old one in its place in the order.
+                    this.reportRules[this.reportRules.IndexOf(rule)] = frmEditRule.GetRule();
                     this.RefreshRules(index);
                 }
             }
@@ -141,13 +139,10 @@ public partial class frmSetupShiftAnalysis : Vigil.Gui.Forms.FormVigilBase
         {
             if (Vigil.Gui.VigilMessageBox.Show(Languages.GetLanString("IDS_PROMPT_DELETE_RULES", false), this.Text, System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.OK)
             {
-                // SelectedIndices is in ascending order, so removal runs from the highest index
-                // down and earlier removals never shift the indices still to come. With rows 1 and
-                // 3 selected, 3 goes first and then 1. Going upward would remove 1, after which
-                // the old row 3 sits at 2 and the wrong rule would go.
-                for (int i = count - 1; i >= 0; i--)
+                // Each row holds its rule in Tag; rules without a row keep their place.
+                foreach (System.Windows.Forms.ListViewItem item in this.lvwRules.SelectedItems)
                 {
-                    this.reportRules.RemoveAt(this.lvwRules.SelectedIndices[i]);
+                    this.reportRules.Remove((ShiftAnalysisRule)item.Tag);
                 }
 
                 this.RefreshRules();
@@ -174,6 +169,7 @@ public partial class frmSetupShiftAnalysis : Vigil.Gui.Forms.FormVigilBase
             {
                 // We found the VPOS exception or it is a custom query.
                 System.Windows.Forms.ListViewItem item = this.lvwRules.Items.Add(rule.Name);
+                item.Tag = rule;
                 if (rule.CountType == ShiftAnalysisRule.EnumCountType.Occurrences)
                 {
                     item.SubItems.Add(Languages.GetLanString("IDS_OCCURRENCES", false));
@@ -303,12 +299,12 @@ public partial class frmSetupShiftAnalysis : Vigil.Gui.Forms.FormVigilBase
         if (this.lvwRules.SelectedIndices.Count > 0 &&
             this.lvwRules.SelectedIndices[0] > 0)
         {
-            // Example: with the rule at index 2, it is removed and reinserted at 1, and row 1 is
-            // then selected.
+            // Example: with the rule at row 2, it is removed and reinserted before the rule of row
+            // 1, and row 1 is then selected.
             int index = this.lvwRules.SelectedIndices[0];
-            ShiftAnalysisRule rule = this.reportRules[index];
+            ShiftAnalysisRule rule = (ShiftAnalysisRule)this.lvwRules.Items[index].Tag;
             this.reportRules.Remove(rule);
-            this.reportRules.Insert(index - 1, rule);
+            this.reportRules.Insert(this.reportRules.IndexOf((ShiftAnalysisRule)this.lvwRules.Items[index - 1].Tag), rule);
             this.RefreshRules(index - 1);
         }
     }
@@ -323,12 +319,12 @@ public partial class frmSetupShiftAnalysis : Vigil.Gui.Forms.FormVigilBase
         if (this.lvwRules.SelectedIndices.Count > 0 &&
             this.lvwRules.SelectedIndices[0] < (this.lvwRules.Items.Count - 1))
         {
-            // Example: with the rule at index 0, it is removed and reinserted at 1, and row 1 is
-            // then selected.
+            // Example: with the rule at row 0, it is removed and reinserted after the rule of row
+            // 1, and row 1 is then selected.
             int index = this.lvwRules.SelectedIndices[0];
-            ShiftAnalysisRule rule = this.reportRules[index];
+            ShiftAnalysisRule rule = (ShiftAnalysisRule)this.lvwRules.Items[index].Tag;
             this.reportRules.Remove(rule);
-            this.reportRules.Insert(index + 1, rule);
+            this.reportRules.Insert(this.reportRules.IndexOf((ShiftAnalysisRule)this.lvwRules.Items[index + 1].Tag) + 1, rule);
             this.RefreshRules(index + 1);
         }
     }

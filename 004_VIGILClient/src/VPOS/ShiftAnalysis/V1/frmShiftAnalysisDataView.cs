@@ -250,13 +250,16 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 			var idx = dgData[colIdx.Index, dgData.SelectedRows[0].Index].Value.ToString()!;
 
 			ATLPARSERLib.Parser receiptParser;
-			if (receiptParsers.ContainsKey(receiptNum))
+			// Receipt numbers repeat, so the cache is keyed by the number and the row's time.
+			var timestamp = dgData[colTimestamp.Index, dgData.SelectedRows[0].Index].Value.ToString()!;
+			var receiptKey = receiptNum + " " + timestamp;
+			if (receiptParsers.ContainsKey(receiptKey))
 			{
-				receiptParser = receiptParsers[receiptNum];
+				receiptParser = receiptParsers[receiptKey];
 			}
 			else
 			{
-				var posTime = DateTime.Parse(dgData[colTimestamp.Index, dgData.SelectedRows[0].Index].Value.ToString()!);
+				var posTime = DateTime.Parse(timestamp);
 				var fromStr = CGlobals.FormatDateTime(posTime.AddHours(-1), true);
 				var toStr = CGlobals.FormatDateTime(posTime.AddHours(1), true);
 				var sql = $"SELECT * FROM vw_posdata WHERE receipt_no = '{receiptNum.Replace("'", "''")}' AND server_time BETWEEN '{fromStr}' AND '{toStr}' ORDER BY idx";
@@ -269,7 +272,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 
 			if (receiptParser is not null)
 			{
-				receiptParsers[receiptNum] = receiptParser;
+				receiptParsers[receiptKey] = receiptParser;
 				string subtitle = Languages.GetLanString("IDS_RECEIPT_NUMBER") + " " + receiptNum;
 				if (this.dataViewForm is null || dataViewForm.IsDisposed)
 				{

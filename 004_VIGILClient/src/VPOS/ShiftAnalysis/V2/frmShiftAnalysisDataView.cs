@@ -554,17 +554,19 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 
             // Look for receipt data.
             Parser dataPars;
-            // Receipt results are cached by receipt number for the life of this form. Opening the
-            // same receipt number again reuses the first result without querying the server.
-            if (receiptParsers.ContainsKey(receiptNo))
+            // Receipt results are cached by receipt number and row time for the life of this form,
+            // as receipt numbers repeat. Opening the same row's receipt again reuses the first
+            // result without querying the server.
+            string timestampField = dgData[colTimestamp.Index, dgData.SelectedRows[0].Index].Value.ToString();
+            string receiptKey = receiptNo + " " + timestampField;
+            if (receiptParsers.ContainsKey(receiptKey))
             {
                 // Use locally cached one.
-                dataPars = receiptParsers[receiptNo];
+                dataPars = receiptParsers[receiptKey];
             }
             else
             {
                 // Get receipt data around the specified timestamp in an hour timeframe.
-                string timestampField = dgData[colTimestamp.Index, dgData.SelectedRows[0].Index].Value.ToString();
                 DateTime timestamp = DateTime.Parse(timestampField);
                 // The query window is one hour either side of the selected row's timestamp. For
                 // example, a row at 14:30 searches from 13:30 to 15:30, which separates receipts
@@ -595,7 +597,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
             if (dataPars != null)
             {
                 // The result is cached only when the server returns a parser.
-                receiptParsers[receiptNo] = dataPars;
+                receiptParsers[receiptKey] = dataPars;
 
                 var subtitle = $"{Languages.GetLanString("IDS_RECEIPT_NUMBER")} {receiptNo}";
 
