@@ -975,10 +975,10 @@ namespace VIGILClient.POS
         private void HeaderContextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             System.Drawing.Rectangle listViewScreenRect = this.lvwPOSSearchResults.RectangleToScreen(System.Drawing.Rectangle.Empty);
-            // The header band is built from the list view's on-screen top and the header height
+            // The header band is built from the list view's on-screen corner and the header height
             // measured in the constructor; the menu opens only when the cursor's 1x1 box meets
             // that band, so a right-click on the rows never shows the column reset menu.
-            System.Drawing.Rectangle rHeader = new System.Drawing.Rectangle(this.lvwPOSSearchResults.Left, listViewScreenRect.Top, this.lvwPOSSearchResults.Width, m_nListViewHeaderHeight);
+            System.Drawing.Rectangle rHeader = new System.Drawing.Rectangle(listViewScreenRect.Left, listViewScreenRect.Top, this.lvwPOSSearchResults.Width, m_nListViewHeaderHeight);
             if (!rHeader.IntersectsWith(new System.Drawing.Rectangle(Cursor.Position, new System.Drawing.Size(1, 1))))
             {
                 e.Cancel = true;

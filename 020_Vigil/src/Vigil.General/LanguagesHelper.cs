@@ -60,10 +60,13 @@ namespace Vigil.General
             return DateTime.TryParse(StripDirectionalMarks(text), CultureInfo.CurrentCulture, DateTimeStyles.None, out _);
         }
 
-        /// <summary>Reads the text, without directional marks, as a date in the current culture; throws when it is none.</summary>
+        /// <summary>
+        /// Reads the text, without directional marks, as a date in the current culture; throws when
+        /// it is none. An empty text gives DateTime's default, the callers' "no time".
+        /// </summary>
         public static DateTime CDateRTL(string text)
         {
-            return DateTime.Parse(StripDirectionalMarks(text), CultureInfo.CurrentCulture);
+            return string.IsNullOrEmpty(text) ? default : DateTime.Parse(StripDirectionalMarks(text), CultureInfo.CurrentCulture);
         }
     }
 }
