@@ -38,7 +38,7 @@ namespace VIGILClient.DVRsSetup
 			SelectGroup(serverGroupKey);
 
 			// A new server polls alarms, POS and relays as CServer's defaults do.
-			chkServerAlarms.Checked = false;
+			chkServerAlarms.Checked = true;
 			udServerAlarmsCheckInterval.Value = 1;
 			chkLivePOS.Checked = true;
 			udLivePOS.Value = 1;
