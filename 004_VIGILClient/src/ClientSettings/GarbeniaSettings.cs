@@ -122,8 +122,6 @@ namespace VIGILClient.ClientSettings
                 // empty password.
                 if (!string.IsNullOrEmpty(encryptedPW)) { loginSettings.APIPassword = VIGILClient.VIGILCom.Helpers.SecurityHelper.DecryptPassword(encryptedPW); }
                 loginSettings.UseTokenAuth = CRegistry.ReadRegKey(Registry.CurrentUser, loginKeyName, "UseTokenAuth", "1") != "0";
-                // LicenseKey is read here but never written by SaveImpl. A saved login therefore
-                // reloads with this placeholder value.
                 loginSettings.LicenseKey = CRegistry.ReadRegKey(Registry.CurrentUser, loginKeyName, "APILicenseKey", "YOUR-API-LICENSE-KEY");
                 logins.Add(loginSettings);
 
@@ -197,6 +195,7 @@ namespace VIGILClient.ClientSettings
                 // it with DecryptPassword, so the two must stay paired.
                 CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, loginKey, "APIPassword", VIGILClient.VIGILCom.Helpers.SecurityHelper.EncryptPassword(loginSettings.APIPassword));
                 CRegistry.WriteRegKey(RegistryValueKind.DWord, Registry.CurrentUser, loginKey, "UseTokenAuth", loginSettings.UseTokenAuth ? "1" : "0");
+                CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, loginKey, SettingConstants.REG_KEY_GARBENIA_API_LICENSE_KEY, loginSettings.LicenseKey);
                 ++i;
             }
             #endregion

@@ -17,6 +17,7 @@ namespace VIGILClient.ClientSettings.UI
         private readonly StartupSettings startupSettings = SettingsManager.GetSettingInstance<StartupSettings>();
         private readonly LoginAccountsHistory loginAccountSettings = SettingsManager.GetSettingInstance<LoginAccountsHistory>();
         private readonly GarbeniaSettings garbeniaSettings = SettingsManager.GetSettingInstance<GarbeniaSettings>();
+        private readonly VCMSettings vcmSettings = SettingsManager.GetSettingInstance<VCMSettings>();
         private bool IsLoading { get; set; }
         #endregion Variables
 
@@ -89,8 +90,8 @@ namespace VIGILClient.ClientSettings.UI
         public override void Save()
         {
             // The base class handles the startup settings passed to its constructor. The login
-            // history and Garbenia settings are separate instances, so each is saved here, and
-            // only when dirty.
+            // history, Garbenia and VCM settings are separate instances, so each is saved here,
+            // and only when dirty.
             base.Save();
 
             if (loginAccountSettings.IsDirty)
@@ -102,11 +103,16 @@ namespace VIGILClient.ClientSettings.UI
             {
                 garbeniaSettings.Save();
             }
+
+            if (vcmSettings.IsDirty)
+            {
+                vcmSettings.Save();
+            }
         }
 
         public override void Cancel()
         {
-            // Same split as Save: the base class cancels the startup settings, and the two extra
+            // Same split as Save: the base class cancels the startup settings, and the three extra
             // instances are rolled back only if they changed.
             base.Cancel();
 
@@ -118,6 +124,11 @@ namespace VIGILClient.ClientSettings.UI
             if (garbeniaSettings.IsDirty)
             {
                 garbeniaSettings.Cancel();
+            }
+
+            if (vcmSettings.IsDirty)
+            {
+                vcmSettings.Cancel();
             }
         }
 

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using Vigil.Core;
 using VIGILClient.ClientSettings;
+using VIGILClient.ClientSettings.UI;
 using VIGILClient.VIGILCom.VigilCommon;
 using Xunit;
 
@@ -100,5 +103,72 @@ namespace Program.Tests.Client.Settings
             Assert.Equal("Lobby", bob.DefaultView);
             Assert.True(loaded.ContainsKey("bob"));
         }
+    }
+    /// <summary>The access-control logins the Startup page's Garbenia dialog edits.</summary>
+    public class GarbeniaSettingsTests : IDisposable
+    {
+        public void Dispose()
+        {
+            CRegistry.DeleteRegKey(Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client", "Garbenia");
+        }
+
+        [Fact]
+        public void ALoginsLicenceKeySurvivesSaveAndLoad()
+        {
+            var settings = new GarbeniaSettings();
+            settings.Logins.Value = new List<GarbeniaSettings.LoginSettings> { new GarbeniaSettings.LoginSettings { APIUsername = "guard", LicenseKey = "KEY-2024-17" } };
+            Assert.True(settings.Save());
+
+            Assert.Equal("KEY-2024-17", Assert.Single(new GarbeniaSettings().Logins.Value).LicenseKey);
+        }
+    }
+
+    /// <summary>The VCM list that the Startup page's Set VCM button edits.</summary>
+    [Collection("WinForms dialogs")]
+    public class StartupPageVCMListTests : IDisposable
+    {
+        private readonly List<CVCMInfo> _stored = VCMSettings.GetAllVCMInfo();
+
+        public void Dispose()
+        {
+            SettingsManager.GetSettingInstance<VCMSettings>().VCMs.Apply(_stored);
+            SettingsManager.GetSettingInstance<VCMSettings>().Save();
+        }
+
+        [Fact]
+        public void AnEditedListIsSavedWithThePageAndDroppedOnCancel() => UiThread.Run(() =>
+        {
+            using (var form = new Form())
+            {
+                var page = new StartupCategoryUI();
+                form.Controls.Add(page);
+                form.Show();
+                page.cmdSetVcm.Enabled = true;
+
+                void AddVCM(string name)
+                {
+                    var timer = new Timer { Interval = 50 };
+                    timer.Tick += (sender, e) =>
+                    {
+                        frmEditVCMs dialog = Application.OpenForms.OfType<frmEditVCMs>().FirstOrDefault(f => f.Visible);
+                        if (dialog == null) return;
+                        timer.Stop();
+                        dialog.VCMServers.Add(new CVCMInfo { Name = name, IPAddress = "10.0.0.9" });
+                        dialog.DialogResult = DialogResult.OK;
+                    };
+                    timer.Start();
+                    page.cmdSetVcm.PerformClick();
+                }
+
+                AddVCM("Head office");
+                page.Save();
+                Assert.Contains(VCMSettings.GetAllVCMInfo(), v => v.Name == "Head office");
+
+                AddVCM("Branch");
+                page.Cancel();
+                Assert.False(SettingsManager.GetSettingInstance<VCMSettings>().IsDirty);
+                Assert.DoesNotContain(VCMSettings.GetAllVCMInfo(), v => v.Name == "Branch");
+            }
+        });
     }
 }
