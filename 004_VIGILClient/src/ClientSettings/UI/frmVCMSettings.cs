@@ -318,7 +318,7 @@ internal class frmVCMSettings : FormVigilBase {
 
             var oRequest = new CRequest
 			{
-				ServerCommand = ATLREQUESTLib.eCommand.eHMLogin,
+				ServerCommand = ATLREQUESTLib.eCommand.eVCMCommand,
 				EncryptData = true
 			};
 
