@@ -47,7 +47,7 @@ namespace VIGILClient.Alarms
                 request.AddParam("SubCommand", "SetAlarmNotes");
                 request.AddParam("AlarmKey", ((IAlarm)alarm).Key);
                 request.AddParam("Notes", frm.Notes);
-                if (server.SendRequest(request) == null)
+                if (server.SendRequest(request).Field("Result", "") != "OK")
                     return false;
 
                 alarm.Notes = frm.Notes;
