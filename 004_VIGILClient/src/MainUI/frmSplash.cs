@@ -60,8 +60,6 @@ namespace VIGILClient.MainUI
                 lblLicenseTo.Text = "visit http://www.belbetec.example";
                 lblCompany.Text = "(555) 555-0100";
                 AssemblyCopyrightAttribute aca = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyCopyrightAttribute));
-                // Requires an AssemblyCopyrightAttribute on the executing assembly; without one,
-                // aca is null and this line throws.
                 lblCopyright.Text = aca.Copyright;
             }
             else
