@@ -134,12 +134,4 @@ namespace Vigil.Core
         /// <summary>The list key of the permission: "_" and the number, e.g. "_50".</summary>
         public string Key => "_" + PermID;
     }
-
-    /// <summary>A source that checks users' credentials and permissions.</summary>
-    public interface IPermissions
-    {
-        bool HasPermission(string username, int nPermID);
-
-        bool UserIsValid(string username, string pwd);
-    }
 }
