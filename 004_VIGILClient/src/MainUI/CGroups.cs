@@ -247,9 +247,6 @@ namespace VIGILClient.MainUI
 
         private static void LoadFormSet(string sSetKey, OrderedDictionary colFormInfo)
         {
-            Form theForm = null;
-            // theForm is declared outside the loop, so a later entry that opens nothing keeps the
-            // previous form and moves it again.
             for (int i = 0; i < colFormInfo.Count; i++)
             {
                 if (!String.IsNullOrEmpty(colFormInfo[i].ToString()))
@@ -270,6 +267,7 @@ namespace VIGILClient.MainUI
                     // Sixth element (5) is the WindowState
                     Int32 iWindowState = ((string)colFormParameters[5]).ToInt32WithDefault(0);
 
+                    Form theForm = null;
                     bool bMainView = false;
                     VIGILClient.VIGILCom.VigilCommon.CServer server =
                         LocalServices.DvrServers.GetServerByRemoteGUID(sKey, false);

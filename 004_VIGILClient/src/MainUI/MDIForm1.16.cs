@@ -372,13 +372,13 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
             {
                 if (issue == "VigilArchiveScheduledExportFailed")
                 {
-                    var title = Languages.GetLanString("IDS_ARCHIVE_SCHEDULE_EXPORT") + " [" + Program.CurrentSelectedDVR.Description + "]";
+                    var title = Languages.GetLanString("IDS_ARCHIVE_SCHEDULE_EXPORT") + " [" + server.Description + "]";
                     VigilMessageBox.Show(Languages.GetLanString("IDS_ARCHIVE_SCHEDULED_EXPORT_FAIL_MSG"), title,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else if (issue == "VigilArchiveScheduledExportRetentionFailed")
                 {
-                    var title = Languages.GetLanString("IDS_ARCHIVE_SCHEDULE_EXPORT") + " [" + Program.CurrentSelectedDVR.Description + "]";
+                    var title = Languages.GetLanString("IDS_ARCHIVE_SCHEDULE_EXPORT") + " [" + server.Description + "]";
                     VigilMessageBox.Show(Languages.GetLanString("IDS_ARCHIVE_SCHEDULED_EXPORT_RETENTION_FAIL_MSG"), title,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }

@@ -228,10 +228,9 @@ namespace VIGILClient.MainUI
                 return;
             }
 
-            // The interop pipe is stopped and the shutdown flag is set before any prompt is shown.
-            // If the user cancels, the flag is cleared again in the else branch at the end, but
-            // the pipe server stays stopped.
-            VIGILClient.ClientInterop.InteropPipeServer.StopServer();
+            // The shutdown flag is set before any prompt is shown. If the user cancels, it is
+            // cleared again in the else branch at the end. The interop pipe is stopped only once
+            // the close goes ahead.
             Program.IsAppShuttingDown = true;
 
             this.SaveWindowState();
@@ -247,6 +246,7 @@ namespace VIGILClient.MainUI
                     SetTaskbarState(this.preFullScreenTaskbarState);
                 }
 
+                VIGILClient.ClientInterop.InteropPipeServer.StopServer();
                 LocalServices.Garbenia.Deinitialize();
                 _myLogger.InfoFormat("Main UI is closing, Reason = {0}", eventArgs.CloseReason);
                 return;
@@ -329,6 +329,7 @@ namespace VIGILClient.MainUI
                 // This is set again because the kiosk and prompt branches may have run with it set
                 // above. It must stay true so CloseAllWindows closes frmExportingProgress too.
                 Program.IsAppShuttingDown = true;
+                VIGILClient.ClientInterop.InteropPipeServer.StopServer();
 
                 // Exports are cancelled before the windows are torn down, so the progress forms
                 // and their owners are closed with no export still writing.
@@ -621,6 +622,10 @@ namespace VIGILClient.MainUI
 
             try
             {
+                // One browser form is initialized and shown: the getter makes a new form while the
+                // current one has no handle yet.
+                TelreRex.frmDestinationBrowser browser = DestinationBrowser;
+
                 // Destination settings pick the registry root and key. The DVR key and the global
                 // client key are read from LocalMachine, and the per-user client key from
                 // CurrentUser.
@@ -628,22 +633,22 @@ namespace VIGILClient.MainUI
                 {
                     string subKeyStr = string.Empty;
                     subKeyStr = @"Software\ZENLELIX Tech\Vigil DVR";
-                    DestinationBrowser.Initialize(Microsoft.Win32.Registry.LocalMachine, subKeyStr, hasPermission, isAdmin);
+                    browser.Initialize(Microsoft.Win32.Registry.LocalMachine, subKeyStr, hasPermission, isAdmin);
                 }
                 else if (SettingsManager.GetSettingInstance<ClientSettings.DestinationsSettings>().UseGlobalExportDestination)
                 {
                     string subKeyStr = string.Empty;
                     subKeyStr = @"Software\ZENLELIX Tech\Vigil Client";
-                    DestinationBrowser.Initialize(Microsoft.Win32.Registry.LocalMachine, subKeyStr, hasPermission, isAdmin);
+                    browser.Initialize(Microsoft.Win32.Registry.LocalMachine, subKeyStr, hasPermission, isAdmin);
                 }
                 else
                 {
                     string subKeyStr = string.Empty;
                     subKeyStr = @"Software\ZENLELIX Tech\Vigil Client";
-                    DestinationBrowser.Initialize(Microsoft.Win32.Registry.CurrentUser, subKeyStr, hasPermission, isAdmin);
+                    browser.Initialize(Microsoft.Win32.Registry.CurrentUser, subKeyStr, hasPermission, isAdmin);
                 }
 
-                DestinationBrowser.ShowDialog(this);
+                browser.ShowDialog(this);
             }
             catch (COMException ex)
             {
