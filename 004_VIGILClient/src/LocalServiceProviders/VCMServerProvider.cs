@@ -351,9 +351,8 @@ namespace VIGILClient.LocalServiceProviders
                     sock.SilentProgress = true;
                     LocalServices.BusyAnimation.Socket = sock;
 
-                    // The version check runs against the previous ServerInfo; SetVCMInfo comes
-                    // only after it. The dialog's server name may therefore belong to the previous
-                    // server.
+                    SetVCMInfo(info);
+
                     if (!VCMVersionCheck(sock))
                     {
                         // A version rejection without cancel is not a skip, so the "continue with
@@ -361,8 +360,6 @@ namespace VIGILClient.LocalServiceProviders
                         skipped = sock.Cancelled;
                         break;
                     }
-
-                    SetVCMInfo(info);
 
                     Parser pars = GetDVRs(sock);
                     if (sock.Cancelled)

@@ -68,8 +68,7 @@ namespace VIGILClient.ClientSettings.UI
         }
 
         /// <summary>
-        /// The default of true marks a change. Callers pass false to disable OK after an action
-        /// that changed nothing.
+        /// The default of true marks a change.
         /// </summary>
         private void SetVCMSettingsChanged(bool isChanged = true)
         {
@@ -183,9 +182,12 @@ namespace VIGILClient.ClientSettings.UI
                     break;
             }
 
-            // OK reflects only the last action. A cancelled edit or a failed move disables it even
-            // if earlier actions changed the list.
-            SetVCMSettingsChanged(needApply);
+            // OK is switched on by any action that changed the list; a later cancelled edit or
+            // failed move leaves it on.
+            if (needApply)
+            {
+                SetVCMSettingsChanged();
+            }
         }
 
         /// <summary>
