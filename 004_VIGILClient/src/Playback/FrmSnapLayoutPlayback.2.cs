@@ -819,6 +819,10 @@ public partial class frmSnapLayoutPlayback : FormVigilBase, IPlaybackUI, IPlayba
         PlaybackContainer.PlaybackObject.Player.AllFramesCached2Disk += PlayerCacheEvent_AllFramesCached2Disk;
         PlaybackContainer.PlaybackObject.Player.DiskCacheCaching += PlayerCacheEvent_DiskCacheCaching;
         PlaybackContainer.PlaybackObject.Player.DiskCacheFull += PlayerCacheEvent_DiskCacheFull;
+        PlaybackContainer.PlaybackObject.SeekStart += OPlayback_SeekStart;
+        PlaybackContainer.PlaybackObject.SeekEnd += OPlayback_SeekEnd;
+        PlaybackContainer.PlaybackObject.StaleStatusChanged += OPlayback_StaleStatusChanged;
+        PlaybackContainer.PlaybackObject.FootageAdded += OPlayback_FootageAdded;
         snapController.WindowStatusChanged += SnapController_WindowStatusChanged;
 
 

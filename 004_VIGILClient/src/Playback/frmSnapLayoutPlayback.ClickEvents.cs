@@ -312,10 +312,10 @@ namespace VIGILClient.Playback
             lastRect_snapController_TransformComplete = currentRect;
 
             CPlayback playback = OPlayback;
-            // Zoom ratio is refreshed only when the size changed and the playback index is above
-            // zero. A box at index zero never gets this refresh here.
+            // Zoom ratio is refreshed only when the size changed and the box holds a playback
+            // (indexes start at 0).
             if (bSizeChanged
-                && m_nPlaybackIndex > 0
+                && m_nPlaybackIndex >= 0
                 && playback != null)
             {
                 playback.RefreshZoomRatio(true);
