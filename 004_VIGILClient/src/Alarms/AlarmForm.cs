@@ -680,13 +680,14 @@ namespace VIGILClient.Alarms
                 UpdateServerMetaData(oAlarm);
                 // While the first binding after showing the form is still pending, the binding
                 // timer is paused so it cannot rebind in the middle of this insert. It is enabled
-                // again at the end.
+                // again before either return.
                 if (this.StartCheckBounchAlarm) this.timerBinding.Enabled = false;
                 // The row is added even for alarms that NeedToHandleAlarm rejects just below. The
                 // grid's own server filter decides whether those rows are shown.
                 bReturn = UpdateAlarmGrid(oAlarm);
                 if (!NeedToHandleAlarm(oAlarm))
                 {
+                    if (this.StartCheckBounchAlarm) this.timerBinding.Enabled = true;
                     return false;
                 }
 
