@@ -119,14 +119,14 @@ namespace VIGILClient.Analytics
         {
             try
             {
-                // Extensions other than .bmp or .png copy the downloaded file unchanged. File.Copy
-                // fails if the target exists.
+                // Extensions other than .bmp or .png copy the downloaded file unchanged, over any
+                // existing file.
                 if (Path.GetExtension(exportFile).ToLower() == ".bmp")
                     heatmapImage.Save(exportFile, ImageFormat.Bmp);
                 else if (Path.GetExtension(exportFile).ToLower() == ".png")
                     heatmapImage.Save(exportFile, ImageFormat.Png);
                 else
-                    File.Copy(tempFile, exportFile);
+                    File.Copy(tempFile, exportFile, true);
             }
             catch (Exception ex)
             {

@@ -297,7 +297,7 @@ namespace VIGILClient.Analytics.Faces
             lastButton.Enabled = currentPage < lastPage;
         }
 
-        private CRequest GetSearchRequest(bool countOnly)
+        private CRequest GetSearchRequest(bool countOnly, int page)
         {
             // The date picker supplies the day and the separate time picker supplies the time of
             // day. Together they form one timestamp.
@@ -339,7 +339,7 @@ namespace VIGILClient.Analytics.Faces
             }
             // Offset is the zero-based page times the page size. For example, page index 2 gives
             // offset 100 and fetches records 100 to 149.
-            request.AddParam("Offset", (currentPage * RESULTS_PER_PAGE).ToString());
+            request.AddParam("Offset", (page * RESULTS_PER_PAGE).ToString());
             request.AddParam("Fetch", RESULTS_PER_PAGE.ToString());
             // Sent with every other parameter identical, so the count matches the rows fetched
             // next.
@@ -367,7 +367,7 @@ namespace VIGILClient.Analytics.Faces
 
             // First ask only for the count. The rows are requested only when the count is above
             // zero, so an empty search makes a single round trip.
-            ATLPARSERLib.Parser? output = Server.SendRequest(GetSearchRequest(true));
+            ATLPARSERLib.Parser? output = Server.SendRequest(GetSearchRequest(true, page));
 
             if ((output?.Field("Result", "") ?? "") != "OK")
             {
@@ -385,7 +385,7 @@ namespace VIGILClient.Analytics.Faces
             int.TryParse(output?.Field("Count", "") ?? "", out count);
             if (count > 0)
             {
-                output = Server.SendRequest(GetSearchRequest(false));
+                output = Server.SendRequest(GetSearchRequest(false, page));
 
                 if ((output?.Field("Result", "") ?? "") != "OK")
                 {
