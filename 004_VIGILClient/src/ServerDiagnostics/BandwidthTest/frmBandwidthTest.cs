@@ -150,9 +150,9 @@ namespace VIGILClient.ServerDiagnostics.BandwidthTest
         }
         void TestFinished(BandwidthTestUtility.EnumBandwidthTestType testType, BandwidthTestUtility.EnumBandwidthTransferType transferType)
         {
-            // Only the Download transfer type updates the button or rates the result. Any other
-            // transfer type finishing is ignored.
-            if (transferType == BandwidthTestUtility.EnumBandwidthTransferType.Download)
+            // The utility reports Finished for the whole test (AllType), which updates the button
+            // and rates the result. Any other transfer type finishing is ignored.
+            if (transferType == BandwidthTestUtility.EnumBandwidthTransferType.AllType)
             {
                 if (!this._bandwidthTestRunning)
                 {

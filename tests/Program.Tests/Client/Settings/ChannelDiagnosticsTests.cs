@@ -1,5 +1,9 @@
+using System.Reflection;
+using System.Windows.Forms;
 using BriraZo.NET;
 using VIGILClient.ServerDiagnostics;
+using VIGILClient.ServerDiagnostics.BandwidthTest;
+using VIGILClient.VIGILCom.VigilCommon;
 using Xunit;
 
 namespace Program.Tests.Client.Settings
@@ -50,6 +54,31 @@ namespace Program.Tests.Client.Settings
             ProvisionAbilityCheckers.Check(variable);
             Assert.True(variable.ProvisionAbilityInfo.AvgBitrate.IsCorrect);
             Assert.False(variable.ProvisionAbilityInfo.MaxBitrate.IsCorrect);
+        }
+    }
+
+    /// <summary>The bandwidth test dialog rates each test its utility reports finished.</summary>
+    public class BandwidthTestTests
+    {
+        const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Private).GetValue(owner);
+
+        [Fact]
+        public void AFinishedTestIsRatedFromItsSpeed()
+        {
+            using (var form = new frmBandwidthTest(new VigilServer { Description = "Site" }))
+            {
+                var utility = Field<BandwidthTestUtility>(form, "BTUtility");
+                Field<TextBox>(form, "txtSingleLiveDownloadSpeed").Text = "2,560";
+
+                // As ExecuteTest reports the end of a test.
+                typeof(BandwidthTestUtility).GetMethod("ReportTestStatus", Private).Invoke(utility, new object[] {
+                    BandwidthTestUtility.EnumBandwidthTestType.SingleLiveTest, BandwidthTestUtility.EnumBandwidthTransferType.AllType,
+                    BandwidthTestUtility.EnumBandwidthTestStatus.Finished });
+
+                Assert.Equal("Mid to High Bandwidth", Field<PictureBox>(form, "picSingleLiveTest").Tag);
+            }
         }
     }
 }
