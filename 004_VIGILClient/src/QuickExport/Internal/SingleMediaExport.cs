@@ -119,10 +119,10 @@ namespace VIGILClient.QuickExport.Internal
                     elem =>
                     elem.Dvr != null && elem.StartTime != DateTime.MinValue && elem.EndTime != DateTime.MinValue);
             string subDirName, subFolderName;
-            // The root is static and shared by every instance, so only the first export of a
-            // multi-folder run picks the unique root; later exports add time-range sub-folders
-            // beneath it. It is never reset here, so later runs keep reusing it.
-            if (string.IsNullOrEmpty(_mutlipleSubFolderRoot))
+            // The root is static and shared by every instance, so only the first media of a
+            // multi-folder export picks a new unique root; later media add time-range sub-folders
+            // beneath it.
+            if (_exportMedia.MediaNumber == 0 || string.IsNullOrEmpty(_mutlipleSubFolderRoot))
             {
                 // Requires both quick export times; .Value throws if either is null.
                 subDirName = ExportDirectoryStructure.GetFinalSubDirectoryName(fisrtExportItem.Dvr.ServerName, _quickExportStartTime.Value, _quickExportEndTime.Value);

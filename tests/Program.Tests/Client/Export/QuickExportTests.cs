@@ -10,6 +10,7 @@ using VIGILClient.QuickExport;
 using VIGILClient.QuickExport.Internal;
 using VIGILClient.QuickExport.Limitation;
 using VIGILClient.QuickExport.TempDir;
+using VIGILClient.VIGILCom.VigilCommon;
 using Xunit;
 using ExportItem = VIGILClient.QuickExport.ExportItem;
 
@@ -94,6 +95,35 @@ namespace Program.Tests.Client.Export
         {
             Assert.Equal("MainLobby[240301_09-05-00 240301_10-00-00]",
                 ExportDirectoryStructure.GetFinalSubDirectoryName("Main/Lobby", new DateTime(2024, 3, 1, 9, 5, 0), new DateTime(2024, 3, 1, 10, 0, 0)));
+        }
+
+        [Fact]
+        public void EachSplitExportWritesUnderItsOwnFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "QuickExportTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var site = new VigilServer { ServerName = "Lobby" };
+            // One media of a split export of start..start+1h, each media half an hour.
+            void Media(DateTime start, int number) => new SingleMediaExport(
+                new OneMediaData(new List<ExportItem> { new ExportItem { Dvr = site, StartTime = start.AddMinutes(30 * number), EndTime = start.AddMinutes(30 * number + 30) } }, MB, number),
+                new ExportDestination(folder, DestinationDriveType.ddtHardDrive), useMultipleSubFolderStructure: true, quickExportStartTime: start, quickExportEndTime: start.AddHours(1));
+            try
+            {
+                Media(T0, 0);
+                Media(T0, 1);
+                Media(T0.AddDays(1), 0);
+
+                string first = Path.Combine(folder, ExportDirectoryStructure.GetFinalSubDirectoryName("Lobby", T0, T0.AddHours(1)));
+                string second = Path.Combine(folder, ExportDirectoryStructure.GetFinalSubDirectoryName("Lobby", T0.AddDays(1), T0.AddDays(1).AddHours(1)));
+                Assert.Equal(new[] { first, second }, Directory.GetDirectories(folder).OrderBy(d => d));
+                Assert.Equal(2, Directory.GetDirectories(first).Length);
+                Assert.Single(Directory.GetDirectories(second));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+                TempDirCleaner.DeleteGarbageTempDir();
+            }
         }
 
         [Fact]
