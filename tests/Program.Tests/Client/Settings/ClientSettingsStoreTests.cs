@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
-using System.Xml;
-
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 using Microsoft.Win32;
 using Vigil.Core;
 using VIGILClient.ClientSettings;
