@@ -26,8 +26,8 @@ namespace VIGILClient.ClientSettings.UI
         }
         private void IntializeSettingsToUI()
         {
-            // The multi-server group is hidden when the client runs as the main interface, and its
-            // handler depends on this visibility.
+            // The multi-server group is hidden when the client runs as the main interface, as its
+            // handler reads that setting.
             gbMultiServerSearch.Visible = !SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface;
 
             // The stored value is clamped to the box's range, 0..180 seconds, because setting

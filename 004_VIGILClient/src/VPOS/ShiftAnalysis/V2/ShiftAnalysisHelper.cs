@@ -73,7 +73,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 				req.AddParam("DataSource", rule.DataSource);
 				req.AddParam("CountType", ((int)rule.CountType).ToString());
 				req.AddParam("GenerateTags", rule.GenerateTags.ToString());
-				req.AddParam("MaxNormalValue", rule.MaxNormalValue.ToString("N2"));
+				req.AddParam("MaxNormalValue", rule.MaxNormalValue.ToString("N2", NumberFormatInfo.InvariantInfo));
 				req.AddParam("Rank", rank.ToString());
 				req.AddParam("ShowAverageOnOverview", rule.ShowAverageOnOverview.ToString());
 				rank++;
