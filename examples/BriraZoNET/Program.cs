@@ -6,10 +6,10 @@ using BriraZo.NET;
 namespace BriraZoNET.Example
 {
     /// <summary>
-    /// A form with a PanTiltPad and a MaskablePictureBox. Pressing a direction prints the direction
-    /// and speed the pad reports; clicking the picture toggles the motion mask block under the
-    /// pointer and prints how many blocks are masked. The first argument "--close" closes the form
-    /// as soon as it is shown.
+    /// A form with a PanTiltPad and a button that opens the tour preset dialog (frmAddTourPreset), the
+    /// parts of 007's WinForms side that run without COM or WPF. Pressing a direction prints the
+    /// direction and speed the pad reports; the dialog's Add prints the preset and dwell time chosen.
+    /// The first argument "--close" closes the form as soon as it is shown.
     /// </summary>
     internal static class Program
     {
@@ -17,25 +17,22 @@ namespace BriraZoNET.Example
         private static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            var form = new Form { Text = "BriraZo.NET controls", ClientSize = new Size(520, 300) };
+            var form = new Form { Text = "BriraZo.NET controls", ClientSize = new Size(300, 200) };
 
             var pad = new PanTiltPad { Location = new Point(10, 10) };
             pad.DirMouseDown += (sender, e) => Console.WriteLine($"Pan/tilt {e.eDir} at speed {e.nSpeed}");
             pad.DirMouseUp += (sender, e) => Console.WriteLine("Pan/tilt stop");
             form.Controls.Add(pad);
 
-            // The picture box creates its video renderer, a COM object, when it is built.
-            try
+            var tour = new Button { Location = new Point(170, 10), AutoSize = true, Text = "Tour preset..." };
+            tour.Click += (sender, e) =>
             {
-                var picture = new MaskablePictureBox { Location = new Point(150, 10), Size = new Size(352, 240) };
-                picture.MouseUp += (sender, e) => Console.WriteLine($"{Array.FindAll(picture.Mask, b => b).Length} of {picture.NumBlocks} blocks masked");
-                form.Controls.Add(picture);
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine($"MaskablePictureBox: {ex.GetType().Name}: {ex.Message}");
-                form.Controls.Add(new Label { Location = new Point(150, 10), Size = new Size(352, 240), Text = "MaskablePictureBox needs the video renderer (COM):\n" + ex.Message });
-            }
+                using (var addPreset = new frmAddTourPreset())
+                {
+                    Console.WriteLine(addPreset.Display() ? $"Tour preset {addPreset.cboPreset.Text}, dwell {addPreset.udDwell.Value}" : "Tour preset cancelled");
+                }
+            };
+            form.Controls.Add(tour);
 
             if (args.Length > 0 && args[0] == "--close")
             {
