@@ -37,6 +37,11 @@ namespace Program.Tests.Activation
             string requestKey = manager.GenerateOfflineActivationKey("SN-1");
             Assert.Matches("^([A-Z2-7]{5}-)*[A-Z2-7]{1,5}$", requestKey);
             Assert.Equal(OfflineSUPActivationResult.InvalidActiveKey, manager.OfflineActivate(requestKey, "SN-1", ref expiredFullTime));
+            // A well-formed response key (serial, an expiry a year ahead, a made-up signature) is refused too:
+            // only the activation service's signature gets a key past the format check.
+            string expiry = ActivationUtil.UtcDateTimeToUnixTimestamp(DateTime.UtcNow.AddYears(1));
+            string responseKey = ActivationUtil.AddSplitterToCleanKey(ActivationUtil.EncodeKeyConvertKey("SN-1|" + expiry + "|MADE-UP-SIGNATURE"));
+            Assert.Equal(OfflineSUPActivationResult.InvalidActiveKey, manager.OfflineActivate(responseKey, "SN-1", ref expiredFullTime));
 
             Assert.Equal("unchanged", expiredFullTime);
             Assert.False(manager.IsActivatedForFirstTime("SN-1"));
