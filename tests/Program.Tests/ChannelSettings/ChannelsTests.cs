@@ -49,6 +49,14 @@ namespace Program.Tests.ChannelSettings
 		static string[] Items(ComboBox cbo) => cbo.Items.Cast<object>().Select(o => o.ToString()).ToArray();
 
 		[Fact]
+		public void LabelsShowTheEnglishTable()
+		{
+			Channels c = Make(EnumLanlanexBoards.eCPROHD4000, cameras: 5, regIPCameras: 1);
+			Assert.Equal("Camera:", c.Controls.Find("lblCamera1", true).Single().Text);
+			Assert.Equal("Network Camera", ((TabControl)c.Controls.Find("SSTab1", true).Single()).TabPages[1].Text);
+		}
+
+		[Fact]
 		public void PickingASpeedStoresItAndRaisesTheEvents()
 		{
 			Channels c = Make(EnumLanlanexBoards.eCPROHD4000);

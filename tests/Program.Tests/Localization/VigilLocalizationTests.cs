@@ -19,7 +19,7 @@ namespace Program.Tests.Localization
             VigilLocalization.LoadLanguage("en");
             Assert.Equal("English", VigilLocalization.GetDescription());
             Assert.Equal("(Name:...)", VigilLocalization.GetString("IDS_NAME", "Name", withColon: true, withEllipses: true, inParens: true));
-            Assert.Equal("[IDS_NAME]NoStr", Languages.GetLanString("IDS_NAME"));
+            Assert.Equal("[IDS_NO_SUCH_ID]NoStr", Languages.GetLanString("IDS_NO_SUCH_ID"));
 
             WriteTable("tx", "{\"Description\":\"Test\",\"StringTable\":{\"IDS_NAME\":\"&Nom\\\\r\\\\nx\"}}");
             VigilLocalization.LoadLanguage("tx");

@@ -53,7 +53,7 @@ namespace Program.Tests.TelreRex
 
             dest = Dest(new string('x', 260) + ".mp4");
             Assert.False(Utils.CheckFileName(dest, "", out error, out answer, false, true));
-            Assert.NotEqual("", error);
+            Assert.Equal("The export file name exceeds 259 characters.", error);
             Assert.Equal(DialogResult.Cancel, answer);
         }
 
