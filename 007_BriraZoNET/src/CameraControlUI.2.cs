@@ -586,9 +586,7 @@ namespace BriraZo.NET
 				}
 				else if (VigilXInput._DI_previousJoystickState.Gamepad.Buttons != 0)
 				{
-					// This is built from the current value, which is zero in this branch. Every
-					// release therefore produces the same key whichever button was let go.
-					sState = "ButtonUp_" + VigilXInput._DI_currentJoystickState.Gamepad.Buttons.ToString();
+					sState = "ButtonUp_" + VigilXInput._DI_previousJoystickState.Gamepad.Buttons.ToString();
 				}
 
 				// This must come after the button comparison above, otherwise release edges could

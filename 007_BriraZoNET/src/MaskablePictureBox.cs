@@ -690,7 +690,7 @@ public class MaskablePictureBox : UserControl
             // During a drag, a block is flipped only when its state differs from the state set by
             // the click that started the drag. A drag therefore paints every block it crosses to
             // one value, and an Indeterminate start state changes nothing.
-            if (m_aMotionMask![row] ^ m_eCurFlag == CheckState.Checked)
+            if (m_eCurFlag != CheckState.Indeterminate && m_aMotionMask![row] ^ m_eCurFlag == CheckState.Checked)
             {
                 m_aMotionMask[row] = !m_aMotionMask[row];
                 bNeedsRedraw = true;

@@ -222,7 +222,7 @@ namespace BriraZo.NET
                     cbo.Items.Add(new ListComboBoxItemData<string, int>("50%", -50));
                     cbo.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_STOP", false), 0));
                     cbo.Items.Add(new ListComboBoxItemData<string, int>("-50%", 50));
-                    cbo.Items.Add(new ListComboBoxItemData<string, int>("100%", 100));
+                    cbo.Items.Add(new ListComboBoxItemData<string, int>("-100%", 100));
                     // This preselects the third entry, the one with Data 0.
                     cbo.SelectedIndex = 2;
                     break;
