@@ -183,9 +183,9 @@ namespace VigilRegister.ViewModels
 
                     if (MainWindowViewModel.IsAppValid(id))
                     {
-                        // A module that registers against the serial number starts checked, with
+                        // A module that is registered starts checked, with
                         // its current count prefilled when that count is finite.
-                        if (Registration.Register(id, SerialNumber))
+                        if (Registration.IsModuleRegistered(id))
                         {
                             var count = Registration.GetLicenseCount(id);
                             // For example, 10 gives "10", while 0 or 99999 and above give an empty
