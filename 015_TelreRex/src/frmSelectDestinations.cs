@@ -401,9 +401,7 @@ namespace TelreRex
                 oDest.Path = Path.Combine(path, FileName);
             }
             oDest.FileName = Path.Combine(oDest.Path, FileName);
-            // The extension is compared as written, with no case change, so "X.MP4" against ".mp4"
-            // gains a second extension.
-            if (!Path.GetExtension(oDest.FileName).Equals(destFileNameTypeUI.FileType))
+            if (!Path.GetExtension(oDest.FileName).ToLower().Equals(destFileNameTypeUI.FileType))
             {
                 oDest.FileName += destFileNameTypeUI.FileType;
             }
@@ -548,6 +546,7 @@ namespace TelreRex
             // Reset every click so results from an earlier rejected attempt never leak into this
             // one; OK stays true only if no step below clears it.
             SelectedDestinations = null;
+            SelectedRemoteDests = new List<CDestination>();
             m_colSelectedFullFileNames = null;
             ErrorMsg = "";
             OK = true;

@@ -96,6 +96,75 @@ namespace Program.Tests.TelreRex
             Assert.False(chooser.ChooseDestinations(eExportType.eEXPORT_MP4));
         });
 
+        /// <summary>
+        /// Closes each message box once it is shown, until no window is left open.
+        /// </summary>
+        private static void CloseMessageBoxes()
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is frmSelectDestinations)).ToList().ForEach(f => f.Close());
+                if (Application.OpenForms.Count == 0) timer.Stop();
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// The server's destination, with a path too long for any file: OK refuses it before it asks
+        /// the server (which cannot be reached here), after it has named its file.
+        /// </summary>
+        private static CDestination LongRemoteDestination(DestinationType type) =>
+            new CDestination { Name = "server", Path = @"D:\" + new string('r', 260), DestType = type };
+
+        [Fact]
+        public void RemoteDestinationKeepsAnExtensionInCapitals() => UiThread.Run(() =>
+        {
+            CDestination remote = LongRemoteDestination(DestinationType.eExportSilentSendDrive);
+            var chooser = new CDestinationChooser { DefaultFileName = "Lobby.MP4" };
+            chooser.SetRemoteServer("10.0.0.1", 5000, false);
+
+            WhenShown<frmSelectDestinations>(f =>
+            {
+                f.ColRemoteDests.Add(remote);
+                CloseMessageBoxes();
+                f.AcceptButton.PerformClick();
+                f.Close();
+            });
+            Assert.False(chooser.ChooseDestinations(eExportType.eEXPORT_MP4));
+
+            Assert.Equal(Path.Combine(remote.Path, "Lobby.MP4"), remote.FileName);
+        });
+
+        [Fact]
+        public void RemoteDestinationRefusedAndUntickedIsNotExported() => UiThread.Run(() =>
+        {
+            string exports = AddDestination("exports", DestinationType.eExportDefaultDrive);
+            var chooser = new CDestinationChooser { DefaultFileName = "clip" };
+            chooser.Initialize(Registry.CurrentUser, m_sKey);
+            chooser.SetRemoteServer("10.0.0.1", 5000, false);
+
+            WhenShown<frmSelectDestinations>(f =>
+            {
+                // The remote tab as the server's list fills it; ticking there unticks the local drive.
+                CDestination remote = LongRemoteDestination(DestinationType.eExportDrive);
+                f.ColRemoteDests.Add(remote);
+                TreeNode node = ((TreeView)f.Controls.Find("tvwRemote", true).Single()).Nodes.Add(remote.Path, remote.Name);
+                node.Tag = remote.Path;
+                node.Checked = true;
+                CloseMessageBoxes();
+                f.AcceptButton.PerformClick();
+
+                // The user picks the local drive instead, which unticks the remote one.
+                ((TreeView)f.Controls.Find("tvwLocal", true).Single()).Nodes.Find(exports, true).Single().Checked = true;
+                f.AcceptButton.PerformClick();
+            });
+            Assert.True(chooser.ChooseDestinations(eExportType.eEXPORT_MP4));
+
+            Assert.Empty(chooser.SelectedRemoteDestinations);
+            Assert.Equal(Path.Combine(exports, "clip.mp4"), Assert.Single(chooser.SelectedDestinations).FileName);
+        });
+
         [Fact]
         public void AuditDialogCollectsWhatTheOperatorEnters() => UiThread.Run(() =>
         {
