@@ -183,8 +183,8 @@ namespace VigilRegister.ViewModels
 
                     if (MainWindowViewModel.IsAppValid(id))
                     {
-                        // A module that is registered starts checked, with
-                        // its current count prefilled when that count is finite.
+                        // A registered module starts checked, with its current count prefilled
+                        // when that count is finite.
                         if (Registration.IsModuleRegistered(id))
                         {
                             var count = Registration.GetLicenseCount(id);
