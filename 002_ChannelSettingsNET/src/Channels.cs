@@ -674,7 +674,7 @@ namespace ChannelSettings.NET
 			{
 				for(i = 0; i < g_nRegIPCameras; i++)
 				{
-					if(nCamera > g_nHWCameras)
+					if(nCamera >= g_nHWCameras)
 					{
 						if(m_nIPCameras[i].Camera == -1)
 						{
@@ -995,6 +995,8 @@ namespace ChannelSettings.NET
 			// later requires calling Initialize again.
 			m_nIPCameras = new IPCameras[g_nRegIPCameras];
 			m_bIPCameras = new IPCameraEnable[g_nCameras];
+			m_colADCBanks.Clear();
+			m_nShowHDBanks = 0;
 			
 			Loading = true;
 			
@@ -1251,13 +1253,13 @@ namespace ChannelSettings.NET
 			double sngFPS = GetMaxFPS();
 			cbo.Items.Clear();
 			// The budget is exhausted. The loop lowers the first camera found above 1 fps by one
-			// frame to free room, and then offers 1 fps. It walks g_nMaxCamsPerBank cameras in
-			// every bank.
+			// frame to free room, and then offers 1 fps. It walks every camera of each built
+			// analog bank.
 			if(sngFPS < 0)
 			{
-				for(int i = 0; i < ADCBanks; i++)
+				for(int i = 0; i < m_nShowHDBanks; i++)
 				{
-					for(int j = 0; j < g_nMaxCamsPerBank; j++)
+					for(int j = 0; j < m_colADCBanks[i].Cameras.Count; j++)
 					{
 						if(GetChannelCaptureFPSByBank(i, j) > 1)
 						{
