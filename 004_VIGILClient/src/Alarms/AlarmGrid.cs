@@ -996,7 +996,7 @@ namespace VIGILClient.Alarms
             {
                 for (int nCol = 0; nCol < GridControl.ColumnCount; nCol++)
                 {
-                    strArray.Add(GridControl[nCol, nRow].ToString());
+                    strArray.Add(Convert.ToString(GridControl[nCol, nRow].FormattedValue));
                 }
             }
             return strArray;
