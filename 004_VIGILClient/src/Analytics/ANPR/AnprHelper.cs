@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -42,7 +43,7 @@ namespace VIGILClient.Analytics.ANPR
                     // Unparsable rule IDs and confidences fall back to 0 instead of skipping the
                     // row.
                     int.TryParse(parser.Field("VigilRuleID", ""), out int vigilRuleId);
-                    double.TryParse(parser.Field("MinConfidence", ""), out double minConfidence);
+                    double.TryParse(parser.Field("MinConfidence", ""), NumberStyles.Float, CultureInfo.InvariantCulture, out double minConfidence);
                     parameters.Add(new AnprEventParameters
                     {
                         Camera = camera,
@@ -76,9 +77,9 @@ namespace VIGILClient.Analytics.ANPR
                 request.AddParam("Camera", parm.Camera.ToString());
                 request.AddParam("VigilRuleID", parm.VigilRuleID.ToString());
                 request.AddParam("Plates", string.Join(",", parm.Plates));
-                // The number is formatted with the current culture, so the decimal separator
-                // depends on the locale.
-                request.AddParam("MinConfidence", parm.MinConfidence.ToString());
+                // The number is formatted with the invariant culture, so the decimal separator
+                // does not depend on the locale.
+                request.AddParam("MinConfidence", parm.MinConfidence.ToString(CultureInfo.InvariantCulture));
             }
             Parser parser = server.SendRequest(request, false);
 
@@ -113,7 +114,7 @@ namespace VIGILClient.Analytics.ANPR
             request.AddParam("Color", color);
             request.AddParam("Make", make);
             request.AddParam("Model", model);
-            request.AddParam("MinConfidence", minConfidence.ToString());
+            request.AddParam("MinConfidence", minConfidence.ToString(CultureInfo.InvariantCulture));
             request.AddParam("AlarmRuleName", alarmRuleName);
             request.AddParam("WithRawData", withRawData.ToString());
             request.AddParam("WithAlarm", withAlarm.ToString());
@@ -136,7 +137,7 @@ namespace VIGILClient.Analytics.ANPR
                         if (server.CameraNames.ContainsKey(channel) && !string.IsNullOrEmpty(server.CameraNames[channel]))
                         {
                             iIdx++;
-                            double.TryParse(parser.Field("Confidence", ""), out double confidence);
+                            double.TryParse(parser.Field("Confidence", ""), NumberStyles.Float, CultureInfo.InvariantCulture, out double confidence);
                             // This reuses the idx parameter. An unparsable Idx becomes 0.
                             long.TryParse(parser.Field("Idx", ""), out idx);
                             events.Add(new AnprEvent
