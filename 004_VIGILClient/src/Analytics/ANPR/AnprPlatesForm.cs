@@ -596,11 +596,8 @@ namespace VIGILClient.Analytics.ANPR
                 {
                     for (var i = 0; i < widths.Length; i++)
                     {
-                        foreach (var o in order)
-                        {
-                            lvwPlates.Columns[int.Parse(o)].DisplayIndex = i;
-                            lvwPlates.Columns[i].Width = int.Parse(widths[i]);
-                        }
+                        lvwPlates.Columns[int.Parse(order[i])].DisplayIndex = i;
+                        lvwPlates.Columns[i].Width = int.Parse(widths[i]);
                     }
 
                     ok = true;
