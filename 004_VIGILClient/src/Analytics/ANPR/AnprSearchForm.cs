@@ -405,9 +405,11 @@ namespace VIGILClient.Analytics.ANPR
                     ep.RuleName == (bAllowEvent ? "ANPR: Allow" : "ANPR: Deny"));
 
             // The list is written back only when a matching rule exists and the plate is new. If
-            // no rule is found, or the plate is already listed, nothing is sent and the success
-            // message still shows.
-            if (eventParams != null && !eventParams.Plates.Contains(SelectedEvent.Plate))
+            // no rule is found, the failure message shows. If the plate is already listed, nothing
+            // is sent and the success message still shows.
+            if (eventParams == null)
+                success = false;
+            else if (!eventParams.Plates.Contains(SelectedEvent.Plate))
             {
                 eventParams.Plates.Add(SelectedEvent.Plate);
                 // The whole parameter list is sent back, not only the rule that changed.
