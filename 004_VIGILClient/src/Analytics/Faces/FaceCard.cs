@@ -38,11 +38,19 @@ namespace VIGILClient.Analytics.Faces
 		public FaceRecord Face { get; private set; }
 
 		/// <summary>
-		/// Write-only; toggles between the highlight color and the color saved on first paint.
+		/// Write-only; toggles between the highlight color and the color saved on first paint or first selection.
 		/// </summary>
 		public bool Selected
 		{
-			set { BackColor = value ? SystemColors.Highlight : originalBackColor; }
+			set
+			{
+				if (value && isFirstPaint)
+				{
+					originalBackColor = BackColor;
+					isFirstPaint = false;
+				}
+				BackColor = value ? SystemColors.Highlight : originalBackColor;
+			}
 		}
 
 		public FaceCard(FaceRecord face)
@@ -86,8 +94,9 @@ namespace VIGILClient.Analytics.Faces
 				// A null, empty or undecodable image leaves the designer placeholder in picFace;
 				// the exception is swallowed so the card still shows its text.
 				using (MemoryStream ms = new MemoryStream(Face.MainImage))
+				using (Image img = Image.FromStream(ms))
 				{
-					picFace.Image = Image.FromStream(ms);
+					picFace.Image = new Bitmap(img);
 				}
 			}
 			catch (Exception)
@@ -160,9 +169,9 @@ namespace VIGILClient.Analytics.Faces
 			base.OnPaintBackground(e);
 			if (isFirstPaint)
 			{
-				// Captured on first paint rather than in the constructor so the color reflects
-				// whatever the parent set after construction; Selected=false before the first
-				// paint restores the default color.
+				// Captured on first paint, or on first selection if that comes earlier, rather than
+				// in the constructor so the color reflects whatever the parent set after
+				// construction; Selected=false before then restores the default color.
 				originalBackColor = BackColor;
 
 				isFirstPaint = false;
