@@ -106,7 +106,9 @@ namespace VIGILClient.Analytics.Faces
             udMinAge.Value = 0;
             udMaxAge.Value = 100;
 
+            List<Control> oldCards = flpResults.Controls.Cast<Control>().ToList();
             flpResults.Controls.Clear();
+            oldCards.ForEach(c => c.Dispose());
             totalRecords = 0;
             selectedCard = null;
 
@@ -232,6 +234,7 @@ namespace VIGILClient.Analytics.Faces
             if (cboProfileGroup.SelectedIndex < 0)
             {
                 cboProfileGroup.SelectedIndex = 0;
+                currentGroup = "";
             }
 
             // Captured before the clear for the same reason as the group.
@@ -239,8 +242,8 @@ namespace VIGILClient.Analytics.Faces
 
             cboProfileName.Items.Clear();
             cboProfileName.Items.Add($"<{Vigil.Localization.Languages.GetLanString("IDS_ANY")}>");
-            // Names are narrowed by the group captured before the rebuild. An empty group means
-            // all names for the camera are listed.
+            // Names are narrowed by the group selected after the rebuild. An empty group means all
+            // names for the camera are listed.
             foreach (ProfileItem profile in filteredProfiles.Where(i => string.IsNullOrEmpty(currentGroup) || (i.ProfileGroup == currentGroup)))
             {
                 // The same group or name can appear under several cameras, so duplicates are
@@ -399,7 +402,9 @@ namespace VIGILClient.Analytics.Faces
                 }
             }
 
+            List<Control> oldCards = flpResults.Controls.Cast<Control>().ToList();
             flpResults.Controls.Clear();
+            oldCards.ForEach(c => c.Dispose());
             while (!output.IsEOF())
             {
                 if (!long.TryParse(output.Field("VcaExtendedId", ""), out long extendedId) ||
