@@ -130,7 +130,12 @@ namespace VIGILClient.Analytics.Faces
             LocalServices.BusyAnimation.Show(this);
             LocalServices.BusyAnimation.UpdateString(Vigil.General.LanguagesHelper.AppendEllipses(Languages.GetLanString("IDS_PLEASE_WAIT")));
 
+            var oldCards = flpResults.Controls.Cast<Control>().ToList();
             flpResults.Controls.Clear();
+            foreach (var oldCard in oldCards)
+            {
+                oldCard.Dispose();
+            }
 
             // The cards are rebuilt below, so the old selection would point at a removed control.
             selectedCard = null;
