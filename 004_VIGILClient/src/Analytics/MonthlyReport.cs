@@ -316,6 +316,13 @@ namespace VIGILClient.Analytics
             var allCells = dayCells.Union(totalCells).Union(avgCells);
             foreach (var cell in allCells)
             {
+                foreach (var control in cell.Controls.Cast<Control>().ToList())
+                {
+                    var font = control.Font;
+                    control.Dispose();
+                    if (font != cell.Font)
+                        font.Dispose();
+                }
                 cell.Controls.Clear();
                 cell.RowCount = 0;
             }
