@@ -119,7 +119,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
             clbObjectClasses.Items.Clear();
             clbObjectClasses.Items.Add($"<{Languages.GetLanString("IDS_ANY")}>");
 
-            if (colors != null)
+            if (types != null)
             {
                 foreach (var type in types)
                 {
