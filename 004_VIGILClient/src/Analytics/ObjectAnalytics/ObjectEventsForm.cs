@@ -137,6 +137,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
       dgEvents.Rows.Clear();
 
       eventCount = ObjectAnalyticsHelper.GetEventCount(Server);
+      page = Math.Min(page, Math.Max(0, (int)Math.Ceiling(((double)eventCount) / EVENTS_PER_PAGE) - 1));
       if (eventCount > 0)
       {
         // The offset is in events, not pages. Page 2 asks for events 100 to 149.
@@ -282,9 +283,10 @@ namespace VIGILClient.Analytics.ObjectAnalytics
             }
 
             // Maximize if not docked
-            if (!Docked)
+            var playbackForm = RunningPlaybacksManager.AllPlaybacks[searchParams.ScreenIndex].UI as Form;
+            if (!Docked && playbackForm != null)
             {
-              WindowState = FormWindowState.Maximized;
+              playbackForm.WindowState = FormWindowState.Maximized;
             }
           }
         }
