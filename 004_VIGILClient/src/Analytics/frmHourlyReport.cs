@@ -260,9 +260,9 @@ namespace VIGILClient.Analytics
               currentStr = $"{currentTotal:#0.00}";
             }
             else {
-              // Daily mode also takes this branch, so a daily average by days divides by the
-              // length of the whole month.
-              int daysCounted = averageMode == AverageMode.ByDataPoints ? counterRecordCount[hour] : GetDaysInMonth();
+              // Daily mode also takes this branch; a daily average by days divides by one day,
+              // a monthly one by the length of the whole month.
+              int daysCounted = averageMode == AverageMode.ByDataPoints ? counterRecordCount[hour] : (mode == ReportMode.Daily ? 1 : GetDaysInMonth());
               currentTotal = counter[hour] / daysCounted;
               currentStr = $"{currentTotal:#0.00}";
             }
