@@ -258,14 +258,14 @@ namespace VIGILClient.Analytics
             // Example: reportDate is 2024-03-01, a Friday (DayOfWeek 5). Week 1 starts at 03-01 +
             // 7 - 5 = 03-03, a Sunday.
             DateTime from = (week > 0) ? this.reportDate.AddDays((double)(7 * week)).AddDays((double)(-(double)this.reportDate.DayOfWeek)) : this.reportDate;
-            DateTime dateTime = from.AddDays(6.0);
+            DateTime dateTime = (week > 0) ? from.AddDays(6.0) : from.AddDays((double)(6 - (int)this.reportDate.DayOfWeek));
             // When the week runs past the month, subtracting the day number moves the end back to
             // the last day of the month. Example: an end of 04-02 minus 2 days gives 03-31.
             if (dateTime.Month != this.reportDate.Month)
             {
                 dateTime = dateTime.AddDays((double)(-(double)dateTime.Day));
             }
-            // Week 0 always counts 7 days here, since its end is reportDate + 6.
+            // Week 0 ends the day before week 1 starts, at reportDate + 6 - DayOfWeek.
             return (dateTime - from).Days + 1;
         }
 
