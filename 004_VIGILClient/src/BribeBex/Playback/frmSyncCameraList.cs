@@ -351,10 +351,8 @@ namespace VIGILClient.Playback
 			UpdateCameraListCheckedState();
 			if (item.IsAllCameras)
 			{
-				// The "All servers" camera row always stays checked after a click, whatever the
-				// model says.
-				e.NewValue = item.Server == null ? CheckState.Checked :
-					GetSearchAllCameras(item.Server) ? CheckState.Checked : CheckState.Unchecked;
+				// The "All servers" camera row follows the model like every other row.
+				e.NewValue = GetSearchAllCameras(item.Server) ? CheckState.Checked : CheckState.Unchecked;
 			}
 			else
 			{
