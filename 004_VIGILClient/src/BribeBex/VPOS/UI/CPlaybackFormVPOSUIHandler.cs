@@ -123,6 +123,12 @@ namespace VIGILClient.VPOS.UI
                     ResetVPOSUIState();
                 }
 
+                if (mFrmPopup != null)
+                {
+                    mFrmPopup.Dispose();
+                    mFrmPopup = null;
+                }
+
                 m_oVPOSContext = value;
                 UpdateVPOSUI();
             }
@@ -613,7 +619,7 @@ namespace VIGILClient.VPOS.UI
         public void ShowSendEmail()
         {
             // The menu is built once with the camera, flag and notes text from that moment. Later
-            // edits do not change it until this handler is disposed.
+            // edits do not change it until this handler is disposed or given a new context.
             if (mFrmPopup == null)
             {
                 mFrmPopup = new POS.VPOSContextMenuStrip(m_oPlayback, VPOSContext, CboCameras.Text, CboVPOSAlarmFlag.Text, TxtVPOSAlarmNotes.Text);
@@ -760,10 +766,9 @@ namespace VIGILClient.VPOS.UI
             POS.POSPlaybackCreator oPosPlaybackCreator = new POS.POSPlaybackCreator();
 
             oSearchParameters.Server = VPOSContext.Server;
-            // Both times use the same pattern, which includes AM/PM. The current culture supplies
-            // the AM/PM text.
-            oSearchParameters.RequestedStartTime = VPOSContext.FootageStartTime.ToString("M/d/yyyy h:mm:ss tt");
-            oSearchParameters.RequestedEndTime = VPOSContext.FootageEndTime.ToString("M/d/yyyy h:mm:ss tt");
+            // Both times use the database form, which reads back the same in any culture.
+            oSearchParameters.RequestedStartTime = CGlobals.FormatDateTime(VPOSContext.FootageStartTime, true);
+            oSearchParameters.RequestedEndTime = CGlobals.FormatDateTime(VPOSContext.FootageEndTime, true);
             oSearchParameters.CameraNumber = VPOSContext.NewCameraNoToDisplay;
             oSearchParameters.CameraName = oSearchParameters.Server.GetCameraName(oSearchParameters.CameraNumber);
             oSearchParameters.Server = VPOSContext.Server;
