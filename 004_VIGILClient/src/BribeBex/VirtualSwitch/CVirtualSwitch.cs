@@ -124,8 +124,9 @@ namespace VIGILClient.VirtualSwitch
                 }
             }
 
-            // Forms are disposed but array slots are not cleared, so later calls can still reach
-            // disposed forms; the IsDisposed check in Initialize skips them.
+            // Forms are disposed and array slots are cleared, so later calls cannot reach
+            // disposed forms.
+            Array.Clear(_virtualSwitchForms, 0, _virtualSwitchForms.Length);
             _monitorsInUse = 0;
         }
 
