@@ -627,7 +627,7 @@ internal static class CAutomation
                     columnCount++;
                 }
 
-                lvItem.SubItems[j].Text = saRow[j];
+                _ = lvItem.SubItems.Add(saRow[j]);
             }
         }
 
