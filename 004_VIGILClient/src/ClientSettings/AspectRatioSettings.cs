@@ -27,7 +27,7 @@ internal sealed class AspectRatioSettings : SettingGroupBase
 
     public SettingItem<bool> KeepAspectRatio
     {
-        get => new SettingItem<bool>(false, false);
+        get => m_bKeepAspectRatio;
         private set => m_bKeepAspectRatio = value;
     }
 
