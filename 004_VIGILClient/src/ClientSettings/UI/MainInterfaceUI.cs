@@ -120,11 +120,15 @@ namespace VIGILClient.ClientSettings.UI
             RefreshClientMainUISettingsUI();
 
             if (chkMainUIAutoLogoff.Checked)
+            {
                 btnMainUIAutoLogoff.PerformClick();
+                if (_mainInterfaceSettings.MainUIAutoLogoffTimeout.VolatileValue <= 0)
+                    chkMainUIAutoLogoff.Checked = false;
+            }
 
             // Unchecking stores 0, the value IntializeSettingsToUI reads back as "logoff
             // disabled". When checked, the timeout chosen in the dialog opened just above is kept;
-            // if that dialog was cancelled, the pending VolatileValue is committed as is.
+            // if that dialog leaves no positive timeout, the box is unticked and 0 is stored.
             _mainInterfaceSettings.MainUIAutoLogoffTimeout.Value = chkMainUIAutoLogoff.Checked ? _mainInterfaceSettings.MainUIAutoLogoffTimeout.VolatileValue : 0;
             OnChanging(new EventArgs());
         }
