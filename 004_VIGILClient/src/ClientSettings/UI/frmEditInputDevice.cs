@@ -269,16 +269,13 @@ namespace VIGILClient.ClientSettings.UI
 		/// </summary>
 		private void CmdOK_Click(System.Object sender, System.EventArgs e)
 		{
-			if (IsEditMode)
+			// Look for Conflicts Before Applying/Exiting!
+			if (CheckForComPortConflict())
 			{
-				// Look for Conflicts Before Applying/Exiting!
-				if (CheckForComPortConflict())
-				{
-					// Any value other than None closes a modal form, so the dialog closes with No
-					// and the caller decides what to do.
-					DialogResult = System.Windows.Forms.DialogResult.No;
-					return;
-				}
+				// Any value other than None closes a modal form, so the dialog closes with No
+				// and the caller decides what to do.
+				DialogResult = System.Windows.Forms.DialogResult.No;
+				return;
 			}
 
 			// finish the dialog
