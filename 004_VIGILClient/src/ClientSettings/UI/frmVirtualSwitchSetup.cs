@@ -701,9 +701,9 @@ namespace VIGILClient.ClientSettings.UI
 		{
 			if (lvwMappings.FocusedItem != null)
 			{
-				// The virtual input is parsed from the item key after its first character, not
-				// from the displayed text.
-				VirtualSwitchSettings.RemoveMuxMapping(NoneExceptionConvert.ToInt32WithDefault(lvwMappings.FocusedItem.Name.Substring(1)));
+				// The virtual input is parsed from the displayed text, which follows any in-place
+				// rename, not from the item key.
+				VirtualSwitchSettings.RemoveMuxMapping(NoneExceptionConvert.ToInt32WithDefault(lvwMappings.FocusedItem.Text));
 				lvwMappings.Items.RemoveAt(lvwMappings.FocusedItem.Index);
 				// After RemoveAt, focus moves to a neighbouring item or becomes null. An empty key
 				// makes SelectLastSelectedItem fall back to the first item.
