@@ -82,10 +82,10 @@ namespace VIGILClient.DVRsSetup
 
 		public void LableMouseDown(object sender, MouseEventArgs e)
 		{
-			// Every mouse press re-targets the row being edited, so the row saved on Enter or
-			// focus loss can be a different one from the row the box was opened on; a press on
-			// empty space sets it to null and the text is then not saved.
-			editListViewItem = base.GetItemAt(e.X,e.Y);
+			// A mouse press re-targets the row only while no edit is open, so the row saved on
+			// Enter or focus loss stays the row the box was opened on.
+			if (!editBox.Visible)
+				editListViewItem = base.GetItemAt(e.X,e.Y);
 		}
 		#endregion
 
