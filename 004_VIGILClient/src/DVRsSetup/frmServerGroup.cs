@@ -213,7 +213,7 @@ namespace VIGILClient.DVRsSetup
         {
             if (this._editingMode)
             {
-                this.Text = Languages.GetLanString("IDS_EDIT_SERVER_GROUP").Replace("[xxx]", this._serverGroupToEdit.Name);
+                this.Text = Languages.GetLanString("IDS_EDIT_SERVER_GROUP").Replace("[xxx]", this._serverGroupToEdit != null ? this._serverGroupToEdit.Name : NodeHeaders.Default);
                 this.lblSelectDvr.Text = Languages.GetLanString("IDS_CHECK_DVR_FOR_EDITTING_SERVER_GROUP");
             }
             else
