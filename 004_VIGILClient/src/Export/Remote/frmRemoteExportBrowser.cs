@@ -1901,6 +1901,7 @@ namespace VIGILClient.Export.Remote
                         _isCopySucceeded = true;
                         _isBurnSucceeded = false;
                         BurnCdDestinations();
+                        success = success && _isBurnSucceeded;
                     }
                     else
                     {
