@@ -53,7 +53,7 @@ namespace VIGILClient.ExternalAnalytics
 
         public void DeleteRulesNotMatch()
         {
-            TempRules.Clear();
+            TempRules = new SortedDictionary<string, RuleMap>();
             foreach (RuleMap rule in Rules.Values)
             {
                 if (rule.MatchNewSettings)
