@@ -145,7 +145,10 @@ public partial class GarbeniaItemView : UserControl
         List<Control> itemsToDelete = new List<Control>();
         foreach (Control child in itemPanel.Controls)
         {
-            itemsToDelete.Add(child);
+            if (child != lblEmptyMessage)
+            {
+                itemsToDelete.Add(child);
+            }
         }
         itemPanel.Controls.Clear();
 
