@@ -38,7 +38,7 @@ namespace VIGILClient.Garbenia.UI {
 
         private void Playback_FrameStatusChanged(object sender, EventArgs e) {
             // pass the current frame time down so the event list selection can track playback position
-            SelectItem(playback.Container.LastFrameTimestamp);
+            SelectItem(DateTime.SpecifyKind(playback.Container.LastFrameTimestamp.AddMinutes(-playback.Server.TimeZoneBiasMinutes), DateTimeKind.Utc).ToLocalTime());
         }
 
         protected override void LoadResourceStrings() {
