@@ -257,14 +257,13 @@ namespace VIGILClient.Live
                 if (_exportType == eExportType.eEXPORT_BMP)
                 {
                     // BMP ignores quality; 100 is passed only to fill the argument.
-                    IsExported = _liveFeed.LiveFeedObject.SaveSnapshot(_selectedFullFileNames[i], false, 100, currentView);
+                    IsExported = _liveFeed.LiveFeedObject.SaveSnapshot(_selectedFullFileNames[i], false, 100, currentView) && (i == 0 || IsExported);
                 }
                 else
                 {
-                    // IsExported reflects only the last destination, so an earlier failure is
-                    // hidden when the last one succeeds.
+                    // IsExported stays true only while every destination so far has been saved.
                     IsExported = _liveFeed.LiveFeedObject.SaveSnapshot(_selectedFullFileNames[i], true,
-                        DestChooser.JPGQuality, currentView);
+                        DestChooser.JPGQuality, currentView) && (i == 0 || IsExported);
                 }
             }
 
