@@ -550,6 +550,12 @@ public class ContextMenuStripLive : ContextMenuStripBase {
         }
     }
 
+    private void MnuVaSettings_Click(object sender, EventArgs e)
+    {
+        object[] array = _mnuVaSettings;
+        _liveViewerForm.VASettings(Array.IndexOf(array, sender), ((System.Windows.Forms.ToolStripMenuItem)sender).Checked);
+    }
+
     private void PopulateVaSettings() {
         var vaSetting = _liveFeedObject;
         if (vaSetting != null) {
@@ -563,12 +569,8 @@ public class ContextMenuStripLive : ContextMenuStripBase {
                     _mnuVaSettings[i].Text = sName;
                     _mnuVaSettings[i].Available = true;
 
-                    object[] array = _mnuVaSettings;
-
-                    _mnuVaSettings[i].Click += (sender, e) =>
-                        {
-                            _liveViewerForm.VASettings(Array.IndexOf(array, sender), ((System.Windows.Forms.ToolStripMenuItem)sender).Checked);
-                        };
+                    _mnuVaSettings[i].Click -= MnuVaSettings_Click;
+                    _mnuVaSettings[i].Click += MnuVaSettings_Click;
                     nValidFlag++;
                 }
                 else {
