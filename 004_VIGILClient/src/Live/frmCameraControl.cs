@@ -169,6 +169,7 @@ namespace VIGILClient.Live
                 m_nCurrentCamNo = e.nCameraNumber;
 
                 var liveForm = LocalServices.LiveProvider.GetLiveFormByCamera(CurrentServer, CurrentCamNo) as frmModularLive;
+                _currentLiveFeed = null;
                 if (liveForm is not null)
                 {
                     _currentLiveFeed = liveForm.LiveFeed as LiveFeed;
