@@ -793,7 +793,7 @@ namespace VIGILClient.Live
 
         /// <summary>
         /// Same flow as the node overload, keyed by TreeNode.Name, plus a per-camera permission
-        /// check and the wide angle view mode. Unlike that overload, it does not force the sub
+        /// check and the wide angle view mode. Like that overload, it forces the sub
         /// stream when main stream permission is missing.
         /// </summary>
         public bool ShowLive(System.Windows.Forms.TreeNode nod, bool noConnectionPrompt, bool bDisplayNotConnectedMessage = true, bool bDisplaySockErr = true)
@@ -912,7 +912,7 @@ namespace VIGILClient.Live
                 LiveFeed.LiveFeedObject.CameraInfoOnStatusBar = false;
                 LiveFeed.LiveFeedObject.TimestampVisible = false;
                 LiveFeed.LiveFeedObject.FeedSpeed = CTreeViewClient.GetTVCFeedSpeed(nod.Name);
-                LiveFeed.LiveFeedObject.SubStream = CTreeViewClient.GetTVCSubStream(nod.Name);
+                LiveFeed.LiveFeedObject.SubStream = CTreeViewClient.GetTVCSubStream(nod.Name) || !server.HasRemoteMainStreamPermission();
                 LiveFeed.LiveFeedObject.ReducedResolution = CTreeViewClient.GetTVCReducedResolution(nod.Name);
 
                 LoadGarbeniaDoor();
