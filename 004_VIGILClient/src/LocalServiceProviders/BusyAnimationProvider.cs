@@ -113,6 +113,8 @@ internal class BusyAnimationProvider : ILocalServiceProvider
         {
             Visible = false
         };
+        // Forces the window handle to be created on this thread, so the form is owned by it.
+        _ = _frmBusyAnimation.Handle;
         // Creates the dispatcher for this thread, so Dispatcher.Run pumps messages for the form
         // created on it.
         System.Windows.Threading.Dispatcher.CurrentDispatcher.CheckAccess();
