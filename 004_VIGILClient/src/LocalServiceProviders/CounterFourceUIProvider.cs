@@ -54,7 +54,10 @@ namespace VIGILClient.LocalServiceProviders
             }
 
             // An existing window is shown again and activated instead of being duplicated.
-            _frmCounterfourceDisconnect.Show(Program.MainForm);
+            if (!_frmCounterfourceDisconnect.Visible)
+            {
+                _frmCounterfourceDisconnect.Show(Program.MainForm);
+            }
             _frmCounterfourceDisconnect.Activate();
         }
 
