@@ -144,8 +144,9 @@ namespace VIGILClient.LocalServiceProviders
             else
             {
                 OnEnabledChanged(false);
-                // The handler is not cleared here, so a running handler stays in place when bStart
+                // The handler is cleared here, so IsVirtualSwitchRunning reports false when bStart
                 // is false.
+                InputDeviceHandler = null;
                 _virtualSwitchSettings = null;
             }
         }
