@@ -152,7 +152,7 @@ namespace VIGILClient.MainUI
 				{
 					_queryHandle.Close();
 				}
-				if (!_cpuCounterHandle.IsInvalid && !_cpuCounterHandle.IsClosed)
+				if (_cpuCounterHandle != null && !_cpuCounterHandle.IsInvalid && !_cpuCounterHandle.IsClosed)
 				{
 					_cpuCounterHandle.Close();
 				}
