@@ -193,7 +193,7 @@ namespace VIGILClient.MainUI
             CServer clientserver = null;
             // When the client acts as the main interface, the feeds are taken through the local
             // server. Without a local server the method stops here and undoes the state it set,
-            // but it does not unlock the snap layout or resume layout.
+            // including the snap-layout lock and the suspended layout.
             if (ClientSettings.SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface)
             {
                 clientserver = LocalServices.DvrServers.GetLocalServer();
@@ -203,6 +203,8 @@ namespace VIGILClient.MainUI
                     if (LocalServices.BusyAnimation != null)
                         LocalServices.BusyAnimation.Hide();
 
+                    CSnapLayout.UnlockSnapLayoutUpdates(true);
+                    ResumeLayout();
                     Cursor = Cursors.Default;
                     IsDisplayingAllLiveFeeds = false;
                     CanvasLocked = false;
@@ -386,9 +388,11 @@ namespace VIGILClient.MainUI
                 foreach (TreeNode camera in oCamerasInView)
                 {
                     string guid = CTreeViewClient.GetTVCGetGUID(camera.Name);
-                    // One entry per recorder GUID; a GUID with no known recorder stores a null
-                    // value, which the loop below does not check.
-                    requestConnection[guid] = LocalServices.DvrServers[guid];
+                    // One entry per recorder GUID; a GUID with no known recorder is not stored,
+                    // so its cameras are skipped below.
+                    CServer knownServer = LocalServices.DvrServers[guid];
+                    if (knownServer != null)
+                        requestConnection[guid] = knownServer;
                 }
             }
 
