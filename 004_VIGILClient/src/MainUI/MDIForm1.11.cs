@@ -485,7 +485,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
         var mybar = new APPBARDATA();
         // SHAppBarMessage requires cbSize to hold the struct size before the call.
         mybar.cbSize = (uint)Marshal.SizeOf(mybar);
-        mybar.hWnd = Win32.FindWindow("System_TrayWnd", null);
+        mybar.hWnd = Win32.FindWindow("Shell_TrayWnd", null);
         // lParam carries the AppBarStates value that ABM_SETSTATE applies.
         mybar.lParam = (int)option;
         // ABM_SETSTATE
@@ -496,7 +496,7 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
     {
         var mybar = new APPBARDATA();
         mybar.cbSize = (uint)Marshal.SizeOf(mybar);
-        mybar.hWnd = Win32.FindWindow("System_TrayWnd", null);
+        mybar.hWnd = Win32.FindWindow("Shell_TrayWnd", null);
         // ABM_GETSTATE
         return (AppBarStates)(int)Win32.SHAppBarMessage(4u, ref mybar);
     }
