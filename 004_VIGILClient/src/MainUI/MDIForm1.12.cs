@@ -72,7 +72,7 @@ namespace VIGILClient.MainUI
 
 				if (pars.Field("Result", string.Empty) != "OK")
 				{
-					return LogonFailedCleanup();
+					return RetValue = LogonFailedCleanup();
 				}
 				else
 				{
@@ -83,7 +83,7 @@ namespace VIGILClient.MainUI
 					{
 						if (!bShowError)
 						{
-							return LoginResult.eLoginGeneralFail;
+							return RetValue = LoginResult.eLoginGeneralFail;
 						}
 
 						string strMessage = Vigil.Localization.Languages.GetLanString("IDS_USER_PASSWORD_EXPIRED", false).Replace("[XXX]", Program.CurrentSelectedDVR.UserName);
@@ -91,11 +91,11 @@ namespace VIGILClient.MainUI
 						if (Vigil.Gui.VigilMessageBox.Show(this, strMessage, VIGILClient.VIGILCom.VigilCommon.COEM.GetOEMProductName(VIGILClient.VIGILCom.VigilCommon.COEM.EnumOEMProductType.eOEMClient), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.OK)
 						{
 							if (!UpdateUserPassword(Program.CurrentSelectedDVR.UserName))
-								return LoginResult.eLoginGeneralFail;
+								return RetValue = LoginResult.eLoginGeneralFail;
 						}
 						else
 						{
-							return LoginResult.eLoginGeneralFail;
+							return RetValue = LoginResult.eLoginGeneralFail;
 						}
 					}
 
@@ -185,7 +185,7 @@ namespace VIGILClient.MainUI
 						if (!NoneExceptionConvert.ToBooleanVerboseWithDefault(CRegistry.ReadRegKey(Microsoft.Win32.Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client",
 						"IgnoreVersionNumber", "-1"), false))
 						{
-							return LogonFailedCleanup();
+							return RetValue = LogonFailedCleanup();
 						}
 
 					}
@@ -419,7 +419,7 @@ namespace VIGILClient.MainUI
 
 								LocalServices.ServersUi.UpdateIcons();
 
-								return LoginResult.eLoginGeneralFail;
+								return RetValue = LoginResult.eLoginGeneralFail;
 							}
 						}
 
@@ -599,6 +599,7 @@ namespace VIGILClient.MainUI
 			catch (Exception)
 			{
 				// Any exception during processing logs the server off and refreshes the icons.
+				RetValue = LoginResult.eLoginFailOther;
 				Program.CurrentSelectedDVR.Logoff(false, true, true);
 				LocalServices.ServersUi.UpdateIcons();
 			}
