@@ -556,10 +556,10 @@ namespace VIGILClient.MainUI
             {
                 if (name.Contains("*"))
                 {
-                    // Only '.' is escaped and '*' becomes '.*', and the whole name must match,
+                    // The name is escaped and '*' becomes '.*', and the whole name must match,
                     // ignoring case. For example, "Lobby*" becomes "^Lobby.*$", which matches
-                    // "lobby east". Other regex characters in the name keep their regex meaning.
-                    string regex = "^" + name.Replace(".", "\\.").Replace("*", ".*") + "$";
+                    // "lobby east". Other regex characters in the name match literally.
+                    string regex = "^" + System.Text.RegularExpressions.Regex.Escape(name).Replace("\\*", ".*") + "$";
                     foreach (CameraNode node in sites.GetNodes<CameraNode>().Where(n => ((server == null) || (n.Dvr.Guid == server.GUID)) && n.IsVisible))
                     {
                         if (System.Text.RegularExpressions.Regex.IsMatch(GetCameraName(node), regex, System.Text.RegularExpressions.RegexOptions.IgnoreCase))
