@@ -95,7 +95,7 @@ namespace VIGILClient.MainUI
                             LocalServices.DvrServers.AddServer(newDvrServer);
                             AddDvrToSideTree(newDvrServer, false);
                         }
-                        else if (!string.IsNullOrEmpty(cam.Address))
+                        else if (!string.IsNullOrEmpty(cam.Address) && LocalServices.DvrServers.FindServer("GARBENIA-" + cam.Address) == null)
                         {
                             CServer newDvrServer = new VigilServer()
                             {
