@@ -656,23 +656,29 @@ namespace VIGILClient.MainUI
             }
             m_inTbrGroupsButtonClick = true;
 
-            switch (((ToolStripItem)eventSender).Name)
+            try
             {
-                case "tbrGroups_Group":
-                    LocalServices.LiveProvider.SaveGroup();
-                    break;
-                case "tbrGroups_Delete":
-                    DeleteGroupCamera();
-                    break;
-                case "tbrGroups_GoLive":
-                    LoadSavedViewNode();
-                    break;
+                switch (((ToolStripItem)eventSender).Name)
+                {
+                    case "tbrGroups_Group":
+                        LocalServices.LiveProvider.SaveGroup();
+                        break;
+                    case "tbrGroups_Delete":
+                        DeleteGroupCamera();
+                        break;
+                    case "tbrGroups_GoLive":
+                        LoadSavedViewNode();
+                        break;
+                }
             }
-            // The finish time is stamped after the work completes, so the 500 ms window counts
-            // from the end of a slow load, not from its start. An exception in the handler skips
-            // both lines and leaves the flag set, which blocks all later group toolbar clicks.
-            m_lastTbrGroupsButtonClickFinish = DateTime.UtcNow;
-            m_inTbrGroupsButtonClick = false;
+            finally
+            {
+                // The finish time is stamped after the work completes, so the 500 ms window counts
+                // from the end of a slow load, not from its start. Both lines run in finally, so an
+                // exception in the handler still clears the flag.
+                m_lastTbrGroupsButtonClickFinish = DateTime.UtcNow;
+                m_inTbrGroupsButtonClick = false;
+            }
         }
 
         #endregion Group Tool Bar button handler
