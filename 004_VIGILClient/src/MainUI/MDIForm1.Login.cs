@@ -304,7 +304,7 @@ namespace VIGILClient.MainUI
         /// or fails with logoffOnFail set. After a general failure the loop goes round again and
         /// forces the credential prompt. bLoginAborted skips the post-login setup. _isDoLoggingOn
         /// blocks a second call from starting while one is running. Any exception is swallowed, and
-        /// the result is whatever it held at that point.
+        /// the result is reported as a failure.
         /// </summary>
         public LoginResult DoLogin(string dvrGUID, bool bTemporaryLogin, bool bUseLastTempLoginCredentials, bool bEnsureVisible, bool bShowError, out bool bCancelled, out bool loginFailed, out int socketErrorCode, IPSocket? sock = null, bool bConnectAs = false, bool bManualLogon = false, bool bRestoreVirtualInputs = false, bool logoffOnFail = false)
         {
@@ -579,6 +579,7 @@ namespace VIGILClient.MainUI
             }
             catch (Exception)
             {
+                result = LoginResult.eLoginFailOther;
             }
             finally
             {
