@@ -68,8 +68,8 @@ namespace VIGILClient.MarkedFootage
         /// </summary>
         protected virtual void LayoutForm()
         {
-            Export.Available = Server.HasFootageExportPermission();
-            Edit.Available = Server.MarkedFootageVersion >= 1;
+            Export.Available = Server?.HasFootageExportPermission() == true;
+            Edit.Available = Server?.MarkedFootageVersion >= 1;
 
             // The filter table is rebuilt from scratch so that only the fields this server version
             // supports are shown.
@@ -77,7 +77,7 @@ namespace VIGILClient.MarkedFootage
 
             // Version 1 and later add the Name and Notes filters and the disk usage labels. Older
             // servers get a single row with Camera and User only.
-            if (Server.MarkedFootageVersion >= 1)
+            if (Server?.MarkedFootageVersion >= 1)
             {
                 tableLayoutFilter.Controls.Add(lblName, 0, 0);
                 tableLayoutFilter.Controls.Add(txtName, 1, 0);
@@ -116,7 +116,7 @@ namespace VIGILClient.MarkedFootage
         {
             // Older servers send no notes or per-clip disk usage, so those columns are removed.
             // Their Index becomes -1.
-            if (Server.MarkedFootageVersion < 1)
+            if (Server == null || Server.MarkedFootageVersion < 1)
             {
                 lvwMarkedFootage.Columns.Remove(Notes);
                 lvwMarkedFootage.Columns.Remove(DiskUsage);
@@ -698,12 +698,18 @@ namespace VIGILClient.MarkedFootage
                 ServerCommand = eCommand.eMarkedFootageCommand
             };
             request.AddParam("Operation", "UpdateMarkedFootage");
+            // An empty name for clips whose names differ means the name was left as is, so each
+            // clip keeps its own name.
+            bool keepNames = false;
+            if (name.Length == 0)
+                foreach (MarkedFootageItem item in lvwMarkedFootage.SelectedItems)
+                    keepNames |= item.FootageName != ((MarkedFootageItem)lvwMarkedFootage.SelectedItems[0]).FootageName;
             // Idx, Name and Notes are added as one triple per clip in the same order, and the
             // server pairs them by position.
             foreach (MarkedFootageItem item in lvwMarkedFootage.SelectedItems)
             {
                 request.AddParam("Idx", item.Idx);
-                request.AddParam("Name", name);
+                request.AddParam("Name", keepNames ? item.FootageName : name);
                 request.AddParam("Notes", notes ?? item.Notes);
             }
 
