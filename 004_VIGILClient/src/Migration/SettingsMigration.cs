@@ -209,7 +209,7 @@ namespace VIGILClient.Migration
                         // unchanged.
                         if (Baud >= 0 && Baud <= 5)
                         {
-                            newBaud = (Int64)Math.Pow(2400, (double)Baud);
+                            newBaud = (Int64)(1200 * Math.Pow(2, (double)Baud));
                             CRegistry.WriteRegKey(RegistryValueKind.DWord, Microsoft.Win32.Registry.CurrentUser, @"Software\ZENLELIX Tech\Vigil Client\COMSettings", oClientSettings[0].ToString(), newBaud.ToString());
                         }
                     }
