@@ -159,15 +159,15 @@ namespace VIGILClient.POS
                 }
                 else
                 {
-                    os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWQuantity, Languages.GetLanString("IDS_QUANTITY")));
-                    os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWItem, Languages.GetLanString("IDS_POSITEM")));
-                    os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWValue, Languages.GetLanString("IDS_VALUE")));
-                    os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWCode, Languages.GetLanString("IDS_POSCODE")));
-                    os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWRegisterNum, Languages.GetLanString("IDS_POSREGISTERNUM")));
-                    os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWCashier, Languages.GetLanString("IDS_CASHIER")));
-                    os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWReceiptNo, Languages.GetLanString("IDS_DEFAULTRECEIPT")));
-                    os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWTimeStamp, Languages.GetLanString("IDS_POSTIMESTAMP")));
-                    os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWUID, Languages.GetLanString("IDS_POSIDX")));
+                    os.Write(AddPaddingToString((int)EnumFieldWidths.eFWQuantity, Languages.GetLanString("IDS_QUANTITY")));
+                    os.Write(AddPaddingToString((int)EnumFieldWidths.eFWItem, Languages.GetLanString("IDS_POSITEM")));
+                    os.Write(AddPaddingToString((int)EnumFieldWidths.eFWValue, Languages.GetLanString("IDS_VALUE")));
+                    os.Write(AddPaddingToString((int)EnumFieldWidths.eFWCode, Languages.GetLanString("IDS_POSCODE")));
+                    os.Write(AddPaddingToString((int)EnumFieldWidths.eFWRegisterNum, Languages.GetLanString("IDS_POSREGISTERNUM")));
+                    os.Write(AddPaddingToString((int)EnumFieldWidths.eFWCashier, Languages.GetLanString("IDS_CASHIER")));
+                    os.Write(AddPaddingToString((int)EnumFieldWidths.eFWReceiptNo, Languages.GetLanString("IDS_DEFAULTRECEIPT")));
+                    os.Write(AddPaddingToString((int)EnumFieldWidths.eFWTimeStamp, Languages.GetLanString("IDS_POSTIMESTAMP")));
+                    os.Write(AddPaddingToString((int)EnumFieldWidths.eFWUID, Languages.GetLanString("IDS_POSIDX")));
                     os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWTerminalNum, Languages.GetLanString("IDS_POS_TERMINAL_ABBREV")) + "\r\n");
                     os.WriteLine(new String('-', 170) + "\r\n");
                 }
@@ -193,10 +193,9 @@ namespace VIGILClient.POS
             long unqReceiptIdx = -1;
             
 
-            // Setting MoveFirst and then moving nFirstRecord times is not done here. This first
-            // loop reads from record 0, so for a non-zero start the set of receipts comes from a
-            // shifted window.
-            oPars.MoveFirst();
+            // This first loop reads from the page start, so the set of receipts comes from the
+            // page range.
+            oPars.CurrentRecord = (int)nFirstRecord;
             m_bCancelled = false;
 
             for (; nLoop < nEndRecordIndex; nLoop++)
@@ -279,15 +278,15 @@ namespace VIGILClient.POS
                         }
                         else
                         {
-                            os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWQuantity, FormatDouble(oPars.Field("quantity"))));
-                            os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWItem, oPars.Field("item")));
-                            os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWValue, GetCurrencyString(oPars.Field("value_num"))));
-                            os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWCode, oPars.Field("value_char")));
-                            os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWRegisterNum, oPars.Field("register_num")));
-                            os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWCashier, oPars.Field("cashier")));
-                            os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWReceiptNo, oPars.Field("receipt_no")));
-                            os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWTimeStamp, reportDateTimeToString));
-                            os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWUID, oPars.Field("idx")));
+                            os.Write(AddPaddingToString((int)EnumFieldWidths.eFWQuantity, FormatDouble(oPars.Field("quantity"))));
+                            os.Write(AddPaddingToString((int)EnumFieldWidths.eFWItem, oPars.Field("item")));
+                            os.Write(AddPaddingToString((int)EnumFieldWidths.eFWValue, GetCurrencyString(oPars.Field("value_num"))));
+                            os.Write(AddPaddingToString((int)EnumFieldWidths.eFWCode, oPars.Field("value_char")));
+                            os.Write(AddPaddingToString((int)EnumFieldWidths.eFWRegisterNum, oPars.Field("register_num")));
+                            os.Write(AddPaddingToString((int)EnumFieldWidths.eFWCashier, oPars.Field("cashier")));
+                            os.Write(AddPaddingToString((int)EnumFieldWidths.eFWReceiptNo, oPars.Field("receipt_no")));
+                            os.Write(AddPaddingToString((int)EnumFieldWidths.eFWTimeStamp, reportDateTimeToString));
+                            os.Write(AddPaddingToString((int)EnumFieldWidths.eFWUID, oPars.Field("idx")));
                             os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWTerminalNum, oPars.Field("terminal_num")));
                         }
                         os.WriteLine("\r\n");
@@ -412,15 +411,15 @@ namespace VIGILClient.POS
                     }
                     else
                     {
-                        os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWQuantity, FormatDouble(oPars.Field("quantity"))));
-                        os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWItem, oPars.Field("item")));
-                        os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWValue, GetCurrencyString(oPars.Field("value_num"))));
-                        os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWCode, oPars.Field("value_char")));
-                        os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWRegisterNum, oPars.Field("register_num")));
-                        os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWCashier, oPars.Field("cashier")));
-                        os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWReceiptNo, oPars.Field("receipt_no")));
-                        os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWTimeStamp, FormatDateTimeEx(oPars.Field("server_time"))));
-                        os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWUID, oPars.Field("idx")));
+                        os.Write(AddPaddingToString((int)EnumFieldWidths.eFWQuantity, FormatDouble(oPars.Field("quantity"))));
+                        os.Write(AddPaddingToString((int)EnumFieldWidths.eFWItem, oPars.Field("item")));
+                        os.Write(AddPaddingToString((int)EnumFieldWidths.eFWValue, GetCurrencyString(oPars.Field("value_num"))));
+                        os.Write(AddPaddingToString((int)EnumFieldWidths.eFWCode, oPars.Field("value_char")));
+                        os.Write(AddPaddingToString((int)EnumFieldWidths.eFWRegisterNum, oPars.Field("register_num")));
+                        os.Write(AddPaddingToString((int)EnumFieldWidths.eFWCashier, oPars.Field("cashier")));
+                        os.Write(AddPaddingToString((int)EnumFieldWidths.eFWReceiptNo, oPars.Field("receipt_no")));
+                        os.Write(AddPaddingToString((int)EnumFieldWidths.eFWTimeStamp, FormatDateTimeEx(oPars.Field("server_time"))));
+                        os.Write(AddPaddingToString((int)EnumFieldWidths.eFWUID, oPars.Field("idx")));
                         os.WriteLine(AddPaddingToString((int)EnumFieldWidths.eFWTerminalNum, oPars.Field("terminal_num")));
                     }
                     os.WriteLine("\r\n");
