@@ -124,8 +124,9 @@ internal class ServerPOSSearchController : IDisposable
         }
         else
         {
-            // A closed form is recreated, but the video result is not applied to the new form.
+            // A closed form is recreated, and the video result is applied to the new form.
             InitPOSDisp();
+            FormfrmDataView.SetVideoSearchResult(colVideoSearchResult);
         }
     }
 
@@ -142,8 +143,7 @@ internal class ServerPOSSearchController : IDisposable
             InitPOSDisp();
         }
 
-        int index = 0;
-        int selectedIdx = 0;
+        ListViewItem selectedItem = null;
 
         // Cleared before the result check, so an empty search also removes the rows of the
         // previous search.
@@ -180,16 +180,14 @@ internal class ServerPOSSearchController : IDisposable
                     };
                     // The last argument is the inverse of the order flag, so ascending results are
                     // added without the reversed placement used for descending ones.
-                    posDisplaySearch.AddRecord(records, NoneExceptionConvert.ToInt32WithDefault(pars.Field("terminal_num", ""), 0), !isAscOrder);
+                    var addedItem = posDisplaySearch.AddRecord(records, NoneExceptionConvert.ToInt32WithDefault(pars.Field("terminal_num", ""), 0), !isAscOrder);
 
                     if (searchPOSIdx == pars.Field("idx", ""))
                     {
-                        // Counts only rows that were added, so the index matches the list view
-                        // position; with no match the first row is selected.
-                        selectedIdx = index;
+                        // The matched row itself is kept, so its place does not depend on the
+                        // order or cap of the display; with no match the first row is selected.
+                        selectedItem = addedItem;
                     }
-
-                    index += 1;
                 }
 
                 pars.MoveNext();
@@ -217,9 +215,8 @@ internal class ServerPOSSearchController : IDisposable
             if (FormfrmDataView.lvwPOSSearchResults != null &&
                 FormfrmDataView.lvwPOSSearchResults.Items.Count > 0)
             {
-                // selectedIdx is only valid when the display keeps rows in the order they were
-                // added.
-                FormfrmDataView.lvwPOSSearchResults.Items[selectedIdx].Selected = true;
+                // A matched row that the cap has removed is no longer in the list view.
+                (selectedItem?.ListView == FormfrmDataView.lvwPOSSearchResults ? selectedItem : FormfrmDataView.lvwPOSSearchResults.Items[0]).Selected = true;
             }
         }
         else
