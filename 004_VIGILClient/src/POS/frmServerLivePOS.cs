@@ -578,14 +578,24 @@ namespace VIGILClient.POS
 
             // The export header shows "All" for filter -1. Otherwise it shows the register number
             // as filtered.
-            oDataUtils.RegisterFilter = m_oPOSDisplayLive.RegisterFilter == -1 ? "All" : m_oPOSDisplayLive.RegisterFilter.ToString();
-            oDataUtils.ServerName = MyServer.ServerName;
-            oDataUtils.DataSource = m_oPOSDisplayLive;
-            // Live updates are suppressed while the export reads from the live display data, and
-            // they resume when ExportData returns.
-            LivePOSUpdateSuppressed = true;
-            oDataUtils.ExportData(true);
-            LivePOSUpdateSuppressed = false;
+            try
+            {
+                oDataUtils.RegisterFilter = m_oPOSDisplayLive.RegisterFilter == -1 ? "All" : m_oPOSDisplayLive.RegisterFilter.ToString();
+                oDataUtils.ServerName = MyServer.ServerName;
+                oDataUtils.DataSource = m_oPOSDisplayLive;
+                // Live updates are suppressed while the export reads from the live display data, and
+                // they resume when ExportData returns or throws.
+                LivePOSUpdateSuppressed = true;
+                oDataUtils.ExportData(true);
+            }
+            catch (Exception ex)
+            {
+                VigilMessageBox.Show(ex.ToString());
+            }
+            finally
+            {
+                LivePOSUpdateSuppressed = false;
+            }
         }
 
         private void PosContextMenuStrip_mnuPOSPrintClick()
@@ -779,6 +789,7 @@ namespace VIGILClient.POS
 
                     posContextMenuStrip.mnuResetColumnOrder.Available = false;
                     posContextMenuStrip.mnuResetColumnWidths.Available = false;
+                    posContextMenuStrip.mnuPOSCopy.Visible = true;
 
                     posContextMenuStrip.mnuPOSExport.Available = MyServer.HasPermission(Permissions.PERM_DATA_EXPORT_74);
                     // Print requires both print permission and export permission.
