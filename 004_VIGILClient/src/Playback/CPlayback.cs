@@ -1599,9 +1599,9 @@ namespace VIGILClient.Playback
 
         public bool HasMaskChanged()
         {
-            // Any non-disposed container makes this return true, so the sensitivity and mask
-            // comparisons below only run when there is no container or it is disposed.
-            if (Container != null && !Container.IsDisposedOfContainer)
+            // A disposed container is treated as changed; otherwise the sensitivity and mask
+            // comparisons below decide.
+            if (Container != null && Container.IsDisposedOfContainer)
             {
                 return true;
             }
