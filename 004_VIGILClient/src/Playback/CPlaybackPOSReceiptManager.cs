@@ -140,6 +140,11 @@ namespace VIGILClient.Playback
                         FrmMainView.AddRegister(sMenuItem, ref sKey);
                     }
 
+                    if (nRegister < 0 && lRegisters.Count == 1)
+                    {
+                        nRegister = lRegisters[0] + 1;
+                    }
+
                     foreach (int nReg in lRegisters)
                     {
                         sDigitalPresetName = GetDigitalPresetNameByPosRegiseterNo(oPlayback, (nReg + 1));
@@ -221,7 +226,7 @@ namespace VIGILClient.Playback
                     }
 
                     // These keys mirror those made by AddPlayback: "All" plus each mapped register
-                    // shifted to one-based.
+                    // shifted to one-based, plus an unmapped positive register if one was used.
                     List<string> lKeyCollection = new List<string>();
                     sKey = GetPlaybackRegisterKey(oPlayback);
                     lKeyCollection.Add(sKey);
@@ -230,6 +235,10 @@ namespace VIGILClient.Playback
                     {
                         sKey = GetPlaybackRegisterKey(oPlayback, (alarmRegisters[regNo - 1] + 1));
                         lKeyCollection.Add(sKey);
+                    }
+                    if (oPlayback.OverridePOSRegister > 0 && !alarmRegisters.Contains(oPlayback.OverridePOSRegister - 1))
+                    {
+                        lKeyCollection.Add(GetPlaybackRegisterKey(oPlayback, oPlayback.OverridePOSRegister));
                     }
 
                     if (FrmMainView != null)
