@@ -142,6 +142,11 @@ namespace VIGILClient.Playback
 
         private void DrawDiskCache()
         {
+            if (m_aDiskCacheStatus.Length == 0)
+            {
+                pbDisk.Image = null;
+                return;
+            }
             var bmChache = new Bitmap(m_aDiskCacheStatus.Length, pbDisk.Height);
             pbDisk.SizeMode = PictureBoxSizeMode.StretchImage;
             pbDisk.Image = bmChache;
