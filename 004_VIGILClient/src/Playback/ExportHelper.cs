@@ -182,12 +182,17 @@ namespace VIGILClient.Playback
             Exporter.SelectedAudioChannel = bMultiple ? -1 : audioChannelIndex;
             Exporter.IsMultipleExport = bMultiple;
             Exporter.ExportStatusForm = ExportStatusForm;
-            // These handlers are added on every call to a shared, lazily created exporter and
-            // never removed. After n exports, each exporter event reaches these handlers n times.
+            // These handlers are removed and then added on every call to a shared, lazily
+            // created exporter, so each exporter event reaches them once.
+            Exporter.ExportFinishedEvent -= ExportFinishedEventTriggered;
             Exporter.ExportFinishedEvent += ExportFinishedEventTriggered;
+            Exporter.ExportStartedEvent -= ExportStartedEventTriggered;
             Exporter.ExportStartedEvent += ExportStartedEventTriggered;
+            Exporter.ExportStatusEvent -= ExportBurningStatusEventTriggered;
             Exporter.ExportStatusEvent += ExportBurningStatusEventTriggered;
+            Exporter.ExportProgressChangedEvent -= ExportProgressChangedEventTriggered;
             Exporter.ExportProgressChangedEvent += ExportProgressChangedEventTriggered;
+            Exporter.BurnProgressEvent -= Exporter_BurnProgressEvent;
             Exporter.BurnProgressEvent += Exporter_BurnProgressEvent;
 
             #endregion
