@@ -1611,10 +1611,10 @@ namespace VIGILClient.Playback
             CPlayback oPlayback = PlaybackObject;
             // Suppression is raised before any controls are set so that the brightness, contrast,
             // grayscale and sensitivity handlers do not write back to the playback or pause it. It
-            // is lowered at 1651 only when oPlayback is non-null.
-            SuppressUpdate = true;
+            // is raised and lowered only when oPlayback is non-null.
             if (oPlayback != null)
             {
+                SuppressUpdate = true;
                 // The mask button is checked only when no specific feature was chosen and the
                 // playback already shows the mask.
                 TbShowMask.Checked = eAdvFeat == EnumAdvFeatures.eUnspecified && (m_bChangingFeature || oPlayback.ShowMask);
@@ -2117,6 +2117,10 @@ namespace VIGILClient.Playback
 		{
 			CPlayback oPlayback = PlaybackObject;
 			this.ResetExportPermissions();
+			if (m_oContextMenuExport == null)
+			{
+				return;
+			}
 			oPlayback.Paused = true;
 			// Still image export is disabled for restricted frames. ResetExportPermissions runs
 			// first because it may create the menu anew for a different playback index.
