@@ -357,11 +357,11 @@ public partial class frmSnapLayoutPlayback : FormVigilBase, IPlaybackUI, IPlayba
         tbrPlayback.SuspendLayout();
 
         // Compact mode shows a single play or pause button based on the play mode. Frame stepping
-        // is shown only in full mode while synchronized.
+        // is shown only in full mode.
         CompactPlay.Visible = compactMode && eMode == CPlayback.EnumPlayMode.eStop;
         CompactPause.Visible = compactMode && eMode != CPlayback.EnumPlayMode.eStop;
-        cmdPrevFrame.Visible = !compactMode && OPlayback.SynchronizedPlayback;
-        cmdNextFrame.Visible = !compactMode && OPlayback.SynchronizedPlayback;
+        cmdPrevFrame.Visible = !compactMode;
+        cmdNextFrame.Visible = !compactMode;
 
         tbrPlayback.ResumeLayout();
 
@@ -1039,9 +1039,8 @@ public partial class frmSnapLayoutPlayback : FormVigilBase, IPlaybackUI, IPlayba
         SmartSearch.Visible = !Server.IsSimulatedDvr
                               || (Server.IsSimulatedDvr && String.Compare(Server.Version.VersionString, "8.80.0018") >= 0)
                               || Server.IsHikSimulatedDvr;
-        // This overwrites the server-version result above, so only the digital preset check
-        // decides visibility.
-        SmartSearch.Visible = !PlaybackContainer.PlaybackObject.IsDigitalPreset;
+        // The digital preset check is combined with the server-version result above.
+        SmartSearch.Visible = SmartSearch.Visible && !PlaybackContainer.PlaybackObject.IsDigitalPreset;
 
         AutoHideHeader = CSnapLayout.AutoHideHeader;
         AutoHideSideControls = CSnapLayout.AutoHideSideControls;
