@@ -168,10 +168,11 @@ internal static class RunningPlaybacksManager
             return false;
         }
 
-        // Frees the chosen slot without closing its form. Because IsLoadingPlayback is already
-        // true, UnloadPlaybackObjects returns at once here; the slot is then simply overwritten
-        // below.
+        // Frees the chosen slot without closing its form. IsLoadingPlayback is cleared for this
+        // call so UnloadPlaybackObjects stops and releases any player in the slot, then set again.
+        IsLoadingPlayback = false;
         UnloadPlaybackObjects(nArrayIndex, bCloseForm: false);
+        IsLoadingPlayback = true;
         return CreateVIGILPlaybackWindow(sp, nArrayIndex, bAbsoluteTime, ref pars, oVPOSContext, out newPlayback, sCueTimestamp, oBuddyBox, bVisible, bSynchronizable, isStitchedPlayback, cueToEnd, nOverridePOSRegister, bShowMessage, autoDisplayANPRDataForm, autoDisplayObjectDataForm);
     }
 
