@@ -85,7 +85,10 @@ namespace VIGILClient.Playback
             {
                 using (FileStream stream = new FileStream(file, FileMode.Open, FileAccess.Read))
                 {
-                    picture.Image = System.Drawing.Image.FromStream(stream);
+                    using (System.Drawing.Image loaded = System.Drawing.Image.FromStream(stream))
+                    {
+                        picture.Image = new Bitmap(loaded);
+                    }
 
                     lblNoFrames.Visible = false;
                 }
