@@ -1045,12 +1045,11 @@ namespace VIGILClient.Playback
 			//because m_eBufferedPlayMode haven't update yet.
 			switch (ePB)
 			{
-				case CPlayback.EnumPlayMode.eStop:
+				case CPlayback.EnumPlayMode.eBackwards:
 					bFastBackwards = bForwards;
 					break;
-				// Only eStop and eForwards set a flag; any other buffered mode leaves both
-				// fast-play boxes unchecked. Note that in eStop with a non-negative speed it is
-				// the backwards box that gets checked.
+				// Only eBackwards and eForwards set a flag; eStop leaves both fast-play boxes
+				// unchecked.
 				case CPlayback.EnumPlayMode.eForwards:
 					bFastForwards = bForwards;
 					break;
