@@ -91,6 +91,7 @@ namespace VIGILClient.Playback
             // The thumbnails and history are rebuilt only when a different player is passed in.
             // Reopening on the same player reshows the last viewed set.
             m_reloadThumbnails = m_player != playback.Player;
+            m_failed = false;
             m_player = playback.Player;
             int hwndPlaybackStatus = m_player.hWndPlaybackStatus;
             m_player.hWndPlaybackStatus = 0;
@@ -115,6 +116,9 @@ namespace VIGILClient.Playback
             if (m_reloadThumbnails)
             {
                 udThumbnails.Value = (int)SettingsManager.GetSettingInstance<PlaybackSettings>().DefaultPlaybackThumbnails;
+                m_history.Clear();
+                m_historyPosition = -1;
+                m_thumbnailCache.Clear();
             }
 
             // ShowDialog blocks this method, so the first load is started from a one-millisecond
