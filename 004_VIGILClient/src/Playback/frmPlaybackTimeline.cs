@@ -235,7 +235,7 @@ namespace VIGILClient.Playback
                 var pb = (CPlayback)row.Playback;
                 if (pb != null && pb.Server.ScrubEnabled)
                 {
-                    m_frmScrub.ShowScrub(pb, e.Bullet.BulletTime);
+                    m_frmScrub?.ShowScrub(pb, e.Bullet.BulletTime);
                 }
             }
         }
@@ -827,8 +827,8 @@ namespace VIGILClient.Playback
                 else
                 {
                     SetTimelineWidth(habstractZoomTimeline.Width - value, bSynced);
+                    tlZoomed.ZoomLevel--;
                 }
-                tlZoomed.ZoomLevel--;
 
                 // Reaching level 0 always snaps the width back to the panel width.
                 if (tlZoomed.ZoomLevel == 0)
@@ -935,7 +935,7 @@ namespace VIGILClient.Playback
             var pb = (CPlayback)e.Entry.Row.Playback;
             if (pb != null && pb.Server.ScrubEnabled)
             {
-                m_frmScrub.ShowScrub((CPlayback)e.Entry.Row.Playback, e.CursorDate);
+                m_frmScrub?.ShowScrub((CPlayback)e.Entry.Row.Playback, e.CursorDate);
             }
         }
         private void SetTooltip(string tooltipText)
@@ -1340,14 +1340,14 @@ namespace VIGILClient.Playback
                     break;
                 case "LastFrame":
                     PauseAllSyncedPlaybacks();
-                    if (!RunningPlaybacksManager.AllPlaybacks[m_nOldestFootageSyncPlaybackIndex].ZoomTimeline)
+                    if (!RunningPlaybacksManager.AllPlaybacks[m_nNewestFootageSyncPlaybackIndex].ZoomTimeline)
                     {
                         RunningPlaybacksManager.AllPlaybacks[m_nNewestFootageSyncPlaybackIndex].CueToFrame((RunningPlaybacksManager.AllPlaybacks[m_nNewestFootageSyncPlaybackIndex].TotalFrames - 1));
                         _logger.DebugFormat("!RunningPlaybacksManager.Playbacks[m_nOldestFootageSyncPlaybackIndex].ZoomTimeline. newest playback:[{0}:{1}]", RunningPlaybacksManager.AllPlaybacks[m_nNewestFootageSyncPlaybackIndex].CameraNumber, RunningPlaybacksManager.AllPlaybacks[m_nNewestFootageSyncPlaybackIndex].CameraAndDigitalPresetName);
                     }
                     else
                     {
-                        RunningPlaybacksManager.AllPlaybacks[m_nNewestFootageSyncPlaybackIndex].CueToFrame((int)RunningPlaybacksManager.AllPlaybacks[m_nOldestFootageSyncPlaybackIndex].SliderControl.SelectionEnd);
+                        RunningPlaybacksManager.AllPlaybacks[m_nNewestFootageSyncPlaybackIndex].CueToFrame((int)RunningPlaybacksManager.AllPlaybacks[m_nNewestFootageSyncPlaybackIndex].SliderControl.SelectionEnd);
                         _logger.DebugFormat("!RunningPlaybacksManager.Playbacks[m_nOldestFootageSyncPlaybackIndex].ZoomTimeline. newest playback:[{0}:{1}]", RunningPlaybacksManager.AllPlaybacks[m_nNewestFootageSyncPlaybackIndex].CameraNumber, RunningPlaybacksManager.AllPlaybacks[m_nNewestFootageSyncPlaybackIndex].CameraAndDigitalPresetName);
                     }
                     // Focus and the cursor follow the playback holding the newest footage.
