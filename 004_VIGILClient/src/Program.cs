@@ -164,7 +164,17 @@ namespace VIGILClient
                     int millSecondsTimeout = ProcessStartParam == "restart" ? 10000 : 0;
                     // The mutex is created unowned, so WaitOne is what claims it; it is held until
                     // the using block disposes it when Main returns.
-                    if (!singleInstanceMutext.WaitOne(millSecondsTimeout))
+                    bool mutexAcquired;
+                    try
+                    {
+                        mutexAcquired = singleInstanceMutext.WaitOne(millSecondsTimeout);
+                    }
+                    catch (AbandonedMutexException)
+                    {
+                        // the previous owner exited without releasing it; this thread now owns it
+                        mutexAcquired = true;
+                    }
+                    if (!mutexAcquired)
                     {
                         AppInstancesDetector instancesDetector = new AppInstancesDetector();
                         instancesDetector.ActivatePreInstance(0);
@@ -367,8 +377,9 @@ namespace VIGILClient
                     this.IsReadyToStart = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogService.GetLogger().FatalFormat("Failed to show the main window, details {0}", ex);
             }
         }
     }
