@@ -31,9 +31,8 @@ namespace VIGILClient.QuickExport.BurnUtils
         public long GetDiscFreeSpaceByteSize()
         {
             Application.DoEvents();
-            // This reads free space from a fresh CCD_DVDBurner, not from _buner, so the recorder
-            // set in the constructor is not applied to it.
-            var bytes = new CCD_DVDBurner().FreeDiscSpace;
+            // This reads free space from _buner, so the recorder set in the constructor applies.
+            var bytes = _buner.FreeDiscSpace;
             Application.DoEvents();
 
             return bytes;
