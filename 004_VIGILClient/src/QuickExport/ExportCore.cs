@@ -121,8 +121,8 @@ namespace VIGILClient.QuickExport
                                 ExportAudit exportAudit = null)
         {
             // The context is captured on the calling thread and later used to Send every event. If
-            // the caller has no context, this stays null and raising any event would throw.
-            _uiSyncContext = SynchronizationContext.Current;
+            // the caller has no context, a default one raises events on the export thread.
+            _uiSyncContext = SynchronizationContext.Current ?? new SynchronizationContext();
 
             // Only the first export item's times drive the whole export. Its EndTime is the stop
             // condition for the media loop, so an empty list throws here.
