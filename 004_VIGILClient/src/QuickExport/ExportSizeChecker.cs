@@ -371,6 +371,14 @@ public class ExportSizeChecker
                 }
             }
 
+            // A record larger than one medium still gets a medium of its own, so the end stays after the start.
+            if (searchingEndtimeResult <= starttime)
+            {
+                searchingEndtimeResult = _normalizedAddDataSizeIndexList.Where(elem => elem.EndTime > starttime)
+                    .Select(elem => elem.EndTime).Append(GetOrginalExportEndTime()).Min();
+                totalExportByteSize = GetExportDataByteSizeInRange(starttime, searchingEndtimeResult);
+            }
+
             _exportItems.ForEach(elem =>
             {
                 var cloneElem = elem.Clone();
