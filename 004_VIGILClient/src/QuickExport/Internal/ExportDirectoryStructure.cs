@@ -8,13 +8,13 @@ internal class ExportDirectoryStructure
 {
     private const string TimeFormat = "yyMMdd_HH-mm-ss";
     /// <summary>
-    /// Path separators and invalid path characters are removed from the site name so it forms a
+    /// Path separators and invalid file name characters are removed from the site name so it forms a
     /// single folder name. For example, "A/B" with a 1 March 2024 09:05:00 start gives
     /// "AB[240301_09-05-00 ...]".
     /// </summary>
     public static string GetFinalSubDirectoryName(string siteName, DateTime startTime, DateTime endTime)
     {
-        siteName = siteName.Replace(Path.GetInvalidPathChars(), "");
+        siteName = siteName.Replace(Path.GetInvalidFileNameChars(), "");
         siteName = siteName.Replace("\\", "");
         siteName = siteName.Replace("/", "");
         string start_time = startTime.ToString(TimeFormat);
