@@ -225,6 +225,12 @@ namespace VIGILClient.QuickExport
             request.AddParam("Operation", "GetSubfolders");
             request.AddParam("Path", (string)node.Tag);
             var destinationsParser = server.SendRequest(request, false, 0, false);
+            if (destinationsParser == null)
+            {
+                Cursor = Cursors.Default;
+                LocalServices.BusyAnimation.Hide();
+                return;
+            }
 
             // Removes the placeholder before adding the real children; a node with no subfolders
             // ends up empty.
