@@ -289,6 +289,7 @@ namespace VIGILClient.RemoteWebBrowser
                             // bytes. Rect is the part of the remote screen this bitmap covers.
                             var data = new System.IO.MemoryStream();
                             decompress.CopyTo(data);
+                            data.Position = 0;
                             var bmp = new Bitmap(data);
 
                             // Get the update rectangle
