@@ -303,6 +303,10 @@ namespace VIGILClient.Scrub
                         if (downloadQueue.Count == 0)
                             hasDownloadsEvent.Reset();
                     }
+                    else
+                    {
+                        hasDownloadsEvent.Reset();
+                    }
                 }
 
                 // Another worker, or an earlier queue entry, may already have fetched the same
