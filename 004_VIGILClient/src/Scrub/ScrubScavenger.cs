@@ -95,25 +95,21 @@ namespace VIGILClient.Scrub
                         files.RemoveAt(0); // remove the element from the list regardless of whether it was deleted or not
                     }
 
-                    // This pass then deletes every server subfolder and all its contents, whatever
-                    // the size limit.
+                    // This pass then deletes the server subfolders that no longer hold any files.
                     foreach (DirectoryInfo d in new DirectoryInfo(scrubCachePath).GetDirectories())
                     {
                         try
                         {
-                            foreach (FileInfo f in d.GetFiles())
-                                f.Delete();
-                            foreach (var di in d.GetDirectories())
-                                di.Delete(true);
-                            d.Delete();
+                            if (GetFileInfos(d.FullName).Count == 0)
+                                d.Delete(true);
                         }
                         catch
                         {
                             // Continue with the next one
                         }
 
-                        // Checked after each folder, so Stop does not wait for the whole cache to
-                        // be removed.
+                        // Checked after each folder, so Stop does not wait for every folder to
+                        // be checked.
                         if (stopEvent.WaitOne(0)) // For faster quit, exit if somebody called for stopping.
                             break;
                     }
