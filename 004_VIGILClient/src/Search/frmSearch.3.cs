@@ -100,6 +100,7 @@ namespace VIGILClient.Search
                             // an empty list.
                             selectedCameraRowKeyList = new List<string>();
                         }
+                        IsLoadingPlaybacks = false;
                         return;
                     }
                     else
@@ -227,8 +228,7 @@ namespace VIGILClient.Search
                 }
             }
             // This is reached after a load and also when nothing new was selected. The Cancel path
-            // above returns earlier and leaves the window state and IsLoadingPlaybacks as they
-            // were.
+            // above returns earlier and leaves the window state as it was.
             WindowState = FormWindowState.Minimized;
             IsLoadingPlaybacks = false;
             if (tlVisualSearch != null)
@@ -319,9 +319,18 @@ namespace VIGILClient.Search
                 Program.MainForm.IsSuppressingOperation = false;
                 Enabled = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                //Nothing.
+                _logger.ErrorFormat("DoReloadVideo() exception: {0}", ex);
+                IsLoadingSelectedFootage = false;
+                RunningPlaybacksManager.IsLoadingMultiplePlaybacks = false;
+                LocalServices.PlaybackTimeline.UnlockTimelineUpdates();
+                CSnapLayout.UnlockSnapLayoutUpdates(true);
+                Program.MainForm.CanvasOff();
+                LocalServices.BusyAnimation.Hide();
+                Program.MainForm.ResumeLayout();
+                Program.MainForm.IsSuppressingOperation = false;
+                Enabled = true;
             }
         }
 
