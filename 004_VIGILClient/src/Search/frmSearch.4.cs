@@ -30,10 +30,10 @@ namespace VIGILClient.Search
     {
         #region Private Methods
         /// <summary>
-        /// The marked items are built from every row of the results list, with the start and end
-        /// read from the third and fourth columns. A date that fails to parse becomes
-        /// DateTime.MinValue. A null server gives an empty list. The server argument is used only
-        /// for that null check, so rows from other servers are not filtered out.
+        /// The marked items are built from the rows of the results list that belong to the server,
+        /// with the start and end read from the third and fourth columns. A date that fails to parse
+        /// becomes DateTime.MinValue. A null server gives an empty list. Rows from other servers are
+        /// skipped.
         /// </summary>
         private List<MarkedFootage.MarkedFootageItem> GetMarkedFootageItems(VIGILClient.VIGILCom.VigilCommon.CServer server)
         {
@@ -44,7 +44,12 @@ namespace VIGILClient.Search
             {
                 foreach (ListViewItem lvi in lvwSearchResults.Items)
                 {
-                    int channel = ((VIGILClient.VIGILCom.VigilCommon.CSearchParameters)(lvi.Tag)).CameraNumber;
+                    var searchParams = (VIGILClient.VIGILCom.VigilCommon.CSearchParameters)(lvi.Tag);
+                    if (searchParams.Server != server)
+                    {
+                        continue;
+                    }
+                    int channel = searchParams.CameraNumber;
 
                     DateTime startDate = NoneExceptionConvert.ToDateTimeWithDefault(lvi.SubItems[2].Text, DateTime.MinValue);
                     DateTime endDate = NoneExceptionConvert.ToDateTimeWithDefault(lvi.SubItems[3].Text, DateTime.MinValue);
