@@ -163,7 +163,7 @@ namespace VIGILClient.ServerDiagnostics.BandwidthTest
                 // separators that FormatDoubleValue adds are removed first. Text that does not
                 // parse, such as the waiting or error caption, becomes 0, which rates as the
                 // lowest band. For example, "2,560" becomes 2560.
-                int downloadSpeed = NoneExceptionConvert.ToInt32WithDefault(this.GetDownloadSpeedControl(testType).Text.Replace(",", ""), 0);
+                int downloadSpeed = double.TryParse(this.GetDownloadSpeedControl(testType).Text.Replace(",", ""), out double parsedSpeed) ? (int)parsedSpeed : 0;
 
                 // Single streams are rated as follows: up to 250 Kbps is an orange warning, up to
                 // 2048 is yellow, and anything above is green. For example, 2048 rates yellow and
