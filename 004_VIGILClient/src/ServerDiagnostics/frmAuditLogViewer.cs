@@ -265,9 +265,9 @@ internal class frmAuditLogViewer : FormVigilBase
 		// the call is marshalled when needed.
 		if (m_fCancelDialog != null)
 		{
-			if (m_fCancelDialog.InvokeRequired)
+			if (InvokeRequired)
 			{
-				m_fCancelDialog.Invoke(new MethodInvoker(() =>
+				Invoke(new MethodInvoker(() =>
 				{
 					m_fCancelDialog.DialogResult = DialogResult.OK;
 				}));
@@ -788,6 +788,7 @@ internal class frmAuditLogViewer : FormVigilBase
 		if (e.ColumnIndex >= 0 && e.ColumnIndex < dgvAuditLog.Columns.Count &&
 			e.RowIndex >= 0 && e.RowIndex < dgvAuditLog.Rows.Count)
 		{
+			dgvAuditLog.CurrentCell = dgvAuditLog[e.ColumnIndex, e.RowIndex];
 			dgvAuditLog[e.ColumnIndex, e.RowIndex].Selected = true;
 		}
 	}
