@@ -87,9 +87,11 @@ namespace VIGILClient.ServerHealth
 		{
 			lock(this.lockObject)
 			{
-				// Only writes back if the server is still registered, so a server removed while
-				// its request was in flight is not brought back.
-				if (this.serverHealthInfo.ContainsKey(info.ServerGuid))
+				// Only writes back if the server is still registered at the same address, so a
+				// server removed or re-added while its request was in flight is not overwritten.
+				ServerHealthInfo current;
+				if (this.serverHealthInfo.TryGetValue(info.ServerGuid, out current)
+					&& current.ServerIp == info.ServerIp && current.ServerPort == info.ServerPort)
 					this.serverHealthInfo[info.ServerGuid] = info;
 			}
 		}
