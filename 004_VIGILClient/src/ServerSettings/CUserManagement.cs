@@ -511,7 +511,9 @@ namespace VIGILClient.ServerSettings
 
                         if (grp.HasPermission(p.PermID))
 						{
+                            IsSelfTriggered = true;
                             LvwPerms.Items[p.Key].Checked = true;
+                            IsSelfTriggered = false;
 						}
 					}
 				}
