@@ -56,13 +56,20 @@ public static class ServerSettingsHelper
 
     private static void LaunchVSMU(string ip, int port, string username, string password)
     {
+        var exePath = VSMUExeLocation;
+        if (string.IsNullOrEmpty(exePath))
+        {
+            _logger.Error("Server settings program not found");
+            return;
+        }
+
         ProcessKiller.KillProcess("VigilServer.Settings.UI");
 
         var crypto = new ATLSECURELib.VigilCrypto();
 
         var encryptedPassword = crypto.EncryptUsingPassword("", password);
 
-        var psi = new ProcessStartInfo(VSMUExeLocation)
+        var psi = new ProcessStartInfo(exePath)
         {
             UseShellExecute = false
         };
