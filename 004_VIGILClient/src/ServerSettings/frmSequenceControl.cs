@@ -267,6 +267,7 @@ namespace VIGILClient.ServerSettings
             _tbr_Button8.Text = "_Monitor 7";
             _tbr_Button8.TextImageRelation = TextImageRelation.ImageAboveText;
             _tbr_Button8.Click += Tbr_ButtonClick;
+            _tbr_Button9.CheckOnClick = true;
             _tbr_Button9.Image = (Image)resources.GetObject("_tbr_Button9.Image");
             _tbr_Button9.ImageScaling = ToolStripItemImageScaling.None;
             _tbr_Button9.Name = "_tbr_Button9";
