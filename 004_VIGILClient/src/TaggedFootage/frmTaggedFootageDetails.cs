@@ -48,8 +48,8 @@ namespace VIGILClient.TaggedFootage
 		public CTaggedFootage Display(CTaggedFootage oTaggedFootage, CServer oServer, frmTaggedFootage frmOwner = null)
 		{
 			// The starting values are captured before the dialog runs, because the Validating
-			// handlers write edits straight into the passed object, which stays changed even on
-			// Cancel.
+			// handlers write edits straight into the passed object, even on Cancel, so they are
+			// put back when the dialog is not confirmed.
 			this.defaultDescription = oTaggedFootage.Description;
 			this.defaultNotes = oTaggedFootage.Notes;
 
@@ -110,6 +110,11 @@ namespace VIGILClient.TaggedFootage
 					//This item has been updated so pass it back to the caller.
 					oReturn = m_oTaggedFootage;
 				}
+			}
+			else
+			{
+				m_oTaggedFootage.Description = defaultDescription;
+				m_oTaggedFootage.Notes = defaultNotes;
 			}
 
 			return oReturn;
