@@ -405,6 +405,7 @@ namespace VIGILClient.UserUsage
             // cache user and group criterias in dictionary
             if (!LoadUsers(server))
             {
+                _userCriteria.Clear();
                 return;
             }
 
