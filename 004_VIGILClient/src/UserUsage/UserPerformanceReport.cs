@@ -524,15 +524,15 @@ namespace VIGILClient.UserUsage
                 sb.AppendLine(key + "," + data.Summary[key]);
             }
             sb.AppendLine();
-            sb.AppendLine(Languages.GetLanString("IDS_OVERALL_PERFORMANCE", false) + "," + data.OverallPerformance.ToString("0.00") + "%");
+            sb.AppendLine(Languages.GetLanString("IDS_OVERALL_PERFORMANCE", false) + ",\"" + data.OverallPerformance.ToString("0.00") + "%\"");
             sb.AppendLine();
             sb.AppendLine(Languages.GetLanString("IDS_DETAILS", false));
             sb.AppendLine(string.Join(",", data.DetailHeaders));
             foreach (var detail in data.Details)
             {
-                // Fields are not quoted, so a comma inside a localized or formatted value shifts
-                // the columns.
-                sb.AppendLine(string.Join(",", detail));
+                // Fields are quoted, so a comma inside a localized or formatted value stays in
+                // its column.
+                sb.AppendLine(string.Join(",", detail.Select(f => "\"" + f.Replace("\"", "\"\"") + "\"")));
             }
 
             return sb.ToString();
