@@ -236,7 +236,10 @@ internal partial class frmUsagePerformanceSettings : FormVigilBase
                     // A value of 0 means the criterion is disabled. An unparsable entry also
                     // becomes 0 and is therefore disabled.
                     oUserCriteria.Enabled = oUserCriteria.CriteriaValue > 0;
+                    var bWasLoading = this.m_bLoading;
+                    this.m_bLoading = true;
                     oItem.Checked = oUserCriteria.Enabled;
+                    this.m_bLoading = bWasLoading;
                     oItem.SubItems[2].Text = oUserCriteria.CriteriaValue.ToString();
                     oItem.SubItems[4].Text = this.GetUniqueTimeSpanFromIndex(oUserCriteria.TimeSpan);
                     return true;
@@ -384,6 +387,7 @@ internal partial class frmUsagePerformanceSettings : FormVigilBase
         oNewCriteria.ReportType = lngReportType.ToString();
         oNewCriteria.UserOrGroup = strUserOrGroup;
         oNewCriteria.IsGroup = bIsGroup;
+        this.m_dcUserAuditCriteria[oNewCriteria.Idx.ToString() + "_" + oNewCriteria.UserOrGroup + (oNewCriteria.IsGroup ? "_G" : "_U") + "_" + oNewCriteria.ReportType] = oNewCriteria;
 
         return oNewCriteria;
     }
@@ -533,7 +537,7 @@ internal partial class frmUsagePerformanceSettings : FormVigilBase
         var oItem = e.Item;
         // Only rows whose name is a key in the dictionary are acted on. Rows still being filled in
         // (one subitem) are ignored.
-        if (oItem.SubItems.Count != 1 && this.m_dcUserAuditCriteria.ContainsKey(oItem.Name))
+        if (!this.m_bLoading && oItem.SubItems.Count != 1 && this.m_dcUserAuditCriteria.ContainsKey(oItem.Name))
         {
             if (oItem.Checked)
             {
