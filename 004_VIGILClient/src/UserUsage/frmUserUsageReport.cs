@@ -211,7 +211,7 @@ namespace VIGILClient.UserUsage
 			// The calendar is limited to whole months, from the first day of the start month to
 			// the last day of the end month.
 			calReview.MinDate = new DateTime(dtpFromDate.Value.Year, dtpFromDate.Value.Month, 1);
-			calReview.MaxDate = new DateTime(dtpToDate.Value.Year, dtpToDate.Value.Month, DateTime.DaysInMonth(dtpToDate.Value.Year, dtpToDate.Value.Month));
+			calReview.MaxDate = new DateTime(dtpToDate.Value.Year, dtpToDate.Value.Month, DateTime.DaysInMonth(dtpToDate.Value.Year, dtpToDate.Value.Month), 23, 59, 59);
 			CheckNextPrevButtons();
 
 			Show(m_frmParent);
