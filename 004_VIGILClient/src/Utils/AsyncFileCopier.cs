@@ -119,6 +119,10 @@ namespace VIGILClient.Utils
                     // rather than reaching 100.
                     OnCopyProgressEvent(100); //100 is FileMaxProgress
 
+                    if (!File.Exists(_destFile))
+                    {
+                        File.Create(_destFile).Dispose();
+                    }
                     long destFileSize = new FileInfo(_destFile).Length;
                     // Success means the final destination length equals the source length measured
                     // at the start.
