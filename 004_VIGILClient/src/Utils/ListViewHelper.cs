@@ -49,9 +49,9 @@ namespace VIGILClient.Utils
                     var headerText = new List<string>();
                     foreach (ColumnHeader col in sorted_Headers)
                     {
-                        headerText.Add(col.Text);
+                        headerText.Add(col.Text.Replace("\"", "\"\""));
                     }
-                    // Unlike the grid export, quotes inside text are not doubled here.
+                    // As in the grid export, quotes inside text are doubled here.
                     fs.WriteLine("\"" + string.Join("\",\"", headerText) + "\"");
 
                     foreach (ListViewItem item in lvw.Items)
@@ -61,7 +61,7 @@ namespace VIGILClient.Utils
                         {
                             // Throws if an item has fewer subitems than the column index, which
                             // ends in the failed-export message.
-                            itemText.Add(item.SubItems[col.Index].Text);
+                            itemText.Add(item.SubItems[col.Index].Text.Replace("\"", "\"\""));
                         }
                         fs.WriteLine("\"" + string.Join("\",\"", itemText) + "\"");
                     }
