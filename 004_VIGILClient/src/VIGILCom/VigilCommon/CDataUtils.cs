@@ -170,10 +170,13 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     {
                         if (visible[i])
                         {
-                            // widths holds only the visible columns. It is still indexed by the
-                            // full column index below, which only lines up while the hidden
-                            // columns come last, as in POS.
+                            // widths holds one entry per column, so it is indexed by the full
+                            // column index below. Hidden columns keep an unused placeholder.
                             widths.Add(cols[i].Length + COLUMN_PADDING_SPACES);
+                        }
+                        else
+                        {
+                            widths.Add(0);
                         }
                     }
 
