@@ -481,10 +481,10 @@ namespace VIGILClient.VIGILCom.VigilCommon
             IsDestinationChosen = destinationChosen;
 
             List<CExportAudit> audits = new List<CExportAudit>();
-            // Audits are cloned per playback only when no server-side destination was picked. In
+            // Audits are cloned per playback unless only server-side destinations were picked. In
             // the local loop below audits[auditIndex] is read for each playback, so local export
             // depends on this list having one entry per playback.
-            if (DestChooser.SelectedRemoteDestinations.Count == 0)
+            if (DestChooser.SelectedRemoteDestinations.Count == 0 || DestChooser.SelectedDestinations.Count > 0)
             {
                 foreach (CPlayback playback in playbacks)
                 {
