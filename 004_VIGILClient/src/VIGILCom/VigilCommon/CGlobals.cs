@@ -563,10 +563,11 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 else
                 {
                     // dual head, but non MDI child form
+                    Rectangle rcScreen = bPrimary ? Screen.PrimaryScreen.Bounds : (Screen.AllScreens.FirstOrDefault(s => !s.Primary) ?? Screen.PrimaryScreen).Bounds;
                     if (bCenter)
                     {
 
-                        f.Top = (Screen.PrimaryScreen.Bounds.Height - f.Height) / 2;
+                        f.Top = rcScreen.Top + ((rcScreen.Height - f.Height) / 2);
                         if (bPrimary)
                         {
 
@@ -576,10 +577,8 @@ namespace VIGILClient.VIGILCom.VigilCommon
                         else
                         {
 
-                            // This treats the secondary monitor as the right half of the primary
-                            // bounds. With width 3840 and a form 800 wide: ((1920 - 800) / 2) +
-                            // 1920 = 2480.
-                            f.Left = ((Screen.PrimaryScreen.Bounds.Width / 2 - f.Width) / 2) + (Screen.PrimaryScreen.Bounds.Width / 2);
+                            // The form is centred within the bounds of the secondary monitor.
+                            f.Left = rcScreen.Left + ((rcScreen.Width - f.Width) / 2);
                         }
                     }
                     else
@@ -587,9 +586,8 @@ namespace VIGILClient.VIGILCom.VigilCommon
                         if (!bPrimary)
                         {
                             // Without centring, a form meant for the secondary monitor is shifted
-                            // right by half the primary width, keeping its offset within that
-                            // half.
-                            f.Left = f.Left + (Screen.PrimaryScreen.Bounds.Width / 2);
+                            // by the secondary monitor's left edge, keeping its offset.
+                            f.Left = f.Left + rcScreen.Left;
                         }
                     }
                 }
