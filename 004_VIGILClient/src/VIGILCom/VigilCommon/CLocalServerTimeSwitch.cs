@@ -81,7 +81,7 @@ public class CLocalServerTimeSwitch
         TimeZoneInfo dvrTimeZoneOffset =
             TimeZoneInfo.CreateCustomTimeZone(
             "ServerTime",
-            new TimeSpan(Convert.ToInt32(dServerTimeZone), 0, 0),
+            TimeSpan.FromHours(dServerTimeZone),
             "ServerTime",
             "ServerTime");
         return TimeZoneInfo.ConvertTime(dtLocalTime, TimeZoneInfo.Local, dvrTimeZoneOffset);
@@ -102,7 +102,7 @@ public class CLocalServerTimeSwitch
         TimeZoneInfo dvrTimeZoneOffset =
             TimeZoneInfo.CreateCustomTimeZone(
             "ServerTime",
-            new TimeSpan(Convert.ToInt32(dServerTimeZone), 0, 0),
+            TimeSpan.FromHours(dServerTimeZone),
             "ServerTime",
             "ServerTime");
         return TimeZoneInfo.ConvertTime(sourceTime, dvrTimeZoneOffset, TimeZoneInfo.Local);
