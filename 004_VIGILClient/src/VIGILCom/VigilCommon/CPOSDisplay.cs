@@ -620,11 +620,11 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     // so the loop stops once the bounds are adjacent and the final comparison
                     // below decides between them.
                     int nUpperIndex = colItems.Count - 1;   // index in which second part of the list starts
-                    // Sign used to step toward a neighbour and to choose a half. It is -1 for the
+                    // Sign used to step toward a neighbour and to choose a half. It is 1 for the
                     // default descending list, so a later target (target > midpoint) moves the
                     // upper bound down toward index 0.
                     int nListOrderIncoef = 
-                        isReversedList ? 1 : -1; // list is returned in reversed order so if "true" the percentage disproportion of this list must be reversed
+                        isReversedList ? -1 : 1; // list is returned in reversed order so if "true" the percentage disproportion of this list must be reversed
                     bool bHasSameValueSplit = false;
                     int nCurrentIterationResult;
                     int nCurrIndex = 0;
@@ -985,15 +985,15 @@ namespace VIGILClient.VIGILCom.VigilCommon
             var endTimeString = "";
             foreach (ListViewItem item in POSListView.Items)
             {
-                // Receipt and time are both read from column index 3, whatever columns are
-                // configured.
+                // Receipt is read from column index 3, whatever columns are configured; time is
+                // read from the timestamp column.
                 if (item.SubItems[3].Text == receipt)
                 {
                     if (string.IsNullOrEmpty(startTimeString))
                     {
-                        startTimeString = item.SubItems[3].Text;
+                        startTimeString = item.SubItems[m_nTimestampColumn].Text;
                     }
-                    endTimeString = item.SubItems[3].Text; 
+                    endTimeString = item.SubItems[m_nTimestampColumn].Text; 
                 }
             }
             return DateTime.TryParse(startTimeString, out startTime) && DateTime.TryParse(endTimeString, out endTime);
