@@ -666,13 +666,13 @@ namespace VIGILClient.VIGILCom.VigilCommon
 				}
 			}
 
-			// When no mapping names the camera, the fallback reads POSPriorityCams at the camera's
-			// position. It returns -1 only if the camera is absent from that list.
+			// When no mapping names the camera, the fallback returns the camera's position in
+			// POSPriorityCams. It returns -1 only if the camera is absent from that list.
 			if (nRegisterRelated < 0)
 			{
 				int nPOSPriorityCamIndex = POSPriorityCams.IndexOf(nCamSearched);
 				if(nPOSPriorityCamIndex != -1) { 
-					nRegisterRelated = POSPriorityCams[nPOSPriorityCamIndex];
+					nRegisterRelated = nPOSPriorityCamIndex;
 				}
 			}
 			return nRegisterRelated;
