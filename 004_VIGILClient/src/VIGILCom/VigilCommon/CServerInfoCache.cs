@@ -232,9 +232,9 @@ namespace VIGILClient.VIGILCom.VigilCommon
                         // missing IndexOf gives -1 and the match starts at index 1.
                         if (EnumServerInfoType.eSITRelay == eType)
                         {
-                            // The pattern has no anchors, so any search text containing an R or r
-                            // takes the prefix branch.
-                            if (Regex.IsMatch(sSearch, @"R\d?|r\d?"))
+                            // The pattern is anchored, so only search text that is a relay number
+                            // such as R or r followed by digits takes the prefix branch.
+                            if (Regex.IsMatch(sSearch, @"^\s*(R\d*|r\d*)\s*$"))
                             {
                                 add = oCam.Name.ToLower().Substring(oCam.Name.IndexOf(": ") + 2).StartsWith(sSearch.Trim().ToLower());
                                 if (!add)
