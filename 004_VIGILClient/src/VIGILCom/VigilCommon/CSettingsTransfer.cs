@@ -156,11 +156,11 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     try
                     {
                         // The old file is removed first so an earlier export never survives. If
-                        // saving fails the method still returns true.
+                        // saving fails the method returns false.
                         File.Delete(sDestinationFileName); // Start fresh
                         xmlDoc.Save(sDestinationFileName);
                     }
-                    catch (Exception e) { }
+                    catch (Exception e) { return false; }
                 }
             }
             return true;
