@@ -48,6 +48,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
         protected virtual void OnExportFinishedEvent()
         {
             _isExportRunning = false;
+            _exportedFiles = -1;
             // Raising the finished event also stops further progress reports from being handled,
             // because ExportFrameStatusReport returns early once _isExportRunning is false.
             lblStatus.Text = string.Empty;
@@ -108,10 +109,9 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 {
                     if (IsMultipleFootages)
                     {
-                        // _exportedFiles starts at -1, so the disc's free space is read and the
-                        // name list cleared only when the first burner of a multiple-footage
-                        // export is assigned. Later assignments only advance the counter, so the
-                        // remaining space is carried over between footages.
+                        // _exportedFiles is -1 at the start and again after each export
+                        // finishes, so the disc's free space is read and the name list cleared
+                        // when the first burner after that is assigned.
                         if (_exportedFiles == -1)
                         {
                             _cdFreeSpaceInMb = (int)_burner.FreeDiscSpace;
@@ -217,6 +217,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 Visibility = true;
             }
 
+            HasSelentSendFile = false;
             if (ExportingDestinations != null)
             {
                 foreach (var exportingDestination in ExportingDestinations)
