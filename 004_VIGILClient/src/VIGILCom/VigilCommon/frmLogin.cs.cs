@@ -110,13 +110,19 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 return;
             }
 
-            Server = cmbServers.SelectedText;
+            Server = cmbServers.Text;
 
             UserName = txtUserName.Text;
             // The password is taken as typed, with no trimming.
             Password = txtPassword.Text;
             AutoLogon = chkAutoLogon.Checked;
             DialogResult = DialogResult.OK;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            UpdateSettingsToUI();
+            base.OnLoad(e);
         }
 
         /// <summary>
@@ -167,6 +173,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             //Populate the Servers list
             if (Servers != null)
             {
+                cmbServers.Items.Clear();
                 foreach (var serverItem in Servers)
                     cmbServers.Items.Add(serverItem);
             }
