@@ -692,8 +692,8 @@ namespace VIGILClient.VIGILCom.VigilConnect
             {
                 sock = new IPSocket();
             }
-            // 30000 is assigned here, while the probes above assign 5.
-            sock.Timeout = VIGIL_CONNECT_TIMEOUT;
+            // The constant is in milliseconds and the socket timeout is in seconds, as the probes above assign 5.
+            sock.Timeout = VIGIL_CONNECT_TIMEOUT / 1000;
             sock.ShowProgressWnd = true;
             sock.STStyleProgress = Vigil.Theme.VigilThemeManager.CurrentTheme == Vigil.Theme.VigilTheme.Dark;
 
