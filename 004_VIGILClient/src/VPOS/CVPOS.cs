@@ -538,9 +538,10 @@ namespace VIGILClient.VPOS
 				}
 				else
 				{
-					// With no receipt and no time constraint, the SQL ends in a bare WHERE, or it
-					// begins with " AND" when only the register is set.
-					if (bAddTimeConstraint) sSQL += "Server_Time >= '" + sDateFrom.Replace("'", "''") + "' AND Server_Time <= '" + sDateTo.Replace("'", "''") + "'";
+					// With no receipt, 1=1 keeps the WHERE clause valid, so the AND conditions that
+					// follow still attach.
+					sSQL += @"1=1";
+					if (bAddTimeConstraint) sSQL += " AND Server_Time >= '" + sDateFrom.Replace("'", "''") + "' AND Server_Time <= '" + sDateTo.Replace("'", "''") + "'";
 					if (!string.IsNullOrEmpty(sRegister)) sSQL += " AND Register_Num = N'" + sRegister.Replace("'", "''") + "'";
 				}
 
@@ -656,10 +657,10 @@ namespace VIGILClient.VPOS
 
 			/// ***   Create Query String   ***
 			///  Receipts
-			System.Text.StringBuilder sReceipts = new System.Text.StringBuilder();
+			System.Text.StringBuilder sReceipts = new System.Text.StringBuilder("1=0");
 			int kDummyReceipt;
-			// Receipts are joined with OR inside parentheses. An empty list leaves "()" in the
-			// SQL, which is not valid.
+			// Receipts are joined with OR inside parentheses. An empty list leaves "(1=0)" in the
+			// SQL, which matches no record.
 			for (int i = 0; i < cReceiptNos.Count; i++)
 			{
 				kDummyReceipt = cReceiptNos[i];
@@ -677,8 +678,7 @@ namespace VIGILClient.VPOS
 			DateTime kFromDateTime;
 			string sTimes = string.Empty;
 			DateTime kToDateTime;
-			// When either time fails to parse, no time filter is added and the query ends in "AND
-			// ORDER BY".
+			// When either time fails to parse, no time filter is added.
 			if (DateTime.TryParse(sFromTime, out kFromDateTime) && DateTime.TryParse(sToTime, out kToDateTime))
 			{
 				kFromDateTime = DateTime.Parse(sFromTime);
@@ -696,7 +696,7 @@ namespace VIGILClient.VPOS
 
 			///  Combine
 			return string.Concat("SELECT TOP 50001 * FROM [Vigil-POS].[dbo].[POSData] WHERE", // MAX RESULTS
-				" (", sReceipts, ")", " AND", " ", (sTimes.Length > 0) ? (sTimes + " ") : (""), "ORDER BY Server_Time", " ",
+				" (", sReceipts, ")", " ", (sTimes.Length > 0) ? ("AND " + sTimes + " ") : (""), "ORDER BY Server_Time", " ",
 				(bNewestDateFirst ? "DESC" : "ASC"));
 		}
 
