@@ -472,6 +472,7 @@ namespace VIGILClient.VPOS
             oException.SetAttribute("Item2InNextReceipt", BoolToString(this.Item2InNextReceipt));
             oException.SetAttribute("Rank", this.Rank.ToString());
             oException.SetAttribute("TriggerServerAlarm", BoolToString(this.TriggerServerAlarm));
+            oException.SetAttribute("AlarmPriority", this.AlarmPriority.ToString());
             oException.SetAttribute("StartTimeMinute", this.StartMinute.ToString());
             oException.SetAttribute("EndTimeMinute", this.EndMinute.ToString());
             oException.SetAttribute("StartTimeSecond", this.StartSecond.ToString());
