@@ -183,12 +183,12 @@ namespace VIGILClient.VPOS
         {
             foreach (string sCurr in _lstKeyWords)
             {
-                // Each term is searched for in its padded form. This lets a term replace only
-                // whole tokens and not text inside another term. A term made of several words,
-                // such as "red shirt", becomes a single LIKE.
+                // Each term is replaced only where it fills a whole run between symbols. This lets
+                // a term replace only whole tokens and not text inside another term. A term made of
+                // several words, such as "red shirt", becomes a single LIKE.
                 if (sItems.Contains(sCurr) && sCurr.Trim().Length > 0)
                 {
-                    sItems = StringReplace(sItems, " " + sCurr.Trim() + " ", " " + sField + " LIKE N'%" + sCurr.Trim() + "%' ");
+                    sItems = ReplaceWholeTerm(sItems, sCurr, " " + sField + " LIKE N'%" + sCurr.Trim() + "%' ");
                 }
             }
         }
@@ -277,6 +277,42 @@ namespace VIGILClient.VPOS
             }
 
             return flag;
+        }
+
+        // replace occurrences that are bounded by symbols or by the ends of the text
+        private string ReplaceWholeTerm(string str, string toRep, string strRep)
+        {
+            StringBuilder result = new StringBuilder();
+            int index = 0;
+            int from = 0;
+
+            while (true)
+            {
+                int i = str.IndexOf(toRep, from, StringComparison.Ordinal);
+
+                if (i == -1)
+                {
+                    break;
+                }
+
+                int after = i + toRep.Length;
+                bool bounded = (i == 0 || IsContainsSomeSymbol(str.Substring(i - 1, 1)))
+                    && (after == str.Length || IsContainsSomeSymbol(str.Substring(after, 1)));
+
+                if (bounded)
+                {
+                    result.Append(str, index, i - index).Append(strRep);
+                    index = after;
+                    from = after;
+                }
+                else
+                {
+                    from = i + 1;
+                }
+            }
+
+            result.Append(str, index, str.Length - index);
+            return result.ToString();
         }
 
         // replace all occurrences
