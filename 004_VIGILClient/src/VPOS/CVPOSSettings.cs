@@ -214,7 +214,7 @@ namespace VIGILClient.VPOS
 
 			// A column beyond the stored length counts as visible. Example: length 13 and column
 			// 20 returns true.
-			return (sRegorder.Length < nColumn) || sRegorder.Substring(Math.Max(0, nColumn), 1) != "0";
+			return (sRegorder.Length <= nColumn) || sRegorder.Substring(Math.Max(0, nColumn), 1) != "0";
 		}
 
 		public static void SetAlarmColumnVisible(int nColumn, bool bVisible)
@@ -230,9 +230,9 @@ namespace VIGILClient.VPOS
 			}
 
 			// Columns beyond the stored length are first filled in as visible '1's.
-			if (sRegorder.Length < nColumn)
+			if (sRegorder.Length <= nColumn)
 			{
-				sRegorder = (sRegorder + "1111111111111111").Substring(0, Math.Min(nColumn, (sRegorder + "1111111111111111").Length));
+				sRegorder = (sRegorder + "1111111111111111").Substring(0, Math.Min(nColumn + 1, (sRegorder + "1111111111111111").Length));
 			}
 
 			// Replaces the single character at nColumn and keeps the rest.
