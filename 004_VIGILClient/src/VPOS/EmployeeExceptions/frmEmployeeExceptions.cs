@@ -683,7 +683,10 @@ namespace VIGILClient.VPOS.EmployeeExceptions
                 this.ResetEmployeeExceptionFilter();
                 // Escape clears both filters and rebuilds from the kept parser data without a new
                 // query.
-                this.DisplayData(this.BuildData(this.lastRawData));
+                if (this.lastRawData != null)
+                {
+                    this.DisplayData(this.BuildData(this.lastRawData));
+                }
             }
         }
 
