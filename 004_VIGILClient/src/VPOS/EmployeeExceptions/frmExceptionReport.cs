@@ -422,7 +422,7 @@ namespace VIGILClient.VPOS.EmployeeExceptions
                                         p.Field("acknowledged").ToBooleanVerboseWithDefault(false) ? "1" : "0"
                                     };
 
-                                writer.WriteLine("\"" + string.Join("\",\"", items.ToArray()) + "\"");
+                                writer.WriteLine("\"" + string.Join("\",\"", items.Select(i => (i ?? "").Replace("\"", "\"\"")).ToArray()) + "\"");
 
                                 p.MoveNext();
                             }
