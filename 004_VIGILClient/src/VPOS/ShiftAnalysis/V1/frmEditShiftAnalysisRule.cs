@@ -21,8 +21,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1 {
             // An empty custom query text means the source is a transaction exception; any text,
             // even whitespace, makes it a custom query.
             var dataSourceType = string.IsNullOrEmpty(txtCustomQuery.Text) ? ShiftAnalysisRule.EnumDataSourceType.VPOSException : ShiftAnalysisRule.EnumDataSourceType.CustomQuery;
-            // The cast assumes an exception is selected; with an empty exception list SelectedItem
-            // stays null.
+            // ValidateParams makes sure an exception is selected when the custom query is empty.
             var dataSource = dataSourceType == ShiftAnalysisRule.EnumDataSourceType.VPOSException ? ((CVPOSException)cmbVPOSException.SelectedItem).GUID : txtCustomQuery.Text;
 
             return new ShiftAnalysisRule {
@@ -116,6 +115,11 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1 {
 
             if (string.IsNullOrEmpty(txtName.Text)) {
                 VigilMessageBox.Show(Languages.GetLanString("IDS_ERRNONAME"), Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return false;
+            }
+
+            if (string.IsNullOrEmpty(txtCustomQuery.Text) && cmbVPOSException.SelectedItem == null) {
+                VigilMessageBox.Show(Languages.GetLanString("IDS_PR_SELECT_EXCEPTION_MSG"), Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
             }
 
