@@ -68,7 +68,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 			ruleElem.SetAttribute("GUID", GUID);
 			ruleElem.SetAttribute("Name", Name);
 			ruleElem.SetAttribute("DataSourceType", ((int)DataSourceType).ToString());
-			ruleElem.SetAttribute("DataSource", System.Convert.ToBase64String(Encoding.ASCII.GetBytes(DataSource)));
+			ruleElem.SetAttribute("DataSource", System.Convert.ToBase64String(Encoding.UTF8.GetBytes(DataSource)));
 
 			ruleElem.SetAttribute("CountType", ((int)CountType).ToString());
 			ruleElem.SetAttribute("GenerateTags", GenerateTags ? "1" : "0");
@@ -86,7 +86,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2
 				GUID = xmlElem.GetAttribute("GUID");
 				Name = xmlElem.GetAttribute("Name");
 				DataSourceType = (EnumDataSourceType)NoneExceptionConvert.ToInt32WithDefault(xmlElem.GetAttribute("DataSourceType"), (int)DataSourceType);
-				DataSource = Encoding.ASCII.GetString(Convert.FromBase64String(xmlElem.GetAttribute("DataSource")));
+				DataSource = Encoding.UTF8.GetString(Convert.FromBase64String(xmlElem.GetAttribute("DataSource")));
 				CountType = (EnumCountType)NoneExceptionConvert.ToInt32WithDefault(xmlElem.GetAttribute("CountType"), (int)CountType);
 				GenerateTags = NoneExceptionConvert.ToBooleanVerboseWithDefault<string>(xmlElem.GetAttribute("GenerateTags"), GenerateTags);
 				MaxNormalValue = NoneExceptionConvert.ToDoubleWithDefault(xmlElem.GetAttribute("MaxNormalValue"), MaxNormalValue);
