@@ -117,7 +117,7 @@ public class VAFilter : UserControl
                 return -1;
 
             var selectedCamera = ((ComboBox)this.cboCamera).SelectedItem as ListComboBoxItemData<string, int>;
-            return selectedCamera.Data;
+            return selectedCamera != null ? selectedCamera.Data : -1;
         }
         set
         {
