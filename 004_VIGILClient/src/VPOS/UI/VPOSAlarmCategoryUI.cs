@@ -299,8 +299,12 @@ namespace VIGILClient.VPOS.UI
         {
             if (lvwAlarmColumns.SelectedItems.Count > 0)
             {
-                foreach (int index in lvwAlarmColumns.SelectedIndices)
+                int[] indices = new int[lvwAlarmColumns.SelectedIndices.Count];
+                lvwAlarmColumns.SelectedIndices.CopyTo(indices, 0);
+                Array.Sort(indices);
+                for (int i = indices.Length - 1; i >= 0; i--)
                 {
+                    int index = indices[i];
                     ListViewItem item = lvwAlarmColumns.Items[index];
                     lvwAlarmColumns.Items.RemoveAt(index);
                     // After RemoveAt the count has dropped by one, so index equal to Count means
