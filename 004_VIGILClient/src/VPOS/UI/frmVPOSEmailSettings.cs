@@ -188,8 +188,8 @@ namespace VIGILClient.VPOS.UI
             }
 
             Cursor = Cursors.WaitCursor;
-            // This collects one display line per recipient whose send returned false. An empty
-            // list at the end means every send reported success.
+            // This collects one display line per recipient whose send returned false or threw. An
+            // empty list at the end means every send reported success.
             var arrFailedRecipients = new List<string>();
             try
             {
@@ -200,6 +200,8 @@ namespace VIGILClient.VPOS.UI
                     string emailBody = "";
                     string htmlBody = "";
                     string emailRecipient = userEmail.Text;
+                    try
+                    {
 
                     // The HTML body is built whenever plain text is not checked. This includes the
                     // case where the type frame is hidden, because HTML is checked by default.
@@ -329,6 +331,11 @@ namespace VIGILClient.VPOS.UI
                         }                            
                         else
                             arrFailedRecipients.Add(emailRecipient);
+                    }
+                    }
+                    catch (Exception)
+                    {
+                        arrFailedRecipients.Add(emailRecipient);
                     }
                 }
             }
