@@ -241,10 +241,10 @@ namespace VIGILClient.VPOS.UI
         private void NudExceptionThreshold_KeyPress(object eventSender, KeyPressEventArgs eventArgs)
         {
             //We only allow numbers here.
-            if (!NoneExceptionConvert.IsNumeric(eventArgs.KeyChar.ToString()))
+            if (!NoneExceptionConvert.IsNumeric(eventArgs.KeyChar.ToString()) && eventArgs.KeyChar != 8)
             {
-                // A non-numeric key is replaced with '0' rather than dropped.
-                eventArgs.KeyChar = '0';
+                // A non-numeric key other than backspace is dropped.
+                eventArgs.Handled = true;
             }
         }
 
