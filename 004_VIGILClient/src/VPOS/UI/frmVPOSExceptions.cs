@@ -395,11 +395,11 @@ namespace VIGILClient.VPOS.UI
                             if (SaveExceptionCollection(colToAdd, colDeletedIDs))
                             {
                                 SendAuditInfo();
+                                CUserAudit.SendUserAuditVPOSImportExceptionEvent(_server, sFileName);
+                                success = true;
                             }
 
                             vposAuditEvents.Clear();
-                            CUserAudit.SendUserAuditVPOSImportExceptionEvent(_server, sFileName);
-                            success = true;
 
                             // The server copy is reloaded into Settings first. The working copy
                             // and the list are then rebuilt from the server.
@@ -865,7 +865,7 @@ namespace VIGILClient.VPOS.UI
                 List<ShiftAnalysisRule> shiftAnalysisRules = new List<ShiftAnalysisRule>();
                 if (_server.ShiftAnalysisVersion == 1)
                 {
-                    ShiftAnalysisHelper.GetReportRules(_server);
+                    shiftAnalysisRules.AddRange(ShiftAnalysisHelper.GetReportRules(_server));
                 }
 
                 // The keys are copied first, because removing rows would otherwise change
