@@ -606,7 +606,7 @@ namespace VIGILClient.VPOS.UI
                                 if (m_oSettings.Server.Version.CompareTo("9.00.0000") >= 0)
                                 {
                                     reportSQL = m_sCurrentReportSQL.Replace(" TOP 50001", "");
-                                    reportSQL = reportSQL + " OFFSET " + ((int)(nPage - 1)).ToString() + " ROWS FETCH NEXT " + rnPage.PageSize.ToString() + " ROWS ONLY";
+                                    reportSQL = reportSQL + " OFFSET " + ((int)((nPage - 1) * rnPage.PageSize)).ToString() + " ROWS FETCH NEXT " + rnPage.PageSize.ToString() + " ROWS ONLY";
                                 }
                                 else
                                 {
@@ -680,7 +680,11 @@ namespace VIGILClient.VPOS.UI
 
                     return reportSQL.Length > 0;
                 }
-                catch (Exception) { }
+                catch (Exception)
+                {
+                    Cursor = Cursors.Default;
+                    m_bGeneratingReport = false;
+                }
             }
             return false;
         }
