@@ -402,9 +402,9 @@ namespace VIGILClient.VPOS.UI
                     VigilMessageBox.Show(Languages.GetLanString("IDS_PR_NO_POS_RECORDS_FOUND_MSG"), Languages.GetLanString("IDS_NODATA"), MessageBoxButtons.OKCancel, MessageBoxIcon.None);
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                // Do nothing
+                VigilMessageBox.Show(ex.Message, Languages.GetLanString("IDS_ERRORCAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
