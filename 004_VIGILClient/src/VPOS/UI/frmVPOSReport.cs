@@ -705,8 +705,8 @@ namespace VIGILClient.VPOS.UI
                 }
 
 
-                // With no record set, the window is created but never displayed. A later call only
-                // shows it again through the else branch.
+                // With no record set, the window is not kept, so a later call builds it again with
+                // the report content.
                 if (m_oSettings.m_rsReport != null)
                 {
                     var report = new POSHTMLReporter
@@ -763,6 +763,11 @@ namespace VIGILClient.VPOS.UI
                                                   m_sCurrentReportName,
                                                   "",
                                                   Languages.GetLanString("IDS_EMAIL_PAGE"));
+                }
+                else
+                {
+                    _frmVPOSEmailSettings.Dispose();
+                    _frmVPOSEmailSettings = null;
                 }
             }
             else
