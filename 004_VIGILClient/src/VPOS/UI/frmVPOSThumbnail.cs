@@ -56,12 +56,12 @@ internal class frmVPOSThumbnail : FormVigilBase
         if (InvokeRequired)
         {
             BeginInvoke(new Action(() => {
-                m_oFetcher.Redraw(true, m_nThumbnailIndex, 0);
+                m_oFetcher?.Redraw(true, m_nThumbnailIndex, 0);
             }));
         }
         else
         {
-            m_oFetcher.Redraw(true, m_nThumbnailIndex, 0);
+            m_oFetcher?.Redraw(true, m_nThumbnailIndex, 0);
         }
     }
 
