@@ -265,7 +265,7 @@ namespace VIGILClient.VPOS.UI
 
             GetPicThumbnailSize(ref thumbnailWidth, ref thumbnailHeight);
 
-            for (var index = 0; index < (int)Math.Min(m_nRows * m_nCols, this.maxThumbnailControls); ++index)
+            for (var index = 0; index < (int)Math.Min(Math.Min(m_nRows * m_nCols, this.maxThumbnailControls), this.thumbnailsContainer.Controls.Count); ++index)
             {
                 if (thumbnailsContainer.Controls[index] is Thumbnail thumbnail && thumbnail.Visible)
                 {
@@ -857,7 +857,7 @@ namespace VIGILClient.VPOS.UI
             char[] arrayA = selected.SubItems[9].Text.ToCharArray();
             char[] arrayB = new char[cVis.ServerTime.ToCharArray().Count()];
 
-            for(int f = 0; f < arrayA.Length; f++)
+            for(int f = 0; f + 1 < arrayA.Length; f++)
             {
               if (f < arrayB.Length)
               {
