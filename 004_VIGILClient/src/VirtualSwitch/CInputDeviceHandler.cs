@@ -110,7 +110,7 @@ namespace VIGILClient.VirtualSwitch
             }
 
             // Set default to -1.
-            CurrentVideoNumber = -1;
+            _currentVideoNumber = -1;
         }
 
         public void SelectNextLiveMonitor()
@@ -572,6 +572,7 @@ namespace VIGILClient.VirtualSwitch
                     if ((oCamCtrl != null) && (ServerIP != oServer.RemoteServer))
                     {
                         oCamCtrl.Initialize(oServer.RemoteServer, oServer.GetIPPort(CClientServer.EnumIPPortIndex.eCameraControlPort));
+                        oCamCtrl.EncryptData = oServer.UseEncryption;
                         ServerIP = oServer.RemoteServer;
                     }
 
@@ -827,10 +828,10 @@ namespace VIGILClient.VirtualSwitch
                         if (LocalServices.VirtualSwitchModule.VirtualSwitch.InUse)
                         {
                             // The layout change can disable the current monitor. Step down until
-                            // an enabled monitor is found, stopping at 0.
+                            // an enabled monitor is found, stopping at 1.
                             while (!LocalServices.VirtualSwitchModule.VirtualSwitch.LiveFeedEnabled(CurrentVideoNumber))
                             {
-                                if (CurrentVideoNumber == 0)
+                                if (CurrentVideoNumber <= 1)
                                     break;
                                 else
                                     CurrentVideoNumber--;
@@ -1012,7 +1013,7 @@ namespace VIGILClient.VirtualSwitch
                                     Program.MainForm.ShowLive(Program.MainForm.SelectedNodeInSites);
                                 }
 
-                                if (_videoNumberToLiveFeeds.ContainsKey(CurrentVideoNumber))
+                                if (_videoNumberToVirtualInputs.ContainsKey(CurrentVideoNumber))
                                 {
                                     _videoNumberToVirtualInputs.Remove(CurrentVideoNumber);
                                 }
