@@ -108,8 +108,8 @@ internal class frmSearchMonitorHistory : FormVigilBase
         }
         else if (cboMonitor.Items.Count > 0 && cboMonitor.SelectedIndex >= 0)
         {
-            // Each combo item carries j, its position within a block of 16. Adding one makes the
-            // monitor number 1-based.
+            // Each combo item carries the zero-based monitor position across all blocks. Adding
+            // one makes the monitor number 1-based.
             m_nMonitor = ListComboBoxItemData<string, int>.GetCurrentSelectedData(cboMonitor, 0) + 1;
             VIGILCom.Common.CClientServer.ChunkParsData(ref pars, LocalServices.MonitorLogger.Search(m_nMonitor, startdateTime.ToString(), enddateTime.ToString()));
 
@@ -131,6 +131,7 @@ internal class frmSearchMonitorHistory : FormVigilBase
             if (item.CameraName != "")
             {
                 ListViewItem lstItem = lvwSearchResults.Items.Add("K" + nIndex, item.Server.Description, "");
+                lstItem.Tag = item;
                 lstItem.SubItems.Add(item.CameraName);
                 lstItem.SubItems.Add(item.ActualStartTime);
                 lstItem.SubItems.Add(item.ActualEndTime);
@@ -273,8 +274,8 @@ internal class frmSearchMonitorHistory : FormVigilBase
     {
         if (lvwSearchResults.FocusedItem is not null)
         {
-            // The focused row's index is used directly as the index into the search results.
-            VIGILCom.VigilCommon.CSearchParameters sCam = m_cSearchResults[lvwSearchResults.FocusedItem.Index];
+            // The focused row's tag holds the search result it was built from.
+            VIGILCom.VigilCommon.CSearchParameters sCam = (VIGILCom.VigilCommon.CSearchParameters)lvwSearchResults.FocusedItem.Tag;
             if (sCam.Server is null)
             {
                 VigilMessageBox.Show(Languages.GetLanString("IDS_UNABLETOSEARCH"), Languages.GetLanString("IDS_ERRPLAYBACK"));
@@ -331,7 +332,7 @@ internal class frmSearchMonitorHistory : FormVigilBase
                 {
                     for (int j = 0; j < 16; j++)
                     {
-                        _ = cboMonitor.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_MONITOR") + " " + Convert.ToString(i + j), j));
+                        _ = cboMonitor.Items.Add(new ListComboBoxItemData<string, int>(Languages.GetLanString("IDS_MONITOR") + " " + Convert.ToString(i + j), i + j - 1));
                     }
                 }
             }
