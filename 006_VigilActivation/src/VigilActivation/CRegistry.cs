@@ -689,8 +689,8 @@ namespace Vigil.Core
                 {
                     string[] sKeyNames = regKey.GetSubKeyNames();
                     // Each value is read from this key under the subkey's name, not from the
-                    // subkey; when no value of that name exists, ToString on null throws.
-                    string[] sKeyValues = sKeyNames.Select(name => regKey.GetValue(name).ToString()).ToArray();
+                    // subkey; when no value of that name exists, an empty string is used.
+                    string[] sKeyValues = sKeyNames.Select(name => Convert.ToString(regKey.GetValue(name))).ToArray();
                     string[] sKeyList = new string[sKeyNames.Length];
 
                     for (int i = 0; i < sKeyNames.Length; i++)
@@ -736,7 +736,7 @@ namespace Vigil.Core
                         if (regKey != null)
                         {
                             string[] sKeyNames = regKey.GetSubKeyNames();
-                            string[] sKeyValues = sKeyNames.Select(name => regKey.GetValue(name).ToString()).ToArray();
+                            string[] sKeyValues = sKeyNames.Select(name => Convert.ToString(regKey.GetValue(name))).ToArray();
                             string[] sKeyList = new string[sKeyNames.Length];
                             for (int i = 0; i < sKeyNames.Length; i++)
                             {
