@@ -24,13 +24,14 @@ namespace VigilActivation
         /// <returns></returns>
         private static bool CheckConnectionStatus(string strIP)
         {
-            // The event is reset and later set by the handler, but no wait on it is made here.
+            // The event is reset and later set by the handler, and waited on before returning.
             TestFinish.Reset();
             Ping ping = new Ping();
             ping.PingCompleted += _TestIP_PingCompleted;
-            // The ping runs asynchronously with a ten-second timeout, so the return below reads
-            // whatever result the previous completed ping left.
-            ping.SendAsync(strIP, 10 * 1000, null);
+            // The ping runs asynchronously with a ten-second timeout, started from a pool thread
+            // so the handler is not posted back to a caller's context that is blocked waiting.
+            ThreadPool.QueueUserWorkItem(_ => ping.SendAsync(strIP, 10 * 1000, null));
+            TestFinish.WaitOne();
             return TestResult;
         }
 
