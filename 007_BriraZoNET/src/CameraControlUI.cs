@@ -674,7 +674,7 @@ namespace BriraZo.NET
         {
             if (m_oCamControl is object)
             {
-                m_nResult = (EnumCCResult)Convert.ToInt32(m_oCamControl.ClearAux(m_nCamera, cmbAuxInputs.Text.ToInt32WithDefault(0)));
+                m_nResult = (EnumCCResult)Convert.ToInt32(m_oCamControl.ClearAux(m_nCamera, m_bClearEnabled ? cmbAuxInputs.SelectedIndex + 1 : cmbAuxInputs.Text.ToInt32WithDefault(0)));
             }
         }
 
