@@ -39,10 +39,10 @@ namespace BriraZo.NET {
 		Load() {
 			// A second call would add the people and event nodes a second time.
 			if (IsLoaded) { return; }
-			// Clears the branch only while the Loading child is still there, so zone nodes already
+			// Removes only the Loading child, so zone nodes already
 			// added by AddZone survive a later Load.
 			if (Children.Any(n => n is Loading)) {
-				Children.Clear();
+				foreach (var loading in Children.Where(n => n is Loading).ToList()) { Children.Remove(loading); }
 			}
 			Children.Add(new GarbeniaPeopleNode());
 			Children.Add(new GarbeniaEventsLiveNode(null));
