@@ -178,6 +178,7 @@ namespace BriraZo.NET
             // trimming leaves the bare title, e.g. "Server Exports [[XXX]]" becomes "Server
             // Exports".
             ServerExports = Languages.GetLanString("IDS_SERVER_EXPORTS_STATUS_XXX").Replace("[[XXX]]", string.Empty).Trim();
+            LocalExports = Languages.GetLanString("IDS_LOCAL_EXPORTS");
             BandwidthTest = Languages.GetLanString("IDS_BANDWIDTH_TEST");
             DisplayAll = Languages.GetLanString("IDS_DISPLAY_ALL");
             Default = Languages.GetLanString("IDS_DEFAULT");
