@@ -47,8 +47,8 @@ namespace BriraZo.NET
         {
             get
             {
-                // Throws when nothing is selected, because SelectedValue is then null.
-                return Combo.SelectedValue.ToString();
+                // Returns null when nothing is selected, because SelectedValue is then null.
+                return Combo.SelectedValue == null ? null : Combo.SelectedValue.ToString();
             }
             set
             {
