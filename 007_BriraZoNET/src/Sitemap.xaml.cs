@@ -27,6 +27,7 @@ namespace BriraZo.NET
         private int m_nImageSize; // WMF buffer size
         private string m_sImageFileName = string.Empty; // image file name
         private string m_sMapFileName = string.Empty; // Map file name
+        private byte[] m_abImage; // image bytes read from the map file
 
         private bool m_bIsTopLevel; // saved in the sitemap
         private List<CHotSpot> m_colHotSpots; //collection of hotspots
@@ -987,6 +988,7 @@ namespace BriraZo.NET
             m_sMapFileName = "";
             m_sDescription = "";
             m_nImageSize = 0;
+            m_abImage = null;
 
             m_bDirty = false;
         }
@@ -1005,7 +1007,8 @@ namespace BriraZo.NET
                 using (outStream)
                 {
                     // Header starts byte information
-                    int nPropBagRawSize = 4 * 9 + m_sDescription.Length + m_nImageSize + m_colHotSpots.Sum(t => t.Size);
+                    byte[] abImage = m_sImageFileName != "" ? File.ReadAllBytes(m_sImageFileName) : (m_abImage ?? new byte[0]);
+                    int nPropBagRawSize = 4 * 9 + m_sDescription.Length + abImage.Length + m_colHotSpots.Sum(t => t.Size);
 
                     // write number of bytes
                     var nPropBagSize = BitConverter.GetBytes(nPropBagRawSize);
@@ -1016,7 +1019,7 @@ namespace BriraZo.NET
                     outStream.Write(nVersion, 0, 4);
 
                     // write image size
-                    var nBitmapSize = BitConverter.GetBytes(m_nImageSize);
+                    var nBitmapSize = BitConverter.GetBytes(abImage.Length);
                     outStream.Write(nBitmapSize, 0, 4);
 
                     // write hotspot count
@@ -1046,12 +1049,9 @@ namespace BriraZo.NET
                     outStream.Write(bTop, 0, 4);
 
                     // Write image
-                    if (!(m_sImageFileName == ""))
+                    if (abImage.Length > 0)
                     {
-                        var imageStream = new MemoryStream();
-                        var img = System.Drawing.Image.FromFile(m_sImageFileName);
-                        img.Save(imageStream, img.RawFormat);
-                        imageStream.WriteTo(outStream);
+                        outStream.Write(abImage, 0, abImage.Length);
                     }
 
                     // write hotspots
@@ -1081,6 +1081,8 @@ namespace BriraZo.NET
             {
                 BitmapImage bmpImage = new BitmapImage(new Uri(sFileName));
                 this.BackgroundImage.ImageSource = bmpImage;
+                m_sImageFileName = sFileName;
+                m_nImageSize = (int)new FileInfo(sFileName).Length;
                 SetDirty();
                 return true;
             }
@@ -1115,6 +1117,7 @@ namespace BriraZo.NET
                 this.SpotsCanvas.Height = bmpImage.PixelHeight;
 
                 this.BackgroundImage.ImageSource = bmpImage;
+                m_abImage = buffer;
                 bSuccess = true;
             }
             catch (Exception)
@@ -1167,8 +1170,8 @@ namespace BriraZo.NET
 
         private void SiteMap_MouseDown(object eventSender, System.Windows.Input.MouseEventArgs eventArgs)
         {
-            double X = eventArgs.GetPosition(null).X;
-            double Y = eventArgs.GetPosition(null).Y;
+            double X = eventArgs.GetPosition(SpotsCanvas).X;
+            double Y = eventArgs.GetPosition(SpotsCanvas).Y;
             // This records whether a spot was pressed before the HitTest below clears or changes
             // m_hsPressed.
             bool bHit = m_hsPressed != null;
@@ -1229,12 +1232,12 @@ namespace BriraZo.NET
 
         private void SiteMap_MouseMove(object eventSender, System.Windows.Input.MouseEventArgs eventArgs)
         {
-            double X = eventArgs.GetPosition(null).X;
-            double Y = eventArgs.GetPosition(null).Y;
+            double X = eventArgs.GetPosition(SpotsCanvas).X;
+            double Y = eventArgs.GetPosition(SpotsCanvas).Y;
 
             // Helper vars
-            X = Convert.ToSingle(Math.Max(0, Math.Min(m_nPixelWidth, X)));
-            Y = Convert.ToSingle(Math.Max(0, Math.Min(m_nPixelHeight, Y)));
+            X = Convert.ToSingle(Math.Max(0, Math.Min(SpotsCanvas.ActualWidth, X)));
+            Y = Convert.ToSingle(Math.Max(0, Math.Min(SpotsCanvas.ActualHeight, Y)));
 
             // Layout mode
             if (!(m_bRunTime) && m_hsPressed != null)
@@ -1344,8 +1347,8 @@ namespace BriraZo.NET
 
         private void SiteMap_MouseUp(object eventSender, System.Windows.Input.MouseEventArgs eventArgs)
         {
-            double X = eventArgs.GetPosition(null).X;
-            double Y = eventArgs.GetPosition(null).Y;
+            double X = eventArgs.GetPosition(SpotsCanvas).X;
+            double Y = eventArgs.GetPosition(SpotsCanvas).Y;
 
             // set new container for creation
             if (!this.m_bRunTime)
