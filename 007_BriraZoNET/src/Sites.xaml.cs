@@ -411,14 +411,12 @@ namespace BriraZo.NET
         /// <param name="serverGroupData">Server group name</param>
         public void RemoveDvr(string dvrData, string serverGroupData = "")
         {
-            // The lookup searches all groups, but removal only looks in the given group's
-            // sections. A Dvr nested in path folders is not a direct section child, so it is not
-            // removed.
+            // The lookup and the removal both search all groups, so a Dvr nested in path folders
+            // is removed too.
             Dvr dvr = GetNodeByData<Dvr>(dvrData);
 
             // Remove from current view
-            ServerGroup serverGroup = GetServerGroup(serverGroupData);
-            foreach (var item in serverGroup.Children)
+            foreach (var item in GetNodes<Node>())
             {
                 if (item.Children.Contains(dvr))
                 {
@@ -443,8 +441,8 @@ namespace BriraZo.NET
 
             if (dvr != null)
             {
-                // Null when the Dvr's direct parent is not a Section, such as a path Folder.
-                Section originalGroup = GetNodeParentByData<Section>(data);
+                // The Dvr's direct parent, either a Section or a path Folder.
+                Node originalGroup = GetNodeParentByData<Node>(data);
 
                 // Create a new group if none exists
                 if (ServerGroups.All(g => g.Data != groupData))
