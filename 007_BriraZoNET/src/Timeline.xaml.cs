@@ -1058,7 +1058,7 @@ namespace BriraZo.NET
                     StartSelecting?.Invoke(null, new EventArgs());
                     // The mouse is captured so the drag keeps getting moves and the release even
                     // outside the control; the release handler lets it go.
-                    CaptureMouse();
+                    Mouse.Capture(this, CaptureMode.SubTree);
                     _selecting = true;
                     var pt = e.GetPosition(RootGrid);
                     _selectStartX = pt.X;
