@@ -6,12 +6,12 @@ using Avalonia.Data;
 namespace Vigil.Avalonia.Controls
 {
     /// <summary>
-    /// The property is registered with VigilGroupBox as its owner type, not VigilSectionHeader.
+    /// The property is registered with VigilSectionHeader as its owner type.
     /// </summary>
     public class VigilSectionHeader : TemplatedControl
     {
         public static readonly StyledProperty<string> TitleProperty =
-            AvaloniaProperty.Register<VigilGroupBox, string>(nameof(Title), null, false, BindingMode.OneWay);
+            AvaloniaProperty.Register<VigilSectionHeader, string>(nameof(Title), null, false, BindingMode.OneWay);
         public string Title
         {
             get => GetValue(TitleProperty);
