@@ -68,10 +68,17 @@ namespace Vigil.Avalonia
 
             view.DataContext = viewmodel;
 
-            // The dialog is only awaited when there is an owner; otherwise the result is read at
-            // once.
+            // The dialog is shown modally when there is an owner; otherwise the window is shown
+            // on its own and its closing is awaited.
             if (owner is not null)
                 await view.ShowDialog(owner);
+            else
+            {
+                TaskCompletionSource<bool> closed = new TaskCompletionSource<bool>();
+                view.Closed += (s, e) => closed.TrySetResult(true);
+                view.Show();
+                await closed.Task;
+            }
             return viewmodel.Result;
         }
     }
