@@ -156,11 +156,26 @@ namespace ATLSOCKETLib
 		event _IIPServerPingerEvents_PingCompleteEventHandler _IIPServerPingerEvents_Event.PingComplete { add { add_PingComplete(value); } remove { remove_PingComplete(value); } }
 
 		/// <summary>
-		/// Only suppresses finalization; connection points still advised are not unadvised or
-		/// released here.
+		/// Unadvises every sink still added, releases the connection point and suppresses
+		/// finalization.
 		/// </summary>
 		public void Dispose()
 		{
+			lock (this)
+			{
+				if (m_ConnectionPoint != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int index = 0; index < count; index++)
+					{
+						_IIPServerPingerEvents_SinkHelper sinkHelper = (_IIPServerPingerEvents_SinkHelper)m_aEventSinkHelpers[index];
+						m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -362,6 +377,19 @@ namespace ATLSOCKETLib
 
 		public void Dispose()
 		{
+			lock (this)
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (_IIPSocketEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+					{
+						m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			GC.SuppressFinalize(this);
 		}
 	}
