@@ -114,9 +114,14 @@ namespace VigilActivation
                                     }
                                     break;
 
-                                // Other kinds, such as QWord, ExpandString and MultiString, use
-                                // ToString(). For a MultiString this gives the array's type name,
-                                // not its items.
+                                // A MultiString is written as its items joined by newlines, which
+                                // become the "&crlf&" marker on the line.
+                                case RegistryValueKind.MultiString:
+                                    strOut = RegKeyValueToString(eKeyType, regRootKey, sKeyPath, subKeyName,
+                                        string.Join(Environment.NewLine, (string[])subKeyValue));
+                                    break;
+
+                                // Other kinds, such as QWord and ExpandString, use ToString().
                                 default:
                                     strOut = RegKeyValueToString(eKeyType, regRootKey, sKeyPath, subKeyName,
                                         subKeyValue.ToString());
@@ -140,8 +145,7 @@ namespace VigilActivation
 
         /// <summary>
         /// Walks the tree depth-first and writes each key's own values before those of its subkeys.
-        /// Every child key is passed to ExportRegValuesToFileString twice, once in the loop and
-        /// again when the recursive call starts, so child values appear twice in the file.
+        /// Each child key's values are written by the recursive call.
         /// </summary>
         static bool ExportRegKeysToString(RegistryKey regRootKey, string sKeyPath, string sFileName)
         {
@@ -168,7 +172,6 @@ namespace VigilActivation
                     foreach (string subKeyName in arrSubKeyNames)
                     {
                         string sChildKeyPath = sKeyPath + "\\" + subKeyName;
-                        ExportRegValuesToFileString(regRootKey, sChildKeyPath, sFileName);
                         ExportRegKeysToString(regRootKey, sChildKeyPath, sFileName);
                     }
 
@@ -470,8 +473,8 @@ namespace VigilActivation
                 {
                     var subKeyNames = regKey.GetSubKeyNames();
                     // GetValue is called with subkey names, not value names. A subkey with no
-                    // value of the same name gives null, and ToString then throws.
-                    var subKeyValues = subKeyNames.Select(name => regKey.GetValue(name).ToString()).ToArray();
+                    // value of the same name gives null, which becomes an empty string.
+                    var subKeyValues = subKeyNames.Select(name => regKey.GetValue(name)?.ToString()).ToArray();
                     var zip = new string[subKeyNames.Length];
                     for (int i = 0; i < subKeyNames.Length; i++)
                     {
@@ -504,7 +507,7 @@ namespace VigilActivation
                         if (subKey != null)
                         {
                             var subKeyNames = subKey.GetSubKeyNames();
-                            var subKeyValues = subKeyNames.Select(name => subKey.GetValue(name).ToString()).ToArray();
+                            var subKeyValues = subKeyNames.Select(name => subKey.GetValue(name)?.ToString()).ToArray();
                             var zip = new string[subKeyNames.Length];
                             for (int i = 0; i < subKeyNames.Length; i++)
                             {
