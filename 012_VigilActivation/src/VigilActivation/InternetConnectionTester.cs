@@ -1,5 +1,6 @@
 using System.Net.NetworkInformation;
 using System.Threading;
+using System.Threading.Tasks;
 
 namespace VigilActivation
 {
@@ -12,15 +13,16 @@ namespace VigilActivation
         public static bool TestInternetConnection() => CheckConnectionStatus("www.bing.com");
 
         /// <summary>
-        /// SendAsync returns at once and the wait handle is never awaited, so the result returned
-        /// is the one stored by an earlier ping, or false on the first call.
+        /// SendAsync is started on a pool thread and the wait handle is awaited, so the result returned
+        /// is the one stored by this ping.
         /// </summary>
         private static bool CheckConnectionStatus(string strIP)
         {
             TestFinish.Reset();
             Ping ping = new Ping();
             ping.PingCompleted += new PingCompletedEventHandler(_TestIP_PingCompleted);
-            ping.SendAsync(strIP, 10000, null);
+            Task.Run(() => ping.SendAsync(strIP, 10000, null)).GetAwaiter().GetResult();
+            TestFinish.WaitOne();
             return TestResult;
         }
 
