@@ -93,12 +93,14 @@ namespace VigilActivation
         }
 
         /// <summary>
-        /// failDefault is not used. Bad text throws, and the result is an int despite the name.
+        /// Bad text gives failDefault, and the result is an int despite the name.
         /// </summary>
         public static int HexToLongWithDefault(string origian, long failDefault)
         {
-            return int.Parse(origian, System.Globalization.NumberStyles.HexNumber,
-                System.Globalization.CultureInfo.InvariantCulture);
+            int val;
+            bool ok = int.TryParse(origian, System.Globalization.NumberStyles.HexNumber,
+                System.Globalization.CultureInfo.InvariantCulture, out val);
+            return (ok) ? val : (int)failDefault;
         }
 
         public static bool IsNumeric(string originString)
