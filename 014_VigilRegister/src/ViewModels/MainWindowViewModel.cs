@@ -650,6 +650,7 @@ namespace VigilRegister.ViewModels
         private string GetOEMProductName(EnumOEMProductType productType)
         {
             string idString = "";
+            string productFile = COMPANY_SERVER_PRODUCT;
             switch (productType)
             {
                 case EnumOEMProductType.eOEMServer:
@@ -659,27 +660,35 @@ namespace VigilRegister.ViewModels
                    break;
                 case EnumOEMProductType.eOEMClient:
                     idString = "IDS_APPLICATIONNAMECLIENT";
+                    productFile = COMPANY_CLIENT_PRODUCT;
                     break;
                 case EnumOEMProductType.eOEMVRM:
                     idString = "IDS_APPLICATIONNAMEVRM";
+                    productFile = COMPANY_VRM_PRODUCT;
                     break;
                 case EnumOEMProductType.eOEMGatekeeper:
                     idString = "IDS_APPLICATIONNAMEGK";
+                    productFile = COMPANY_GK_PRODUCT;
                     break;
                 case EnumOEMProductType.eOEMGatekeeperVS:
                     idString = "IDS_APPLICATIONNAME_GKVS";
+                    productFile = COMPANY_GKVS_PRODUCT;
                     break;
                 case EnumOEMProductType.eOEMHMClient:
                     idString = "IDS_APPLICATIONNAMEHM";
+                    productFile = COMPANY_HM_PRODUCT;
                     break;
                 case EnumOEMProductType.eOEMVCM:
                     idString = "IDS_APPLICATIONNAMEVCM";
+                    productFile = COMPANY_VCM_PRODUCT;
                     break;
                 case EnumOEMProductType.eOEMVCMClient:
                     idString = "IDS_VCM_CLIENT";
+                    productFile = COMPANY_VCM_PRODUCT;
                     break;
                 case EnumOEMProductType.eOEMVPOS:
                     idString = "IDS_POS_REPORTER_APP_NAME";
+                    productFile = COMPANY_VPOS_PRODUCT;
                     break;
                 case EnumOEMProductType.eOEMReviewStation:
                     idString = "IDS_APPLICATIONNAME_REVIEWSTATION";
@@ -688,7 +697,7 @@ namespace VigilRegister.ViewModels
                     return "";
             }
 
-            return ReadFirstLineFromFile(Path.Combine(Global.GetAppPath(), COMPANY_SERVER_PRODUCT), VigilLocalization.GetString(idString, ""));
+            return ReadFirstLineFromFile(Path.Combine(Global.GetAppPath(), productFile), VigilLocalization.GetString(idString, ""));
         }        
 
         /// <summary>
