@@ -337,8 +337,11 @@ public static class RegistryUtil
                                 }
                                 break;
                             }
+                        case RegistryValueKind.MultiString:
+                            value = string.Join("\r\n", (string[])keyInst.GetValue(valueName));
+                            break;
                         default:
-                            value = keyInst.GetValue(valueName).ToString();
+                            value = keyInst.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames).ToString();
                             break;
                     }
 
@@ -424,6 +427,8 @@ public static class RegistryUtil
 
                                     theKey.SetValue(valueName, binaryValue, valueKind);
                                 }
+                                else if (valueKind == RegistryValueKind.MultiString)
+                                    theKey.SetValue(valueName, theValue.Split(new[] { "\r\n" }, StringSplitOptions.None), valueKind);
                                 else
                                     theKey.SetValue(valueName, theValue, valueKind);
                             }
