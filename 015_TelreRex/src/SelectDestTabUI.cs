@@ -244,7 +244,15 @@ namespace TelreRex
                 var nodePath = node.Tag.ToString();
                 if (Directory.Exists(nodePath))
                 {
-                    var dirs = Directory.GetDirectories(nodePath);
+                    string[] dirs;
+                    try
+                    {
+                        dirs = Directory.GetDirectories(nodePath);
+                    }
+                    catch (UnauthorizedAccessException)
+                    {
+                        return;
+                    }
                     foreach (var childDirPath in dirs)
                     {
                         // System Volume Information and recycle-bin folders are never listed as
@@ -415,17 +423,17 @@ namespace TelreRex
                             pDest = pDest.Clone();
                             pDest.Path = path;
                             ColRemoteDests.Add(pDest);
-                            var childnode = new TreeNode()
-                            {
-                                Name = Path.GetFileName(pDest.Path),
-                                Text = Path.GetFileName(pDest.Path),
-                                Tag = pDest.Path,
-                                SelectedImageKey = "folder",
-                                ImageKey = "folder"
-                            };
-                            node.Nodes.Add(childnode);
-                            AddDummyNode(childnode);
                         }
+                        var childnode = new TreeNode()
+                        {
+                            Name = Path.GetFileName(path),
+                            Text = Path.GetFileName(path),
+                            Tag = path,
+                            SelectedImageKey = "folder",
+                            ImageKey = "folder"
+                        };
+                        node.Nodes.Add(childnode);
+                        AddDummyNode(childnode);
                     }
                     pRes.MoveNext();
                 }
