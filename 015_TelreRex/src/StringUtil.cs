@@ -16,6 +16,10 @@ namespace TelreRex
             foreach (var entry in dataArray)
             {
                 string data = bTrimWhiteSpace ? entry.Trim() : entry;
+                if (!bIncludeEmptyStrings && data.Length == 0)
+                {
+                    continue;
+                }
                 if (bUniqueEntries)
                 {
                     if (!existingEntries.ContainsKey(data))
