@@ -106,11 +106,10 @@ namespace TelreRex
                 {
                     try
                     {
-                        // Kills every process with the exporter's name, not only the one started
-                        // here.
-                        foreach (var process in GetProcessesUtil.GetProcessesByName(Path.GetFileNameWithoutExtension(GetVigilAviExporterExe())))
+                        // Kills only the exporter process started here.
+                        if (exporterProcess != null && !exporterProcess.HasExited)
                         {
-                            process.Kill();
+                            exporterProcess.Kill();
                         }
 
                         try
