@@ -18,6 +18,7 @@ namespace TelreRex
     internal class VigilBurner : IDisposable
     {
         private bool disposedValue = false;
+        private static int _instanceCount = 0;
         private static readonly ILogger _myLogger = LogService.GetLogger();
 
         /// <summary>
@@ -27,6 +28,7 @@ namespace TelreRex
         /// </summary>
         public VigilBurner()
         {
+            Interlocked.Increment(ref _instanceCount);
             try
             {
                 // Start Vigil Burner
@@ -585,7 +587,7 @@ namespace TelreRex
                 {
                     try
                     {
-                        if (GetProcessesUtil.GetProcessesByName(System.IO.Path.GetFileNameWithoutExtension(GetVigilBurnerExe())).Length > 0)
+                        if (Interlocked.Decrement(ref _instanceCount) == 0 && GetProcessesUtil.GetProcessesByName(System.IO.Path.GetFileNameWithoutExtension(GetVigilBurnerExe())).Length > 0)
                         {
                             ShutDownBurner();
 
