@@ -445,7 +445,7 @@ namespace TelreRex
 
         private void LaunchFile(string filename)
         {
-            if (!File.Exists(filename))
+            if (!m_bAllowExternalApps || !File.Exists(filename))
             {
                 return;
             }
@@ -563,14 +563,14 @@ namespace TelreRex
                         subpathNode = FindNodeByPath(tvwBrowser.Nodes[0].Nodes, path);
                         if (subpathNode != null)
                         {
-                            if (File.Exists(filePath))
+                            if (File.Exists(path))
                             {
                                 subpathNode.Parent.Expand();
                                 tvwBrowser.SelectedNode = subpathNode;
 
                                 isSelectedBySubPath = true;
                             }
-                            else if (Directory.Exists(filePath))
+                            else if (Directory.Exists(path))
                             {
                                 subpathNode.Expand();
                             }
@@ -1342,8 +1342,17 @@ namespace TelreRex
                 var sel = tvwBrowser.SelectedNode;
                 if (sel != null && Directory.Exists(sel.Name) && lvwThumbs.Items.Count == 0)
                 {
-                    successDeleteFolder = DeleteFolder(sel.Name);
-                    nodeToRefresh = successDeleteFolder ? sel.Parent : null;
+                    if (sel.Parent != null && sel.Parent != tvwBrowser.Nodes[0])
+                    {
+                        successDeleteFolder = DeleteFolder(sel.Name);
+                        nodeToRefresh = successDeleteFolder ? sel.Parent : null;
+                    }
+                    else
+                    {
+                        successDeleteFolder = false;
+                        Vigil.Gui.VigilMessageBox.Show(Languages.GetLanString("IDS_CANT_DELETE_ROOT_FOLDERS"), Languages.GetLanString("IDS_DELETE_FOLDER_CAPTION"),
+                           MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                 }
                 else
                 {
