@@ -177,6 +177,11 @@ namespace TelreRex
 			{ 
 				this.chkReceiptOnly.Text = Vigil.Localization.Languages.GetLanString("IDS_RECEIPT_ONLY") + ": " + m_sReceiptNo;
 				this.chkReceiptOnly.Checked = bDefaultReceiptOnly;
+				if (this.chkReceiptOnly.Checked)
+				{
+					chkExportAll.Checked = false;
+				}
+				UpdateUI();
 			}
             else
             {
