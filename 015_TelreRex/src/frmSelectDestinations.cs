@@ -849,7 +849,7 @@ namespace TelreRex
                 // Silent-send drives are used locally only when no remote destination was chosen.
                 if (dest.DestType == DestinationType.eExportSilentSendDrive && SelectedRemoteDests.Count == 0)
                 {
-                    SelectDestination(dest.Path, dest);
+                    SelectDestination(dest.Path, dest.Clone());
                 }
             }
 
