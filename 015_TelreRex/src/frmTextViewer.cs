@@ -31,8 +31,8 @@ namespace TelreRex
             {
                 string sText = File.ReadAllText(sPath);
                 tbox.Text = sText;
-                // The box is both read-only and disabled, so the text cannot be edited.
-                tbox.Enabled = false;
+                // The box is read-only, so the text cannot be edited.
+                tbox.Enabled = true;
                 Text = Path.GetFileName(sPath);
             }
             catch(System.Exception)
