@@ -270,8 +270,8 @@ namespace VIGILClient.Analytics.ObjectAnalytics
     {
         /// <summary>
         /// Searches detected objects on the server and returns them ordered by start time. The
-        /// result is null if the reply Result is not OK. minConfidence and minDwell are sent as
-        /// text in the current culture's number format.
+        /// result is null if the reply Result is not OK. minConfidence is sent with a decimal
+        /// point whatever the culture.
         /// </summary>
         internal static List<ObjectAnalyticsInfo> SearchObjects(CServer server, DateTime startTime, DateTime endTime, string vcaId, int channel, string objectClass, string colorName, string colorType, float minConfidence, int minDwell, out bool overflow)
         {
@@ -286,9 +286,7 @@ namespace VIGILClient.Analytics.ObjectAnalytics
             req.AddParam("Class", objectClass);
             req.AddParam("ColorName", colorName);
             req.AddParam("ColorType", colorType);
-            // float.ToString uses the current culture, so 0.5 may be sent as "0,5" on some
-            // systems.
-            req.AddParam("MinConfidence", minConfidence.ToString());
+            req.AddParam("MinConfidence", minConfidence.ToString(System.Globalization.CultureInfo.InvariantCulture));
             req.AddParam("MinDwell", minDwell.ToString());
             // Every operation in this helper goes through CMD_VCA_EXTENSIONS with the same
             // SendRequest arguments. The Operation parameter alone picks what the server does.
