@@ -97,7 +97,9 @@ namespace VIGILClient.Analytics.Faces
         {
             currentCamera = -1;
             lvwGroups.Items.Clear();
+            List<Control> oldCards = flpProfiles.Controls.Cast<Control>().ToList();
             flpProfiles.Controls.Clear();
+            oldCards.ForEach(c => c.Dispose());
             selectedFaceCard = null;
             UpdateUI();
 
@@ -146,7 +148,9 @@ namespace VIGILClient.Analytics.Faces
         /// </summary>
         private void LoadSelectedGroup(string selectedProfileGuid = "")
         {
+            List<Control> oldCards = flpProfiles.Controls.Cast<Control>().ToList();
             flpProfiles.Controls.Clear();
+            oldCards.ForEach(c => c.Dispose());
             selectedFaceCard = null;
             UpdateUI();
 
