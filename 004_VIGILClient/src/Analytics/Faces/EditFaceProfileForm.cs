@@ -273,11 +273,9 @@ namespace VIGILClient.Analytics.Faces
         {
             try
             {
-                using (MemoryStream s = new MemoryStream(imageBytes))
-                {
-                    picImages[index].Image = Image.FromStream(s);
-                    return true;
-                }
+                // The stream stays open, since the image reads from it while it is shown.
+                picImages[index].Image = Image.FromStream(new MemoryStream(imageBytes));
+                return true;
             }
             catch { }
             return false;
