@@ -208,8 +208,8 @@ namespace VIGILClient.Garbenia.API
             // A person with no image returns 0 bytes
             if (data.Length > 0)
             {
-                using MemoryStream ms = new(data);
-                personImage = Image.FromStream(ms);
+                // The stream stays open, since the cached image reads from it when drawn.
+                personImage = Image.FromStream(new MemoryStream(data));
 
                 // Cache the person's image
                 this.personImageCache[id] = personImage;
