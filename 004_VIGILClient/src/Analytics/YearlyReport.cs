@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 
 using Vigil.Localization;
@@ -74,6 +75,13 @@ namespace VIGILClient.Analytics
         {
             foreach (var cell in monthCells)
             {
+                foreach (var control in cell.Controls.Cast<Control>().ToList())
+                {
+                    var font = control.Font;
+                    control.Dispose();
+                    if (font != cell.Font)
+                        font.Dispose();
+                }
                 cell.Controls.Clear();
                 cell.RowCount = 0;
             }
