@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using ATLPARSERLib;
 using VIGILClient.Analytics;
 using VIGILClient.Analytics.ANPR;
+using VIGILClient.ExternalAnalytics;
 using VIGILClient.VIGILCom.VigilCommon;
 using Xunit;
 
@@ -84,6 +85,42 @@ namespace Program.Tests.Client.Analytics
             {
                 Thread.CurrentThread.CurrentCulture = culture;
             }
+        }
+
+        [Fact]
+        public void AFirstWeekCutByTheMonthIsAveragedOverItsOwnDays()
+        {
+            using (var report = new frmPeopleCounting(Analytics.Server()))
+            {
+                // March 2024 starts on a Friday, so its first week holds only the 1st and the 2nd.
+                Analytics.SetField(report, "reportDate", new DateTime(2024, 3, 1));
+                Analytics.SetField(Analytics.Field<MonthlyReport>(report, "monthlyReport"), "firstDayCell", 5);
+
+                Analytics.Call(report, "ParseData", Analytics.Reply("day,camera,rule,value",
+                    "2024-03-01,0,In,10",
+                    "2024-03-02,0,In,20"));
+
+                var averages = Analytics.Field<Dictionary<int, Dictionary<string, double>>>(report, "weeklyAvgData");
+                Assert.Equal(15.0, averages[0].Values.Single());
+            }
+        }
+    }
+
+    public class ExternalAnalyticsDeviceTests
+    {
+        [Fact]
+        public void TheMatchedRulesAreKeptWhenTheSettingsAreReadASecondTime()
+        {
+            var device = new AnalyticsDevice();
+            device.Rules["Door"] = new RuleMap { Name = "Door" };
+            device.Rules["Gate"] = new RuleMap { Name = "Gate" };
+            device.DeleteRulesNotMatch();
+
+            device.ClearRuleMatch();
+            device.MarkRuleMatch("Door");
+            device.DeleteRulesNotMatch();
+
+            Assert.Equal(new[] { "Door" }, device.Rules.Keys);
         }
     }
 
