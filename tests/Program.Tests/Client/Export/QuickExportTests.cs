@@ -76,6 +76,16 @@ namespace Program.Tests.Client.Export
         }
 
         [Fact]
+        public void AFileLargerThanAMediaStillGetsAMediaThatEndsAfterItsStart()
+        {
+            ExportSizeChecker checker = ThreeHoursOf100MBFiles();
+
+            OneMediaData media = checker.GetNextMediaData(T0.AddMinutes(10), 50 * MB, 1);
+
+            Assert.True(media.EndTime > T0.AddMinutes(10));
+        }
+
+        [Fact]
         public void ProgressOfSeveralMediaAddsEachMediasIncreaseAndNeverPassesTheTotal()
         {
             var calculator = new TotalProgressCalculator(1000, 100);
