@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
+using ATLPARSERLib;
+using VIGILClient.POS;
 using VIGILClient.VIGILCom.VigilCommon;
 using Xunit;
 
@@ -36,6 +39,32 @@ namespace Program.Tests.Client.Playback
                     Assert.Equal(new DateTime(2024, 3, 5, 14, 30, 0), cued);
                 }
             });
+        }
+
+        [Fact]
+        public void AReportByReceiptWritesTheReceiptsOfItsPageWithEachRecordOnOneLine()
+        {
+            var parser = new ParserClass { Data = "idx\u0004server_time\u0004receipt_no\u0004item\u0004cashier\u0005"
+                + "1\u00042024-03-05 14:30:00\u00041\u0004cola\u0004Ann\u0005"
+                + "2\u00042024-03-05 14:30:10\u00041\u0004cola\u0004Ann\u0005"
+                + "3\u00042024-03-05 14:31:00\u00042\u0004chips\u0004Ann\u0005"
+                + "4\u00042024-03-05 14:32:00\u00043\u0004candy\u0004Bob\u0005" };
+            parser.DataEnd();
+            string file = Path.GetTempFileName();
+            try
+            {
+                // The second page of two records holds receipts 2 and 3.
+                new POSPlainTextReporter { IsDepartedByReceiptNo = true }.GenerateReport(parser, ref file, 2, 2);
+                string report = File.ReadAllText(file);
+
+                Assert.Contains(": [2]", report);
+                Assert.Contains(": [3]", report);
+                Assert.Contains(report.Split('\n'), line => line.Contains("candy") && line.Contains("Bob"));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }
