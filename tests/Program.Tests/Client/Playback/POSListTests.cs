@@ -66,5 +66,25 @@ namespace Program.Tests.Client.Playback
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void FindingATimeInTheNewestFirstListGivesItsRow()
+        {
+            UiThread.Run(() =>
+            {
+                using (var form = new Form())
+                {
+                    var display = new CPOSDisplay { POSListView = new ListView { Parent = form } };
+                    display.SetColumns(new List<CPOSDisplay.EnumDisplayColumns> { CPOSDisplay.EnumDisplayColumns.eServerTime, CPOSDisplay.EnumDisplayColumns.eItem });
+                    // Each row is put first, so the list reads 14:30:40, :30, :20, :10, :00.
+                    for (int s = 0; s <= 40; s += 10)
+                        display.AddRecord(new List<string> { "2024-03-05 14:30:" + s.ToString("00"), "item" + s }, 1);
+
+                    int first = -1, last = -1;
+                    bool reversed = false, favourLess = true;
+                    Assert.Equal(1, display.FindItem("2024-03-05 14:30:30", ref first, ref last, ref reversed, ref favourLess));
+                }
+            });
+        }
     }
 }
