@@ -138,6 +138,13 @@ namespace Program.Tests.Client.Settings
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void ExportIntoAMissingFolderReportsFailure()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "settings.xml");
+            Assert.False(new CSettingsTransfer().Export(file, false));
+        }
     }
 
     /// <summary>The access-control logins the Startup page's Garbenia dialog edits.</summary>
