@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using TelreRex;
 using Xunit;
 
@@ -89,6 +90,28 @@ namespace Program.Tests.TelreRex
             Assert.Equal(longValue, parser.Field("Path", ""));
             parser.MoveNext();
             Assert.Equal("last", parser.Field("Path", ""));
+        }
+
+        [Fact]
+        public void ExportedMultiStringValueImportsBack()
+        {
+            string key = @"Software\TelreRexTests\" + Guid.NewGuid().ToString("N");
+            string file = Path.Combine(m_sDir, "reg.txt");
+            try
+            {
+                using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
+                    k.SetValue("Lines", new[] { "one", "two" }, RegistryValueKind.MultiString);
+                RegistryUtil.ExportRegKeysToFile(RegistryHive.CurrentUser, key, file);
+                Registry.CurrentUser.DeleteSubKeyTree(key);
+
+                Assert.True(RegistryUtil.ImportRegKeyFromFile(RegistryHive.CurrentUser, key, file));
+                using (RegistryKey k = Registry.CurrentUser.OpenSubKey(key))
+                    Assert.Equal(new[] { "one", "two" }, k?.GetValue("Lines"));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(key, false);
+            }
         }
     }
 }
