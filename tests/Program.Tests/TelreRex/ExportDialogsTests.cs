@@ -213,5 +213,19 @@ namespace Program.Tests.TelreRex
                 Assert.Empty(root.Nodes[defaultDrive].Nodes);
             }
         });
+
+        [Fact]
+        public void ReceiptOnlyByDefaultIsWhatOKReturns() => UiThread.Run(() =>
+        {
+            using (var form = new frmExportPOS())
+            {
+                WhenShown<frmExportPOS>(f => f.AcceptButton.PerformClick());
+                form.Display("2024-03-05 14:30:00", "", "", "R-17", bDefaultReceiptOnly: true);
+
+                Assert.True(form.OK);
+                Assert.True(form.ReceiptOnly);
+                Assert.False(form.All);
+            }
+        });
     }
 }
