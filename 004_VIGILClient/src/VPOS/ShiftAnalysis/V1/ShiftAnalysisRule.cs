@@ -33,9 +33,8 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 			System.Xml.XmlElement ruleXmlElem = xmlDoc.CreateElement("Rule");
 			ruleXmlElem.SetAttribute("Name", Name);
 			ruleXmlElem.SetAttribute("DataSourceType", ((int)DataSourceType).ToString());
-            // DataSource is stored as Base64 of its ASCII bytes, so any non-ASCII character
-            // becomes '?'. A null DataSource throws here.
-            ruleXmlElem.SetAttribute("DataSource", Convert.ToBase64String(System.Text.ASCIIEncoding.ASCII.GetBytes(DataSource)));
+            // DataSource is stored as Base64 of its UTF-8 bytes. A null DataSource throws here.
+            ruleXmlElem.SetAttribute("DataSource", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(DataSource)));
 			ruleXmlElem.SetAttribute("CountType", ((int)CountType).ToString());
             // Flags are written as "1" or "0", unlike the server request, which uses True and
             // False.
@@ -59,7 +58,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V1
 				DataSourceType = (EnumDataSourceType)NoneExceptionConvert.ToInt32WithDefault(xmlElem.GetAttribute("DataSourceType"), (int)(EnumDataSourceType)DataSourceType);
 				// A missing attribute decodes to an empty string. Invalid Base64 throws a
 				// FormatException.
-				DataSource = System.Text.ASCIIEncoding.ASCII.GetString(Convert.FromBase64String(xmlElem.GetAttribute("DataSource")));
+				DataSource = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(xmlElem.GetAttribute("DataSource")));
 				CountType = (EnumCountType)NoneExceptionConvert.ToInt32WithDefault(xmlElem.GetAttribute("CountType"), (int)CountType);
 				GenerateTags = NoneExceptionConvert.ToBooleanVerboseWithDefault(xmlElem.GetAttribute("GenerateTags"), GenerateTags);
 				// Parsed without an explicit culture, unlike the server read. Text exported with
