@@ -163,5 +163,33 @@ namespace Program.Tests.Client.VPOS
             Assert.Equal("", defaults.SMTPServer);
             Assert.Empty(defaults.AlarmFlags);
         }
+
+        [Fact]
+        public void AnItemSearchKeepsAPhraseThatEndsWithAnEarlierWord()
+        {
+            var criteria = new ShiftAnalysisSearchCriteria { Item = "cola | diet cola" };
+
+            Assert.Equal("( item COLLATE Latin1_General_CI_AS LIKE N'%cola%'  OR  item COLLATE Latin1_General_CI_AS LIKE N'%diet cola%' )",
+                criteria.GetSqlFilter());
+        }
+
+        [Fact]
+        public void AnExceptionKeepsItsAlarmPriorityThroughExport()
+        {
+            var imported = new CVPOSException();
+            imported.FromXML(new CVPOSException { Description = "Voids", AlarmPriority = 7 }.ToXML());
+
+            Assert.Equal(7, imported.AlarmPriority);
+        }
+
+        [Fact]
+        public void AShiftAnalysisRuleKeepsANonAsciiQueryThroughExport()
+        {
+            var doc = new System.Xml.XmlDocument();
+            var imported = new ShiftAnalysisRule();
+            imported.FromXml(new ShiftAnalysisRule { Name = "Café", DataSource = "item LIKE N'%café%'" }.ToXml(doc));
+
+            Assert.Equal("item LIKE N'%café%'", imported.DataSource);
+        }
     }
 }
