@@ -80,5 +80,21 @@ namespace Program.Tests.Client.Settings
                 Assert.Equal("Mid to High Bandwidth", Field<PictureBox>(form, "picSingleLiveTest").Tag);
             }
         }
+
+        [Fact]
+        public void ASpeedBelow1000ShownWithADecimalIsRatedFromItsValue()
+        {
+            using (var form = new frmBandwidthTest(new VigilServer { Description = "Site" }))
+            {
+                var utility = Field<BandwidthTestUtility>(form, "BTUtility");
+                Field<TextBox>(form, "txtSingleLiveDownloadSpeed").Text = "512.5";
+
+                typeof(BandwidthTestUtility).GetMethod("ReportTestStatus", Private).Invoke(utility, new object[] {
+                    BandwidthTestUtility.EnumBandwidthTestType.SingleLiveTest, BandwidthTestUtility.EnumBandwidthTransferType.AllType,
+                    BandwidthTestUtility.EnumBandwidthTestStatus.Finished });
+
+                Assert.Equal("Low to Mid Bandwidth", Field<PictureBox>(form, "picSingleLiveTest").Tag);
+            }
+        }
     }
 }
