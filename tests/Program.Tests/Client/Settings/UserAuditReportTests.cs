@@ -51,5 +51,27 @@ namespace Program.Tests.Client.Settings
 
             Assert.Equal(0.0, report.OverallPerformance);
         }
+
+        [Fact]
+        public void CsvKeepsCommaDecimalValuesInTheirColumns()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var reporter = new UserPerformanceReport();
+                var report = reporter.GetGenericReport(new DateTime(2024, 3, 1), new DateTime(2024, 3, 1), "North", "ann",
+                    new Dictionary<string, CUserAuditCriteria>(), new List<UserPerformanceReport.DailyPerformanceData> { Day(1, 79.5) }, 80);
+                var csv = (string)typeof(UserPerformanceReport).GetMethod("GetReportCSV", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(reporter, new object[] { report });
+
+                Assert.Contains("\"01.03.2024\",\"79,50%\"", csv);
+                Assert.Contains(Languages.GetLanString("IDS_OVERALL_PERFORMANCE", false) + ",\"0,00%\"", csv);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
