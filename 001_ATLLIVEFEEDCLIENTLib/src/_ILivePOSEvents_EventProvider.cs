@@ -120,6 +120,19 @@ internal sealed class _ILivePOSEvents_EventProvider : _ILivePOSEvents_Event, IDi
 
     public void Dispose()
     {
+        lock (this)
+        {
+            if (m_ConnectionPoint != null)
+            {
+                foreach (_ILivePOSEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                {
+                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                }
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
         GC.SuppressFinalize(this);
     }
 }
