@@ -282,6 +282,19 @@ internal sealed class _ILiveFeedEvents_EventProvider : _ILiveFeedEvents_Event, I
 
     public void Dispose()
     {
+        lock (this)
+        {
+            if (m_ConnectionPoint != null)
+            {
+                foreach (_ILiveFeedEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                {
+                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                }
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
         GC.SuppressFinalize(this);
     }
 }
