@@ -832,9 +832,20 @@ namespace ATLCANNEDFEEDCLIENTLib {
         
         #region IDisposable Members
         /// <summary>
-        /// Only suppresses finalization; sinks still advised are not unadvised or released here.
+        /// Unadvises every sink still added, releases the connection point and suppresses
+        /// finalization.
         /// </summary>
         public void Dispose() {
+            lock (this) {
+                if (m_ConnectionPoint != null) {
+                    foreach (_ICannedFeedEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) {
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             GC.SuppressFinalize(this);
         }        
         #endregion
