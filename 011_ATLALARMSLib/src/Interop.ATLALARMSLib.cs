@@ -287,6 +287,16 @@ namespace ATLALARMSLib {
         event _IAlarmManagerEvents_ThumbnailReceivedEventHandler _IAlarmManagerEvents_Event.ThumbnailReceived { add { add_ThumbnailReceived(value); } remove { remove_ThumbnailReceived(value); } }
 
         public void Dispose() {
+            lock (this) {
+                if (m_ConnectionPoint != null) {
+                    foreach (_IAlarmManagerEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) {
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             System.GC.SuppressFinalize(this);
         }
     }
