@@ -131,6 +131,9 @@ namespace Vigil.Core
                                         sValueLineWithType = RegKeyValueToString(keyValueKind, regRootKey, sKeyPath, sKey, decValuse.ToString());
                                     }
                                     break;
+                                case RegistryValueKind.MultiString:
+                                    sValueLineWithType = RegKeyValueToString(keyValueKind, regRootKey, sKeyPath, sKey, string.Join(Environment.NewLine, (string[])value));
+                                    break;
                                 default:
                                     {
                                         // try to convert all other value
