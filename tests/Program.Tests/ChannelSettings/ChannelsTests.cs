@@ -176,6 +176,19 @@ namespace Program.Tests.ChannelSettings
 		}
 
 		[Fact]
+		public void InitializeAgainAfterTheCameraCountChangesRebuildsTheBanks()
+		{
+			Channels c = Make(EnumLanlanexBoards.eNOCARD, cameras: 8, hwCameras: 8, banks: 2);
+			c.CamerasNum = 6;
+			c.HWCamerasNum = 6;
+			c.Initialize();
+			c.FillCameraCombos();
+
+			Assert.Equal(4, Combo(c, "cboCamera1").Items.Count);
+			Assert.Equal(2, Combo(c, "cboCamera2").Items.Count);
+		}
+
+		[Fact]
 		public void HikBitrateIsSplitAmongTheBanksRecordingCameras()
 		{
 			Channels c = Make(EnumLanlanexBoards.eHIKx);
