@@ -37,6 +37,15 @@ namespace Program.Tests.Activation
         }
 
         [Fact]
+        public void SubkeysWithoutASameNamedValueEnumerateWithAnEmptyValue()
+        {
+            RegistryKey root = Registry.CurrentUser;
+            CRegistry.WriteRegKey(RegistryValueKind.String, root, KeyPath + @"\b", "Name", "n");
+
+            Assert.Equal("b*", CRegistry.EnumerateRegKeyValues(root, KeyPath));
+        }
+
+        [Fact]
         public void ExportedTreeImportsBack()
         {
             RegistryKey root = Registry.CurrentUser;
