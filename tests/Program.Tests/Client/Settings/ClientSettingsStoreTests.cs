@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Win32;
 using Vigil.Core;
+using Vigil.Utils;
 using VIGILClient.ClientSettings;
 using VIGILClient.ClientSettings.UI;
 using VIGILClient.VIGILCom.VigilCommon;
@@ -144,6 +145,24 @@ namespace Program.Tests.Client.Settings
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "settings.xml");
             Assert.False(new CSettingsTransfer().Export(file, false));
+        }
+    }
+
+    /// <summary>The keep-aspect-ratio flag that live windows read from the Window section.</summary>
+    public class AspectRatioSettingsTests : IDisposable
+    {
+        private readonly string _stored = IniFileAccessor.GetIniString(ConfigFiles.GetIniFileName("ClientSettings.dat"), "Window", "AspectRatio", "1");
+
+        public void Dispose()
+        {
+            IniFileAccessor.SetIniString(ConfigFiles.GetIniFileName("ClientSettings.dat"), "Window", "AspectRatio", _stored);
+        }
+
+        [Fact]
+        public void TheStoredFlagIsLoaded()
+        {
+            IniFileAccessor.SetIniString(ConfigFiles.GetIniFileName("ClientSettings.dat"), "Window", "AspectRatio", "1");
+            Assert.True(new AspectRatioSettings().KeepAspectRatio);
         }
     }
 
