@@ -373,4 +373,21 @@ namespace Program.Tests.Client.Garbenia
             Assert.Equal((1, 1, 1), Find(display, "2024-05-06 05:00:07", true, true));
         }
     }
+
+    public class GarbeniaItemViewTests
+    {
+        [Fact]
+        public void ClearingAnEmptyViewKeepsItsMessageUsable() => UiThread.Run(() =>
+        {
+            using var view = new VIGILClient.Garbenia.UI.GarbeniaItemView();
+            view.Clear();
+
+            var controls = new List<System.Windows.Forms.Control> { view };
+            for (int i = 0; i < controls.Count; i++)
+            {
+                controls.AddRange(controls[i].Controls.Cast<System.Windows.Forms.Control>());
+            }
+            Assert.DoesNotContain(controls, c => c.IsDisposed);
+        });
+    }
 }
