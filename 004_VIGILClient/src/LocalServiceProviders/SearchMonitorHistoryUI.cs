@@ -41,7 +41,8 @@ internal class SearchMonitorHistoryUI : ILocalServiceProvider
         }
 
         // Owned by the main form, so it stays above it.
-        _frmSearchMonitor.Show(Program.MainForm);
+        if (!_frmSearchMonitor.Visible)
+            _frmSearchMonitor.Show(Program.MainForm);
         _frmSearchMonitor.Activate();
     }
 
