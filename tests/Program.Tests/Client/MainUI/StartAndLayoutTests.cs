@@ -13,13 +13,22 @@ namespace Program.Tests.Client.MainUI
         {
             StartupSettings settings = SettingsManager.GetSettingInstance<StartupSettings>();
             int before = VIGILClient.Program.ServerConnectionTimeoutSeconds;
+            bool kioskBefore = VIGILClient.Program.KioskModeEnabled;
+            try
+            {
+                settings.ServerConnectionTimeoutSeconds.Apply(before + 7);
+                settings.KioskModeEnabled.Apply(!kioskBefore);
+                bool kiosk = settings.KioskModeEnabled;
 
-            settings.ServerConnectionTimeoutSeconds.Apply(before + 7);
-            settings.KioskModeEnabled.Apply(!VIGILClient.Program.KioskModeEnabled);
-            bool kiosk = settings.KioskModeEnabled;
-
-            Assert.Equal(before + 7, VIGILClient.Program.ServerConnectionTimeoutSeconds);
-            Assert.Equal(kiosk, VIGILClient.Program.KioskModeEnabled);
+                Assert.Equal(before + 7, VIGILClient.Program.ServerConnectionTimeoutSeconds);
+                Assert.Equal(kiosk, VIGILClient.Program.KioskModeEnabled);
+            }
+            finally
+            {
+                // The settings are stored, so the next run starts from the same values.
+                settings.ServerConnectionTimeoutSeconds.Apply(before);
+                settings.KioskModeEnabled.Apply(kioskBefore);
+            }
         }
     }
 
