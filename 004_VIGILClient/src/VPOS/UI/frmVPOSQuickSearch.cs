@@ -55,16 +55,16 @@ namespace VIGILClient.VPOS.UI
 		/// </summary>
 		private bool ValidateInfo(string sIdx, string sReceipt, long nAlarmIndex)
 		{
-			bool flag = false;
+			bool hasRecords = false;
 			if (sIdx.Length > 0 || sReceipt.Length > 0 || nAlarmIndex > 0L)
 			{
 				ATLPARSERLib.Parser parser = CVPOSClient.VPOSRunSQLEx(this.m_oSettings.Server, CVPOS.CreateQueryStringByIDXOrReceipt(this.m_oSettings, sIdx, sReceipt, nAlarmIndex > 0L, "", "", true, "", "", true), "IDS_POSDATATRUNCATEDWARNING", true);
 				if (parser != null)
 				{
-					flag = NoneExceptionConvert.ToInt32WithDefault(parser.Field("report_count", ""), 0) > 0;
+					hasRecords = NoneExceptionConvert.ToInt32WithDefault(parser.Field("report_count", ""), 0) > 0;
 				}
 			}
-			return flag;
+			return hasRecords;
 		}
 
 		private long GetAlarmInfo(ref string sIdx, string sAlarmIdx, string sReceipt, ref string sExceptionName)
@@ -99,11 +99,11 @@ namespace VIGILClient.VPOS.UI
 
 		private void PerformQuickSearch()
 		{
-			string text = string.Empty;
-			string text2 = this.txtReceipt.Text.Trim();
-			string text3 = this.txtPOSidx.Text.Trim();
-			string text4 = this.txtAlarmIdx.Text.Trim();
-			if (text2.Length == 0 && text3.Length == 0 && text4.Length == 0)
+			string exceptionName = string.Empty;
+			string receipt = this.txtReceipt.Text.Trim();
+			string posIdx = this.txtPOSidx.Text.Trim();
+			string alarmIdx = this.txtAlarmIdx.Text.Trim();
+			if (receipt.Length == 0 && posIdx.Length == 0 && alarmIdx.Length == 0)
 			{
 				VigilMessageBox.Show(Languages.GetLanString("IDS_IGNORETEXTEMPTY"), Languages.GetLanString("IDS_NODATA"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				this.txtAlarmIdx.Focus();
@@ -111,13 +111,13 @@ namespace VIGILClient.VPOS.UI
 			}
 			// Compared as a double because a 19-digit entry can exceed long.MaxValue and would not
 			// parse as a long. Text that does not parse gives 0 and passes this check.
-			if (NoneExceptionConvert.ToDoubleWithDefault(text4, 0.0) > 9.2233720368547758E+18)
+			if (NoneExceptionConvert.ToDoubleWithDefault(alarmIdx, 0.0) > 9.2233720368547758E+18)
 			{
 				VigilMessageBox.Show(Languages.GetLanString("IDS_INVALID_MAP_PARAMETER").Replace("[XXX]", Languages.GetLanString("IDS_EVENT_ID")).Replace("[YYY]", long.MaxValue.ToString()), Languages.GetLanString("IDS_MAX_VALUE"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				this.txtAlarmIdx.Focus();
 				return;
 			}
-			if (NoneExceptionConvert.ToDoubleWithDefault(text3, 0.0) > 9.2233720368547758E+18)
+			if (NoneExceptionConvert.ToDoubleWithDefault(posIdx, 0.0) > 9.2233720368547758E+18)
 			{
 				VigilMessageBox.Show(Languages.GetLanString("IDS_INVALID_MAP_PARAMETER").Replace("[XXX]", Languages.GetLanString("IDS_POSIDX")).Replace("[YYY]", long.MaxValue.ToString()), Languages.GetLanString("IDS_MAX_VALUE"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				this.txtPOSidx.Focus();
@@ -126,14 +126,14 @@ namespace VIGILClient.VPOS.UI
 			// Runs before ValidateInfo because it can replace the index text with the record's
 			// pos_idx. The event ID it returns is what ValidateInfo and playback receive, not the
 			// raw text.
-			long alarmInfo = this.GetAlarmInfo(ref text3, text4, text2, ref text);
-			bool flag = alarmInfo > 0L;
-			if (this.ValidateInfo(text3, text2, alarmInfo))
+			long alarmInfo = this.GetAlarmInfo(ref posIdx, alarmIdx, receipt, ref exceptionName);
+			bool alarmPlayback = alarmInfo > 0L;
+			if (this.ValidateInfo(posIdx, receipt, alarmInfo))
 			{
 				VIGILClient.Playback.CPlayback cPlayback;
 				// A failed playback load returns before the audit entry, so only searches that
 				// opened playback are logged.
-				if (!CVPOS.LoadPlaybackByIdxOrReceipt(this.m_oSettings, text3, text2, out cPlayback, alarmInfo, text, false, "", "", flag, "IDS_NO_RECORDS_MATCHING_CRITERIA", ""))
+				if (!CVPOS.LoadPlaybackByIdxOrReceipt(this.m_oSettings, posIdx, receipt, out cPlayback, alarmInfo, exceptionName, false, "", "", alarmPlayback, "IDS_NO_RECORDS_MATCHING_CRITERIA", ""))
 				{
 					return;
 				}
