@@ -111,13 +111,13 @@ namespace VIGILClient.VPOS.UI
 			}
 			// Compared as a double because a 19-digit entry can exceed long.MaxValue and would not
 			// parse as a long. Text that does not parse gives 0 and passes this check.
-			if (NoneExceptionConvert.ToDoubleWithDefault(alarmIdx, 0.0) > 9.2233720368547758E+18)
+			if (NoneExceptionConvert.ToDoubleWithDefault(alarmIdx, 0.0) > long.MaxValue)
 			{
 				VigilMessageBox.Show(Languages.GetLanString("IDS_INVALID_MAP_PARAMETER").Replace("[XXX]", Languages.GetLanString("IDS_EVENT_ID")).Replace("[YYY]", long.MaxValue.ToString()), Languages.GetLanString("IDS_MAX_VALUE"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				this.txtAlarmIdx.Focus();
 				return;
 			}
-			if (NoneExceptionConvert.ToDoubleWithDefault(posIdx, 0.0) > 9.2233720368547758E+18)
+			if (NoneExceptionConvert.ToDoubleWithDefault(posIdx, 0.0) > long.MaxValue)
 			{
 				VigilMessageBox.Show(Languages.GetLanString("IDS_INVALID_MAP_PARAMETER").Replace("[XXX]", Languages.GetLanString("IDS_POSIDX")).Replace("[YYY]", long.MaxValue.ToString()), Languages.GetLanString("IDS_MAX_VALUE"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				this.txtPOSidx.Focus();
