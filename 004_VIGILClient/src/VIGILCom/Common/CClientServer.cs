@@ -449,23 +449,23 @@ namespace VIGILClient.VIGILCom.Common
         /// </summary>
         public static void ChunkParsData(ref ATLPARSERLib.Parser pars, string sData)
         {
-            int num = 0;
+            int length = 0;
             if (sData != null)
             {
-                num = sData.Length;
+                length = sData.Length;
             }
-            if (num < 64000)
+            if (length < 64000)
             {
                 pars.Data = sData;
             }
             else
             {
-                int num2 = num / 64000;
-                if (num2 * 64000 < num)
+                int chunkCount = length / 64000;
+                if (chunkCount * 64000 < length)
                 {
-                    num2++;
+                    chunkCount++;
                 }
-                for (int i = 0; i < num2; i++)
+                for (int i = 0; i < chunkCount; i++)
                 {
                     string sBuff = sData.Substring(i * 64000, Math.Min(64000, sData.Length - i * 64000));
                     pars.DataChunk(sBuff);
@@ -524,58 +524,58 @@ namespace VIGILClient.VIGILCom.Common
             {
                 eResolution = EnumChannelResolutions.eQuadsize;
             }
-            int num = 0;
-            int num2 = 0;
+            int width = 0;
+            int height = 0;
             switch (eResolution)
             {
                 case EnumChannelResolutions.eFullSize:
-                    num = ((eBoard == EnumLanlanexBoards.eCPROHD4000 || eBoard == EnumLanlanexBoards.eCPROHV4000) ? (bNTSC ? 720 : 704) : ((eBoard != EnumLanlanexBoards.eNOCARD) ? 704 : 720));
-                    num2 = (bNTSC ? 480 : 576);
+                    width = ((eBoard == EnumLanlanexBoards.eCPROHD4000 || eBoard == EnumLanlanexBoards.eCPROHV4000) ? (bNTSC ? 720 : 704) : ((eBoard != EnumLanlanexBoards.eNOCARD) ? 704 : 720));
+                    height = (bNTSC ? 480 : 576);
                     break;
                 case EnumChannelResolutions.eFullQuadsize:
-                    num = ((eBoard == EnumLanlanexBoards.eNOCARD) ? 720 : 704);
-                    num2 = ((eBoard == EnumLanlanexBoards.eHIKx) ? (bNTSC ? 240 : 288) : (bNTSC ? 480 : 576));
+                    width = ((eBoard == EnumLanlanexBoards.eNOCARD) ? 720 : 704);
+                    height = ((eBoard == EnumLanlanexBoards.eHIKx) ? (bNTSC ? 240 : 288) : (bNTSC ? 480 : 576));
                     break;
                 case EnumChannelResolutions.eQuadsize:
-                    num = ((eBoard == EnumLanlanexBoards.eCPROHD4000 || eBoard == EnumLanlanexBoards.eCPROHV4000) ? (bNTSC ? 360 : 352) : 352);
-                    num2 = (bNTSC ? 240 : 288);
+                    width = ((eBoard == EnumLanlanexBoards.eCPROHD4000 || eBoard == EnumLanlanexBoards.eCPROHV4000) ? (bNTSC ? 360 : 352) : 352);
+                    height = (bNTSC ? 240 : 288);
                     break;
                 case EnumChannelResolutions.eQCIFSize:
-                    num = ((eBoard != EnumLanlanexBoards.eNOCARD) ? 176 : 160);
-                    num2 = (bNTSC ? 120 : 144);
+                    width = ((eBoard != EnumLanlanexBoards.eNOCARD) ? 176 : 160);
+                    height = (bNTSC ? 120 : 144);
                     break;
                 // The 960X540 case (daughtercard only) shows 528x320 for NTSC or 528x384 for PAL,
                 // not 960x540. The eRes1920x1080 case likewise shows 960x540.
                 case EnumChannelResolutions.eDCIFSize:
-                    num = 528;
-                    num2 = (bNTSC ? 320 : 384);
+                    width = 528;
+                    height = (bNTSC ? 320 : 384);
                     break;
                 case EnumChannelResolutions.eHalf1080Psize:
-                    num = 960;
-                    num2 = 540;
+                    width = 960;
+                    height = 540;
                     break;
                 case EnumChannelResolutions.e1080PSize:
-                    num = 1920;
-                    num2 = 1080;
+                    width = 1920;
+                    height = 1080;
                     break;
                 case EnumChannelResolutions.e720PSize:
-                    num = 1280;
-                    num2 = 720;
+                    width = 1280;
+                    height = 720;
                     break;
                 case EnumChannelResolutions.eVGASize:
-                    num = 640;
-                    num2 = 480;
+                    width = 640;
+                    height = 480;
                     break;
                 case EnumChannelResolutions.eQVGASize:
-                    num = 320;
-                    num2 = 240;
+                    width = 320;
+                    height = 240;
                     break;
                 case EnumChannelResolutions.eHVGASize:
-                    num = 480;
-                    num2 = 320;
+                    width = 480;
+                    height = 320;
                     break;
             }
-            return num.ToString() + ((!Vigil.General.LanguagesHelper.RightToLeft) ? "x" : "*") + num2.ToString();
+            return width.ToString() + ((!Vigil.General.LanguagesHelper.RightToLeft) ? "x" : "*") + height.ToString();
         }
 
         public static bool IsSupportSequence(EnumLanlanexBoards eBoard)
@@ -595,60 +595,60 @@ namespace VIGILClient.VIGILCom.Common
         /// </summary>
         public static int HikBitRate(int nIDX, EnumChannelResolutions eRes, ref int nFPS, string sHardwareID = "", int nChannel = 0, int nSlotNum = 0, int nTotalChannel = 16)
         {
-            int num = 0;
+            int bitRate = 0;
             if (nFPS > 0 && eRes != 0)
             {
-                double num2;
+                double resolutionFactor;
                 switch (eRes)
                 {
                     case EnumChannelResolutions.eFullQuadsize:
                     case EnumChannelResolutions.eDCIFSize:
-                        num2 = 0.5;
+                        resolutionFactor = 0.5;
                         break;
                     case EnumChannelResolutions.eQCIFSize:
-                        num2 = 0.0625;
+                        resolutionFactor = 0.0625;
                         break;
                     case EnumChannelResolutions.eQuadsize:
-                        num2 = 0.25;
+                        resolutionFactor = 0.25;
                         break;
                     case EnumChannelResolutions.eHalf1080Psize:
-                        num2 = 1.75;
+                        resolutionFactor = 1.75;
                         break;
                     case EnumChannelResolutions.e1080PSize:
-                        num2 = 3.5;
+                        resolutionFactor = 3.5;
                         break;
                     default:
-                        num2 = 1.0;
+                        resolutionFactor = 1.0;
                         break;
                 }
                 nFPS = Math.Min(30, Math.Max(1, nFPS));
                 // The result scales with nIDX and with (fps + 4) / 34, and with the square root of
                 // the resolution factor. For example, nIDX 64 at 30 fps with factor 1.0 gives 64 *
                 // 31.25 * 34 / 34 = 2000.
-                num = Convert.ToInt32(nIDX * 31.25 * (nFPS + 4) / 34.0 * Math.Pow(num2, 0.5));
-                num -= num % 8;
-                int num3;
+                bitRate = Convert.ToInt32(nIDX * 31.25 * (nFPS + 4) / 34.0 * Math.Pow(resolutionFactor, 0.5));
+                bitRate -= bitRate % 8;
+                int maxBitRate;
                 if (IsHIK42xxCard(sHardwareID) || IsHIK43xxCard(sHardwareID))
                 {
-                    num3 = 16000;
+                    maxBitRate = 16000;
                 }
                 else if (Is4304HFHCard(sHardwareID))
                 {
-                    num3 = 16000;
+                    maxBitRate = 16000;
                 }
                 else if (Is43xxAnd4304Card(sHardwareID))
                 {
                     // On combined cards, channels inside the range [nSlotNum*4, nSlotNum*4 +
                     // nTotalChannel) are capped at 8000, and all other channels at 16000.
-                    num3 = ((nChannel < nSlotNum * 4 || nChannel >= nSlotNum * 4 + nTotalChannel) ? 16000 : 8000);
+                    maxBitRate = ((nChannel < nSlotNum * 4 || nChannel >= nSlotNum * 4 + nTotalChannel) ? 16000 : 8000);
                 }
                 else
                 {
-                    num3 = 4000;
+                    maxBitRate = 4000;
                 }
-                num = Math.Max(100, Math.Min(num3, num));
+                bitRate = Math.Max(100, Math.Min(maxBitRate, bitRate));
             }
-            return num;
+            return bitRate;
         }
 
         /// <summary>
