@@ -19,8 +19,7 @@ namespace VIGILClient.VIGILCom.Common
         public const int CAMERAS_PER_ZEUS_BANK = 4;
 
         /// <summary>
-        /// Chunk size for parser input, in characters. ChunkParsData repeats the literal 64000
-        /// rather than using this constant, so the two must be changed together.
+        /// Chunk size for parser input, in characters.
         /// </summary>
         public const int STACK_BOUNDARY = 64000;
 
@@ -454,20 +453,20 @@ namespace VIGILClient.VIGILCom.Common
             {
                 length = sData.Length;
             }
-            if (length < 64000)
+            if (length < STACK_BOUNDARY)
             {
                 pars.Data = sData;
             }
             else
             {
-                int chunkCount = length / 64000;
-                if (chunkCount * 64000 < length)
+                int chunkCount = length / STACK_BOUNDARY;
+                if (chunkCount * STACK_BOUNDARY < length)
                 {
                     chunkCount++;
                 }
                 for (int i = 0; i < chunkCount; i++)
                 {
-                    string sBuff = sData.Substring(i * 64000, Math.Min(64000, sData.Length - i * 64000));
+                    string sBuff = sData.Substring(i * STACK_BOUNDARY, Math.Min(STACK_BOUNDARY, sData.Length - i * STACK_BOUNDARY));
                     pars.DataChunk(sBuff);
                 }
             }
