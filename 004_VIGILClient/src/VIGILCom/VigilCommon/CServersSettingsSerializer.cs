@@ -564,23 +564,23 @@ namespace VIGILClient.VIGILCom.VigilCommon
             var root = xml.DocumentElement;
             if (root != null)
                 foreach (var group in root.SelectNodes("DVRGroup"))
-                    foreach (XmlNode ptr in ((XmlNode)group).SelectNodes("DVR"))
+                    foreach (XmlNode dvrNode in ((XmlNode)group).SelectNodes("DVR"))
                     {
                         try
                         {
                             info.Add(new VCMServerInfo
                             {
-                                Type = Convert.ToString(ptr.Attributes.GetNamedItem("Type").Value),
-                                Authenticated = ptr.Attributes.GetNamedItem("Authenticated").Value,
-                                Name = ptr.Attributes.GetNamedItem("Name").Value,
-                                IP = ptr.Attributes.GetNamedItem("IP").Value,
-                                Port = ptr.Attributes.GetNamedItem("Port").Value,
+                                Type = Convert.ToString(dvrNode.Attributes.GetNamedItem("Type").Value),
+                                Authenticated = dvrNode.Attributes.GetNamedItem("Authenticated").Value,
+                                Name = dvrNode.Attributes.GetNamedItem("Name").Value,
+                                IP = dvrNode.Attributes.GetNamedItem("IP").Value,
+                                Port = dvrNode.Attributes.GetNamedItem("Port").Value,
                                 UseVigilConnect =
-                                    ptr.Attributes.GetNamedItem(INI_KEY_USE_VIGIL_CONNECT).Value,
-                                VigilDvrAliasName = ptr.Attributes.GetNamedItem("VigilDvrAliasName").Value,
-                                CounterfourceId = ptr.Attributes.GetNamedItem("CounterfourceId").Value,
-                                DVRGroupKey = ptr.Attributes.GetNamedItem("DVRGroupKey").Value,
-                                UseEncryption = ptr.Attributes.GetNamedItem(INI_KEY_USE_ENCRYPTION).Value,
+                                    dvrNode.Attributes.GetNamedItem(INI_KEY_USE_VIGIL_CONNECT).Value,
+                                VigilDvrAliasName = dvrNode.Attributes.GetNamedItem("VigilDvrAliasName").Value,
+                                CounterfourceId = dvrNode.Attributes.GetNamedItem("CounterfourceId").Value,
+                                DVRGroupKey = dvrNode.Attributes.GetNamedItem("DVRGroupKey").Value,
+                                UseEncryption = dvrNode.Attributes.GetNamedItem(INI_KEY_USE_ENCRYPTION).Value,
 
                             });
                         }
