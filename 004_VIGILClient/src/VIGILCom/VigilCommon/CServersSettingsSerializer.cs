@@ -570,7 +570,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                         {
                             info.Add(new VCMServerInfo
                             {
-                                Type = Convert.ToString(dvrNode.Attributes.GetNamedItem("Type").Value),
+                                Type = dvrNode.Attributes.GetNamedItem("Type").Value,
                                 Authenticated = dvrNode.Attributes.GetNamedItem("Authenticated").Value,
                                 Name = dvrNode.Attributes.GetNamedItem("Name").Value,
                                 IP = dvrNode.Attributes.GetNamedItem("IP").Value,
