@@ -85,12 +85,12 @@ namespace VIGILClient.VPOS.UI
         {
             // Index 0 shows only the record count and index 1 only the day count; index 2 shows
             // neither, since that option follows the server.
-            bool flag = this.cboRecordSize.SelectedIndex == 0;
-            bool flag2 = this.cboRecordSize.SelectedIndex == 1;
-            this.udMaxRecordSize.Visible = flag;
-            this.lblMaxRecordSize.Visible = flag;
-            this.udMaxRecordDays.Visible = flag2;
-            this.lblMaxRecordDays.Visible = flag2;
+            bool showMaxRecordSize = this.cboRecordSize.SelectedIndex == 0;
+            bool showMaxRecordDays = this.cboRecordSize.SelectedIndex == 1;
+            this.udMaxRecordSize.Visible = showMaxRecordSize;
+            this.lblMaxRecordSize.Visible = showMaxRecordSize;
+            this.udMaxRecordDays.Visible = showMaxRecordDays;
+            this.lblMaxRecordDays.Visible = showMaxRecordDays;
         }
 
         private void UpDown1_Enter(object sender, EventArgs e)
