@@ -303,16 +303,16 @@ internal class frmVPOSAlarmSearch : FormVigilBase
 		if (server.IsReviewStation)
 		{
 			Parser parser = server.SendSimpleRequest(eCommand.eGetPOSInfo, false, true);
-			string text = parser.Field("VPOSDataStartTime", "");
-			string text2 = parser.Field("VPOSDataEndTime", "");
+			string startText = parser.Field("VPOSDataStartTime", "");
+			string endText = parser.Field("VPOSDataEndTime", "");
 			// Both times must parse. If either fails, the pickers keep whatever values they
 			// already held.
-			if (DateTime.TryParse(text, out var result) && DateTime.TryParse(text2, out var result2))
+			if (DateTime.TryParse(startText, out var start) && DateTime.TryParse(endText, out var end))
 			{
-				dtpFromDate.Value = result;
-				dtpFromTime.Value = result;
-				dtpToDate.Value = result2;
-				dtpToTime.Value = result2;
+				dtpFromDate.Value = start;
+				dtpFromTime.Value = start;
+				dtpToDate.Value = end;
+				dtpToTime.Value = end;
 			}
 		}
 	}
