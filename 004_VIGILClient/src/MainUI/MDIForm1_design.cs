@@ -31,16 +31,16 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 		if ((bool)settingInstance.ManagedByVCM && !forceLocalMode)
 		{
 			ClearSites();
-			bool flag = true;
-			while (flag)
+			bool retryLogon = true;
+			while (retryLogon)
 			{
-				flag = false;
+				retryLogon = false;
 				if (SelectVCMServer())
 				{
 					// Each failed logon sets the flag again, so the loop keeps offering the server
 					// selection until a logon succeeds or the selection is cancelled; a cancelled
 					// selection ends the loop without logging on.
-					flag = ((bool)settingInstance.VCMMultiSite) ? (!LocalServices.VCM.LogonVCMMultisite()) : (!LocalServices.VCM.LogonVCM());
+					retryLogon = ((bool)settingInstance.VCMMultiSite) ? (!LocalServices.VCM.LogonVCMMultisite()) : (!LocalServices.VCM.LogonVCM());
 				}
 			}
 		}
@@ -63,26 +63,26 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
 			select s, true));
 		// The client ID is created once and kept per Windows user; an empty value means none was
 		// stored yet, so a new GUID is written and reused on later starts.
-		string text = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "ClientGUID", string.Empty);
-		if (text == string.Empty)
+		string clientGuid = CRegistry.ReadRegKey(Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "ClientGUID", string.Empty);
+		if (clientGuid == string.Empty)
 		{
-			text = Guid.NewGuid().ToString();
-			CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "ClientGUID", text);
+			clientGuid = Guid.NewGuid().ToString();
+			CRegistry.WriteRegKey(RegistryValueKind.String, Registry.CurrentUser, "Software\\ZENLELIX Tech\\Vigil Client", "ClientGUID", clientGuid);
 		}
-		CGlobals.ClientGUID = text;
+		CGlobals.ClientGUID = clientGuid;
 		LoadInitialForms();
 		if ((bool)settingInstance.UseClientAsMainInterface)
 		{
-			string text2 = CRegistry.ReadRegKey(RegistryHive.LocalMachine, "Software\\ZENLELIX Tech\\Vigil DVR", "DVRGUID", string.Empty);
-			if (text2.Length > 0)
+			string dvrGuid = CRegistry.ReadRegKey(RegistryHive.LocalMachine, "Software\\ZENLELIX Tech\\Vigil DVR", "DVRGUID", string.Empty);
+			if (dvrGuid.Length > 0)
 			{
-				CServer cServer = LocalServices.DvrServers.GetServerByRemoteGUID(text2);
+				CServer cServer = LocalServices.DvrServers.GetServerByRemoteGUID(dvrGuid);
 				// A local recorder missing from the list is added only in local mode; under
 				// management-server settings the server list is left as received, so the server
 				// may stay null.
 				if (cServer == null && !LocalServices.VCM.UsingVCMSettings)
 				{
-					cServer = AddLocalServerToList(text2);
+					cServer = AddLocalServerToList(dvrGuid);
 				}
 				ServersSection serversSection = Sites.GetNodes<ServersSection>().FirstOrDefault();
 				if (serversSection != null)
