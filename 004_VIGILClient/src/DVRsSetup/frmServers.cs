@@ -102,7 +102,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         // All buttons, including nested ones, take the size of the settings button, so buttons
         // whose text is translated to different lengths stay the same width. Only exact Button
         // types are resized. Subclasses are searched for child controls instead.
-        ResizeButtons(this, ((Control)btnSettings).Size);
+        ResizeButtons(this, btnSettings.Size);
         CenterToParent();
     }
 
@@ -110,9 +110,9 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
     {
         foreach (Control control in container.Controls)
         {
-            if (((object)control).GetType() == typeof(Button))
+            if (control.GetType() == typeof(Button))
             {
-                ((Control)(Button)control).Size = size;
+                control.Size = size;
             }
             else
             {
@@ -208,7 +208,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         // state it already had.
         if (LocalServices.DvrServers.Count > 0)
         {
-            ((Control)btnConnectAll).Enabled = true;
+            btnConnectAll.Enabled = true;
         }
         UpdateDefaultServerGroupVisibility();
         UpdateIcons();
@@ -230,17 +230,17 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             // not taking its settings from VCM, and only when the client is not set up as the main
             // interface.
             bool flag = !LocalServices.VCM.UsingVCMSettings && Program.LoggedOnUser.IsAdministrator() && !(bool)ClientSettings.SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface;
-            ((Control)btnAddServer).Enabled = flag;
-            ((Control)btnEditServer).Enabled = flag;
-            ((Control)btnRemoveServer).Enabled = flag;
-            ((Control)btnConnect).Enabled = true;
-            ((Control)btnConnectAll).Enabled = true;
-            ((Control)btnConnectAs).Enabled = true;
-            ((Control)btnDisconnect).Enabled = true;
-            ((Control)btnSettings).Enabled = cServer.LoggedOn && cServer.HasPermission(50) && !cServer.IsReviewStation;
-            ((Control)btnRegister).Enabled = true;
-            ((Control)btnQRCode).Enabled = cServer.LoggedOn;
-            ((Control)lblStatus).Text = string.Empty;
+            btnAddServer.Enabled = flag;
+            btnEditServer.Enabled = flag;
+            btnRemoveServer.Enabled = flag;
+            btnConnect.Enabled = true;
+            btnConnectAll.Enabled = true;
+            btnConnectAs.Enabled = true;
+            btnDisconnect.Enabled = true;
+            btnSettings.Enabled = cServer.LoggedOn && cServer.HasPermission(50) && !cServer.IsReviewStation;
+            btnRegister.Enabled = true;
+            btnQRCode.Enabled = cServer.LoggedOn;
+            lblStatus.Text = string.Empty;
         }
     }
 
@@ -268,30 +268,30 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         {
             ((Node)nodeByData).Icon = loggedOffSrv.IconKey;
         }
-        ((Control)btnSettings).Enabled = false;
-        ((Control)btnRegister).Enabled = true;
-        ((Control)btnQRCode).Enabled = false;
+        btnSettings.Enabled = false;
+        btnRegister.Enabled = true;
+        btnQRCode.Enabled = false;
     }
 
     protected override void LoadResourceStrings()
     {
-        ((Control)this).Text = Languages.GetLanString("IDS_SERVERS");
-        ((Control)gbServerGroup).Text = Languages.GetLanString("IDS_SERVER_GROUP");
-        ((Control)gbServer).Text = Languages.GetLanString("IDS_SERVER");
-        ((Control)btnConnectAll).Text = Languages.GetLanString("IDS_CONNECTALL");
-        ((Control)btnConnect).Text = Languages.GetLanString("IDS_CONNECT");
-        ((Control)btnConnectAs).Text = Vigil.General.LanguagesHelper.AppendEllipses(Languages.GetLanString("IDS_CONNECTAS"));
-        ((Control)btnDisconnect).Text = Languages.GetLanString("IDS_DISCONNECT");
-        ((Control)btnAddServer).Text = Languages.GetLanString("IDS_CMD_BTN_ADD");
-        ((Control)btnRemoveServer).Text = Languages.GetLanString("IDS_REMOVE");
-        ((Control)btnEditServer).Text = Languages.GetLanString("IDS_CMD_BTN_EDIT");
-        ((Control)btnSettings).Text = Languages.GetLanString("IDS_CMD_BTN_DVRSETTINGS");
-        ((Control)btnRegister).Text = Languages.GetLanString("IDS_REMOTEREGISTER");
-        ((Control)btnQRCode).Text = Languages.GetLanString("IDS_QR_CODE");
-        ((Control)groupBoxServers).Text = Languages.GetLanString("IDS_SERVER_GROUPS");
-        ((Control)btnAddServerGroup).Text = Languages.GetLanString("IDS_ADD");
-        ((Control)btnRemoveServerGroup).Text = Languages.GetLanString("IDS_REMOVE");
-        ((Control)btnEditServerGroup).Text = Languages.GetLanString("IDS_EDIT");
+        Text = Languages.GetLanString("IDS_SERVERS");
+        gbServerGroup.Text = Languages.GetLanString("IDS_SERVER_GROUP");
+        gbServer.Text = Languages.GetLanString("IDS_SERVER");
+        btnConnectAll.Text = Languages.GetLanString("IDS_CONNECTALL");
+        btnConnect.Text = Languages.GetLanString("IDS_CONNECT");
+        btnConnectAs.Text = Vigil.General.LanguagesHelper.AppendEllipses(Languages.GetLanString("IDS_CONNECTAS"));
+        btnDisconnect.Text = Languages.GetLanString("IDS_DISCONNECT");
+        btnAddServer.Text = Languages.GetLanString("IDS_CMD_BTN_ADD");
+        btnRemoveServer.Text = Languages.GetLanString("IDS_REMOVE");
+        btnEditServer.Text = Languages.GetLanString("IDS_CMD_BTN_EDIT");
+        btnSettings.Text = Languages.GetLanString("IDS_CMD_BTN_DVRSETTINGS");
+        btnRegister.Text = Languages.GetLanString("IDS_REMOTEREGISTER");
+        btnQRCode.Text = Languages.GetLanString("IDS_QR_CODE");
+        groupBoxServers.Text = Languages.GetLanString("IDS_SERVER_GROUPS");
+        btnAddServerGroup.Text = Languages.GetLanString("IDS_ADD");
+        btnRemoveServerGroup.Text = Languages.GetLanString("IDS_REMOVE");
+        btnEditServerGroup.Text = Languages.GetLanString("IDS_EDIT");
         ((ToolStripItem)mnuRefreshCamList).Text = Languages.GetLanString("IDS_REFRESHCAMERALIST");
     }
 
@@ -304,16 +304,16 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
 
     private void InitializeComponentByDeveloper()
     {
-        ((Control)btnSettings).Enabled = false;
-        ((Control)btnRegister).Enabled = false;
-        ((Control)btnQRCode).Enabled = false;
-        ((Control)btnAddServer).Enabled = !LocalServices.VCM.UsingVCMSettings && Program.LoggedOnUser.IsAdministrator() && !(bool)ClientSettings.SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface;
-        ((Control)btnRemoveServer).Enabled = false;
-        ((Control)btnEditServer).Enabled = false;
-        ((Control)btnAddServerGroup).Enabled = !LocalServices.VCM.UsingVCMSettings && Program.LoggedOnUser.IsAdministrator() && !(bool)ClientSettings.SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface;
+        btnSettings.Enabled = false;
+        btnRegister.Enabled = false;
+        btnQRCode.Enabled = false;
+        btnAddServer.Enabled = !LocalServices.VCM.UsingVCMSettings && Program.LoggedOnUser.IsAdministrator() && !(bool)ClientSettings.SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface;
+        btnRemoveServer.Enabled = false;
+        btnEditServer.Enabled = false;
+        btnAddServerGroup.Enabled = !LocalServices.VCM.UsingVCMSettings && Program.LoggedOnUser.IsAdministrator() && !(bool)ClientSettings.SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface;
         // The list is filled before the window state is set to Normal.
         PopulateServerList();
-        ((Form)this).WindowState = FormWindowState.Normal;
+        WindowState = FormWindowState.Normal;
     }
 
     private void RefreshTrees(IEnumerable<Tuple<string, string, string>> dvrsChanged, IEnumerable<string> dvrsRemoved = null, global::VIGILClient.VIGILCom.VigilCommon.ServerGroup groupToAdd = null, string groupToRemove = null)
@@ -364,7 +364,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         {
             if (frmMultiServerConnect2.HasUnconnectedServers)
             {
-                ((Form)frmMultiServerConnect2).ShowDialog(this);
+                frmMultiServerConnect2.ShowDialog(this);
                 // The virtual switch input state is restored only after the multi-connect dialog
                 // was actually shown.
                 LocalServices.VirtualSwitchModule.RestoreInputState();
@@ -379,17 +379,17 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         Node selectedNode = sites.SelectedNode;
         if (selectedNode is Dvr)
         {
-            ((Control)btnAddServer).Enabled = false;
-            ((Control)btnConnect).Enabled = false;
-            ((Control)btnConnectAll).Enabled = false;
-            ((Control)btnConnectAs).Enabled = false;
-            ((Control)btnDisconnect).Enabled = false;
-            ((Control)btnEditServer).Enabled = false;
-            ((Control)btnRemoveServer).Enabled = false;
-            ((Control)btnSettings).Enabled = false;
-            ((Control)btnRegister).Enabled = false;
-            ((Control)btnQRCode).Enabled = false;
-            ((Control)lblStatus).Text = Languages.GetLanString("IDS_CONNECTINGTO") + " '" + selectedNode.Header + "'";
+            btnAddServer.Enabled = false;
+            btnConnect.Enabled = false;
+            btnConnectAll.Enabled = false;
+            btnConnectAs.Enabled = false;
+            btnDisconnect.Enabled = false;
+            btnEditServer.Enabled = false;
+            btnRemoveServer.Enabled = false;
+            btnSettings.Enabled = false;
+            btnRegister.Enabled = false;
+            btnQRCode.Enabled = false;
+            lblStatus.Text = Languages.GetLanString("IDS_CONNECTINGTO") + " '" + selectedNode.Header + "'";
             // Connect As always forces a new connection and asks for user and password. The
             // buttons were disabled above, so they cannot be pressed again while the call runs,
             // and ResetUI turns them back on afterwards.
@@ -432,12 +432,12 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         {
             frmServer.SetIpport(value, 22801 + CClientServer.IPPortOffset(value));
         }
-        if (((Form)frmServer).ShowDialog() == DialogResult.OK)
+        if (frmServer.ShowDialog() == DialogResult.OK)
         {
             // The logon is saved only when both user name and password were filled in. Edit
             // applies a looser rule and checks the user name only.
-            flag = ((Control)frmServer.txtPassword).Text != string.Empty && ((Control)frmServer.txtUserName).Text != string.Empty;
-            cServer = LocalServices.DvrServers.Add(((Control)frmServer.txtRemoteServer).Text, ((Control)frmServer.txtDescription).Text, ((Control)frmServer.txtUserName).Text, ((Control)frmServer.txtPassword).Text, false, false, false, Guid.NewGuid().ToString().ToUpper(), ServerType.VIGILServer);
+            flag = frmServer.txtPassword.Text != string.Empty && frmServer.txtUserName.Text != string.Empty;
+            cServer = LocalServices.DvrServers.Add(frmServer.txtRemoteServer.Text, frmServer.txtDescription.Text, frmServer.txtUserName.Text, frmServer.txtPassword.Text, false, false, false, Guid.NewGuid().ToString().ToUpper(), ServerType.VIGILServer);
             // Ports, modes, group and cached channel lists are copied only for a server of type
             // VIGILServer. Other types get just the address, description and credentials passed to
             // Add.
@@ -450,7 +450,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                 cServer.UseEncryption = frmServer.chkUseEncryption.Checked;
                 cServer.SaveLogon = flag;
                 cServer.UseVigilConnect = frmServer.chkVigilConnect.Checked;
-                cServer.VigilConnectAlias = ((Control)frmServer.txtVigilConnectAlias).Text.Trim();
+                cServer.VigilConnectAlias = frmServer.txtVigilConnectAlias.Text.Trim();
                 cServer.UseSiteNameForDescription = frmServer.chkSiteNameDescription.Checked;
                 cServer.IsReviewStation = frmServer.IsReviewStation;
                 if (frmServer.IsUdpSimulatedDvr.HasValue)
@@ -503,12 +503,12 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
     {
         using (frmServerGroup frmServerGroup = new frmServerGroup(LocalServices.DvrServers.ServerGroups, "", false))
         {
-            if (((Form)frmServerGroup).ShowDialog(this) == DialogResult.OK)
+            if (frmServerGroup.ShowDialog(this) == DialogResult.OK)
             {
                 string key = Guid.NewGuid().ToString();
                 global::VIGILClient.VIGILCom.VigilCommon.ServerGroup newServerGroup = new global::VIGILClient.VIGILCom.VigilCommon.ServerGroup
                 {
-                    Name = ((Control)frmServerGroup.txtName).Text,
+                    Name = frmServerGroup.txtName.Text,
                     Key = key
                 };
                 List<Tuple<string, string, string>> list = new List<Tuple<string, string, string>>();
@@ -518,7 +518,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                     // GUID key cannot match any existing server, so every checked server is moved.
                     if (frmServerGroup.CheckedDvrs.Contains(serversList.GUID) && serversList.ServerGroupKey != key)
                     {
-                        list.Add(new Tuple<string, string, string>(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, serversList), ((Control)frmServerGroup.txtName).Text, key));
+                        list.Add(new Tuple<string, string, string>(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, serversList), frmServerGroup.txtName.Text, key));
                         serversList.ServerGroupKey = key;
                     }
                 }
@@ -538,17 +538,17 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         Node selectedNode = sites.SelectedNode;
         if (selectedNode is Dvr)
         {
-            ((Control)btnAddServer).Enabled = false;
-            ((Control)btnConnect).Enabled = false;
-            ((Control)btnConnectAll).Enabled = false;
-            ((Control)btnConnectAs).Enabled = false;
-            ((Control)btnDisconnect).Enabled = false;
-            ((Control)btnEditServer).Enabled = false;
-            ((Control)btnRemoveServer).Enabled = false;
-            ((Control)btnSettings).Enabled = false;
-            ((Control)btnRegister).Enabled = false;
-            ((Control)btnQRCode).Enabled = false;
-            ((Control)lblStatus).Text = Languages.GetLanString("IDS_CONNECTINGTO") + " '" + selectedNode.Header + "'";
+            btnAddServer.Enabled = false;
+            btnConnect.Enabled = false;
+            btnConnectAll.Enabled = false;
+            btnConnectAs.Enabled = false;
+            btnDisconnect.Enabled = false;
+            btnEditServer.Enabled = false;
+            btnRemoveServer.Enabled = false;
+            btnSettings.Enabled = false;
+            btnRegister.Enabled = false;
+            btnQRCode.Enabled = false;
+            lblStatus.Text = Languages.GetLanString("IDS_CONNECTINGTO") + " '" + selectedNode.Header + "'";
             string tVCGetGUID = CTreeViewClient.GetTVCGetGUID(selectedNode.Data);
             CServer cServer = LocalServices.DvrServers[tVCGetGUID];
             // An existing session is logged off first, and the alias is turned off, so the login
@@ -580,7 +580,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             // The button follows the real logged-on state afterwards, so it stays enabled if the
             // logoff did not take effect.
             cServer.Logoff(true, true, true);
-            ((Control)btnDisconnect).Enabled = cServer.LoggedOn;
+            btnDisconnect.Enabled = cServer.LoggedOn;
         }
     }
 
@@ -610,13 +610,13 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         // The old group key is kept so the server can be moved in the main tree when its group
         // changes.
         string serverGroupKey = cServer.ServerGroupKey;
-        if (((Form)frmServer).ShowDialog() == DialogResult.OK)
+        if (frmServer.ShowDialog() == DialogResult.OK)
         {
             // Connect mode and a direct address exclude each other. Choosing one clears the fields
             // of the other.
             if (frmServer.chkVigilConnect.Checked)
             {
-                cServer.VigilConnectAlias = ((Control)frmServer.txtVigilConnectAlias).Text;
+                cServer.VigilConnectAlias = frmServer.txtVigilConnectAlias.Text;
                 cServer.RemoteServer = string.Empty;
                 cServer.RemoteServerOriginal = string.Empty;
                 if (cServer.LoggedOn)
@@ -628,19 +628,19 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             }
             else
             {
-                cServer.RemoteServerOriginal = ((Control)frmServer.txtRemoteServer).Text;
-                cServer.RemoteServer = NetworkHelper.GetServerTcpVigilConnectAddressWhenUseUdp(((Control)frmServer.txtRemoteServer).Text);
+                cServer.RemoteServerOriginal = frmServer.txtRemoteServer.Text;
+                cServer.RemoteServer = NetworkHelper.GetServerTcpVigilConnectAddressWhenUseUdp(frmServer.txtRemoteServer.Text);
                 cServer.VigilConnectAlias = string.Empty;
             }
-            cServer.Description = ((Control)frmServer.txtDescription).Text;
-            cServer.UserName = ((Control)frmServer.txtUserName).Text;
-            cServer.Password = ((Control)frmServer.txtPassword).Text;
+            cServer.Description = frmServer.txtDescription.Text;
+            cServer.UserName = frmServer.txtUserName.Text;
+            cServer.Password = frmServer.txtPassword.Text;
             cServer.UseEncryption = frmServer.chkUseEncryption.Checked;
             foreach (CClientServer.EnumIPPortIndex value in Enum.GetValues(typeof(CClientServer.EnumIPPortIndex)))
             {
                 cServer.SetIpport(value, frmServer.GetIpport(value));
             }
-            cServer.SaveLogon = ((Control)frmServer.txtUserName).Text != string.Empty;
+            cServer.SaveLogon = frmServer.txtUserName.Text != string.Empty;
             cServer.UseVigilConnect = frmServer.chkVigilConnect.Checked;
             cServer.UseSiteNameForDescription = frmServer.chkSiteNameDescription.Checked;
             cServer.IsReviewStation = frmServer.IsReviewStation;
@@ -680,16 +680,16 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             ((Node)dvrFromSideTree).Collapse();
             Program.MainForm.ChangeDvrType(cServer);
             Program.CurrentSelectedDVR = cServer;
-            ((Control)btnSettings).Enabled = false;
-            ((Control)btnRegister).Enabled = false;
-            ((Control)btnQRCode).Enabled = false;
+            btnSettings.Enabled = false;
+            btnRegister.Enabled = false;
+            btnQRCode.Enabled = false;
             // When the address changed, the session is closed and the address is written again
             // after Logoff, so the next login uses the new address.
             if (frmServer.IsServerAddressChanged)
             {
                 cServer.Logoff(false, true, true);
-                cServer.RemoteServerOriginal = ((Control)frmServer.txtRemoteServer).Text;
-                cServer.RemoteServer = NetworkHelper.GetServerTcpVigilConnectAddressWhenUseUdp(((Control)frmServer.txtRemoteServer).Text);
+                cServer.RemoteServerOriginal = frmServer.txtRemoteServer.Text;
+                cServer.RemoteServer = NetworkHelper.GetServerTcpVigilConnectAddressWhenUseUdp(frmServer.txtRemoteServer.Text);
             }
         }
         cServer.UseAlias = useAlias;
@@ -723,13 +723,13 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             // still be checked into it or out of it.
             bool isDefault = data == "";
             using frmServerGroup frmServerGroup = new frmServerGroup(LocalServices.DvrServers.ServerGroups, data, isDefault);
-            if (((Form)frmServerGroup).ShowDialog(this) == DialogResult.OK)
+            if (frmServerGroup.ShowDialog(this) == DialogResult.OK)
             {
                 for (int i = 0; i < LocalServices.DvrServers.ServerGroups.Count; i++)
                 {
                     if (!isDefault && LocalServices.DvrServers.ServerGroups[i].Key == data)
                     {
-                        LocalServices.DvrServers.ServerGroups[i].Name = ((Control)frmServerGroup.txtName).Text;
+                        LocalServices.DvrServers.ServerGroups[i].Name = frmServerGroup.txtName.Text;
                     }
                 }
                 List<Tuple<string, string, string>> list = new List<Tuple<string, string, string>>();
@@ -750,16 +750,16 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                 {
                     if (frmServerGroup.CheckedDvrs.Contains(serversList.GUID) && serversList.ServerGroupKey != data)
                     {
-                        list.Add(new Tuple<string, string, string>(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, serversList), ((Control)frmServerGroup.txtName).Text, data));
+                        list.Add(new Tuple<string, string, string>(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, serversList), frmServerGroup.txtName.Text, data));
                         serversList.ServerGroupKey = data;
                     }
                 }
                 LocalServices.DvrServers.SaveSettings("");
                 // The header is renamed in both trees only when the name actually changed.
-                if (selectedNode.Header != ((Control)frmServerGroup.txtName).Text)
+                if (selectedNode.Header != frmServerGroup.txtName.Text)
                 {
-                    selectedNode.Header = ((Control)frmServerGroup.txtName).Text;
-                    ((Node)Program.MainForm.Sites.GetNodeByData<ServerGroup>(selectedNode.Data)).Header = ((Control)frmServerGroup.txtName).Text;
+                    selectedNode.Header = frmServerGroup.txtName.Text;
+                    ((Node)Program.MainForm.Sites.GetNodeByData<ServerGroup>(selectedNode.Data)).Header = frmServerGroup.txtName.Text;
                 }
                 RefreshTrees(list);
                 BringGroupNodeToView(data);
@@ -780,11 +780,11 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             // Nothing is shown when the node's GUID has no server in the collection.
             if (cServer != null)
             {
-                ((Form)new frmQRCode
+                new frmQRCode
                 {
                     IsUseVigilConnect = cServer.UseVigilConnect,
                     SerialNumber = cServer.SerialNumber
-                }).ShowDialog();
+                }.ShowDialog();
             }
         }
     }
@@ -801,7 +801,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             // The dialog is shown only when its list refreshed successfully.
             if (frmRegisterNew2.RefreshList())
             {
-                ((Form)frmRegisterNew2).ShowDialog(this);
+                frmRegisterNew2.ShowDialog(this);
             }
         }
     }
@@ -845,8 +845,8 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             Program.MainForm.DoServerListSearch();
             Program.MainForm.UpdateAutoViewServers();
         }
-        ((Control)btnConnectAll).Enabled = LocalServices.DvrServers.Count > 0;
-        ((Control)btnRemoveServer).Enabled = LocalServices.DvrServers.Count > 0;
+        btnConnectAll.Enabled = LocalServices.DvrServers.Count > 0;
+        btnRemoveServer.Enabled = LocalServices.DvrServers.Count > 0;
         LocalServices.AlarmsModule.UpdateSettings2AlarmsView();
     }
 
@@ -868,7 +868,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             return;
         }
         using frmRemoveServerGroup frmRemoveServerGroup = new frmRemoveServerGroup(header);
-        if (((Form)frmRemoveServerGroup).ShowDialog(this) == DialogResult.OK)
+        if (frmRemoveServerGroup.ShowDialog(this) == DialogResult.OK)
         {
             global::VIGILClient.VIGILCom.VigilCommon.ServerGroup serverGroup = LocalServices.DvrServers.ServerGroups.FirstOrDefault((global::VIGILClient.VIGILCom.VigilCommon.ServerGroup s) => s.Key == key);
             if (serverGroup != null)
@@ -922,7 +922,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
 
     private void FrmServers_FormClosed(object sender, FormClosedEventArgs e)
     {
-        ((Control)Program.MainForm).BringToFront();
+        Program.MainForm.BringToFront();
     }
 
     private void MnuRefreshCamList_Click(object sender, EventArgs e)
@@ -952,16 +952,16 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
     private void Sites_NodeSelected(object sender, NodeMouseEventArgs e)
     {
         Node selectedNode = sites.SelectedNode;
-        ((Control)btnConnect).Enabled = selectedNode is Dvr;
-        ((Control)btnConnectAs).Enabled = selectedNode is Dvr;
-        ((Control)btnDisconnect).Enabled = selectedNode is Dvr && LocalServices.DvrServers[CTreeViewClient.GetTVCGetGUID(selectedNode.Data)].LoggedOn;
+        btnConnect.Enabled = selectedNode is Dvr;
+        btnConnectAs.Enabled = selectedNode is Dvr;
+        btnDisconnect.Enabled = selectedNode is Dvr && LocalServices.DvrServers[CTreeViewClient.GetTVCGetGUID(selectedNode.Data)].LoggedOn;
         // Edit and Remove need a selected server, at least one server and the same admin and VCM
         // rules as Add.
         bool enabled = selectedNode is Dvr && LocalServices.DvrServers.Count != 0 && !LocalServices.VCM.UsingVCMSettings && Program.LoggedOnUser.IsAdministrator() && !(bool)ClientSettings.SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface;
-        ((Control)btnRemoveServer).Enabled = enabled;
-        ((Control)btnEditServer).Enabled = enabled;
-        ((Control)btnEditServerGroup).Enabled = selectedNode is ServerGroup && selectedNode.Data.Length > 0;
-        ((Control)btnRemoveServerGroup).Enabled = selectedNode is ServerGroup && selectedNode.Data.Length > 0;
+        btnRemoveServer.Enabled = enabled;
+        btnEditServer.Enabled = enabled;
+        btnEditServerGroup.Enabled = selectedNode is ServerGroup && selectedNode.Data.Length > 0;
+        btnRemoveServerGroup.Enabled = selectedNode is ServerGroup && selectedNode.Data.Length > 0;
         // Whatever is selected here is mirrored in the main window's tree, so both trees show the
         // same node.
         if (selectedNode is ServerGroup)
@@ -972,9 +972,9 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                 ((Node)serverGroup).IsSelected = true;
                 ((Node)serverGroup).IsExpanded = selectedNode.IsExpanded;
             }
-            ((Control)btnSettings).Enabled = false;
-            ((Control)btnRegister).Enabled = false;
-            ((Control)btnQRCode).Enabled = false;
+            btnSettings.Enabled = false;
+            btnRegister.Enabled = false;
+            btnQRCode.Enabled = false;
         }
         else if (selectedNode is Section)
         {
@@ -1003,17 +1003,17 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                 }
                 Program.MainForm.Sites.BringSelectedItemToView(null);
             }
-            ((Control)btnSettings).Enabled = false;
-            ((Control)btnRegister).Enabled = false;
-            ((Control)btnQRCode).Enabled = false;
+            btnSettings.Enabled = false;
+            btnRegister.Enabled = false;
+            btnQRCode.Enabled = false;
         }
         else if (selectedNode is Dvr)
         {
             CServer cServer = LocalServices.DvrServers[CTreeViewClient.GetTVCGetGUID(selectedNode.Data)];
-            ((Control)btnEditServer).Enabled &= cServer.Persist;
-            ((Control)btnSettings).Enabled = cServer.LoggedOn && cServer.HasPermission(50) && !cServer.IsReviewStation;
-            ((Control)btnRegister).Enabled = true;
-            ((Control)btnQRCode).Enabled = cServer.LoggedOn;
+            btnEditServer.Enabled &= cServer.Persist;
+            btnSettings.Enabled = cServer.LoggedOn && cServer.HasPermission(50) && !cServer.IsReviewStation;
+            btnRegister.Enabled = true;
+            btnQRCode.Enabled = cServer.LoggedOn;
             Node dvrFromSideTree = Program.MainForm.GetDvrFromSideTree(cServer);
             if (dvrFromSideTree != null)
             {
@@ -1023,9 +1023,9 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         }
         else
         {
-            ((Control)btnSettings).Enabled = false;
-            ((Control)btnRegister).Enabled = false;
-            ((Control)btnQRCode).Enabled = false;
+            btnSettings.Enabled = false;
+            btnRegister.Enabled = false;
+            btnQRCode.Enabled = false;
         }
     }
 
@@ -1096,7 +1096,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
 
     protected override void LoadResourceIcons()
     {
-        ((Form)this).Icon = VigilThemeManager.LoadResourceIcon(((Form)this).Icon, "servers_ico");
+        Icon = VigilThemeManager.LoadResourceIcon(Icon, "servers_ico");
     }
 
     private void InitializeComponent()
