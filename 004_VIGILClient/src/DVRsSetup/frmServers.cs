@@ -229,10 +229,10 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             // Add, Edit and Remove are offered only to an administrator, only when the client is
             // not taking its settings from VCM, and only when the client is not set up as the main
             // interface.
-            bool flag = !LocalServices.VCM.UsingVCMSettings && Program.LoggedOnUser.IsAdministrator() && !(bool)ClientSettings.SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface;
-            btnAddServer.Enabled = flag;
-            btnEditServer.Enabled = flag;
-            btnRemoveServer.Enabled = flag;
+            bool canChangeServers = !LocalServices.VCM.UsingVCMSettings && Program.LoggedOnUser.IsAdministrator() && !(bool)ClientSettings.SettingsManager.GetSettingInstance<StartupSettings>().UseClientAsMainInterface;
+            btnAddServer.Enabled = canChangeServers;
+            btnEditServer.Enabled = canChangeServers;
+            btnRemoveServer.Enabled = canChangeServers;
             btnConnect.Enabled = true;
             btnConnectAll.Enabled = true;
             btnConnectAs.Enabled = true;
@@ -337,12 +337,12 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         }
         if (dvrsRemoved != null)
         {
-            foreach (string item2 in dvrsRemoved)
+            foreach (string dvrKey in dvrsRemoved)
             {
                 // The empty group key is passed when a removed server's node is deleted. The
                 // server has already been taken out of the group that is being dropped.
-                Sites.RemoveDvr(item2, "");
-                Program.MainForm.Sites.RemoveDvr(item2, "");
+                Sites.RemoveDvr(dvrKey, "");
+                Program.MainForm.Sites.RemoveDvr(dvrKey, "");
             }
         }
         // The group itself is removed only after its servers have been moved or deleted, so no
@@ -406,26 +406,26 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
 
     public void AddServer(Node selectedSitesNode = null)
     {
-        bool flag = false;
+        bool saveLogon = false;
         CServer cServer = null;
         Node node = selectedSitesNode ?? sites.SelectedNode;
-        string text = "";
+        string groupKey = "";
         // The new server's default group comes from the node: a group node gives its own key, a
         // section gives its parent group's key, and a server node gives that server's group key.
         // With no node selected the key stays empty, which is the default group.
         if (node is ServerGroup)
         {
-            text = node.Data;
+            groupKey = node.Data;
         }
         else if (node is Section)
         {
-            text = node.Parent.Data;
+            groupKey = node.Parent.Data;
         }
         else if (node is Dvr)
         {
-            text = LocalServices.DvrServers[CTreeViewClient.GetTVCGetGUID(node.Data)].ServerGroupKey;
+            groupKey = LocalServices.DvrServers[CTreeViewClient.GetTVCGetGUID(node.Data)].ServerGroupKey;
         }
-        using frmServer frmServer = new frmServer(edit: false, text);
+        using frmServer frmServer = new frmServer(edit: false, groupKey);
         // Every port slot is seeded as 22801 plus that slot's offset, so the dialog opens with
         // consecutive defaults.
         foreach (CClientServer.EnumIPPortIndex value in Enum.GetValues(typeof(CClientServer.EnumIPPortIndex)))
@@ -436,7 +436,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
         {
             // The logon is saved only when both user name and password were filled in. Edit
             // applies a looser rule and checks the user name only.
-            flag = frmServer.txtPassword.Text != string.Empty && frmServer.txtUserName.Text != string.Empty;
+            saveLogon = frmServer.txtPassword.Text != string.Empty && frmServer.txtUserName.Text != string.Empty;
             cServer = LocalServices.DvrServers.Add(frmServer.txtRemoteServer.Text, frmServer.txtDescription.Text, frmServer.txtUserName.Text, frmServer.txtPassword.Text, false, false, false, Guid.NewGuid().ToString().ToUpper(), ServerType.VIGILServer);
             // Ports, modes, group and cached channel lists are copied only for a server of type
             // VIGILServer. Other types get just the address, description and credentials passed to
@@ -448,7 +448,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                     cServer.SetIpport(value2, frmServer.GetIpport(value2));
                 }
                 cServer.UseEncryption = frmServer.chkUseEncryption.Checked;
-                cServer.SaveLogon = flag;
+                cServer.SaveLogon = saveLogon;
                 cServer.UseVigilConnect = frmServer.chkVigilConnect.Checked;
                 cServer.VigilConnectAlias = frmServer.txtVigilConnectAlias.Text.Trim();
                 cServer.UseSiteNameForDescription = frmServer.chkSiteNameDescription.Checked;
@@ -511,15 +511,15 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                     Name = frmServerGroup.txtName.Text,
                     Key = key
                 };
-                List<Tuple<string, string, string>> list = new List<Tuple<string, string, string>>();
-                foreach (CServer serversList in LocalServices.DvrServers.GetServersList())
+                List<Tuple<string, string, string>> dvrsChanged = new List<Tuple<string, string, string>>();
+                foreach (CServer server in LocalServices.DvrServers.GetServersList())
                 {
                     // The check against the new key skips servers that already carry it. A fresh
                     // GUID key cannot match any existing server, so every checked server is moved.
-                    if (frmServerGroup.CheckedDvrs.Contains(serversList.GUID) && serversList.ServerGroupKey != key)
+                    if (frmServerGroup.CheckedDvrs.Contains(server.GUID) && server.ServerGroupKey != key)
                     {
-                        list.Add(new Tuple<string, string, string>(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, serversList), frmServerGroup.txtName.Text, key));
-                        serversList.ServerGroupKey = key;
+                        dvrsChanged.Add(new Tuple<string, string, string>(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, server), frmServerGroup.txtName.Text, key));
+                        server.ServerGroupKey = key;
                     }
                 }
                 // The group is added to the collection and saved before RefreshTrees runs.
@@ -527,7 +527,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                 // moves have a target.
                 LocalServices.DvrServers.ServerGroups.Add(newServerGroup);
                 LocalServices.DvrServers.SaveSettings("");
-                RefreshTrees(list, null, newServerGroup);
+                RefreshTrees(dvrsChanged, null, newServerGroup);
                 BringGroupNodeToView(key);
             }
         }
@@ -732,7 +732,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                         LocalServices.DvrServers.ServerGroups[i].Name = frmServerGroup.txtName.Text;
                     }
                 }
-                List<Tuple<string, string, string>> list = new List<Tuple<string, string, string>>();
+                List<Tuple<string, string, string>> dvrsChanged = new List<Tuple<string, string, string>>();
                 // A server that is unchecked in this group goes back to the default group. The
                 // empty-key test stops default-group servers from being moved to where they
                 // already are.
@@ -740,18 +740,18 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                 {
                     if (!frmServerGroup.CheckedDvrs.Contains(item.GUID) && item.ServerGroupKey != "")
                     {
-                        list.Add(new Tuple<string, string, string>(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, item), NodeHeaders.Default, ""));
+                        dvrsChanged.Add(new Tuple<string, string, string>(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, item), NodeHeaders.Default, ""));
                         item.ServerGroupKey = "";
                     }
                 }
                 // A checked server from another group is moved here. The key test skips servers
                 // that are already members.
-                foreach (CServer serversList in LocalServices.DvrServers.GetServersList())
+                foreach (CServer server in LocalServices.DvrServers.GetServersList())
                 {
-                    if (frmServerGroup.CheckedDvrs.Contains(serversList.GUID) && serversList.ServerGroupKey != data)
+                    if (frmServerGroup.CheckedDvrs.Contains(server.GUID) && server.ServerGroupKey != data)
                     {
-                        list.Add(new Tuple<string, string, string>(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, serversList), frmServerGroup.txtName.Text, data));
-                        serversList.ServerGroupKey = data;
+                        dvrsChanged.Add(new Tuple<string, string, string>(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, server), frmServerGroup.txtName.Text, data));
+                        server.ServerGroupKey = data;
                     }
                 }
                 LocalServices.DvrServers.SaveSettings("");
@@ -761,7 +761,7 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                     selectedNode.Header = frmServerGroup.txtName.Text;
                     ((Node)Program.MainForm.Sites.GetNodeByData<ServerGroup>(selectedNode.Data)).Header = frmServerGroup.txtName.Text;
                 }
-                RefreshTrees(list);
+                RefreshTrees(dvrsChanged);
                 BringGroupNodeToView(data);
             }
         }
@@ -873,8 +873,8 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
             global::VIGILClient.VIGILCom.VigilCommon.ServerGroup serverGroup = LocalServices.DvrServers.ServerGroups.FirstOrDefault((global::VIGILClient.VIGILCom.VigilCommon.ServerGroup s) => s.Key == key);
             if (serverGroup != null)
             {
-                List<Tuple<string, string, string>> list = new List<Tuple<string, string, string>>();
-                List<string> list2 = new List<string>();
+                List<Tuple<string, string, string>> dvrsChanged = new List<Tuple<string, string, string>>();
+                List<string> dvrsRemoved = new List<string>();
                 // The group is removed first. Then its servers are either deleted or moved to the
                 // default group, depending on the operator's choice, and the result is saved
                 // before both trees are refreshed.
@@ -886,23 +886,23 @@ internal class frmServers : FormVigilBase, IWndStatusSerializable
                     // list.
                     foreach (CServer item in LocalServices.DvrServers.GetServersList().Where((CServer s) => s.ServerGroupKey == key))
                     {
-                        list2.Add(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, item));
+                        dvrsRemoved.Add(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, item));
                         LocalServices.DvrServers.Remove(item.GUID);
                     }
                 }
                 else
                 {
-                    foreach (CServer serversList in LocalServices.DvrServers.GetServersList())
+                    foreach (CServer server in LocalServices.DvrServers.GetServersList())
                     {
-                        if (serversList.ServerGroupKey == key)
+                        if (server.ServerGroupKey == key)
                         {
-                            list.Add(new Tuple<string, string, string>(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, serversList), NodeHeaders.Default, ""));
-                            serversList.ServerGroupKey = "";
+                            dvrsChanged.Add(new Tuple<string, string, string>(CTreeViewClient.TVCKey(CTreeViewClient.EnumTVCType.eTVCServer, server), NodeHeaders.Default, ""));
+                            server.ServerGroupKey = "";
                         }
                     }
                 }
                 LocalServices.DvrServers.SaveSettings("");
-                RefreshTrees(list, list2, null, key);
+                RefreshTrees(dvrsChanged, dvrsRemoved, null, key);
             }
         }
     }
