@@ -241,7 +241,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             var msg = new StringBuilder();
             if (livefeed != null && livefeed.OSDVisible)
             {
-                string text1;
+                string receiptNo;
                 // A missing or unparsable register number becomes -1. Such a line never matches a
                 // real osdRegisterNumber filter.
                 var regNum = NoneExceptionConvert.ToInt32WithDefault(pars.Field("Register_Num"), -1);
@@ -304,8 +304,8 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 if (colsVisible[6])
                 {
                     // eOSDReceipt
-                    text1 = pars.Field("receipt_no");
-                    msg.Append(OSDItemString(text1, OSDGetColumnWidth(EnumOSDColumns.eOSDReceipt, bDefaultOnly: false), true));
+                    receiptNo = pars.Field("receipt_no");
+                    msg.Append(OSDItemString(receiptNo, OSDGetColumnWidth(EnumOSDColumns.eOSDReceipt, bDefaultOnly: false), true));
                     msg.Append(ONE_BLANK_STRING);
                 }
                 if (colsVisible[7])
