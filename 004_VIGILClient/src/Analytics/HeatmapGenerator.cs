@@ -64,18 +64,18 @@ namespace VIGILClient.Analytics
             }
             else
             {
-                bool flag = false;
+                bool isLoopback = false;
                 // A remote name that resolves to loopback always gets plain http, even when
                 // HTTPS-only is enabled.
                 foreach (IPAddress address in Dns.GetHostAddresses(server.RemoteServer))
                 {
                     if (address.ToString() == "127.0.0.1")
                     {
-                        flag = true;
+                        isLoopback = true;
                         break;
                     }
                 }
-                url = $"{(server.HTTPSOnlyEnabled && !flag ? "https" : "http")}://{server.RemoteServer}:{server.GetIPPort(CClientServer.EnumIPPortIndex.eHTTPPort)}/heatmap?";
+                url = $"{(server.HTTPSOnlyEnabled && !isLoopback ? "https" : "http")}://{server.RemoteServer}:{server.GetIPPort(CClientServer.EnumIPPortIndex.eHTTPPort)}/heatmap?";
             }
             str = $"{url}camera={CameraNumber}&from={CGlobals.FormatDateTime(FromDate, true)}&to={CGlobals.FormatDateTime(ToDate, true)}";
             if (TransparencyEnabled)
