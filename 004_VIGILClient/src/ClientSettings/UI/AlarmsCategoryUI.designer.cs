@@ -847,21 +847,21 @@ namespace VIGILClient.ClientSettings.UI
         {
             if (_wavePlayer == null)
             {
-                bool flag = false;
+                bool playing = false;
                 if (System.IO.File.Exists(txtWaveFile.Text))
                 {
                     _wavePlayer = new System.Media.SoundPlayer(txtWaveFile.Text);
                     try
                     {
                         _wavePlayer.PlayLooping();
-                        flag = true;
+                        playing = true;
                     }
                     catch
                     {
                     }
                 }
 
-                if (flag)
+                if (playing)
                 {
                     cmdPreviewAlarm.Text = Languages.GetLanString("IDS_STOP");
                 }
