@@ -161,12 +161,12 @@ namespace VIGILClient.ServerDiagnostics.ChannelDiagnostics
         {
             m_oServer = oServer;
             Text = $"{Languages.GetLanString("IDS_CHANNEL_DIAGNOSTICS")} [{oServer.Description}]";
-            var flag = true;
-            // When the window is already open the list is still refreshed, but flag suppresses the
+            var showError = true;
+            // When the window is already open the list is still refreshed, but showError suppresses the
             // error box so repeated calls do not stack dialogs.
             if (Visible)
             {
-                flag = false;
+                showError = false;
                 BringToFront();
             }
             else
@@ -179,7 +179,7 @@ namespace VIGILClient.ServerDiagnostics.ChannelDiagnostics
 
             var result = true;
             var checkResult = RefreshChannelHealthyList();
-            if (flag && !checkResult)
+            if (showError && !checkResult)
             {
                 VigilMessageBox.Show(this,
                                     Languages.GetLanString("IDS_UNABLE_TO_CONNECT_TO_SERVER").Replace("[XXX]", Program.CurrentSelectedDVR.Description),
