@@ -472,7 +472,7 @@ namespace VIGILClient.Live
                     {
                         tbSide.Items["InstantExport"].Visible = InstantExportHelper.DestinationsAvailable();
 
-                        // Bug/952 check to see if InstantExport items are available first
+                        // check to see if InstantExport items are available first
                         tbSide.Items["Export"].Visible = true;
 
                         // Export is enabled only when there is a decoded picture with a non-zero
@@ -486,7 +486,6 @@ namespace VIGILClient.Live
 
                 ANPRPlates.Visible = Server.CameraSupportsANPR(CameraNumber);
 
-                // start: for VFSC-9399
                 tbSide.Top = (Height - tbSide.Height) / 2;
                 if (RightToLeftProvider.IsRightToLeft)
                 {
@@ -500,7 +499,6 @@ namespace VIGILClient.Live
                     tbSide.Left = 0;
                     pbLeft.Left = 0;
                 }
-                // end: for VFSC-9399
 
                 Door.Available = GarbeniaDoor != null;
             }
@@ -942,7 +940,6 @@ namespace VIGILClient.Live
 
             string RemoteServerP2P = NetworkHelper.ApplyP2PConnectionSetting(Server.RemoteServerOriginal);
 
-            // Bug 6175
             if (Server.Version.CompareTo("10.60.0000") > 0)
             {
                 LiveFeedObject.View(mskScreen.Handle.ToInt32(), Server.Description, RemoteServerP2P, Server.GetCameraName(CameraNumber), CameraNumber, true, bOldVersionServer: false, bstrServerVersion: Server.Version.VersionString);
@@ -2058,10 +2055,9 @@ namespace VIGILClient.Live
                 }
                 else if (ShowRecordStatus)
                 {
-                    pnlOfMaskableScreen.Padding = new Padding(4);   //Bug 6240 for more constrast
+                    pnlOfMaskableScreen.Padding = new Padding(4);   // for more contrast
                 }
 
-                // Bug#8262 -- Date: 11/08/2013
                 // Increase the limit of supported video light when the system config show mask layer
                 // Show Mask Layer
                 mskScreen.ShowPTZLine = bEnable;
@@ -2072,7 +2068,6 @@ namespace VIGILClient.Live
                 pnlInfoVirtualMonitor.Visible = m_bVirtualMonitor;
                 fraStatus.Visible = bEnable;
 
-                // Bug#8262 -- End
                 // Update the hardware setting
                 mskScreen.ResetRenderer(SettingsManager.GetSettingInstance<HardwareSettings>().UseDirectDraw ? BriraZo.NET.eVideoType.HardwareOverlayDDraw : BriraZo.NET.eVideoType.HardwareOverlay, BriraZo.NET.eScreenType.Primary, false);
             }
@@ -2684,7 +2679,6 @@ namespace VIGILClient.Live
             tmrMessage.Enabled = true;
         }
 
-        // Bug 6081 and 6103
         public void ShowPauseLiveMessage(string message)
         {
             lblPauseLiveMessage.Text = message;
@@ -2940,7 +2934,7 @@ namespace VIGILClient.Live
             }
         }
 
-        private void TbSide_MouseEnter(object sender, EventArgs e) // Set focus when the user mouses over the Toolbar. See Bug 6528
+        private void TbSide_MouseEnter(object sender, EventArgs e) // Set focus when the user mouses over the Toolbar.
         {
             tbSide.Focus();
         }
@@ -3009,7 +3003,6 @@ namespace VIGILClient.Live
             }
         }
 
-        // Bug 6081 and 6103
         private void lblPauseLiveMessage_Click(object sender, EventArgs e)
         {
             ResumeLiveIfForcedPaused();

@@ -597,7 +597,6 @@ namespace VIGILClient.POS
                 }
             }
 
-            //Bug 18867
             if(!bSelected && this.cmbRegister.Items.Count>0 && this.cmbRegister.SelectedIndex<0)
             {
                 this.cmbRegister.SelectedIndex = 0;

@@ -431,7 +431,7 @@ namespace VIGILClient.Playback
 			ToolStripControlHost ffTSH = new ToolStripControlHost( hostFF );
 			ffTSH.AutoSize = false;
 
-			////Protects against FlowLayout bugs such as the VFL-1349
+			////Protects against FlowLayout bugs
 			this.tbrPlayback.SuspendLayout();
 			// Clearing first drops the designer's item order, so the list below alone decides the
 			// order.

@@ -123,14 +123,14 @@ namespace VIGILClient.Search
             searchRequest.AddParam("EndTime", searchDateTo);
             searchRequest.AddParam("Mode", mode.ToString());
             searchRequest.AddParam("AlarmMask",
-                alarmMask.ToString()); // fix bug 874 - camera and timeline, Added alarm mask to custom search settings.
+                alarmMask.ToString());
             searchRequest.AddParam("UserName", server.UserName);
             searchRequest.AddParam("Password", server.Password);
             searchRequest.AddParam("ConnectionTimeoutMins", Program.SearchConnectionTimeout.ToString());
             searchRequest.AddParam("DetailedSearch", bDetailedSearch.ToString());
             // The same search timeout is both passed to the server and set on the socket.
             Socket.Timeout = Program.SearchConnectionTimeout;
-            Socket.ShowProgressWnd = true; // Show Busy window with status  Bug #12117: Smart Search performance issues
+            Socket.ShowProgressWnd = true; // Show Busy window with status
 
             Socket.STStyleProgress = VigilThemeManager.CurrentTheme ==
                                      VigilTheme.Dark;
@@ -423,7 +423,7 @@ namespace VIGILClient.Search
                 // Results are always requested in ascending order.
                 searchRequest.AddParam("Order", "ASC");
                 socket.Timeout = Program.ServerConnectionTimeoutSeconds;
-                socket.ShowProgressWnd = true; // Show Busy window with status //Bug #12117: Smart Search performance issues
+                socket.ShowProgressWnd = true; // Show Busy window with status
                 socket.STStyleProgress = VigilThemeManager.CurrentTheme ==
                                          VigilTheme.Dark;
                 NetworkHelper.ConnectSocket(socket, pars, srv, searchRequest, CClientServer.EnumIPPortIndex.eDataPort,

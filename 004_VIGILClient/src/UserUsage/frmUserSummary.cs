@@ -162,7 +162,7 @@ namespace VIGILClient.UserUsage
 		/// </summary>
 		private double CurrentLoginTimeTodayInMinutes(double currentUserLogInTimeInMinutes)
 		{
-			//TASKID-786821 - RAS Performance criteria needs to be recalcualted, based on the login time
+			//RAS Performance criteria needs to be recalcualted, based on the login time
 			int currentTimeInMinutes = DateTime.Now.Hour > 0 ? (DateTime.Now.Hour * 60) : 0;
 			currentTimeInMinutes += DateTime.Now.Minute;
 			double currentLogInTimeInMinutes = currentUserLogInTimeInMinutes;
@@ -408,7 +408,7 @@ namespace VIGILClient.UserUsage
 					criteriaType = pars.Field("Criteria Type", "");
 				}
 
-				//TASKID-786821 - RAS Performance criteria needs to be recalcualted, based on the login time i.e. only login to 23.59
+				//RAS Performance criteria needs to be recalcualted, based on the login time i.e. only login to 23.59
 				if (sTitle == "TIME_LOGGED_IN" && bEval) {
 					dValue = CurrentLoginTimeTodayInMinutes(dValue);
 				}

@@ -816,7 +816,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
         {
             SendUserAuditEvent(server, UA_EVENT_VPOS_VIEW_EVENT, server.LoginSessionID + "," + alarmIdx + "," + exceptionDescription,
                 UA_EVENT_INFO_LOGIN_SESSION + "," + UA_EVENT_INFO_VPOS_ALARM_IDX + "," + UA_EVENT_INFO_EXCEPTION_DESCRIPTION, sendOnlyIfRequired: false);
-            // BUG#28407 - 12.0.1804.0601 : Auditing of V-POS events access 
+            // Auditing of V-POS events access
             var sourceDetails = ("User: " + server.LoggedOnUser.UserName + ", Device: CLIENT, Session ID: " + server.LoginSessionID);
             // Besides the usage event, this also writes an entry to the server audit log.
             server.AddAuditLogEntry("Review V-POS Event", eLogEvent.Event_Review, "", sourceDetails, 0, $"Event ID: {alarmIdx}");

@@ -400,7 +400,7 @@ namespace VIGILClient.VPOS.ShiftAnalysis.V2 {
         }
 
         private void DgReport_CellPainting(object sender, DataGridViewCellPaintingEventArgs e) {
-            //added to make Transactions column have a double line on the right edge of the column, cloud 5 - BK_Issue9226
+            //added to make Transactions column have a double line on the right edge of the column
             if (e.ColumnIndex == 2) {
                 // Draw the standard cell content
                 e.Paint(e.CellBounds, DataGridViewPaintParts.All);
