@@ -1060,8 +1060,7 @@ namespace VIGILClient.Live
                 Rectangle ctrl = this.mskScreen.ClientRectangle;
                 // Right * Bottom is the client area in pixels, because the client rectangle starts
                 // at 0,0.
-                int nWinSize = ctrl.Right * ctrl.Bottom;
-                return nWinSize;
+                return ctrl.Right * ctrl.Bottom;
             }
         }
 

@@ -1234,8 +1234,7 @@ namespace VIGILClient.LocalServiceProviders
 
         public int GetLiveFormIndex(frmModularLive frm)
         {
-            int nRet = Array.IndexOf(m_oLive, frm);
-            return nRet;
+            return Array.IndexOf(m_oLive, frm);
         }
 
         public void ResetRenderers()

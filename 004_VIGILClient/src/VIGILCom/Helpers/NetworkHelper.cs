@@ -31,8 +31,7 @@ namespace VIGILClient.VIGILCom.Helpers
         {
             get
             {
-                bool returnValue = IsNetworkAlive(out _);
-                return returnValue;
+                return IsNetworkAlive(out _);
             }
         } 
 

@@ -136,9 +136,7 @@ internal partial class frmExportPOS : FormVigilBase
     {
         get
         {
-            DateTime returnValue = this.dtPreDate.Value;
-
-            return returnValue;
+            return this.dtPreDate.Value;
         }
     }
 
@@ -149,9 +147,7 @@ internal partial class frmExportPOS : FormVigilBase
     {
         get
         {
-            DateTime returnValue = this.dtPostDate.Value;
-
-            return returnValue;
+            return this.dtPostDate.Value;
         }
     }
 
