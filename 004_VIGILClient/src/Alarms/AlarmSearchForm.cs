@@ -189,7 +189,7 @@ internal class AlarmSearchForm : FormVigilBase
                 {
                     // Servers are deduplicated by serial number and listed only when logged on and
                     // holding permission 10900.
-                    if (DVRServers.GetServerByRemoteGUID(svr.SerialNumber, false) == null && svr.HasPermission(10900))
+                    if (DVRServers.GetServerByRemoteGUID(svr.SerialNumber, false) == null && svr.HasPermission(Permissions.EnumPermission.ReceiveDVRAlarm))
                     {
                         DVRServers.AddServer(svr);
                         int index = cboSite.Items.Add(new ListComboBoxItemData<string, string>(svr.Description, svr.SerialNumber));

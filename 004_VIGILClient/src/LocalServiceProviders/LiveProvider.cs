@@ -641,7 +641,7 @@ namespace VIGILClient.LocalServiceProviders
                         if (live is not null)
                         {
                             CServer srv = live.LiveFeed.Server;
-                            if (srv is not null && srv.HasPermission(61))
+                            if (srv is not null && srv.HasPermission(Permissions.PERM_LIVE_VIEW_61))
                             {
                                 live.LiveFeed.FeedSpeed = ePlaySpeed.SPEED_TURBO;
                             }
