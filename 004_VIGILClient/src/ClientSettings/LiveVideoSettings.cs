@@ -92,10 +92,10 @@ namespace VIGILClient.ClientSettings
 
             // These two use the INI Admin section and are parsed as boolean text such as "True" or
             // "False". They are not parsed as 0/1 like the registry flags.
-            ShowFrameSize.Initialize(NoneExceptionConvert.ToBooleanWithDefault(IniFileAccessor.GetIniString(settingFile, AdminSection, "ShowFrameSize", ((bool)false).ToString()), false), false);
+            ShowFrameSize.Initialize(NoneExceptionConvert.ToBooleanWithDefault(IniFileAccessor.GetIniString(settingFile, AdminSection, "ShowFrameSize", false.ToString()), false), false);
             // When the key is absent, the INI default text "True" yields true. When the stored
             // text is present but can't be parsed, the result is false.
-            ShowBitrate.Initialize(NoneExceptionConvert.ToBooleanWithDefault(IniFileAccessor.GetIniString(settingFile, AdminSection, "ShowBitrate", ((bool)true).ToString()), false), true);
+            ShowBitrate.Initialize(NoneExceptionConvert.ToBooleanWithDefault(IniFileAccessor.GetIniString(settingFile, AdminSection, "ShowBitrate", true.ToString()), false), true);
 
             var useMainStreamInSingleLayoutValue = Vigil.Core.CRegistry.ReadRegKey(Registry.CurrentUser, RegKey, "LiveAutoMainStream", "1");
             UseMainStreamInSingleLayout.Initialize(NoneExceptionConvert.ToInt32WithDefault(useMainStreamInSingleLayoutValue, 1) == 1, true);
