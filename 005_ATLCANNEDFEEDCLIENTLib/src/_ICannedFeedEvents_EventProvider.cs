@@ -31,12 +31,12 @@ namespace ATLCANNEDFEEDCLIENTLib {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = null;
             // The interface ID of the outgoing event interface. FindConnectionPoint takes it by
             // ref, so it has to sit in a local variable rather than be passed inline.
-            Guid tmp = new Guid(
+            Guid riid = new Guid(
                 0x4530ADD0, 0xDF78, 0x4F63, 0xA6, 0x35, 0x17, 0x50, 0x31, 0x96, 0x42, 0x30);
             // The COM container signals failure through an HRESULT, which interop turns into an
             // exception. If that happens, m_ConnectionPoint stays null and the next add tries
             // again.
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pConnectionPoint);
+            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pConnectionPoint);
             m_ConnectionPoint = pConnectionPoint;
             // The list is created together with the connection point. A null list therefore means
             // "no live connection point", and the remove accessors rely on that.
@@ -63,13 +63,13 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 	// stay null, so the native source's calls for other events find nothing to
                 	// invoke on this helper.
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
+                	int pdwCookie = 0;
                 	// Advise gives the source a reference to the helper and returns the cookie
                 	// that is needed later to Unadvise exactly this subscription.
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
                 	// The cookie is stored on the helper because remove can only find it through
                 	// the helper's delegate.
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	// The delegate is set after Advise, so a callback arriving in between finds a
                 	// null delegate rather than a half-registered one.
                 	tmpSinkHelper.m_FrameStatusDelegate = value;
@@ -146,9 +146,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_CueToTimestampDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
@@ -199,9 +199,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_FrameErrorDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
@@ -251,9 +251,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_ExportFrameStatusDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
@@ -304,9 +304,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_FeedInitializedDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
@@ -357,9 +357,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_AllFramesCached2DiskDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
@@ -410,9 +410,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_ExportEndedDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
@@ -462,9 +462,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_DiskCacheFullDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
@@ -515,9 +515,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_DiskCacheCachingDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
@@ -568,9 +568,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_ExportProgressChangedDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
@@ -621,9 +621,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_VideoRecordStatusDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
@@ -674,9 +674,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_ConnectionFailedDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
@@ -727,9 +727,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_OutputRawFrameReceivedDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
@@ -780,9 +780,9 @@ namespace ATLCANNEDFEEDCLIENTLib {
                 		this.Init();
                 	}
                 	_ICannedFeedEvents_SinkHelper tmpSinkHelper = new _ICannedFeedEvents_SinkHelper();
-                	int tmp = 0;
-                	m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                	tmpSinkHelper.m_dwCookie  = tmp;
+                	int pdwCookie = 0;
+                	m_ConnectionPoint.Advise(tmpSinkHelper, out pdwCookie);
+                	tmpSinkHelper.m_dwCookie  = pdwCookie;
                 	tmpSinkHelper.m_OutputDecodedFrameReceivedDelegate = value;
                 	m_aEventSinkHelpers.Add(tmpSinkHelper);
                 }
