@@ -84,19 +84,19 @@ internal sealed class _ILiveFeedEvents_EventProvider : _ILiveFeedEvents_Event, I
                 return;
             }
             int count = m_aEventSinkHelpers.Count;
-            int num = 0;
-            if (num >= count)
+            int index = 0;
+            if (index >= count)
             {
                 return;
             }
             do
             {
-                sinkHelper = (_ILiveFeedEvents_SinkHelper)m_aEventSinkHelpers[num];
+                sinkHelper = (_ILiveFeedEvents_SinkHelper)m_aEventSinkHelpers[index];
                 // Only the first sink whose delegate equals value is removed, so a handler added
                 // twice needs two removes.
                 if (sinkHelper.m_FrameStatusDelegate != null && sinkHelper.m_FrameStatusDelegate.Equals(value))
                 {
-                    m_aEventSinkHelpers.RemoveAt(num);
+                    m_aEventSinkHelpers.RemoveAt(index);
                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                     // count is taken before RemoveAt, so count <= 1 means the list is now empty;
                     // the connection point is then released and Init runs again on the next add.
@@ -106,13 +106,13 @@ internal sealed class _ILiveFeedEvents_EventProvider : _ILiveFeedEvents_Event, I
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                     }
-                    // Stops after one match, which also keeps num from running past the shortened
+                    // Stops after one match, which also keeps index from running past the shortened
                     // list.
                     break;
                 }
-                num++;
+                index++;
             }
-            while (num < count);
+            while (index < count);
         }
         finally
         {
@@ -161,17 +161,17 @@ internal sealed class _ILiveFeedEvents_EventProvider : _ILiveFeedEvents_Event, I
                 return;
             }
             int count = m_aEventSinkHelpers.Count;
-            int num = 0;
-            if (num >= count)
+            int index = 0;
+            if (index >= count)
             {
                 return;
             }
             do
             {
-                sinkHelper = (_ILiveFeedEvents_SinkHelper)m_aEventSinkHelpers[num];
+                sinkHelper = (_ILiveFeedEvents_SinkHelper)m_aEventSinkHelpers[index];
                 if (sinkHelper.m_VideoRecordStatusDelegate != null && sinkHelper.m_VideoRecordStatusDelegate.Equals(value))
                 {
-                    m_aEventSinkHelpers.RemoveAt(num);
+                    m_aEventSinkHelpers.RemoveAt(index);
                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                     if (count <= 1)
                     {
@@ -181,9 +181,9 @@ internal sealed class _ILiveFeedEvents_EventProvider : _ILiveFeedEvents_Event, I
                     }
                     break;
                 }
-                num++;
+                index++;
             }
-            while (num < count);
+            while (index < count);
         }
         finally
         {
@@ -232,17 +232,17 @@ internal sealed class _ILiveFeedEvents_EventProvider : _ILiveFeedEvents_Event, I
                 return;
             }
             int count = m_aEventSinkHelpers.Count;
-            int num = 0;
-            if (num >= count)
+            int index = 0;
+            if (index >= count)
             {
                 return;
             }
             do
             {
-                sinkHelper = (_ILiveFeedEvents_SinkHelper)m_aEventSinkHelpers[num];
+                sinkHelper = (_ILiveFeedEvents_SinkHelper)m_aEventSinkHelpers[index];
                 if (sinkHelper.m_ConnectionFailedDelegate != null && sinkHelper.m_ConnectionFailedDelegate.Equals(value))
                 {
-                    m_aEventSinkHelpers.RemoveAt(num);
+                    m_aEventSinkHelpers.RemoveAt(index);
                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                     if (count <= 1)
                     {
@@ -252,9 +252,9 @@ internal sealed class _ILiveFeedEvents_EventProvider : _ILiveFeedEvents_Event, I
                     }
                     break;
                 }
-                num++;
+                index++;
             }
-            while (num < count);
+            while (index < count);
         }
         finally
         {

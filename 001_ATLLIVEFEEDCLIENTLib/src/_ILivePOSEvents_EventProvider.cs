@@ -74,19 +74,19 @@ internal sealed class _ILivePOSEvents_EventProvider : _ILivePOSEvents_Event, IDi
                 return;
             }
             int count = m_aEventSinkHelpers.Count;
-            int num = 0;
-            if (num >= count)
+            int index = 0;
+            if (index >= count)
             {
                 return;
             }
             do
             {
-                sinkHelper = (_ILivePOSEvents_SinkHelper)m_aEventSinkHelpers[num];
+                sinkHelper = (_ILivePOSEvents_SinkHelper)m_aEventSinkHelpers[index];
                 // Removes only the first sink whose delegate equals value; a handler added twice
                 // needs two removes.
                 if (sinkHelper.m_LiveDataInDelegate != null && sinkHelper.m_LiveDataInDelegate.Equals(value))
                 {
-                    m_aEventSinkHelpers.RemoveAt(num);
+                    m_aEventSinkHelpers.RemoveAt(index);
                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                     // count was read before RemoveAt, so this is the last sink: the connection
                     // point is released and the next add calls Init again.
@@ -98,9 +98,9 @@ internal sealed class _ILivePOSEvents_EventProvider : _ILivePOSEvents_Event, IDi
                     }
                     break;
                 }
-                num++;
+                index++;
             }
-            while (num < count);
+            while (index < count);
         }
         finally
         {
