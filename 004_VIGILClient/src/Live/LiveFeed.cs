@@ -949,7 +949,7 @@ namespace VIGILClient.Live
                 LiveFeedObject.View(mskScreen.Handle.ToInt32(), Server.Description, RemoteServerP2P, Server.GetCameraName(CameraNumber), CameraNumber, true, bOldVersionServer: true, bstrServerVersion: Server.Version.VersionString);
             }
 
-            // Fix bug: digital preset view is off when monitor starts
+            // A saved digital preset position is shown as soon as the monitor starts
             if (!string.IsNullOrEmpty(physicalPTZPositionKeyValue))
             {
                 DigitalPTZCtrl = true;
