@@ -287,48 +287,48 @@ namespace VIGILClient.Analytics
             {
                 DateTime dateTime = DateTime.Parse(text);
                 int day = dateTime.Day;
-                double num = 0.0;
+                double dayTotal = 0.0;
                 foreach (string key in this.dailyData[text].Keys)
                 {
-                    double num2 = this.dailyData[text][key];
-                    num += num2;
+                    double ruleValue = this.dailyData[text][key];
+                    dayTotal += ruleValue;
                     int camera;
                     string rule;
                     this.GetCameraAndRuleFromRuleKey(key, out camera, out rule);
-                    this.monthlyReport.AddDayItem(day, this.GetRuleLabelFromRuleKey(key), camera, rule, num2.ToString("#0"), false);
+                    this.monthlyReport.AddDayItem(day, this.GetRuleLabelFromRuleKey(key), camera, rule, ruleValue.ToString("#0"), false);
                 }
-                this.monthlyReport.AddDayItem(day, Languages.GetLanString("IDS_TOTAL_HEADER"), -1, "", num.ToString("#0"), true);
+                this.monthlyReport.AddDayItem(day, Languages.GetLanString("IDS_TOTAL_HEADER"), -1, "", dayTotal.ToString("#0"), true);
             }
-            foreach (int num3 in this.weeklyTotalData.Keys)
+            foreach (int week in this.weeklyTotalData.Keys)
             {
-                double num4 = 0.0;
-                foreach (string key2 in this.weeklyTotalData[num3].Keys)
+                double weekTotal = 0.0;
+                foreach (string key2 in this.weeklyTotalData[week].Keys)
                 {
-                    double num5 = this.weeklyTotalData[num3][key2];
-                    num4 += num5;
+                    double ruleTotal = this.weeklyTotalData[week][key2];
+                    weekTotal += ruleTotal;
                     int camera2;
                     string rule2;
                     this.GetCameraAndRuleFromRuleKey(key2, out camera2, out rule2);
-                    this.monthlyReport.AddTotalItem(num3, this.GetRuleLabelFromRuleKey(key2), camera2, rule2, num5.ToString("#0"), false);
+                    this.monthlyReport.AddTotalItem(week, this.GetRuleLabelFromRuleKey(key2), camera2, rule2, ruleTotal.ToString("#0"), false);
                 }
-                this.monthlyReport.AddTotalItem(num3, Languages.GetLanString("IDS_TOTAL_HEADER"), -1, "", num4.ToString("#0"), true);
+                this.monthlyReport.AddTotalItem(week, Languages.GetLanString("IDS_TOTAL_HEADER"), -1, "", weekTotal.ToString("#0"), true);
             }
-            foreach (int num6 in this.weeklyAvgData.Keys)
+            foreach (int week in this.weeklyAvgData.Keys)
             {
-                double num7 = 0.0;
-                foreach (string key3 in this.weeklyAvgData[num6].Keys)
+                double averageTotal = 0.0;
+                foreach (string key3 in this.weeklyAvgData[week].Keys)
                 {
                     // Each average is truncated, not rounded, to two decimals before it is shown
                     // and summed. This keeps the total row equal to the sum of the shown per-rule
                     // values. The CSV export applies the same truncation so the two match.
-                    double num8 = Math.Floor(this.weeklyAvgData[num6][key3] * 100.0) / 100.0;
-                    num7 += num8;
+                    double ruleAverage = Math.Floor(this.weeklyAvgData[week][key3] * 100.0) / 100.0;
+                    averageTotal += ruleAverage;
                     int camera3;
                     string rule3;
                     this.GetCameraAndRuleFromRuleKey(key3, out camera3, out rule3);
-                    this.monthlyReport.AddAverageItem(num6, this.GetRuleLabelFromRuleKey(key3), camera3, rule3, num8.ToString("#0.00"), false);
+                    this.monthlyReport.AddAverageItem(week, this.GetRuleLabelFromRuleKey(key3), camera3, rule3, ruleAverage.ToString("#0.00"), false);
                 }
-                this.monthlyReport.AddAverageItem(num6, Languages.GetLanString("IDS_TOTAL_HEADER"), -1, "", num7.ToString("#0.00"), true);
+                this.monthlyReport.AddAverageItem(week, Languages.GetLanString("IDS_TOTAL_HEADER"), -1, "", averageTotal.ToString("#0.00"), true);
             }
             // Export is only possible when the current month has at least one parsed day.
             this.btnExport.Enabled = (this.dailyData.Count > 0);
@@ -336,25 +336,25 @@ namespace VIGILClient.Analytics
 
         private void DisplayDataYearly()
         {
-            foreach (int num in this.yearlyData.Keys)
+            foreach (int month in this.yearlyData.Keys)
             {
                 // The monthly average divides the month total by all calendar days of the month in
                 // reportDate's year. Days with no data count as zero. Example: 620 in a 31-day
                 // month gives 20.00.
                 GregorianCalendar gregorianCalendar = new GregorianCalendar();
-                double num2 = 0.0;
-                foreach (string key in this.yearlyData[num].Keys)
+                double monthTotal = 0.0;
+                foreach (string key in this.yearlyData[month].Keys)
                 {
-                    double num3 = this.yearlyData[num][key];
-                    num2 += num3;
+                    double ruleValue = this.yearlyData[month][key];
+                    monthTotal += ruleValue;
                     int camera;
                     string rule;
                     this.GetCameraAndRuleFromRuleKey(key, out camera, out rule);
-                    this.yearlyReport.AddItem(num, this.GetRuleLabelFromRuleKey(key), camera, rule, num3.ToString("#0"), false, false);
+                    this.yearlyReport.AddItem(month, this.GetRuleLabelFromRuleKey(key), camera, rule, ruleValue.ToString("#0"), false, false);
                 }
-                double value = num2 / (double)gregorianCalendar.GetDaysInMonth(this.reportDate.Year, num);
-                this.yearlyReport.AddItem(num, Languages.GetLanString("IDS_TOTAL_HEADER"), -1, "", num2.ToString("#0"), true, false);
-                this.yearlyReport.AddItem(num, Languages.GetLanString("IDS_VA_AVERAGE"), -1, "", value.ToString("#0.00"), true, true);
+                double value = monthTotal / (double)gregorianCalendar.GetDaysInMonth(this.reportDate.Year, month);
+                this.yearlyReport.AddItem(month, Languages.GetLanString("IDS_TOTAL_HEADER"), -1, "", monthTotal.ToString("#0"), true, false);
+                this.yearlyReport.AddItem(month, Languages.GetLanString("IDS_VA_AVERAGE"), -1, "", value.ToString("#0.00"), true, true);
             }
             this.btnExport.Enabled = (this.yearlyData.Count > 0);
         }
@@ -380,7 +380,7 @@ namespace VIGILClient.Analytics
             LocalServices.BusyAnimation.Show(this, false);
             // Any exception from either exporter is reported as a failed export. The file may
             // already be partly written by then.
-            bool flag = true;
+            bool exported = true;
             try
             {
                 if (this.monthlyMode)
@@ -394,12 +394,12 @@ namespace VIGILClient.Analytics
             }
             catch
             {
-                flag = false;
+                exported = false;
             }
             LocalServices.BusyAnimation.Hide();
             this.Cursor = Cursors.Default;
             this.Refresh();
-            if (flag)
+            if (exported)
             {
                 VigilMessageBox.Show(Languages.GetLanString("IDS_EXPORT_COMPLETED"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -423,11 +423,11 @@ namespace VIGILClient.Analytics
                 streamWriter.WriteLine("\"" + string.Join("\",\"", value) + "\"");
                 foreach (string text in this.dailyData.Keys)
                 {
-                    double num = 0.0;
+                    double dayTotal = 0.0;
                     foreach (string key in this.dailyData[text].Keys)
                     {
-                        double num2 = this.dailyData[text][key];
-                        num += num2;
+                        double ruleValue = this.dailyData[text][key];
+                        dayTotal += ruleValue;
                         int cameraNumber;
                         string ruleLabel;
                         this.GetCameraAndRuleFromRuleKey(key, out cameraNumber, out ruleLabel);
@@ -436,7 +436,7 @@ namespace VIGILClient.Analytics
                             text,
                             this.Server.GetCameraName(cameraNumber),
                             ruleLabel,
-                            num2.ToString("#0")
+                            ruleValue.ToString("#0")
                         };
                         streamWriter.WriteLine("\"" + string.Join("\",\"", value) + "\"");
                     }
@@ -445,7 +445,7 @@ namespace VIGILClient.Analytics
                         text,
                         "",
                         Languages.GetLanString("IDS_TOTAL_HEADER"),
-                        num.ToString("#0")
+                        dayTotal.ToString("#0")
                     };
                     streamWriter.WriteLine("\"" + string.Join("\",\"", value) + "\"");
                 }
@@ -461,38 +461,38 @@ namespace VIGILClient.Analytics
                     Languages.GetLanString("IDS_VA_AVERAGE")
                 };
                 streamWriter.WriteLine("\"" + string.Join("\",\"", value) + "\"");
-                foreach (int num3 in this.weeklyTotalData.Keys)
+                foreach (int week in this.weeklyTotalData.Keys)
                 {
-                    double num4 = 0.0;
-                    double num5 = 0.0;
-                    foreach (string key2 in this.weeklyTotalData[num3].Keys)
+                    double weekTotal = 0.0;
+                    double averageTotal = 0.0;
+                    foreach (string key2 in this.weeklyTotalData[week].Keys)
                     {
-                        double num6 = this.weeklyTotalData[num3][key2];
+                        double ruleTotal = this.weeklyTotalData[week][key2];
                         // weeklyAvgData must hold every key of weeklyTotalData. ParseDataMonthly
                         // guarantees this by building both maps from the same keys.
-                        double num7 = Math.Floor(this.weeklyAvgData[num3][key2] * 100.0) / 100.0;
-                        num4 += num6;
-                        num5 += num7;
+                        double ruleAverage = Math.Floor(this.weeklyAvgData[week][key2] * 100.0) / 100.0;
+                        weekTotal += ruleTotal;
+                        averageTotal += ruleAverage;
                         int cameraNumber2;
                         string ruleLabel2;
                         this.GetCameraAndRuleFromRuleKey(key2, out cameraNumber2, out ruleLabel2);
                         value = new string[]
                         {
-                            (num3 + 1).ToString(),
+                            (week + 1).ToString(),
                             this.Server.GetCameraName(cameraNumber2),
                             ruleLabel2,
-                            num6.ToString("#0"),
-                            num7.ToString("#0.00")
+                            ruleTotal.ToString("#0"),
+                            ruleAverage.ToString("#0.00")
                         };
                         streamWriter.WriteLine("\"" + string.Join("\",\"", value) + "\"");
                     }
                     value = new string[]
                     {
-                        (num3 + 1).ToString(),
+                        (week + 1).ToString(),
                         "",
                         Languages.GetLanString("IDS_TOTAL_HEADER"),
-                        num4.ToString("#0"),
-                        num5.ToString("#0.00")
+                        weekTotal.ToString("#0"),
+                        averageTotal.ToString("#0.00")
                     };
                     streamWriter.WriteLine("\"" + string.Join("\",\"", value) + "\"");
                 }
@@ -512,16 +512,16 @@ namespace VIGILClient.Analytics
                 };
                 streamWriter.WriteLine("\"" + string.Join("\",\"", value) + "\"");
                 GregorianCalendar gregorianCalendar = new GregorianCalendar();
-                foreach (int num in this.yearlyData.Keys)
+                foreach (int month in this.yearlyData.Keys)
                 {
                     // reportDate is January 1 in yearly mode, so adding month - 1 gives the first
                     // of that month.
-                    DateTime dateTime = this.reportDate.AddMonths(num - 1);
-                    double num2 = 0.0;
-                    foreach (string key in this.yearlyData[num].Keys)
+                    DateTime dateTime = this.reportDate.AddMonths(month - 1);
+                    double monthTotal = 0.0;
+                    foreach (string key in this.yearlyData[month].Keys)
                     {
-                        double num3 = this.yearlyData[num][key];
-                        num2 += num3;
+                        double ruleValue = this.yearlyData[month][key];
+                        monthTotal += ruleValue;
                         int cameraNumber;
                         string ruleLabel;
                         this.GetCameraAndRuleFromRuleKey(key, out cameraNumber, out ruleLabel);
@@ -530,7 +530,7 @@ namespace VIGILClient.Analytics
                             dateTime.ToString("yyyy-MM"),
                             this.Server.GetCameraName(cameraNumber),
                             ruleLabel,
-                            num3.ToString("#0")
+                            ruleValue.ToString("#0")
                         };
                         streamWriter.WriteLine("\"" + string.Join("\",\"", value) + "\"");
                     }
@@ -539,16 +539,16 @@ namespace VIGILClient.Analytics
                         dateTime.ToString("yyyy-MM"),
                         "",
                         Languages.GetLanString("IDS_TOTAL_HEADER"),
-                        num2.ToString("#0")
+                        monthTotal.ToString("#0")
                     };
                     streamWriter.WriteLine("\"" + string.Join("\",\"", value) + "\"");
-                    double num4 = num2 / (double)gregorianCalendar.GetDaysInMonth(dateTime.Year, dateTime.Month);
+                    double monthAverage = monthTotal / (double)gregorianCalendar.GetDaysInMonth(dateTime.Year, dateTime.Month);
                     value = new string[]
                     {
                         dateTime.ToString("yyyy-MM"),
                         "",
                         Languages.GetLanString("IDS_VA_AVERAGE"),
-                        num4.ToString("#0.00")
+                        monthAverage.ToString("#0.00")
                     };
                     streamWriter.WriteLine("\"" + string.Join("\",\"", value) + "\"");
                 }
