@@ -36,7 +36,7 @@ namespace VIGILClient.MainUI
         /// </summary>
         private bool UpdateUserPassword(string userName)
         {
-            bool flag = false;
+            bool passwordSaved = false;
             // IsLoading stays true for the whole edit and is cleared before returning, whether or
             // not the save succeeded.
             CUserManagement cUserManagement = new CUserManagement
@@ -62,7 +62,7 @@ namespace VIGILClient.MainUI
                     // later requests keep using working credentials if the save fails.
                     Program.CurrentSelectedDVR.Password = pass;
                     VigilMessageBox.Show(this, ((string)Languages.GetLanString("IDS_USER_PASSWORD_CHANGED_SUCCESS")).Replace("[XXX]", userName), COEM.GetOEMProductName(COEM.EnumOEMProductType.eOEMClient), MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    flag = true;
+                    passwordSaved = true;
                     break;
                 }
                 // On failure the loop shows the dialog again, holding the values the operator
@@ -70,7 +70,7 @@ namespace VIGILClient.MainUI
                 VigilMessageBox.Show(this, Languages.GetLanString("IDS_USER_PASSWORD_CHANGED_FAILED"), COEM.GetOEMProductName(COEM.EnumOEMProductType.eOEMClient), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             cUserManagement.IsLoading = false;
-            return flag;
+            return passwordSaved;
         }
 
         /// <summary>
@@ -185,15 +185,15 @@ namespace VIGILClient.MainUI
                 parser3.DataEnd();
                 while (!parser3.IsEOF())
                 {
-                    string text = parser3.Field("Field0");
+                    string sUserName = parser3.Field("Field0");
                     // Rows with an empty user name are skipped.
-                    if (!string.IsNullOrEmpty(text))
+                    if (!string.IsNullOrEmpty(sUserName))
                     {
                         string sPassword = parser3.Field("Field1");
                         // A missing or unparseable IsHashed value falls back to the converter's
                         // default and does not throw.
                         bool isHashed = NoneExceptionConvert.ToBooleanVerboseWithDefault(parser3.Field("IsHashed"));
-                        userManagement.AddUser(text, sPassword, false, isHashed);
+                        userManagement.AddUser(sUserName, sPassword, false, isHashed);
                     }
                     parser3.MoveNext();
                 }
@@ -204,10 +204,10 @@ namespace VIGILClient.MainUI
                 parser5.DataEnd();
                 while (!parser5.IsEOF())
                 {
-                    string text2 = parser5.Field("Field0");
-                    if (!string.IsNullOrEmpty(text2))
+                    string sGroupName = parser5.Field("Field0");
+                    if (!string.IsNullOrEmpty(sGroupName))
                     {
-                        userManagement.AddGroup(text2);
+                        userManagement.AddGroup(sGroupName);
                     }
                     parser5.MoveNext();
                 }
@@ -221,24 +221,24 @@ namespace VIGILClient.MainUI
                 int iInstanceId_P = 0;
                 while (!parser7.IsEOF())
                 {
-                    int num = NoneExceptionConvert.ToInt32WithDefault(parser7.Field("Field0"));
+                    int permissionId = NoneExceptionConvert.ToInt32WithDefault(parser7.Field("Field0"));
                     // Camera and audio channel permissions carry only a name in Field1. All other
                     // permissions carry a numeric value in Field1 and a name in Field2.
-                    if (Vigil.Core.Permissions.IsCameraPermission(num, ref iInstanceId_P) || Vigil.Core.Permissions.IsAudioChannelPermission(num, ref iInstanceId_P))
+                    if (Vigil.Core.Permissions.IsCameraPermission(permissionId, ref iInstanceId_P) || Vigil.Core.Permissions.IsAudioChannelPermission(permissionId, ref iInstanceId_P))
                     {
-                        string text3 = parser7.Field("Field1");
+                        string permissionName = parser7.Field("Field1");
                         // Only servers at version 9.70.0026 or later get a localized "Camera: " or
                         // "Audio channel: " prefix. Older servers and empty names are stored as
                         // received.
-                        if (!string.IsNullOrEmpty(text3) && Program.CurrentSelectedDVR.Version.CompareTo(new CVersion("9.70.0026")) >= 0)
+                        if (!string.IsNullOrEmpty(permissionName) && Program.CurrentSelectedDVR.Version.CompareTo(new CVersion("9.70.0026")) >= 0)
                         {
-                            text3 = $"{Languages.GetLanString(Vigil.Core.Permissions.IsCameraPermission(num, ref iInstanceId_P) ? "IDS_CAMERA" : "IDS_AUDIO_CHANNEL")}: {text3}";
+                            permissionName = $"{Languages.GetLanString(Vigil.Core.Permissions.IsCameraPermission(permissionId, ref iInstanceId_P) ? "IDS_CAMERA" : "IDS_AUDIO_CHANNEL")}: {permissionName}";
                         }
-                        userManagement.AddPermission(num, text3);
+                        userManagement.AddPermission(permissionId, permissionName);
                     }
                     else
                     {
-                        userManagement.AddPermission(num, NoneExceptionConvert.ToInt32WithDefault(parser7.Field("Field1")), parser7.Field("Field2"));
+                        userManagement.AddPermission(permissionId, NoneExceptionConvert.ToInt32WithDefault(parser7.Field("Field1")), parser7.Field("Field2"));
                     }
                     parser7.MoveNext();
                 }
