@@ -185,7 +185,7 @@ internal static class RunningPlaybacksManager
     private static bool CreateVIGILPlaybackWindow(CSearchParameters sp, int nArrayIndex, bool bAbsoluteTime, ref Parser pars, CVPOSPlaybackContext oVPOSContext, out CPlayback newPlayback, string sCueTimestamp = null, Snaplayout.ISnapLayoutBox oBuddyBox = null, bool bVisible = true, bool bSynchronizable = true, bool isStitchedPlayback = false, bool cueToEnd = false, int nOverridePOSRegister = -1, bool bShowMessage = true, bool autoDisplayANPRDataForm = true, bool autoDisplayObjectDataForm = true)
     {
         bool result = false;
-        bool flag = false;
+        bool buddyMaximized = false;
         newPlayback = null;
         frmSnapLayoutPlayback frmPlayback = new frmSnapLayoutPlayback()
         {
@@ -360,7 +360,7 @@ internal static class RunningPlaybacksManager
                 // shows in one step. The buddy's maximized state carries over to the new box.
                 Snaplayout.CSnapLayout.LockSnapLayoutUpdates();
                 Snaplayout.CSnapLayout.AssociateSnapLayoutBoxBuddies(frmPlayback, oBuddyBox);
-                flag = oBuddyBox.SnapLayoutBoxController.Maximized;
+                buddyMaximized = oBuddyBox.SnapLayoutBoxController.Maximized;
             }
 
             if (isStitchedPlayback)
@@ -379,7 +379,7 @@ internal static class RunningPlaybacksManager
             if (oBuddyBox != null)
             {
                 Snaplayout.CSnapLayout.SwitchSnapLayoutBuddyBoxes(oBuddyBox);
-                if (flag)
+                if (buddyMaximized)
                 {
                     Snaplayout.CSnapLayout.MaximizeSnapLayoutBox(frmPlayback);
                 }
@@ -515,7 +515,7 @@ internal static class RunningPlaybacksManager
                 AllPlaybacks[i].SmartSearchClearAll();
                 // Read before StopPlayer and Dispose, because UI.Unload needs it after the player
                 // is gone.
-                int num = AllPlaybacks[i].ScreenIndex;
+                int screenIndex = AllPlaybacks[i].ScreenIndex;
                 AllPlaybacks[i].StopPlayer();
                 Snaplayout.CSnapLayout.RemoveSnapLayoutBox(Snaplayout.CSnapLayout.FindSnapLayoutBoxByPlaybackIndex(i));
                 CPlaybackTimeline.RemovePlaybackTimeline(i);
@@ -538,7 +538,7 @@ internal static class RunningPlaybacksManager
                     AllPlaybacks[i] = null;
                 }
 
-                UI.Unload(num, bCloseForm);
+                UI.Unload(screenIndex, bCloseForm);
             }
         }
 
@@ -774,7 +774,7 @@ internal static class RunningPlaybacksManager
 
     public static int GetPlaybackCount(bool bSynchronizedOnly = false, CServer oServer = null, bool vigilServerTypeOnly = false)
     {
-        int num = 0;
+        int playbackCount = 0;
         // Tagged-footage playbacks are never counted. Filters are combined: synchronized only,
         // same server GUID, VIGIL server type.
         var allPlaybacks = AllPlaybacks.Where(p => p != null && !p.IsForTaggedFootage && (!vigilServerTypeOnly || p.Server.Type == ServerType.VIGILServer));
@@ -786,12 +786,12 @@ internal static class RunningPlaybacksManager
                 {
                     if (item.SynchronizedPlayback)
                     {
-                        num++;
+                        playbackCount++;
                     }
                 }
                 else
                 {
-                    num++;
+                    playbackCount++;
                 }
             }
             else if (item.Server.GUID == oServer.GUID)
@@ -800,17 +800,17 @@ internal static class RunningPlaybacksManager
                 {
                     if (item.SynchronizedPlayback)
                     {
-                        num++;
+                        playbackCount++;
                     }
                 }
                 else
                 {
-                    num++;
+                    playbackCount++;
                 }
             }
         }
 
-        return num;
+        return playbackCount;
     }
 
     public static int GetAvailablePlaybackArrayIndex()
@@ -829,7 +829,7 @@ internal static class RunningPlaybacksManager
     internal static int FindServerCameraPlaybackIndex(CSearchParameters sp)
     {
         // Lower bound of a C# array is 0, so "not found" is -1.
-        int num = _playbackObjects.GetLowerBound(0) - 1;
+        int playbackIndex = _playbackObjects.GetLowerBound(0) - 1;
         for (int i = 0; i < _playbackObjects.Length; i++)
         {
             if (_playbackObjects[i] != null)
@@ -837,13 +837,13 @@ internal static class RunningPlaybacksManager
                 CSearchParameters searchParameters = _playbackObjects[i].SearchParameters;
                 if (searchParameters.Server.GUID == sp.Server.GUID && searchParameters.CameraNumber == sp.CameraNumber)
                 {
-                    num = i;
+                    playbackIndex = i;
                     break;
                 }
             }
         }
 
-        return num;
+        return playbackIndex;
     }
 
     public static void ResetRenderers()
