@@ -116,7 +116,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
             List<int> widths = null;
             int width = 0;
             int numCols = 0;
-            string text = string.Empty;
+            string cellText = string.Empty;
             bool[] visible = null;
             var lastVisibleColumnIndex = 0;
 
@@ -206,31 +206,31 @@ namespace VIGILClient.VIGILCom.VigilCommon
                     writer.Write(CHAR_BLANK);
                     for (int i = 0; i < numCols; i++)
                     {
-                        text = LanguagesHelper.StripDirectionalMarks(cols[i]);
+                        cellText = LanguagesHelper.StripDirectionalMarks(cols[i]);
                         if (IsEmbedded)
                         {
                             // Right-to-left date text is normalized before it is embedded.
-                            if (LanguagesHelper.IsDateRTL(text)) { text = CGlobals.FormatDateTime(text, true); }
+                            if (LanguagesHelper.IsDateRTL(cellText)) { cellText = CGlobals.FormatDateTime(cellText, true); }
 
                             // This separator choice uses the header position even when the column
-                            // itself is hidden, because text is built before the visibility check.
+                            // itself is hidden, because cellText is built before the visibility check.
                             if (i < lastVisibleColumnIndex)
                             {
-                                text += "\x04";
+                                cellText += "\x04";
                             }
                             else
                             {
-                                text += "\x05";  // row separator
+                                cellText += "\x05";  // row separator
                             }
 
                             if (visible[i])
                             {
-                                writer.Write(text);
+                                writer.Write(cellText);
                             }
                         }
                         else if (visible[i])
                         {
-                            writer.Write(text.PadRight(widths[i], CHAR_BLANK));
+                            writer.Write(cellText.PadRight(widths[i], CHAR_BLANK));
                         }
                     }
 
@@ -276,23 +276,23 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
                                 for (int j = 0; j < numCols; j++)
                                 {
-                                    text = LanguagesHelper.StripDirectionalMarks(linesCached[j]);
+                                    cellText = LanguagesHelper.StripDirectionalMarks(linesCached[j]);
                                     if (IsEmbedded)
                                     {
-                                        if (LanguagesHelper.IsDateRTL(text)) { text = CGlobals.FormatDateTime(text, true); }
+                                        if (LanguagesHelper.IsDateRTL(cellText)) { cellText = CGlobals.FormatDateTime(cellText, true); }
                                         if (j < lastVisibleColumnIndex)
                                         {
-                                            text += "\x04";
+                                            cellText += "\x04";
                                         }
 
                                         if (visible[j])
                                         {
-                                            writer.Write(text);
+                                            writer.Write(cellText);
                                         }
                                     }
                                     else if (visible[j])
                                     {
-                                        writer.Write(text.PadRight(widths[j], CHAR_BLANK));
+                                        writer.Write(cellText.PadRight(widths[j], CHAR_BLANK));
                                     }
                                 }
 
@@ -584,10 +584,10 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 // Find the Alarm Index
                 int fileStart = 0;
                 int fileEnd = 0;
-                bool flag = false;
+                bool favourResultLessThanTarget = false;
                 // flagTime is resolved the same way to find the row to mark with an asterisk. An
                 // empty flagTime is passed through unchanged.
-                idxFlag = DataSource.FindItem(flagTime, ref fileStart, ref fileEnd, ref isReverse, ref flag);
+                idxFlag = DataSource.FindItem(flagTime, ref fileStart, ref fileEnd, ref isReverse, ref favourResultLessThanTarget);
 
                 // Which index holds the earlier row depends on isReverse, so the timestamps are
                 // swapped to match.
