@@ -444,7 +444,7 @@ namespace VIGILClient.Search
                 }
             }
             reloadVideo.Visible = haveActivePlaybacks;
-            loadselected.Visible = false; // According to issue 4 of bug #634, Hide the "Load Selected" menu temperally now, and use left click of Playback Memu to perform load selected fucntion. 
+            loadselected.Visible = false; // Hide the "Load Selected" menu temporarily now, and use left click of Playback Menu to perform load selected function. 
 
             UpdateFootageSelection();
             RefreshSearchResultsUI();
