@@ -3,7 +3,7 @@ namespace VIGILClient.ServerSettings
     /// <summary>
     /// The permissions the Recorder Status buttons ask for. The client knows no number of their
     /// own for them: each is the recorder administration permission that the Recorder Status menu
-    /// item itself asks for (55, MDIForm1.6.cs).
+    /// item itself asks for (55, MDIForm1.ServerReportsAndSitesEvents.cs).
     /// </summary>
     internal enum EnumPermissions
     {
