@@ -43,7 +43,7 @@ namespace TelreRex
         
         public static ATLPARSERLib.Parser SendRequest(ATLREQUESTLib.Request request, string ip, int port, int receiveTimeout = 30000)
         {
-            string sCommand = $"[[{request.Data().Length:0000000000}]]{request.Data()}";
+            string sCommand = $"[[{Encoding.Default.GetByteCount(request.Data()):0000000000}]]{request.Data()}";
             byte[] aTempData = Encoding.Default.GetBytes(sCommand);
             using (var client = new TcpClient())
             {
@@ -56,7 +56,7 @@ namespace TelreRex
         
         public static ATLPARSERLib.Parser? SendRequest(ATLREQUESTLib.Request request, Stream stream, bool getResponse = true)
         {
-            string sCommand = $"[[{request.Data().Length:0000000000}]]{request.Data()}";
+            string sCommand = $"[[{Encoding.Default.GetByteCount(request.Data()):0000000000}]]{request.Data()}";
             byte[] aTempData = Encoding.Default.GetBytes(sCommand);
             stream.Write(aTempData, 0, aTempData.Length);
 
