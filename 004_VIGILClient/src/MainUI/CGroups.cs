@@ -272,11 +272,11 @@ namespace VIGILClient.MainUI
                     VIGILClient.VIGILCom.VigilCommon.CServer server =
                         LocalServices.DvrServers.GetServerByRemoteGUID(sKey, false);
 
-                    if (server != null)
+                    // A Garbenia entry is saved with no server key, so it is restored without a
+                    // server; every other set needs a logged-on server.
+                    if (server != null || sSetKey == "GarbeniaLiveEvents")
                     {
-                        // Garbenia is restored only when the server is not logged on, the opposite
-                        // of every other set.
-                        if (server.LoggedOn)
+                        if (server != null && server.LoggedOn)
                         {
                             switch (sSetKey)
                             {
