@@ -207,9 +207,9 @@ namespace VIGILClient.MainUI
                             if (frmGarbenia != null)
                             {
                                 values.Add(Guid.NewGuid().ToString(), frmGarbenia.SelectedDoor);
-                                // Fields 6 and 7 are the door and the floating flag, read back for
+                                // Fields 6 and 7 are the door and the docked flag, read back for
                                 // GarbeniaLiveEvents.
-                                values.Add(Guid.NewGuid().ToString(), frmGarbenia.DockStatus == DockStatus.Undocked);
+                                values.Add(Guid.NewGuid().ToString(), frmGarbenia.DockStatus != DockStatus.Undocked);
                             }
                         }
                     }

@@ -5,7 +5,11 @@ using System.Windows.Forms;
 using ATLLIVEFEEDCLIENTLib;
 using ATLPARSERLib;
 using Vigil.Utils;
+using VIGILClient;
 using VIGILClient.ClientInterop;
+using VIGILClient.Garbenia.API;
+using VIGILClient.Garbenia.UI;
+using VIGILClient.LocalServiceProviders;
 using VIGILClient.MainUI;
 using VIGILClient.VIGILCom.Common;
 using VIGILClient.VIGILCom.VigilCommon;
@@ -84,6 +88,27 @@ namespace Program.Tests.Client.MainUI
             Assert.Equal(IniFileAccessor.GetIniString(oldFile, "Lobby", "ServerLivePOS", ""), IniFileAccessor.GetIniString(newFile, "Lobby", "ServerLivePOS", "none"));
             Assert.Equal("none", IniFileAccessor.GetIniString(newFile, "Yard", "Alarms", "none"));
         }
+
+        [Fact]
+        public void AViewSavedWithAFloatingDoorEventsWindowMarksItUndocked() => UiThread.Run(() =>
+        {
+            string file = Path.Combine(_dir, "GroupSettings.dat");
+            // The window fills its alarm level list from the door access service when it is made.
+            var levels = typeof(GarbeniaProvider).GetProperty("EventAlarmLevels");
+            levels.SetValue(LocalServices.Garbenia, new EventAlarmLevel[0]);
+            using (var form = new frmGarbeniaLiveEvents(new DoorStatusItem[0], "", false))
+            {
+                form.Show();
+
+                CGroups.SaveGroupForms(file, "", "Lobby", true);
+
+                // Key, bounds, state, door, then the docked flag that loading hands back as "dock it".
+                string saved = IniFileAccessor.GetIniString(file, "Lobby", "GarbeniaLiveEvents", "");
+                Assert.EndsWith(",False", saved);
+                form.Hide();
+            }
+            levels.SetValue(LocalServices.Garbenia, null);
+        });
     }
 
     /// <summary>A request another program sends the main window as WM_COPYDATA.</summary>
