@@ -11,25 +11,11 @@ namespace Vigil.Avalonia.Controls
         /// own.
         /// </summary>
         protected override Type StyleKeyOverride => typeof(NumericUpDown);
-        /// <summary>
-        /// Static, so NullAllowed is shared by every instance: setting it on one control changes it
-        /// for all of them.
-        /// </summary>
-        private static bool nullAllowed = true;
+        private bool nullAllowed = true;
         public bool NullAllowed
         {
             get => nullAllowed;
             set => nullAllowed = value;
-        }
-
-        static VigilNumericUpDown()
-        {
-            // Runs once, when nullAllowed still holds its initializer value, so the zero default
-            // is not applied by this path.
-            if (!nullAllowed)
-            {
-                ValueProperty.OverrideDefaultValue<VigilNumericUpDown>(0);
-            }
         }
 
         public VigilNumericUpDown()

@@ -88,7 +88,8 @@ namespace AvaloniaTests.VigilAvalonia
         {
             var text = new VigilTextBox();
             var number = new VigilNumericUpDown { Minimum = 5, NullAllowed = false };
-            var panel = new StackPanel { Children = { text, number } };
+            var blankable = new VigilNumericUpDown { Minimum = 5 };
+            var panel = new StackPanel { Children = { text, number, blankable } };
             Shown(panel);
 
             text.Text = "a\u00e9\u20acb";
@@ -98,7 +99,12 @@ namespace AvaloniaTests.VigilAvalonia
             number.Value = null;
             text.Focus();
             Assert.Equal(5, number.Value);
-            number.NullAllowed = true;                      // shared by every instance
+
+            blankable.Focus();                              // another control keeps its own setting
+            blankable.Value = null;
+            text.Focus();
+            Assert.True(blankable.NullAllowed);
+            Assert.Null(blankable.Value);
         }
 
         [AvaloniaFact]
