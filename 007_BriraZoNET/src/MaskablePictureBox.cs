@@ -1292,17 +1292,19 @@ public class MaskablePictureBox : UserControl
     public void Draw()
     {
         // m_bResizing guards against re-entry. Resizing the panels and textures raises SizeChanged
-        // and mouse events that would otherwise call Draw again. On an exception the flag is never
-        // cleared, so later Draw calls and mouse-up events are ignored.
+        // and mouse events that would otherwise call Draw again. It is cleared even when a step
+        // throws, and textures still locked by a failed step are unlocked.
         if (m_bResizing)
         {
             return;
         }
 
         m_bResizing = true;
+        bool bLocked = false;
         try
         {
             Renderer?.LockAllTexture();
+            bLocked = Renderer != null;
             mainPanel.Top = 0;
             mainPanel.Left = 0;
             mainPanel.Width = ClientRectangle.Width;
@@ -1373,6 +1375,7 @@ public class MaskablePictureBox : UserControl
                     Renderer.ClearTexture(MaskLayer);
                 }
                 Renderer.UnlockAllTexture();
+                bLocked = false;
 
                 DrawMask();
             }
@@ -1385,10 +1388,18 @@ public class MaskablePictureBox : UserControl
             {
                 RaiseZoomEvent();
             }
-
+        }
+        catch (Exception)
+        {
+            if (bLocked)
+            {
+                Renderer?.UnlockAllTexture();
+            }
+        }
+        finally
+        {
             m_bResizing = false;
         }
-        catch (Exception) { }
     }
 
     public void QuickZoom(bool bZoomIn)
