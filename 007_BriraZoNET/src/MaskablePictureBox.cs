@@ -724,7 +724,7 @@ public class MaskablePictureBox : UserControl
 
     public void KeyPressed(int KeyCode)
     {
-        var rtVideo = pnlVideo.RectangleToScreen(Rectangle.Empty);
+        var rtVideo = pnlVideo.RectangleToScreen(pnlVideo.ClientRectangle);
         if (!m_bPanoramaCtrl && KeyCode == 17)
         {
             FillZoomFactors();
