@@ -167,10 +167,10 @@ namespace VIGILClient.POS
         private void CmbRegister_SelectedIndexChanged(object eventSender, EventArgs eventArgs)
         {
             {
-                // SelectedIndex is -1 when nothing is selected, so -1 + 1 = 0 always passes this
-                // bound and would index the key list at -1. The bound holds only because items and
-                // keys are added and removed in pairs at the same index.
-                if (cmbRegister.SelectedIndex + 1 <= m_colRegisterKeys.Count)
+                // SelectedIndex is -1 when nothing is selected, as when the selected register is
+                // removed. The upper bound holds because items and keys are added and removed in
+                // pairs at the same index.
+                if (cmbRegister.SelectedIndex != -1 && cmbRegister.SelectedIndex + 1 <= m_colRegisterKeys.Count)
                 {
                     // The reload flag is passed along as it stands at this moment; SelectRegister
                     // sets it just before it changes the selection and then sets it back to true.

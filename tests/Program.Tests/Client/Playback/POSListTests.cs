@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using ATLPARSERLib;
+using Vigil.Gui.Ctrl;
 using VIGILClient.POS;
 using VIGILClient.VIGILCom.VigilCommon;
 using Xunit;
@@ -85,6 +88,32 @@ namespace Program.Tests.Client.Playback
                     Assert.Equal(1, display.FindItem("2024-03-05 14:30:30", ref first, ref last, ref reversed, ref favourLess));
                 }
             });
+        }
+
+        [Fact]
+        public void ClosingTheSelectedRegistersPlaybackSelectsTheRegisterLeft()
+        {
+            // The form's table layout cannot be built under Mono, so the form gets only its
+            // register combo and the key list kept in step with it.
+            var form = (frmServerSearchResultPOS)FormatterServices.GetUninitializedObject(typeof(frmServerSearchResultPOS));
+            GC.SuppressFinalize(form);
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            var combo = new VigilComboBox();
+            typeof(frmServerSearchResultPOS).GetField("cmbRegister", Private).SetValue(form, combo);
+            typeof(frmServerSearchResultPOS).GetField("m_colRegisterKeys", Private).SetValue(form, new List<string>());
+            MethodInfo changed = typeof(frmServerSearchResultPOS).GetMethod("CmbRegister_SelectedIndexChanged", Private);
+            combo.SelectedIndexChanged += (sender, e) => changed.Invoke(form, new[] { sender, e });
+            string all = "1_all", reg = "1_2";
+            form.AddRegister("All", ref all);
+            form.AddRegister("Register 2", ref reg);
+            form.SelectRegister(all);
+            var selected = new List<string>();
+            form.RegisterSelected += (key, reload) => selected.Add(key);
+
+            // Removing the selected item leaves the combo with no selection for a moment.
+            form.RemoveRegister(all);
+
+            Assert.Equal(new List<string> { reg }, selected);
         }
     }
 }
