@@ -799,12 +799,12 @@ namespace VIGILClient.POS
 
                     posContextMenuStrip.mnuPOSPlaybackRegister.Available = false;
 
-                    // While a playback is active, that playback's server decides export and print
-                    // permission, replacing the values just computed for this server.
+                    // While a playback is active, export and print still follow this window's
+                    // server, whose data the menu acts on, not the playback's server.
                     if(RunningPlaybacksManager.CurrentActivePlayback != null)
                     {
-                        posContextMenuStrip.mnuPOSExport.Available = RunningPlaybacksManager.CurrentActivePlayback.Server.HasPermission(Permissions.PERM_DATA_EXPORT_74);
-                        posContextMenuStrip.mnuPOSPrint.Available = posContextMenuStrip.mnuPOSExport.Available;
+                        posContextMenuStrip.mnuPOSExport.Available = MyServer.HasPermission(Permissions.PERM_DATA_EXPORT_74);
+                        posContextMenuStrip.mnuPOSPrint.Available = MyServer.HasPrintPermission() && posContextMenuStrip.mnuPOSExport.Available;
                     }
                     
                     // Quick search needs live-view permission on this server.
