@@ -279,7 +279,7 @@ namespace VIGILClient.DVRsSetup
 
                 NetworkHelper.ConnectSocket(oSocket, oParser, Program.CurrentSelectedDVR, oRequest, CClientServer.EnumIPPortIndex.eRemoteRegPort, true, true, false, null, true, false, true, "", false);
 
-                if (oParser.Field("Command", "") == oRequest.CommandString(eCommand.eSetRegisterInfo))
+                if (oParser.Field("Command", "") == oRequest.CommandString(eCommand.eUnRegisterModule))
                 {
                     if (oParser.Field("ACK", "").ToBooleanWithDefault(false))
                     {
