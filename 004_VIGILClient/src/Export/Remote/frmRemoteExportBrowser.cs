@@ -1784,7 +1784,6 @@ namespace VIGILClient.Export.Remote
             return false;
         }
 
-        // This currently locks the app until the burner reports an error.
         private long GetOpticalDiskFreeSpace(string path, ref bool cancelled)
         {
             long ret = 0;
@@ -1793,10 +1792,7 @@ namespace VIGILClient.Export.Remote
                 this.Cursor = Cursors.WaitCursor;
                 m_burner.SetRecorder(path);
                 m_burner.CloseTray(path);
-                while (true)
-                {
-                    m_burner.CloseTray(path);
-                }
+                ret = m_burner.FreeDiscSpace;
             }
             catch (IOException ex)
             {

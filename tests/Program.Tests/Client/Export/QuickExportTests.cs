@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using Microsoft.Win32;
 using TelreRex;
 using VIGILClient.Export;
+using VIGILClient.Export.Remote;
 using VIGILClient.QuickExport;
 using VIGILClient.QuickExport.Internal;
 using VIGILClient.QuickExport.Limitation;
@@ -211,6 +213,33 @@ namespace Program.Tests.Client.Export
                 }
                 InstantExportHelper.SaveDestinations(null);
             }
+        }
+    }
+
+    [Collection("WinForms dialogs")]
+    public class RemoteExportBrowserTests
+    {
+        /// <summary>
+        /// Picking an optical drive as a download destination asks the burner for the disc's free
+        /// space and comes back; the burner is not installed here, so it answers none.
+        /// </summary>
+        [Fact]
+        public void AnOpticalDestinationsFreeSpaceIsAskedOfTheBurnerAndTheCheckReturns()
+        {
+            long free = -1;
+            var thread = new Thread(() =>
+            {
+                using (var form = new frmRemoteExportBrowser())
+                {
+                    free = (long)typeof(frmRemoteExportBrowser).GetMethod("GetOpticalDiskFreeSpace", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(form, new object[] { "E:\\", false });
+                }
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+
+            Assert.True(thread.Join(TimeSpan.FromSeconds(60)));
+            Assert.Equal(0, free);
         }
     }
 }
