@@ -330,8 +330,8 @@ internal partial class MDIForm1 : FormVigilBase, IGarbeniaUI
             return;
         }
 
-        var vigilServiceNotRunning = !server.IsLocalServer() || Process.GetProcessesByName("sentinel").Length == 0;
-        var sentinelServiceNotRunning = !server.IsLocalServer() || Process.GetProcessesByName("vigil").Length == 0;
+        var vigilServiceNotRunning = !server.IsLocalServer() || Process.GetProcessesByName("vigil").Length == 0;
+        var sentinelServiceNotRunning = !server.IsLocalServer() || Process.GetProcessesByName("sentinel").Length == 0;
         if (SettingsManager.GetSettingInstance<AlarmsSettings>().ServerErrorAlertsEnabled && vigilServiceNotRunning &&
             healthInfo.CriticalErrors.Count > 0)
         {
