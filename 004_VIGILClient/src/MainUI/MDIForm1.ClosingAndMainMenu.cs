@@ -185,14 +185,7 @@ namespace VIGILClient.MainUI
                     }
                 }
 
-                // Layout and snap-layout updates are resumed only on success. If an exception is
-                // thrown, only the cursor is reset.
                 _diagnoseView.Close();
-                ResumeLayout();
-
-                CSnapLayout.UnlockSnapLayoutUpdates(true);
-                IsClosingAllWindows = false;
-                LocalServices.BusyAnimation.Hide();
             }
             catch (Exception ex)
             {
@@ -200,6 +193,13 @@ namespace VIGILClient.MainUI
             }
             finally
             {
+                // Layout and snap-layout updates are resumed, and the busy animation hidden, even
+                // when a close step threw, so the next close-all is not turned away.
+                ResumeLayout();
+
+                CSnapLayout.UnlockSnapLayoutUpdates(true);
+                IsClosingAllWindows = false;
+                LocalServices.BusyAnimation.Hide();
                 this.Cursor = Cursors.Default;
             }
         }
