@@ -1231,10 +1231,7 @@ namespace VIGILClient.Alarms
             
             // Without that permission for the server, the export item is hidden, not just
             // disabled.
-            if (!dataGridAlarms.GetCurrentPermission(70, serverGuid))
-            {
-                contextMenuAlarm.Items["save"].Visible = false;
-            }
+            contextMenuAlarm.Items["save"].Visible = dataGridAlarms.GetCurrentPermission(70, serverGuid);
         }
 
         private void ContextMenuSuppressedAlarm_Opening(object sender, CancelEventArgs e)
