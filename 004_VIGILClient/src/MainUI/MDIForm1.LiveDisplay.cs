@@ -489,7 +489,7 @@ namespace VIGILClient.MainUI
                     // and the form is then read back at the returned index.
                     int liveviewindex = liveForms.Count;
 
-                    if (server.HasPermissionToCamera(nCamera) && LocalServices.LiveProvider.ShowLive(camera, ref liveviewindex, true, false))
+                    if (server.HasPermissionToCamera(nCamera) && LocalServices.LiveProvider.ShowLive(new TreeNode { Name = cameraNodeKey, ImageKey = camera.ImageKey }, ref liveviewindex, true, false))
                     {
                         liveForms[cameraNodeKey] = LocalServices.LiveProvider.LiveForms[liveviewindex];
 
