@@ -194,7 +194,9 @@ namespace VIGILClient.VPOS
                     CVPOSEmailRecipient oEmailRecipient = new CVPOSEmailRecipient
                     {
                         Address = oElement.GetAttribute("Address"),
-                        Name = oElement.GetAttribute("Name")
+                        Name = oElement.GetAttribute("Name"),
+                        RecipientType = (CVPOSEmailRecipient.EMailRecipientType)NoneExceptionConvert.ToInt32WithDefault(oElement.GetAttribute("RecipientType")),
+                        Enabled = NoneExceptionConvert.ToBooleanVerboseWithDefault(oElement.GetAttribute("Enabled"), true)
                     };
                     this.AddEmail(oEmailRecipient);
                 }
@@ -482,6 +484,8 @@ namespace VIGILClient.VPOS
                 XmlElement oEmailRecipient = oXML.CreateElement("EmailRecipient");
                 oEmailRecipient.SetAttribute("Name", oEmail.Name);
                 oEmailRecipient.SetAttribute("Address", oEmail.Address);
+                oEmailRecipient.SetAttribute("RecipientType", ((int)oEmail.RecipientType).ToString());
+                oEmailRecipient.SetAttribute("Enabled", BoolToString(oEmail.Enabled));
                 oException.AppendChild(oEmailRecipient);
             }
             return oException;

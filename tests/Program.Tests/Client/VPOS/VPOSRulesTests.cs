@@ -183,6 +183,19 @@ namespace Program.Tests.Client.VPOS
         }
 
         [Fact]
+        public void AnExceptionKeepsItsRecipientsTypeAndEnabledThroughExport()
+        {
+            var exception = new CVPOSException { Description = "Voids" };
+            exception.AddEmail(new CVPOSEmailRecipient { Address = "cc@example.com", RecipientType = CVPOSEmailRecipient.EMailRecipientType.eCC, Enabled = false });
+            var imported = new CVPOSException();
+            imported.FromXML(exception.ToXML());
+
+            var recipient = Assert.Single(imported.EmailRecipients);
+            Assert.Equal(CVPOSEmailRecipient.EMailRecipientType.eCC, recipient.RecipientType);
+            Assert.False(recipient.Enabled);
+        }
+
+        [Fact]
         public void AShiftAnalysisRuleKeepsANonAsciiQueryThroughExport()
         {
             var doc = new System.Xml.XmlDocument();
