@@ -854,6 +854,7 @@ namespace VIGILClient.VPOS.UI
                                     CUserAudit.SendUserAuditVPOSFlagAlarmEvent(m_oPlayback.Server, VPOSContext.AlarmIDX, VPOSContext.PlaybackInitialTimeStamp,
                                                                                VPOSContext.ExceptionName, AlarmFlag);
                                 }
+                                m_sOldAlarmFlag = AlarmFlag;
                             }
 
                             if (m_sOldAlarmNotes != m_sVPOSAlarmNotes)
@@ -862,6 +863,7 @@ namespace VIGILClient.VPOS.UI
                                 // the SQL string.
                                 CVPOS.RunSQL(VPOSContext.VPOSSettings.Server, "sp_set_alarm_notes " + VPOSContext.AlarmIDX.ToString() + ", '" + TxtVPOSAlarmNotes.Text.Replace("'", "''") + "'", true);
                                 CUserAudit.SendUserAuditVPOSEditNotesEvent(m_oPlayback.Server, VPOSContext.AlarmIDX, VPOSContext.ExceptionName, TxtVPOSAlarmNotes.Text);
+                                m_sOldAlarmNotes = m_sVPOSAlarmNotes;
                             }
 
                             CVPOSClient.RefreshVPOSEventsViews((IVPOSEventsView)HostFrm, VPOSContext.Server, new List<long> { VPOSContext.AlarmIDX }, false);
@@ -869,12 +871,13 @@ namespace VIGILClient.VPOS.UI
                         catch (Exception e)
                         {
                             Console.WriteLine(e);
+                            return;
                         }
                     }
 
-                    // The baselines move forward even when the user answers No, or when saving
-                    // fails. The same edit is not asked about again on the next deactivate or
-                    // close.
+                    // The baselines move forward even when the user answers No. The same edit is
+                    // not asked about again on the next deactivate or close. A failed save keeps
+                    // the baseline of what was not saved, so that edit is offered again.
                     m_sOldAlarmFlag = AlarmFlag;
                     m_sOldAlarmNotes = m_sVPOSAlarmNotes;
                 }
