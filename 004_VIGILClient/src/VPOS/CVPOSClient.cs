@@ -415,7 +415,7 @@ namespace VIGILClient.VPOS
             return oSettings;
         }
 
-        internal static void VPOSSaveSettingsData(CServer srv, CRequest req)
+        internal static bool VPOSSaveSettingsData(CServer srv, CRequest req)
         {
             var pars = new Parser();
             var sock = new IPSocketClass();
@@ -423,7 +423,7 @@ namespace VIGILClient.VPOS
             sock.ShowProgressWnd = true;
             sock.STStyleProgress = (VigilThemeManager.CurrentTheme == VigilTheme.Dark);
             NetworkHelper.ConnectSocket(sock, pars, srv, req, srv.VPOSPort);
-            IsVPOSParserResultOK(pars);
+            return IsVPOSParserResultOK(pars);
         }
 
         private static void ProcessExceptionCollection(CVPOSSettings oSettings, Parser pars, Parser parsEmail)

@@ -155,9 +155,10 @@ namespace VIGILClient.VPOS
         }
 
         /// <summary>
-        ///     Sends the local, global and alarm flag settings to the POS server.
+        ///     Sends the local, global and alarm flag settings to the POS server. Returns true only
+        ///     when the server accepted them.
         /// </summary>
-        public static void VPOSSaveAllSettings(CVPOSSettings oSettings)
+        public static bool VPOSSaveAllSettings(CVPOSSettings oSettings)
         {
             // All local settings, global settings and alarm flags go into this single request.
             // Each setting adds its own group of field_name, field_value, field_type and reg_type
@@ -169,7 +170,7 @@ namespace VIGILClient.VPOS
             VPOSSaveGlobalSettings(oSettings, req);
             VPOSSaveAlarmFlagsSettings(oSettings, req);
             
-            CVPOSClient.VPOSSaveSettingsData(oSettings.Server, req);
+            return CVPOSClient.VPOSSaveSettingsData(oSettings.Server, req);
         }
 
 

@@ -89,9 +89,14 @@ internal partial class frmVPOSSettings : FormVigilBase
         this.contactUI.SaveSettings();
 
         // Nothing is written and the alarm service is not updated unless a value actually changed.
+        // A save the server does not accept is reported and leaves the alarm service as it was.
         if (m_oSettings.IsDirty(oOldSettings))
         {
-            modVPOSSettings.VPOSSaveAllSettings(m_oSettings);
+            if (!modVPOSSettings.VPOSSaveAllSettings(m_oSettings))
+            {
+                VigilMessageBox.Show(Languages.GetLanString("IDS_VPOS_SAVE_SETTINGS_FAILED"), Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             LocalServices.VPOSAlarms.UpdateSettings(m_oSettings);
         }
     }
