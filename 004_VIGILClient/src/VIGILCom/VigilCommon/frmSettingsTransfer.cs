@@ -86,7 +86,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 		}
 		private void CmdCancel_Click(object eventSender, EventArgs eventArgs)
 		{
-			OTransfer.Cancel();
+			OTransfer?.Cancel();
 		}
 
 		private void FrmSettingsTransfer_Load(object eventSender, EventArgs eventArgs)
@@ -103,17 +103,24 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
 		/// <summary>
 		/// Stops a running transfer when the form is closed by any route, including the Cancel
-		/// button, which is also the form's CancelButton.
+		/// button, which is also the form's CancelButton. The form stays open until the worker has
+		/// ended the transfer, and TransferHandler then closes it.
 		/// </summary>
 		private void FrmSettingsTransfer_FormClosing(object eventSender, FormClosingEventArgs eventArgs)
 		{
 			if ((OTransfer != null)) {
 				OTransfer.Cancel();
+				eventArgs.Cancel = backgroundWorker1.IsBusy;
 			}
 		}
 
 		private void OTransfer_Progress(string sFileName, int nFileIndex)
 		{
+			// The transfer raises this on the worker thread, so the update is marshalled to the UI thread.
+			if (this.InvokeRequired) {
+				this.Invoke(new CSettingsTransfer.ProgressHandler(OTransfer_Progress), new object[] { sFileName, nFileIndex });
+				return;
+			}
 			Status = sFileName;
 			// Maximum is reset on every event because FileCount is read from the transfer object
 			// as it runs.
@@ -125,7 +132,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
 
         private void TransferHandler()
         {
-            pb.Value = pb.Minimum;
+            this.Invoke((MethodInvoker)(() => { pb.Value = pb.Minimum; }));
 
             //- DTS7749
             dlgOpen.DefaultExt = ".xml";
@@ -148,7 +155,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 //- DTS3884
                 dlgSave.Title = Languages.GetLanString("IDS_EXPORTINGTO", false).Trim();
                 dlgSave.Title = LanguagesHelper.AppendEllipses(dlgSave.Title);
-                if (dlgSave.ShowDialog() == DialogResult.Cancel) {
+                if ((DialogResult)this.Invoke((Func<DialogResult>)(() => dlgSave.ShowDialog())) == DialogResult.Cancel) {
                     bCancelled = true;
                     // Cancelling the file dialog counts as success; the bCancelled flag carries
                     // the cancel to the caller.
@@ -162,7 +169,7 @@ namespace VIGILClient.VIGILCom.VigilCommon
                 //- DTS3884
                 dlgOpen.Title = Languages.GetLanString("IDS_IMPORTINGFROM", false).Trim();
                 dlgOpen.Title = LanguagesHelper.AppendEllipses(dlgOpen.Title);
-                if (dlgOpen.ShowDialog() == DialogResult.Cancel) {
+                if ((DialogResult)this.Invoke((Func<DialogResult>)(() => dlgOpen.ShowDialog())) == DialogResult.Cancel) {
                     bCancelled = true;
                     m_bSuccess = true;
                 }
@@ -176,22 +183,15 @@ namespace VIGILClient.VIGILCom.VigilCommon
             // Setting this to null unhooks Progress, and FormClosing then has no transfer left to
             // cancel.
             OTransfer = null;
-            this.Close();
+            this.Invoke((MethodInvoker)(() => { this.Close(); }));
         }
 
         private void BackgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            if (this.InvokeRequired) {
-                // DoWork runs off the UI thread, so the whole transfer, file dialogs included, is
-                // marshalled back to the UI thread. The worker thread just waits on Invoke until
-                // the transfer finishes.
-                this.Invoke((MethodInvoker)(() => {
-                    TransferHandler();
-                }));
-            }
-            else {
-                TransferHandler();
-            }
+            // DoWork runs off the UI thread, so the transfer runs here and the window stays
+            // responsive; TransferHandler marshals the file dialogs and control updates back to
+            // the UI thread.
+            TransferHandler();
         }
 
         private void BackgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Win32;
 using Vigil.Core;
+using Vigil.Settings;
 using Vigil.Utils;
 using VIGILClient.ClientSettings;
 using VIGILClient.ClientSettings.UI;
@@ -110,6 +111,7 @@ namespace Program.Tests.Client.Settings
     }
 
     /// <summary>The settings export takes the client's key with the settings the pages keep under it.</summary>
+    [Collection("WinForms dialogs")]
     public class SettingsTransferTests : IDisposable
     {
         public void Dispose()
@@ -146,6 +148,52 @@ namespace Program.Tests.Client.Settings
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "settings.xml");
             Assert.False(new CSettingsTransfer().Export(file, false));
         }
+
+        /// <summary>
+        /// Cancel, pressed while the export writes its files, stops it: the export runs off the
+        /// window's thread, so the window takes the click and stays open until the export ends.
+        /// </summary>
+        [Fact]
+        public void CancelStopsAnExportWhileItRuns() => UiThread.Run(() =>
+        {
+            string[] extra = Enumerable.Range(0, 100).Select(i => Path.Combine(VigilClientDataPath.VigilClientLocalAppDataPath, "TransferTest" + i + ".dat")).ToArray();
+            foreach (string f in extra) File.WriteAllText(f, new string('x', 100000));
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                using (var form = new frmSettingsTransfer())
+                {
+                    bool saved = false;
+                    var timer = new Timer { Interval = 10 };
+                    timer.Tick += (s, e) =>
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f != form);
+                        if (!saved && dialog != null)
+                        {
+                            // Mono's save dialog: the empty combo box is the file name.
+                            saved = true;
+                            dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = file;
+                            dialog.AcceptButton.PerformClick();
+                        }
+                        else if (saved && form.Visible && form.lblStatus.Text.EndsWith(".dat"))
+                        {
+                            timer.Stop();
+                            form.cmdCancel.PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    form.TransferWindow(true, false);
+                    timer.Stop();
+                    Assert.True(form.Cancelled);
+                }
+                Assert.False(File.Exists(file));
+            }
+            finally
+            {
+                foreach (string f in extra) File.Delete(f);
+                File.Delete(file);
+            }
+        });
     }
 
     /// <summary>The keep-aspect-ratio flag that live windows read from the Window section.</summary>
