@@ -666,7 +666,7 @@ namespace TelreRex
             {
 	            foreach (var process in System.Diagnostics.Process.GetProcesses())
 	            {
-		            if (process.MainModule?.FileName?.ToLower() == "osk.exe")
+		            if (process.ProcessName.ToLower() == "osk")
 		            {
 			            return; // Already running, do not launch another instance
 		            }
