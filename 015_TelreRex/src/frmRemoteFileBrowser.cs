@@ -124,21 +124,28 @@ namespace TelreRex
 
                     // Listing runs once per node, folders before files. Later changes on disk show
                     // only after Refresh.
-                    if (Directory.Exists(Node.Name) && Node.Nodes.Count == 0)
+                    try
                     {
-                        string[] SubDirs = Directory.GetDirectories(Node.Name);
-                        foreach(string sdir in SubDirs)
+                        if (Directory.Exists(Node.Name) && Node.Nodes.Count == 0)
                         {
-                            TreeNode sNode = Node.Nodes.Add(sdir, Path.GetFileName(sdir), "FolderClosed");
-                            sNode.Tag = "Folder";
-                        }
+                            string[] SubDirs = Directory.GetDirectories(Node.Name);
+                            foreach(string sdir in SubDirs)
+                            {
+                                TreeNode sNode = Node.Nodes.Add(sdir, Path.GetFileName(sdir), "FolderClosed");
+                                sNode.Tag = "Folder";
+                            }
 
-                        string[] files = Directory.GetFiles(Node.Name);
-                        foreach (string sFile in files)
-                        {
-                            TreeNode sNode = Node.Nodes.Add(sFile, Path.GetFileName(sFile), "File");
-                            sNode.Tag = "File";
+                            string[] files = Directory.GetFiles(Node.Name);
+                            foreach (string sFile in files)
+                            {
+                                TreeNode sNode = Node.Nodes.Add(sFile, Path.GetFileName(sFile), "File");
+                                sNode.Tag = "File";
+                            }
                         }
+                    }
+                    catch (UnauthorizedAccessException)
+                    {
+                        // A folder the user may not read is left empty.
                     }
                 }
             }
