@@ -251,6 +251,7 @@ namespace TelreRex
 							// Function Misuse--- error- should not be called w/ this flag.
 							Vigil.Gui.VigilMessageBox.Show("'" + dest.FileName + "' - " + Vigil.Localization.Languages.GetLanString("IDS_CANNOT_OVERWRITE_CDR"),
 								Vigil.Localization.Languages.GetLanString("IDS_MEDIA_CONTROL") + " - [" + dest.Name + "]", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+							return false;
 						}
                     }
                 }

@@ -110,6 +110,17 @@ namespace Program.Tests.TelreRex
             timer.Start();
         }
 
+        [Fact]
+        public void DiscFileThatExistsIsRefusedWhenNotPrompting() => UiThread.Run(() =>
+        {
+            string file = Path.Combine(m_sDir, "clip.avi");
+            File.WriteAllText(file, "");
+            var disc = new CDestination { Name = "disc", Path = m_sDir, DriveType = DestinationDriveType.eCDR_DVDR, FileName = file, TempFilename = file };
+
+            CloseMessageBoxes();
+            Assert.False(Utils.CheckFileName(disc, "", out string error, out DialogResult answer, false, false));
+        });
+
         /// <summary>
         /// The server's destination, with a path too long for any file: OK refuses it before it asks
         /// the server (which cannot be reached here), after it has named its file.
