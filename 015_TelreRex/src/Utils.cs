@@ -607,7 +607,8 @@ namespace TelreRex
                         foreach (var s in folders)
                         {
                             DirectoryInfo fi = new DirectoryInfo(s);
-                            CopyFolder(s, Path.Combine(dst, fi.Name), bRecursive);
+                            if (!CopyFolder(s, Path.Combine(dst, fi.Name), bRecursive))
+                                return false;
                         }
                     }
                 }

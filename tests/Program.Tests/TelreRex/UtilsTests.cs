@@ -79,6 +79,18 @@ namespace Program.Tests.TelreRex
         }
 
         [Fact]
+        public void FolderCopyFailsWhenAFileInASubfolderCannotBeCopied()
+        {
+            string src = Path.Combine(m_sDir, "src"), dst = Path.Combine(m_sDir, "dst");
+            Directory.CreateDirectory(Path.Combine(src, "sub"));
+            Directory.CreateDirectory(Path.Combine(dst, "sub"));
+            File.WriteAllText(Path.Combine(src, "sub", "a.txt"), "");
+            File.WriteAllText(Path.Combine(dst, "sub", "a.txt"), "");
+
+            Assert.False(Utils.CopyFolder(src, dst, true));
+        }
+
+        [Fact]
         public void LongRepliesAreFedInChunksAndStillParse()
         {
             string longValue = new string('v', 70000);
