@@ -624,7 +624,7 @@ namespace TelreRex
 
         public static bool IsSubFolder(string src, string dst)
         {
-            return src.Contains(dst);
+            return (src.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar).StartsWith(dst.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.Ordinal);
         }
 
         public static List<string> Explode(string sList, string sDelim = ",", bool bIncludeEmptyStrings = true, bool bUniqueEntries = false, bool bTrimWhiteSpace = false)

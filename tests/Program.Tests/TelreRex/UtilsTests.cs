@@ -91,6 +91,13 @@ namespace Program.Tests.TelreRex
         }
 
         [Fact]
+        public void SiblingFolderWithALongerNameIsNotASubfolder()
+        {
+            Assert.True(Utils.IsSubFolder(Path.Combine(m_sDir, "clips", "day"), Path.Combine(m_sDir, "clips")));
+            Assert.False(Utils.IsSubFolder(Path.Combine(m_sDir, "clips2"), Path.Combine(m_sDir, "clips")));
+        }
+
+        [Fact]
         public void LongRepliesAreFedInChunksAndStillParse()
         {
             string longValue = new string('v', 70000);
